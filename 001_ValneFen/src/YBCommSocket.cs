@@ -1,0 +1,168 @@
+using System;
+
+using System.Windows.Forms; 
+using System.Net.Sockets;
+using System.Net;
+using System.Threading ;
+
+namespace ValneFen
+{
+   /// <summary>
+   /// Socket helpers with fixed wait times. s_err is passed by value, so any text set in it does
+   /// not reach the caller.
+   /// </summary>
+   public class  YBCommSocket
+    {
+        public static IPAddress localIp = IPAddress.Any;
+
+        /// <summary>
+        /// Waits at most 500 ms for the write and returns on the first attempt either way.
+        /// AttempNum only needs to be above 0.
+        /// </summary>
+        public static bool SendUrgentData(TcpClient client, byte[] socketData, int socketDataLen, string s_err, int AttempNum)
+        {
+            NetworkStream v_network_stream = client.GetStream();
+            bool bResult = false;
+            IAsyncResult IResult = null;
+
+            while (AttempNum > 0)
+            {
+                IResult = v_network_stream.BeginWrite(socketData, 0, socketData.Length, null, null);
+
+                if (!IResult.AsyncWaitHandle.WaitOne(500))
+                {
+                    v_network_stream.EndWrite(IResult);
+                    bResult = false;
+                    s_err = " Timed out !";
+                    return bResult;
+                }
+                else
+                {
+                    bResult = true;
+                    return bResult;
+                }
+            }
+
+            if (!bResult)
+            {
+                return false;
+            }
+
+
+            return bResult;
+
+        }
+
+
+        /// <summary>
+        /// A read that completes within 500 ms counts as success. ReceiveBufferSize is the socket's
+        /// buffer setting, not the number of bytes read. DoEvents keeps the UI responsive during
+        /// the wait.
+        /// </summary>
+        public static bool RecvUrgentData(TcpClient client,byte[] socketData, int socketDataLen, string s_err, int AttempNum)
+        {
+            NetworkStream v_network_stream = client.GetStream() ;
+            IAsyncResult IResult = null;
+            int count = 0;
+
+            int nAttemp = AttempNum;
+            while (nAttemp > 0)
+            {
+                IResult = v_network_stream.BeginRead(socketData, 0, socketData.Length, null, null);
+
+
+                if (!IResult.AsyncWaitHandle.WaitOne(500))
+                {
+                    v_network_stream.EndRead(IResult);
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                    return false;
+                }
+
+                Application.DoEvents();
+
+
+                count = client.ReceiveBufferSize;
+
+                if (count > 0)
+                {
+                    return true;
+                }
+
+                --nAttemp ;
+            }
+
+            return false;
+
+        }
+
+
+        /// <summary>
+        /// Sends the datagram AttempNum times in all. It stops with false on the first send that
+        /// takes longer than 500 ms.
+        /// </summary>
+        public static bool UDPSendUrgentData(UdpClient client1, byte[] socketData, int socketDataLen, string s_err, int AttempNum)
+        {
+
+            IAsyncResult IResult = null;
+
+            while (AttempNum > 0)
+            {
+                IResult = client1.BeginSend(socketData, socketData.Length, null, null);
+
+                if (!IResult.AsyncWaitHandle.WaitOne(500))
+                {
+                    client1.EndSend(IResult);
+                    return false;
+                }
+
+                --AttempNum;
+            }
+
+            return true;
+
+        }
+
+
+        /// <summary>
+        /// Waits up to 1 s per datagram. num is set from Available, which is the byte count still
+        /// queued after this datagram, so a lone datagram gives 0 and triggers another attempt.
+        /// </summary>
+        public static bool UDPRecvUrgentData(UdpClient client1, ref int num, ref IPEndPoint ep, ref EndPoint epSender, byte[] socketData, int socketDataLen, string s_err, int AttempNum)
+        {
+
+            IAsyncResult IResult = null;
+            int count = 0;
+
+            while (AttempNum > 0)
+            {
+                IResult = client1.BeginReceive(null, null);
+
+                if (!IResult.AsyncWaitHandle.WaitOne(1000))
+                {
+                    client1.EndReceive(IResult, ref ep);
+                    return false;
+                }
+
+                var receivebuffer = client1.EndReceive(IResult, ref ep);
+
+                count = client1.Available;
+                num = count;
+                epSender = ep;
+                socketData = receivebuffer;
+
+                if (count > 0)
+                {
+                    return true;
+                }
+
+                --AttempNum;
+            }
+
+            return false;
+
+
+        }
+
+    }
+}

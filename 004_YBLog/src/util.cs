@@ -1,0 +1,9 @@
+namespace YBLog
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    class util
+    {
+    }
+}
