@@ -2,6 +2,13 @@
  * LedNetServerLib, LEDShowCommDLL, SmartScan and led_* share. It lives in the folder named by
  * LED_CARD_DIR (default: card/ beside the stand-in libraries, that is beside ValneFen.exe):
  * files uploaded to the card sit there as they are; settings are small text files under .state/. */
+/* Keys the stand-ins share (one card, whichever library reaches it):
+ *   user, password     the card's login (guest / guest when not set)
+ *   clock_offset       seconds the card's clock runs ahead of the host's (card time = now + offset)
+ *   brightness, volume, screen_on (1/0), ip, mac, netmask, gateway, server_ip, server_port
+ *   playlist           the playlist file name last set; program = the program playing now
+ *   bulletin_<n>       1 when bulletin n is enabled
+ * Files uploaded to the card are kept under card_dir() by their card path. */
 #ifndef CARD_H
 #define CARD_H
 #include <stddef.h>
