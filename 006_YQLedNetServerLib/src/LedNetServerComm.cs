@@ -39,8 +39,8 @@ namespace YQLedNetServerLib
         public bool YQ_YQ_StartServer(string ip, uint port, LedNetServerLibAPI.CallBackLedConnect pConnectFunc,
             LedNetServerLibAPI.CallBackLedClose pCloseFunc)
         {
-            // The address is passed as ASCII bytes with no terminating NUL appended.
-            byte[] ipBuffer = Encoding.ASCII.GetBytes(ip);
+            // The address is passed as NUL-terminated ASCII bytes.
+            byte[] ipBuffer = Encoding.ASCII.GetBytes(ip + "\0");
             
             return LedNetServerLibAPI.StartServer(ipBuffer, port, pConnectFunc, pCloseFunc);
         }
@@ -69,7 +69,7 @@ namespace YQLedNetServerLib
         /// <returns></returns>
         public uint YQ_CreateClient(string led_ip, uint led_port, LedNetServerLibAPI.CallBackClientClose pCloseFunc)
         {
-            byte[] ipBuffer = Encoding.ASCII.GetBytes(led_ip);
+            byte[] ipBuffer = Encoding.ASCII.GetBytes(led_ip + "\0");
 
             return LedNetServerLibAPI.CreateClient(ipBuffer, led_port, pCloseFunc);
         }
@@ -434,7 +434,7 @@ namespace YQLedNetServerLib
         /// <param name="ack"></param>
         /// <param name="diskList"></param>
         /// <returns></returns>
-        public bool YQ_RMQueryDiskList(uint dwHand, int timeout_sec, ref return_type ack,out YQ_LedNet_DiskList diskList)
+        public bool YQ_RMQueryDiskList(uint dwHand, int timeout_sec, ref return_type ack,ref YQ_LedNet_DiskList diskList)
         {
             bool resp = false;
             diskList = new YQ_LedNet_DiskList();
@@ -491,7 +491,7 @@ namespace YQLedNetServerLib
         /// <param name="ack"></param>
         /// <param name="diskInfo"></param>
         /// <returns></returns>
-        public bool YQ_RMQueryDiskInfo(uint dwHand, string diskname, int timeout_sec, ref return_type ack,out YQ_LedNet_DiskInfo diskInfo)
+        public bool YQ_RMQueryDiskInfo(uint dwHand, string diskname, int timeout_sec, ref return_type ack,ref YQ_LedNet_DiskInfo diskInfo)
         {
             bool resp = false;
             diskInfo = new YQ_LedNet_DiskInfo();
@@ -755,11 +755,11 @@ namespace YQLedNetServerLib
             return LedNetServerLibAPI.Conf_LockScreen(dwHand, timeout_sec, ref ack, bLockMode);
         }
         public bool YQ_Conf_QueryProperty(uint dwHand, int timeout_sec, ref return_type ack,
-            string Name, out YQ_LedNet_Property_Info propertyInfo)
+            string Name, ref YQ_LedNet_Property_Info propertyInfo)
         {
             propertyInfo = new YQ_LedNet_Property_Info();
-            // The property name is passed as ASCII bytes with no length and no NUL terminator.
-            byte[] PropName = System.Text.Encoding.ASCII.GetBytes(Name);
+            // The property name is passed as NUL-terminated ASCII bytes, with no length.
+            byte[] PropName = System.Text.Encoding.ASCII.GetBytes(Name + "\0");
             byte[] ResultInfo = new byte[128];
             bool result = LedNetServerLibAPI.Conf_QueryProperty(dwHand, timeout_sec, ref ack, PropName, ResultInfo);
             // Byte 0 is the property type. The other 127 bytes are the value text, so they are
@@ -772,7 +772,7 @@ namespace YQLedNetServerLib
             } 
             // These fields are filled from the buffer even when the native call returns false, so
             // in that case they reflect whatever the buffer held.
-            propertyInfo.propertyType = ResultInfo[0];
+            propertyInfo.propertyType = (YQ_LedNet_PropertyType)ResultInfo[0];
             string val = System.Text.Encoding.ASCII.GetString(tmp);
                 
             // The value is cut at the first NUL. If j is 0, meaning the value starts with NUL, the
@@ -1112,11 +1112,11 @@ namespace YQLedNetServerLib
             }
             return false;
         }
-        public bool YQ_LedVan_GetCardIp(string cardId, out string cardIp)
+        public bool YQ_LedVan_GetCardIp(string cardId, ref string cardIp)
         {
             bool result = false;
             cardIp = "";
-            byte[] bCardId = Encoding.Default.GetBytes(cardId);
+            byte[] bCardId = Encoding.Default.GetBytes(cardId + "\0");
             byte[] bCardIp = new byte[256];
             result = LedVanUserLibApi.LedVan_GetCardIp(bCardId, bCardIp);
             if (result)
@@ -1125,7 +1125,7 @@ namespace YQLedNetServerLib
         }
         public bool YQ_LedVan_ConnectTo(string cardId)
         {
-            byte[] bCardId = Encoding.Default.GetBytes(cardId);
+            byte[] bCardId = Encoding.Default.GetBytes(cardId + "\0");
             return LedVanUserLibApi.LedVan_ConnectTo(bCardId);
         }
         public void YQ_LedVan_DisConnect(string cardId)

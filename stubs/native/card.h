@@ -8,6 +8,17 @@
  *   brightness, volume, screen_on (1/0), ip, mac, netmask, gateway, server_ip, server_port
  *   playlist           the playlist file name last set; program = the program playing now
  *   bulletin_<n>       1 when bulletin n is enabled
+ *   bulletins          1/0: all bulletins shown or not (Bulletin_Enable / Bulletin_Disable)
+ *   tcp_port, udp_port the card's ports (5005 / 5007 when not set); a connect to 127.0.0.1 on
+ *                      another port fails
+ *   controller_type, screen_width, screen_height, firmware   what a ping reports (0 / "" unset)
+ *   work_path_at       the disk the card plays from: sd or usb1 (sd when not set)
+ *   disks              the card's disks, comma-separated (sd,usb1 when not set)
+ *   seq_id             the card's id at the relay (LedVan); any id reaches it when not set
+ *   app_download       size of the app package fetched (App_Get), 0 once installed
+ *   cmd_timerid        id of the last restart command (Global_QueryCmdStatus)
+ * LedNetServerLib's Conf_QueryProperty answers a property from the key of its lowercased name.
+ * Fonts installed on the card sit under fonts/<file name>.
  * Files uploaded to the card are kept under card_dir() by their card path. */
 #ifndef CARD_H
 #define CARD_H
