@@ -175,6 +175,28 @@ namespace YBLedShowCommCSharp
         }
 
         /// <summary>
+        /// Connects in mode 1, as the first overload does, but with the given client number.
+        /// </summary>
+        public bool YB_CsConn(string ip, int port, Int16 clino, YB_Pack_Head head, ref int socket)
+        {
+            return YB_CsConn(ip, port, clino, 1, head, ref socket);
+        }
+
+        /// <summary>
+        /// Connects with the given client number and mode (0 COMM, 1 ETHERNET).
+        /// </summary>
+        public bool YB_CsConn(string ip, int port, Int16 clino, int mode, YB_Pack_Head head, ref int socket)
+        {
+            Int32 head_size = Marshal.SizeOf(head);
+            IntPtr head_ptr = Marshal.AllocHGlobal(head_size);
+            Marshal.StructureToPtr(head, head_ptr, false);
+            char[] ch_ip = ip.ToCharArray();
+            int ret = YBLedShowCommApi.CSConn(ch_ip, port, clino, (byte)mode, ref socket, head_ptr);
+            Marshal.FreeHGlobal(head_ptr);
+            return ret == YBLedShowCommApi.TRUE;
+        }
+
+        /// <summary>
         /// Closes the descriptor. It returns nothing and records no error.
         /// </summary>
         public void YB_CsDisConn(int socket)
@@ -274,6 +296,45 @@ namespace YBLedShowCommCSharp
             string msg = "";
             msg = Enum.GetName(typeof(ERRORTYPE), errCode);
             return msg;
+        }
+
+        /// <summary>
+        /// A zeroed ctl_ret in unmanaged memory for the native call to fill.
+        /// </summary>
+        private IntPtr YB_New_Return_Ptr()
+        {
+            ctl_ret returninfo = new ctl_ret();
+            IntPtr returninfoptr = Marshal.AllocHGlobal(Marshal.SizeOf(returninfo));
+            Marshal.StructureToPtr(returninfo, returninfoptr, false);
+            return returninfoptr;
+        }
+
+        /// <summary>
+        /// Reads back and frees the ctl_ret, then applies the rule of every command: true only when
+        /// the native byte is nonzero, r_status is 0 and r_error is 0; a nonzero r_error is recorded.
+        /// </summary>
+        private bool YB_Get_Return(byte b, IntPtr returninfoptr)
+        {
+            ctl_ret p_netinfo = (ctl_ret)Marshal.PtrToStructure(returninfoptr, typeof(ctl_ret));
+            Marshal.FreeHGlobal(returninfoptr);
+            bool ret = b != 0 && p_netinfo.r_status == 0;
+            if (p_netinfo.r_error != 0)
+            {
+                ret = false;
+                _err_code = p_netinfo.r_error;
+                _err_msg = Get_Error_Msg(p_netinfo.r_error);
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// Records a local exception the way the ILedCard and IResource commands do.
+        /// </summary>
+        private bool YB_Set_Exception(Exception ex)
+        {
+            _err_code = 0xfe;
+            _err_msg = ex.Message;
+            return false;
         }
 
 
@@ -2095,6 +2156,264 @@ namespace YBLedShowCommCSharp
             return ret;
         }
 
+        /// <summary>
+        /// 文件重命名
+        /// </summary>
+        public bool YB_Resource_RenameFile(string fullname, string name, int socket, int timeout_sec)
+        {
+            try
+            {
+                byte[] src = System.Text.Encoding.ASCII.GetBytes(fullname);
+                byte[] dst = System.Text.Encoding.ASCII.GetBytes(name);
+                IntPtr returninfoptr = YB_New_Return_Ptr();
+                byte b = YBLedShowCommApi.RMRenameFile(src, src.Length, dst, dst.Length, returninfoptr, socket, timeout_sec);
+                return YB_Get_Return(b, returninfoptr);
+            }
+            catch (System.Exception ex)
+            {
+                return YB_Set_Exception(ex);
+            }
+        }
+
+        /// <summary>
+        /// 拷贝文件
+        /// </summary>
+        public bool YB_Resource_CopyFile(string sourcepath, string targetpath, int socket, int timeout_sec)
+        {
+            try
+            {
+                byte[] src = System.Text.Encoding.ASCII.GetBytes(sourcepath);
+                byte[] dst = System.Text.Encoding.ASCII.GetBytes(targetpath);
+                IntPtr returninfoptr = YB_New_Return_Ptr();
+                byte b = YBLedShowCommApi.RMCopyFile(src, src.Length, dst, dst.Length, returninfoptr, socket, timeout_sec);
+                return YB_Get_Return(b, returninfoptr);
+            }
+            catch (System.Exception ex)
+            {
+                return YB_Set_Exception(ex);
+            }
+        }
+
+        /// <summary>
+        /// 移动文件
+        /// </summary>
+        public bool YB_Resource_MoveFile(string sourcepath, string targetpath, int socket, int timeout_sec)
+        {
+            try
+            {
+                byte[] src = System.Text.Encoding.ASCII.GetBytes(sourcepath);
+                byte[] dst = System.Text.Encoding.ASCII.GetBytes(targetpath);
+                IntPtr returninfoptr = YB_New_Return_Ptr();
+                byte b = YBLedShowCommApi.RMMoveFile(src, src.Length, dst, dst.Length, returninfoptr, socket, timeout_sec);
+                return YB_Get_Return(b, returninfoptr);
+            }
+            catch (System.Exception ex)
+            {
+                return YB_Set_Exception(ex);
+            }
+        }
+
+        /// <summary>
+        /// 删除文件
+        /// </summary>
+        public bool YB_Resource_DeleteFile(string filepath, int socket, int timeout_sec)
+        {
+            try
+            {
+                byte[] path = System.Text.Encoding.ASCII.GetBytes(filepath);
+                IntPtr returninfoptr = YB_New_Return_Ptr();
+                byte b = YBLedShowCommApi.RMDeleteFile(path, path.Length, returninfoptr, socket, timeout_sec);
+                return YB_Get_Return(b, returninfoptr);
+            }
+            catch (System.Exception ex)
+            {
+                return YB_Set_Exception(ex);
+            }
+        }
+
+        /// <summary>
+        /// 创建文件夹
+        /// </summary>
+        public bool YB_Resource_MakeDir(string filepath, int socket, int timeout_sec)
+        {
+            try
+            {
+                byte[] path = System.Text.Encoding.ASCII.GetBytes(filepath);
+                IntPtr returninfoptr = YB_New_Return_Ptr();
+                byte b = YBLedShowCommApi.RMMakeDir(path, path.Length, returninfoptr, socket, timeout_sec);
+                return YB_Get_Return(b, returninfoptr);
+            }
+            catch (System.Exception ex)
+            {
+                return YB_Set_Exception(ex);
+            }
+        }
+
+        /// <summary>
+        /// 清空文件夹
+        /// </summary>
+        public bool YB_Resource_ClearDir(string filepath, int socket, int timeout_sec)
+        {
+            try
+            {
+                byte[] path = System.Text.Encoding.ASCII.GetBytes(filepath);
+                IntPtr returninfoptr = YB_New_Return_Ptr();
+                byte b = YBLedShowCommApi.RMClearDir(path, path.Length, returninfoptr, socket, timeout_sec);
+                return YB_Get_Return(b, returninfoptr);
+            }
+            catch (System.Exception ex)
+            {
+                return YB_Set_Exception(ex);
+            }
+        }
+
+        /// <summary>
+        /// 从FTP服务器下载文件
+        /// </summary>
+        public bool YB_Resource_DownloadFileFromFtpServer(string ftpIp, string targetname, string savepath, string loginname, string loginpwd, int socket, int timeout_sec)
+        {
+            try
+            {
+                byte[] ip = System.Text.Encoding.ASCII.GetBytes(ftpIp);
+                byte[] target = System.Text.Encoding.ASCII.GetBytes(targetname);
+                byte[] save = System.Text.Encoding.ASCII.GetBytes(savepath);
+                byte[] user = System.Text.Encoding.ASCII.GetBytes(loginname);
+                byte[] pwd = System.Text.Encoding.ASCII.GetBytes(loginpwd);
+                IntPtr returninfoptr = YB_New_Return_Ptr();
+                byte b = YBLedShowCommApi.RMDownloadFileFromServer(ip, ip.Length, target, target.Length, save, save.Length, user, user.Length, pwd, pwd.Length, returninfoptr, socket, timeout_sec);
+                return YB_Get_Return(b, returninfoptr);
+            }
+            catch (System.Exception ex)
+            {
+                return YB_Set_Exception(ex);
+            }
+        }
+
+        /// <summary>
+        /// 取消下载
+        /// </summary>
+        public bool YB_Resource_CancelDownloadFile(int socket, int timeout_sec)
+        {
+            try
+            {
+                IntPtr returninfoptr = YB_New_Return_Ptr();
+                byte b = YBLedShowCommApi.RMCancelDownloadFile(returninfoptr);
+                return YB_Get_Return(b, returninfoptr);
+            }
+            catch (System.Exception ex)
+            {
+                return YB_Set_Exception(ex);
+            }
+        }
+
+        /// <summary>
+        /// 上传文件到FTP服务器
+        /// </summary>
+        public bool YB_Resource_UpLoadFileToFtpServer(int socket, int timeout_sec)
+        {
+            try
+            {
+                byte[] none = new byte[0];
+                IntPtr returninfoptr = YB_New_Return_Ptr();
+                byte b = YBLedShowCommApi.RMUpLoadFileToFtpServer(none, 0, none, 0, none, 0, 0, none, 0, none, 0, returninfoptr, socket, timeout_sec);
+                return YB_Get_Return(b, returninfoptr);
+            }
+            catch (System.Exception ex)
+            {
+                return YB_Set_Exception(ex);
+            }
+        }
+
+        /// <summary>
+        /// 取消上传
+        /// </summary>
+        public bool YB_Resource_CancelUploadFile(int socket, int timeout_sec)
+        {
+            try
+            {
+                IntPtr returninfoptr = YB_New_Return_Ptr();
+                byte b = YBLedShowCommApi.RMCancelUploadFile(returninfoptr, socket, timeout_sec);
+                return YB_Get_Return(b, returninfoptr);
+            }
+            catch (System.Exception ex)
+            {
+                return YB_Set_Exception(ex);
+            }
+        }
+
+        /// <summary>
+        /// 查询传输任务状态
+        /// </summary>
+        public bool YB_Resource_QueryFtpTaskStatus(int socket, int timeout_sec)
+        {
+            try
+            {
+                IntPtr statusptr = Marshal.AllocHGlobal(128);
+                IntPtr returninfoptr = YB_New_Return_Ptr();
+                byte b = YBLedShowCommApi.RMQueryFtpTaskStatus(returninfoptr, statusptr, socket, timeout_sec);
+                Marshal.FreeHGlobal(statusptr);
+                return YB_Get_Return(b, returninfoptr);
+            }
+            catch (System.Exception ex)
+            {
+                return YB_Set_Exception(ex);
+            }
+        }
+
+        /// <summary>
+        /// 格式化文件系统
+        /// </summary>
+        public bool YB_Resource_FormatDisk(int socket, int timeout_sec)
+        {
+            try
+            {
+                byte[] disk = new byte[0];
+                IntPtr returninfoptr = YB_New_Return_Ptr();
+                byte b = YBLedShowCommApi.RMFormatDisk(disk, disk.Length, 0, returninfoptr, socket, timeout_sec);
+                return YB_Get_Return(b, returninfoptr);
+            }
+            catch (System.Exception ex)
+            {
+                return YB_Set_Exception(ex);
+            }
+        }
+
+        /// <summary>
+        /// 挂载SD卡
+        /// </summary>
+        public bool YB_Resource_MountDisk(int socket, int timeout_sec)
+        {
+            try
+            {
+                byte[] disk = new byte[0];
+                IntPtr returninfoptr = YB_New_Return_Ptr();
+                byte b = YBLedShowCommApi.RMMountDisk(disk, disk.Length, returninfoptr, socket, timeout_sec);
+                return YB_Get_Return(b, returninfoptr);
+            }
+            catch (System.Exception ex)
+            {
+                return YB_Set_Exception(ex);
+            }
+        }
+
+        /// <summary>
+        /// 卸载SD卡
+        /// </summary>
+        public bool YB_Resource_UmountDisk(int socket, int timeout_sec)
+        {
+            try
+            {
+                byte[] disk = new byte[0];
+                IntPtr returninfoptr = YB_New_Return_Ptr();
+                byte b = YBLedShowCommApi.RMUmountDisk(disk, disk.Length, returninfoptr, socket, timeout_sec);
+                return YB_Get_Return(b, returninfoptr);
+            }
+            catch (System.Exception ex)
+            {
+                return YB_Set_Exception(ex);
+            }
+        }
+
         #endregion
 
         #region interface ILedCard
@@ -2786,6 +3105,153 @@ namespace YBLedShowCommCSharp
                 ret = false;
             }
             return ret;
+        }
+
+        /// <summary>
+        /// 查询时钟RTC
+        /// </summary>
+        public bool YB_LedCard_QueryCurrRtcTime(int socket, int timeout_sec)
+        {
+            try
+            {
+                YB_LedCard_SystemClockCorrect info = new YB_LedCard_SystemClockCorrect();
+                IntPtr infoptr = Marshal.AllocHGlobal(Marshal.SizeOf(info));
+                Marshal.StructureToPtr(info, infoptr, false);
+                IntPtr returninfoptr = YB_New_Return_Ptr();
+                byte b = YBLedShowCommApi.QueryCurrRtcTimeFunc(returninfoptr, infoptr, socket, timeout_sec);
+                Marshal.FreeHGlobal(infoptr);
+                return YB_Get_Return(b, returninfoptr);
+            }
+            catch (System.Exception ex)
+            {
+                return YB_Set_Exception(ex);
+            }
+        }
+
+        /// <summary>
+        /// 查询屏体控制卡卡号
+        /// </summary>
+        public bool YB_LedCard_ReadControllerID(int socket, int timeout_sec)
+        {
+            try
+            {
+                IntPtr infoptr = Marshal.AllocHGlobal(128);
+                IntPtr returninfoptr = YB_New_Return_Ptr();
+                byte b = YBLedShowCommApi.ReadControllerIDFunc(returninfoptr, infoptr, socket, timeout_sec);
+                Marshal.FreeHGlobal(infoptr);
+                return YB_Get_Return(b, returninfoptr);
+            }
+            catch (System.Exception ex)
+            {
+                return YB_Set_Exception(ex);
+            }
+        }
+
+        /// <summary>
+        /// 查询控制器固件版权信息
+        /// </summary>
+        public bool YB_LedCard_ReadCopyrightInfo(int socket, int timeout_sec)
+        {
+            try
+            {
+                IntPtr infoptr = Marshal.AllocHGlobal(128);
+                IntPtr returninfoptr = YB_New_Return_Ptr();
+                byte b = YBLedShowCommApi.ReadCopyrightInfoFunc(returninfoptr, infoptr, socket, timeout_sec);
+                Marshal.FreeHGlobal(infoptr);
+                return YB_Get_Return(b, returninfoptr);
+            }
+            catch (System.Exception ex)
+            {
+                return YB_Set_Exception(ex);
+            }
+        }
+
+        /// <summary>
+        /// 查询控制器状态
+        /// </summary>
+        public bool YB_LedCard_QueryControllerStatus(int socket, int timeout_sec)
+        {
+            try
+            {
+                IntPtr infoptr = Marshal.AllocHGlobal(128);
+                IntPtr returninfoptr = YB_New_Return_Ptr();
+                byte b = YBLedShowCommApi.QueryControllerStatusFunc(returninfoptr, infoptr, socket, timeout_sec);
+                Marshal.FreeHGlobal(infoptr);
+                return YB_Get_Return(b, returninfoptr);
+            }
+            catch (System.Exception ex)
+            {
+                return YB_Set_Exception(ex);
+            }
+        }
+
+        /// <summary>
+        /// 继电器控制
+        /// </summary>
+        public bool YB_LedCard_SetRelayStatus(int relaystatus, int socket, int timeout_sec)
+        {
+            try
+            {
+                IntPtr returninfoptr = YB_New_Return_Ptr();
+                byte b = YBLedShowCommApi.SetRelayStatusFunc((byte)relaystatus, returninfoptr, socket, timeout_sec);
+                return YB_Get_Return(b, returninfoptr);
+            }
+            catch (System.Exception ex)
+            {
+                return YB_Set_Exception(ex);
+            }
+        }
+
+        /// <summary>
+        /// 查询继电器状态
+        /// </summary>
+        public bool YB_LedCard_QueryRelayStatus(int socket, int timeout_sec)
+        {
+            try
+            {
+                byte relaystatus = 0;
+                IntPtr returninfoptr = YB_New_Return_Ptr();
+                byte b = YBLedShowCommApi.QueryRelayStatusFunc(returninfoptr, ref relaystatus, socket, timeout_sec);
+                return YB_Get_Return(b, returninfoptr);
+            }
+            catch (System.Exception ex)
+            {
+                return YB_Set_Exception(ex);
+            }
+        }
+
+        /// <summary>
+        /// 恢复出厂设置
+        /// </summary>
+        public bool YB_LedCard_RestoreFactorySettings(int socket, int timeout_sec)
+        {
+            try
+            {
+                IntPtr returninfoptr = YB_New_Return_Ptr();
+                byte b = YBLedShowCommApi.RestoreFactorySettingsFunc(returninfoptr, socket, timeout_sec);
+                return YB_Get_Return(b, returninfoptr);
+            }
+            catch (System.Exception ex)
+            {
+                return YB_Set_Exception(ex);
+            }
+        }
+
+        /// <summary>
+        /// 屏体锁定
+        /// </summary>
+        public bool YB_LedCard_LockScreen(int lockmode, int socket, int timeout_sec)
+        {
+            try
+            {
+                IntPtr returninfoptr = YB_New_Return_Ptr();
+                byte b = YBLedShowCommApi.LockScreenFunc((byte)lockmode, returninfoptr, socket, timeout_sec);
+                return YB_Get_Return(b, returninfoptr);
+            }
+            catch (System.Exception ex)
+            {
+                return YB_Set_Exception(ex);
+            }
         }
 
         /// <summary>

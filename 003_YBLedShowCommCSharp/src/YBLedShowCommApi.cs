@@ -26,6 +26,11 @@ namespace YBLedShowCommCSharp
 
     public class YBLedShowCommApi
     {
+        /// <summary>
+        /// What the native calls return on success.
+        /// </summary>
+        public const int TRUE = 1;
+
         //about 通信建立相关函数
         //1
         [DllImport("LEDShowCommDLL.dll", CharSet = CharSet.Ansi)]

@@ -27,7 +27,21 @@ namespace YBLedShowCommCSharp
         XSer_WaitOut_Err = 0x20,   //xser等待超时
         XSer_EraseFlash_Err = 0x40,   //caretype擦除FLSH异常
         XSer_WriteFlash_Err = 0x80,   //xser MCU写FLASH错误
-        XSer_Other_Err = 0xFE  //其它未知错误
+        XSer_Other_Err = 0xFE,  //其它未知错误
+        NO_COMMAND = XSer_NOCMD_Err, //应答未检查，无命令错误
+        /// <summary>
+        /// The names below are the card's result byte as the program reads it (GobalData.Get_XSer_Error).
+        /// </summary>
+        XSerErr_OK = 0x00,
+        XSer_DataCRCError = 0x01,
+        XSer_InvalidCommand = 0x02,
+        XSer_ExistAliasError = 0x04,
+        XSer_ResourceFull = 0x08,
+        XSer_StorageError = 0x10,
+        XSer_ParamInvalid = 0x20,
+        XSer_OtherError = 0x40,
+        XSer_DataError = 0x80,
+        XSer_Invalid = 0xFE
     };
 
     /// <summary>
@@ -54,7 +68,26 @@ namespace YBLedShowCommCSharp
         Result_NoRxc = 251, //XSer写端口不存在
         Result_DataErr = 252, //数据区数据错误
         Result_Rxc_List_Err = 253, //XSer锁定端口遍历错误
-        Result_Other_Err = 254 //其它未知错误
+        Result_Other_Err = 254, //其它未知错误
+        /// <summary>
+        /// The names the program uses, mostly for the codes above.
+        /// </summary>
+        XSer_Success = Result_OK,
+        Xser_Success = Result_OK,
+        XSer_Result_Succeed = Result_OK,
+        Ptcp_Status_Failure = Result_StatusError,
+        Null_Return_Data = Result_NoAnswer,
+        Return_Value_Error = Result_AnswerError,
+        Check_Version_Error = Result_VersionError,
+        Check_Seq_num_Error = Result_SeqNumError,
+        Check_Command_Error = Result_CommandError,
+        XSerr_Unpack = 10, //应答数据无法解包
+        XSer_Result_Com_Rev_BadPacket = 11, //收到坏包
+        Muli_Not_Set_Rxc_Error = Result_NoMuli,
+        XSerr_Unfind = Result_Rxc_Online_Err,
+        Txc_Not_Set_Rxc_Error = Result_NoRxc,
+        Return_Datagroup_Error = Result_DataErr,
+        XSer_Result_Com_Rev_UnKnow = Result_Other_Err
     };
 
     /// <summary>
@@ -152,6 +185,17 @@ namespace YBLedShowCommCSharp
         Flash = 0,  //FLASH存储设备
         SD = 1, //SDCARD存储设备
         USB = 2,  //USB存储设备
+        YB_LedCard_Flash = Flash,
+        YBLED_LED_CARD_STORAGE_MEDIA_Flash = Flash,
+        Scr_Flash = Flash,
+        YB_LedCard_SD = SD,
+        StorageMedia_SD_Card = SD,
+        YB_LedCard_USB = USB,
+        /// <summary>
+        /// No medium chosen: initialised as Flash (see YB_LedCard_SystemIntialize).
+        /// </summary>
+        Null = Flash,
+        STORAGE_NULL = Null,
     }
     public enum CmdGroup
     {
@@ -182,6 +226,7 @@ namespace YBLedShowCommCSharp
     {
         Uninstall_All = 0x00, //卸载全部
         Uninstall_FontName = 0x01, //卸载指定文件名
+        Uninstall_By_Name = Uninstall_FontName,
     };
     #endregion
 

@@ -13,6 +13,7 @@ namespace ValneFen.Tests
     // does: YQ_CreateClient on the screen's ip and tcp_port, YQ_SetDevParam, YQ_UserLogin, then the
     // commands, each answered in ack (r_status 0 when the card carried it out), then YQ_UserLogout
     // and YQ_DestroyClient. The card is the stand-in on 127.0.0.1:5005, user guest/guest.
+    [Collection("Card")]
     public class LedNetServerCommTests
     {
         private readonly LedNetServerComm comm = new LedNetServerComm();
