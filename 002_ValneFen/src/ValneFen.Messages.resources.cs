@@ -6,6 +6,7 @@ namespace ValneFen
 	/// </summary>
 	public class ValneFen_zh_CHS : global::GNU.Gettext.GettextResourceSet
 	{
+		private bool TableInitialized;
 		/// <summary>
 		/// The constructor does no work. The table stays empty until ReadResources runs, so the
 		/// object costs little to create even if no string is ever looked up.

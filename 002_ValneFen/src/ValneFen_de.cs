@@ -8,6 +8,7 @@ namespace ValneFen {
 	/// the German interface is active.
 	/// </summary>
 	public class ValneFen_de : GettextResourceSet {
+		private bool TableInitialized;
 		public ValneFen_de() : 
 				base() {
 		}

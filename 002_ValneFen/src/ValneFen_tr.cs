@@ -11,6 +11,7 @@ namespace ValneFen
     /// </summary>
     public class ValneFen_tr : global::GNU.Gettext.GettextResourceSet
     {
+    private bool TableInitialized;
     /// <summary>
     /// The constructor adds nothing; the message table is only filled the first time ReadResources
     /// runs.

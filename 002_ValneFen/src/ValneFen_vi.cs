@@ -13,6 +13,7 @@ namespace ValneFen
     /// </summary>
     public class ValneFen_vi : GettextResourceSet
     {
+        private bool TableInitialized;
         
         /// <summary>
         /// Takes no arguments and does nothing. The table is not built here but on the first

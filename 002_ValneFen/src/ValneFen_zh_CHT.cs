@@ -10,6 +10,7 @@ namespace ValneFen
     /// </summary>
     public class ValneFen_zh_CHT : GettextResourceSet
     {
+        private bool TableInitialized;
         /// <summary>
         /// The table is not built here. It is filled lazily the first time the base resource set
         /// asks for resources, so constructing an instance costs nothing.
