@@ -9,12 +9,7 @@ using ValneFen.Settings;
 using GNU.Gettext;
 using GNU.Gettext.WinForms;
 
-using NetCard_Plugin1;
-using YB_FrameSwitch_Plugin;
-using YQLedNetServerDotNet35;
 
-using YBAsynLedCtrSystemV2;
-using YBAsynLedCtrSystemV2.Settings;
 
 namespace ValneFen
 {

@@ -8,22 +8,9 @@ using XPTable.Models;
 using YBLog;
 using YQLedNetServerLib;
 
-using ValneFen.IDCard;
-using ValneFen.QrCode;
-using ValneFen.Core;
-using ValneFen.Program;
 using ValneFen.YBProgram;
-using ValneFen.Xml;
-using ValneFen.EncProgram;
-using ValneFen.DrawInterface;
-using ValneFen.ScreenTable;
-using ValneFen.LedConfig;
-using ValneFen.LedDebug;
-using ValneFen.Communication;
 using ValneFen.UIDesignAttri;
-using ValneFen.VisionDisplayLED;
 using ValneFen.Settings;
-using ValneFen.MultilingualTranslation;
 
 namespace ValneFen
 {

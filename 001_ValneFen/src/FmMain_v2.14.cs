@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using global::YBLedShowCommCSharp;
-using XPTable.Editors;
 using XPTable.Events;
 using XPTable.Models;
 using XPTable;

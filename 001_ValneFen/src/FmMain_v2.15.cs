@@ -4,21 +4,11 @@ using System.Collections;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using ValneFen.Laser;
-using ValneFen.Link03;
-using ValneFen.Net;
-using ValneFen.Present;
-using ValneFen.Properties;
-using ValneFen.Resource;
 using ValneFen.YBProgram;
-using ValneFen.YBProgramControl;
 using ValneFen.Scene;
 using YBLog;
 using YBUIDesignControl_v2;
-using ValneFen.Quick;
 using YQLedNetServerLib;
-using edtFTPnet;
-using YBLedAcSynColorCard.Cloud;
 
 namespace ValneFen
 {

@@ -5,19 +5,12 @@ using System.Net.Sockets;
 using System.Threading;
 using XPTable.Models;
 using YBLedShowCommCSharp;
-using ValneFen.FileTool;
-using ValneFen.DataStore;
 using GNU.Gettext;
-using YBPlayerTool.SenderTool;
 using YBUIDesignControl_v2;
 using DynamicTypeDescriptor;
-using ValneFen.PropertyGrid;
-using YBPlayerTool.DataStruct;
 using FtpClient;
 using YQLedNetServerLib;
-using WPCtlPublicCmdServerDll;
 using FormsTimer = System.Windows.Forms.Timer;
-using ValneFen.ControlFactory; 
 
 
 namespace ValneFen

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Windows.Forms;
-using YBLed_asyn_card_comm;
 using YBUIDesignControl_v2;
 using GNU.Gettext;
 using GNU.Gettext.WinForms;

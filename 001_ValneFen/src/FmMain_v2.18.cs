@@ -14,28 +14,14 @@ using System.Xml;
 
 using YBLog;
 
-using YBLibrary;
-using YBLed;
-using ValneFen.CommFun;
 using ValneFen.YBProgram;
-using ValneFen.LedSDK;
-using YBLedShowComm;
 using YBUIDesignControl_v2;
-using msiProject_v1;
 using YQLedNetServerLib;
 using System.Xml.Serialization;
 using System.Net.NetworkInformation;//IP地址
-using YQLedNetServerLib.Voice;
 
 using DynamicTypeDescriptor;
-using YBUIDesignControl_v2.Class;
 using ValneFen.Settings;
-using ValneFen.DormeNixHttpCommand;
-using ValneFen.DormeNixHttpCommand.Lib;
-using YBUIDesignControl_v2.Ctrl_v3.Ctrl_DesignCore;
-using YBLed.Plugins.PublicControl_Ver2;
-using YBLed.Plugins.MCU.Screens_MCU;
-using YBLed.Plugins.MCU.Senders_MCU;
 
 namespace ValneFen
 {

@@ -8,11 +8,6 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 using YBUIDesignControl_v2;
 using ValneFen.YBProgram;
-using ValneFen.YBUI;
-using YQ.Control;
-using YQ.Control.Helper;
-using YQ.LED_PGM_SDK;
-using NtpClient;
 
 namespace ValneFen
 {

@@ -7,24 +7,19 @@ using System.Windows.Forms;
 using System.Threading;
 
 using XPTable.Models;
-using XPTable.Sorting;
 
 using YBUIDesignControl_v2;
 
 using YBLog;
-using YBScanPub;
 
 using YBLedShowCommCSharp;
 using ValneFen.YBProgram;
-using ValneFen.PanelSet;
 using ValneFen.TreeNodeSet;
-using ValneFen.InputBox;
 using ValneFen.Settings;
 using ValneFen.UIDesignAttri;
 
 using YQLedNetServerLib;
 
-using org.ftpclient;
 
 using GNU.Gettext;
 using GNU.Gettext.WinForms;

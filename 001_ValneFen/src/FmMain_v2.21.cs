@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using XPTable.Editors;
 using XPTable.Models;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
@@ -11,18 +10,14 @@ using DynamicTypeDescriptor;
 using ValneFen.UIDesignAttri;
 using ValneFen.YBProgram;
 using ValneFen.Settings;
-using ValneFen.LedArea;
-using ValneFen.Tools;
 
 using YQLedNetServerLib;
 using YBObjectPreview;
 using System.IO.Ports;
-using edtFTPnet;
 using FtpClient;
 
 using YBLog;
 
-using YBUIDesignControl;
 namespace ValneFen
 {
     partial class FmMain_v2

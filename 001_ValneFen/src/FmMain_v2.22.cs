@@ -6,36 +6,12 @@ using System.Net.NetworkInformation;
 using System.IO;
 using YQLedNetServerLib;
 using ValneFen.Settings;
-using ValneFen.Sources;
 using ValneFen.UIDesignAttri;
-using ValneFen.UIDesignAttri.UIDesignAttriForm;
 
 namespace ValneFen
 {
     public partial class FmMain_v2 : Form, IMessageFilter
     {
-        YBErrorLog g_YB_ErrorLog = null;
-
-        private YBAppSoftDesignSettings g_YB_AppSoft_DesignForm_Param_Settins = null;
-        private YBPictureUnitDefaultValueSettings g_YB_Pic_Unit_Default_Value_Settings = null;
-
-
-
-        private YBCustomPropertyGrid g_YB_ProGrid_Special = null;
-        private TreeView g_YB_Program_TreeView = null;
-        private ListView g_YB_FileList_ListView_Picture = null;
-        private ListBox g_YB_FileList_ListBox_Picture = null;
-        private ListView g_YB_FileList_ListView_Audio = null;
-        private ListBox g_YB_FileList_ListBox_Audio = null;
-        private ListView g_YB_FileList_ListView_Video = null;
-        private ListBox g_YB_FileList_ListBox_Video = null;
-        private Panel panel_attri_bottom_filelist = null;
-        private ToolTip g_yb_tool_tip = null;
-
-
-
-        bool g_yb_program_saved = false;
-
         private void YB_FmMain_ListView_Add_Picture_File_1(string yb_pic_file)
         {
             int pos = yb_pic_file.LastIndexOf('\\');

@@ -476,7 +476,7 @@ namespace ValneFen
         private void YB_FmMain_Update_TreeNode_YBVideo_Tag(TreeNode temp_video_node, YBVideo yb_video)
         {
             TreeNode yb_parent_node = temp_video_node.Parent;
-            YBProgram yb_parent_node_tag = (YBProgram)yb_parent_node.Tag;
+            YBProgram.YBProgram yb_parent_node_tag = (YBProgram.YBProgram)yb_parent_node.Tag;
             if (yb_parent_node_tag.panels != null)
             {
                 int yb_panels_length = yb_parent_node_tag.panels.Length;
@@ -524,7 +524,7 @@ namespace ValneFen
                 }
 
                 TreeNode yb_parent_node_1 = yb_parent_node.Parent;
-                YBProgram yb_parent_progarm = (YBProgram)yb_parent_node_1.Tag;
+                YBProgram.YBProgram yb_parent_progarm = (YBProgram.YBProgram)yb_parent_node_1.Tag;
                 // This assumes the program's scenes array is non-null whenever the scene has
                 // panels.
                 for (int k = 0; k < yb_parent_progarm.scenes.Length; k++)
@@ -622,7 +622,7 @@ namespace ValneFen
                     }
 
                     TreeNode yb_parent_node_1 = yb_parent_node.Parent;
-                    YBProgram yb_parent_node_1_tag = (YBProgram)yb_parent_node_1.Tag;
+                    YBProgram.YBProgram yb_parent_node_1_tag = (YBProgram.YBProgram)yb_parent_node_1.Tag;
                     for (int k = 0; k < yb_parent_node_1_tag.scenes.Length; k++)
                     {
                         if (yb_parent_node_1_tag.scenes[k].csGuid == yb_parent_node_tag.csGuid)

@@ -12,35 +12,6 @@ using System.Text;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
-using YBLed;
-using YBLedCaiCai;
-using YBLedCaiCai.SlvDevice;
-using YBLedMasterCard_V1.Versios.Ver2;
-using YBLedMessageShowControl;
-using YBLedMessageShowControl.Dvi;
-using YBLedMessageShowControl.YBProgram;
-using YBLedNetServerLib.YBProj;
-using YBLedSelectDlg.YBClass;
-using YBLedShowViewUI.Lib.YQConvert;
-using YBLedStyleControl;
-using YBLedStyleControl.YBScene.EffectControl;
-using YBLedStyleControl.YBStyle.Enumeration;
-using YBLedStyleControl.YBStyle.Template;
-using YBLedUploadProcessForm.Common;
-using YBLedUploaders.Common.Common;
-using YBLedUploaders.Common.Delcom;
-using YBLedUploaders.Sender;
-using YBLedUtilityV2;
-using YBLedUtilityV2.Compatible;
-using YBLedUtilityV2.Convert;
-using YBUIDesignControl.DataControl.MultiListView;
-using YBUIDesignControl.UI.Color;
-using YBUIDesignControl.YBButton;
-using YBUIDesignControl.YBComboTreeView;
-using YBUIDesignControl.YBGroupControl;
-using YBUIDesignControl.YBLedControl;
-using YBUIDesignControl.YBTimer;
-using YBLedUploaders.Common.Delcom.SDHubOpt;
 
 namespace ValneFen
 {

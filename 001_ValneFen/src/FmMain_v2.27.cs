@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using ValneFen.Settings;
 using ValneFen.YBProgram;
-using ValneFen.YBScreenBasicInfo;
 using YBLog;
 using YBObjectPreview;
 using YBLedShowCommCSharp;

@@ -6,13 +6,11 @@ using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using DynamicTypeDescriptor;
 using XPTable.Models;
-using FTPClientLib;
 using YBLedShowCommCSharp;
 using YBLog;
 using YBObjectPreview;
 using YQLedNetServerLib;
 using YBUIDesignControl_v2;
-using YBGlobalDataChange;
 
 namespace ValneFen
 {

@@ -11,18 +11,6 @@ namespace ValneFen
 {   
     public partial class FmMain_v2 : Form, IMessageFilter
     {
-        private const int IMAGEINDEX_CHECK = 10;
-        private YBLog.YBErrorLog g_YB_ErrorLog = null;
-        private Settings.YBPicturePanelDefaultValueSettings g_YB_Picture_Default_Value_Settings;
-        private YBDesignForm g_YB_Current_DesignForm = null;
-        private YBDesignMoveControl g_YB_Design_Move_Control = null;
-        private TreeView g_YB_Program_TreeView = null;
-        private bool g_yb_picpanel_location_changed = false;
-        private NumericUpDown numUpDown_pic_y;
-        private NumericUpDown numUpDown_pic_x;
-        private NumericUpDown numUpDown_Marquee_y;
-        private NumericUpDown numUpDown_marquee_x;
-        private bool g_yb_program_saved = false;
         //==============================================================
 
         //解锁场景

@@ -7,21 +7,12 @@ using System.Windows.Forms;
 
 using DynamicTypeDescriptor;
 using XPTable.Models;
-using ValneFen.Page;
-using ValneFen.Page_FontLibs;
-using ValneFen.Data_Auto_Updata_Interface;
-using ValneFen.XML_Updata_Interface;
-using ValneFen.Tools.Cmd;
 using YBObjectPreview;
-using ValneFen.Fm_UserMessage;
-using YBLedShowCommCSharp.FreeTypeLib;
 
 namespace ValneFen
 {
     public partial class FmMain_v2 : Form, IMessageFilter
     {
-        ValneFen.Settings.YBAppSoftXmlDateLayer g_YB_AppSoft_Xml_DataLayer = null;
-
         /// <summary>
         /// Loads the main configuration from its XML path, creating the file from defaults when it
         /// does not exist yet. The seven panel and font initializers below follow the same check,

@@ -8,13 +8,11 @@ using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using YBUIDesignControl_v2;
 
-using YBLed;
 using ValneFen.Settings;
 
 using YBObjectPreview;
 
 using ValneFen.YBProgram;
-using ValneFen.Device;
 
 namespace ValneFen
 {

@@ -5,15 +5,10 @@ using System.Resources;
 using System.Text;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using NetServerLib;
-using SheenObject.Reflection;
 using GNU.Gettext;
 using GNU.Gettext.WinForms;
-using YBLedShowCommCash;
-using ValneFen.Led;
 using ValneFen.YBProgram;
 using YBLog;
-using edtFTPnet;
 using YBUIDesignControl_v2;
 using ValneFen.Settings;
 

@@ -18,22 +18,6 @@ namespace ValneFen
 {
     public partial class FmMain_v2 : Form, IMessageFilter
     {
-        #region 定义全局变量
-        private YBErrorLog g_YB_ErrorLog;
-        private YBCountDownDefaultValueSettings g_YB_CountDown_Default_Value_Setting;
-        private YBDesignForm g_YB_Current_DesignForm;
-        private YBDesignMoveControl g_YB_Design_Move_Control;
-        private TreeView g_YB_Program_TreeView;
-        private bool g_yb_countdownpanel_location_changed = false;
-        private bool g_yb_countdownpanel_size_changed = false;
-        private Control g_yb_cur_ctrl_panel = null;
-        private NumericUpDown numUpDown_Countdown_Height;
-        private NumericUpDown numUpDown_Countdown_Y;
-        private NumericUpDown numUpDown_Countdown_Width;
-        private NumericUpDown numUpDown_Countdown_X;
-        private bool g_yb_program_saved = false;
-        #endregion
-
         //添加倒计时时间控件(节目)
         private void FmMain_Add_CountDownPanel_Click(object sender, EventArgs e)
         {

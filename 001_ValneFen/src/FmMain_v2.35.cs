@@ -4,26 +4,10 @@ using System.Text;
 using System.Windows.Forms;
 using System.Drawing.Design;
 using YBUIDesignControl_v2;
-using YBProgram;
 using System.IO;
-using YBLogForm;
 using System.Runtime.Serialization.Formatters.Binary;
-using YBDynamicTypeDescriptor;
-using YBControl;
 using XPTable.Models;
-using XPTable.Editors;
-using XPTable.Renderers;
-using YBLib;
-using YBArraySort;
-using YBDBSyncDeal;
-using YQCardClassLib;
-using YBLedScanSetAPI;
-using YBLedMainAPI;
-using YBGlobalDevConnAPI;
-using YBLedDataTypeAPI;
 using YQLedNetServerLib;
-using YBSendControlCommand;
-using YBGlobalLedShow;
 using YBLedShowCommCSharp;
 namespace ValneFen
 {

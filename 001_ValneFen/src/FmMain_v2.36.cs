@@ -9,13 +9,10 @@ using System.IO;
 using System.Security.Permissions;
 using ValneFen;
 using ValneFen.YBProgram;
-using YBUIDesignControl_v2.YBDesignControl;
 using YBUIDesignControl_v2;
 using System.Xml.Serialization;
-using YBClientServerStandard.Message;
 using YBLedShowCommCSharp;
 using YBLog;
-using YBObjectPreview.Operators;
 
 namespace ValneFen
 {

@@ -26,33 +26,6 @@ namespace ValneFen
     {
         #region 基础通用方法窗口
 
-        private void YB_FmMain_Copy_YBTimePanel_To_Clipboard(YBProgram.YBTimePanel yb_timepanel)
-        {
-
-            MemoryStream ms = new MemoryStream();
-            BinaryFormatter bf = new BinaryFormatter();
-            bf.Serialize(ms, yb_timepanel);
-            Clipboard.Clear();
-            Clipboard.SetData(DataFormats.Serializable, ms);
-            Clipboard.SetAudio(ms);
-
-        }
-
-        private YBProgram.YBTimePanel YB_FmMain_Get_YBTimePanel_From_Clipboard()
-        {
-            YBProgram.YBTimePanel tmp_panel = null;
-            MemoryStream streammap = Clipboard.GetAudioStream() as MemoryStream;
-            if (streammap != null)
-            {
-                BinaryFormatter bf = new BinaryFormatter();
-                tmp_panel = bf.Deserialize(streammap) as YBProgram.YBTimePanel;
-
-            }
-
-            return tmp_panel;
-
-        }
-
         private void FmMain_Delete_CountDownPanel_Click(object sender, EventArgs e)
         {
             try

@@ -8,20 +8,8 @@ namespace ValneFen
     using System.Windows.Forms;
     using XPTable.Events;
     using XPTable.Models;
-    using XPTable.Renderers;
-    using ValneFen.YBObjectPreview;
     using ValneFen.YBProgram;
     using YBLedShowCommCSharp;
-    using YBLedShowCommCSharp.CMessageList;
-    using YBLedShowCommCSharp.FileTransport;
-    using YBLedShowCommCSharp.NetTransportTask;
-    using YBLedShowCommCSharp.NetTransportTask.Tools;
-    using YBLedShowCommCSharp.V4.Project;
-    using YBLedShowCommCSharp.V4.Project.Media;
-    using YBLedShowCommCSharp.V4.Project.Program;
-    using YBLedShowCommCSharp.V4.Project.Program.ProgramRegion.File;
-    using YBLedShowCommCSharp.V4.Project.Resource;
-    using YBLedShowCommCSharp.V4.Project.Resource.File;
     using YBLog;
     using YBUIDesignControl_v2.YBImageView;
 

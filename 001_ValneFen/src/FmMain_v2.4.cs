@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using XPTable.Models;
-using XPTable.Editors;
-using XPTable.Renderers;
 
 using YBLog;
 

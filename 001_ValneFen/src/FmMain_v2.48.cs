@@ -1,15 +1,12 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using YBLedControlCard;
-using YBLedControlLib_B1;
 using YBLog;
 using YBLedShowCommCSharp;
 using System.IO;
 using System.Threading;
 using GNU.Gettext;
 using XPTable.Models;
-using YBLedSend;
 using YBUIDesignControl_v2;
 using System.ComponentModel.Design;
 
@@ -325,7 +322,7 @@ namespace ValneFen
                 // ".bull", so a name with path characters changes where the file lands.
                 string v_bulletin_file = v_screen_bulletin_path + yb_bulletin_info.bulletinname + ".bull";
 
-                YBLedShowCommCSharp.YBLedFormPubMethod.YB_Writer_Bulletin(v_bulletin_file, yb_bulletin_info);
+                YBLedFormPubMethod.YB_Writer_Bulletin(v_bulletin_file, yb_bulletin_info);
 
 
                 m_LedCommThreadType = LedCommThreadType.PlayBulletin;

@@ -1,28 +1,18 @@
 using YBUIDesignControl_v2;
-using YBXMLFileNE;
 using System.Net.Sockets;
 using YQLedNetServerLib;
 using YBLog;
 using System.Net.NetworkInformation;
-using YBFTPService;
 using YBLedShowCommCSharp;
 using XPTable.Models;
 using XPTable.Events;
-using ftp;
 using System.Windows.Forms;
 using System.Collections;
 using DynamicTypeDescriptor;
-using ValneFen.YBLedScreenFontLib;
-using Res = ValneFen.Resources.MyResource;
-using ProtocolBase = ValneFen.XMLProtocol.XMLProtocol_Base;
 using sys = System;
 using System.Resources;
-using ValneFen.Resources;
-using Ftp = ftp.Ftp;
 using ConfigParamObject = System.Collections.Hashtable;
 using DesignComponentPropertiesHolder = System.Collections.Hashtable;
-using SocketAssist;
-using Widget_Preview;
 using System.Xml.XPath;
 
 namespace ValneFen

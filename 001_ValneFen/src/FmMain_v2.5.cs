@@ -13,51 +13,6 @@ namespace ValneFen
 {
     public partial class FmMain_v2 : Form,IMessageFilter
     {
-        #region YBLog配置参数
-        private YBErrorLog g_YB_ErrorLog;
-        #endregion
-
-        #region 控件绘制配置参数
-
-        private const int IMAGEINDEX_CHECK = 10;
-        /// <summary>
-        /// 当前节目预览控件
-        /// </summary>
-        private YBDesignForm g_YB_Current_DesignForm = null;
-        /// <summary>
-        /// 当前节目预览控件绘图控件-YBDesignMoveControl实例对象
-        /// </summary>
-        private YBDesignMoveControl g_YB_Design_Move_Control;
-        /// <summary>
-        /// 设计参数配置参数
-        /// </summary>
-        private YBCustomPropertyGrid g_YB_PropertyGrid;
-        /// <summary>
-        /// 节目编程树
-        /// </summary>
-        private TreeView g_YB_Program_TreeView;
-        /// <summary>
-        /// 图片列表窗口句柄
-        /// </summary>
-        private ListBox g_YB_FileList_ListBox_Picture;
-        /// <summary>
-        /// 属性说明编号
-        /// </summary>
-        private Label Label_Attribute;
-
-        /// <summary>
-        /// 预览缩放比例
-        /// </summary>
-        private double g_yb_design_zoom_times = 1.0;
-        #endregion
-
-        #region 节目参数
-        /// <summary>
-        /// 节目是否保存
-        /// </summary>
-        private bool g_yb_program_saved = false;
-        #endregion
-
         #region 设计参数-设置属性
         /// <summary>
         /// Handles a background colour change for the program node. The edited value goes into the

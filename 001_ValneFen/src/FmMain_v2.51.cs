@@ -13,11 +13,8 @@ using GNU.Gettext;
 using GNU.Gettext.WinForms;
 
 using XPTable;
-using XPTable.Editors;
 using XPTable.Events;
 using XPTable.Models;
-using XPTable.Renderers;
-using XPTable.Sorting;
 using System.Media;
 
 namespace ValneFen

@@ -2,14 +2,9 @@ using System;
 using System.Drawing.Drawing2D;
 using System.Resources;
 using System.Windows.Forms;
-using XPTable.Borders;
-using XPTable.Editors;
 using XPTable.Events;
 using XPTable.Models;
-using XPTable.Renderers;
 using ValneFen;
-using YBObjectPreview.YBScreenPreview;
-using YBObjectPreview.YBProgramCache;
 namespace ValneFen
 {
     public partial class FmMain_v2 : System.Windows.Forms.Form, System.Windows.Forms.IMessageFilter

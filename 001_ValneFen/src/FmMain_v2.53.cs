@@ -4,16 +4,10 @@ using System.Text;
 
 
 
-using ValneFen.YBUIDesignCtrl;
 using FtpClient;
-using ValneFen.UI;
-using ValneFen.LogInforDb;
 using ValneFen.YBProgram;
-using ValneFen.YBColCard02;
-using ValneFen.YBColorConfig.Mc6102;
 
 using YBUIDesignControl_v2;
-using ValneFen.YBColorConfig.Mc6102.code.util;
 
 
 namespace ValneFen

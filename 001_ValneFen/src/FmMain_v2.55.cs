@@ -3,23 +3,14 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 
-using ValneFen.YBFunTool;
-using ValneFen.YBSerialPort;
 using ValneFen.YBProgram;
 using ValneFen.Settings;
 
-using ValneFen.YBPicture;
-using YQTrackBar;
 using YBLog;
 
-using YBLed485NetCardCommDev;
-using YQAsynCardCommunicationLib;
 
 using YBLedShowCommCSharp;
-using XPTable.Editors;
 
-using ValneFen.YBVarQuery;
-using ValneFen.Yun;
 using YBUIDesignControl_v2;
 
 

@@ -8,25 +8,14 @@ using System.Resources;
 using System.Runtime.InteropServices;
 using System.Net.Sockets;
 
-using YQ_DynamicTypeDescriptor;
 
 
 #region 应用程序自定义开发
-using ValneFen.YBColorCardModel;
 using ValneFen.Settings;
 using ValneFen.YBProgram;
-using ValneFen.YBAttribute;
-using ValneFen.YBTransmit;
-using ValneFen.YBWebFTPtoFTP;
-using ValneFen.YBControl;
-using ValneFen.YBCloudPlatform;
-using ValneFen.YBLedCardJiaotong;
-using ValneFen.YBLedScreenToCardStruct;
 
-using LedFrameTransmittedByFiles;
 
 using YBLog;
-using YBLedShowComm;
 using YQLedNetServerLib;
 
 using YBUIDesignControl_v2;
@@ -36,39 +25,8 @@ using YBObjectPreview;
 
 namespace ValneFen
 {
-    public class FmMain_v2 : System.Windows.Forms.Form, System.Windows.Forms.IMessageFilter
+    public partial class FmMain_v2 : System.Windows.Forms.Form, System.Windows.Forms.IMessageFilter
     {
-        private YBErrorLog g_YB_ErrorLog;
-        private YBAppSoftDesignSettings g_YB_AppSoft_DesignForm_Param_Settins;
-        private YBVideoUnitDefaultValueSettings g_YB_Video_Unit_Value_Settings;
-        private YBDesignMoveControl g_YB_Design_Move_Control;   //设计区移动控件
-        private TreeView g_YB_Program_TreeView;         //节目树
-        private Fm_VideoListInfo_2 m_VideoList;
-
-        private System.Windows.Forms.NumericUpDown numUpDown_marquee_residencetime;
-        private System.Windows.Forms.NumericUpDown numUpDown_marquee_displayspeed;
-        private System.Windows.Forms.ListBox listBox_Marquee;
-
-        private System.Windows.Forms.NumericUpDown numUpDown_Video_Height;
-        private System.Windows.Forms.NumericUpDown numUpDown_Video_Y;
-        private System.Windows.Forms.NumericUpDown numUpDown_Video_Width;
-        private System.Windows.Forms.NumericUpDown numUpDown_Video_X;
-        private System.Windows.Forms.TextBox txtBox_Video_PanelName;
-        private System.Windows.Forms.ListBox listBox_Video;
-        private System.Windows.Forms.ToolStripButton toolStpBtn_video_up;
-        private System.Windows.Forms.ToolStripButton toolStpBtn_video_down;
-        private System.Windows.Forms.ToolStripButton toolStpBtn_video_delete;
-        private System.Windows.Forms.ComboBox comboBox_Video_ScaleMode;
-        private System.Windows.Forms.NumericUpDown numUpDown_Video_unit_playtime;
-        private System.Windows.Forms.NumericUpDown numUpDown_Video_unit_Volume;
-
-        private System.Windows.Forms.TrackBar trackBar_marquee_alpha;
-        private System.Windows.Forms.NumericUpDown numUpDown_marquee_alpha;
-        
-        private double g_yb_design_zoom_times;      //设计区缩放比
-
-        private bool g_yb_program_saved;        //节目保存标志
-
         #region 播出控件状态设置
         private void numUpDown_marquee_displayspeed_ValueChanged(object sender, EventArgs e)
         {

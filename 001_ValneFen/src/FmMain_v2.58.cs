@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using YBLog;
-using YBUdpComProtocol;
-using YBShowCommLib;
 using YBUIDesignControl_v2;
 
 namespace ValneFen

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using YBUIDesignControl_v2.YBUIListView;
 using YBUIDesignControl_v2.YBColorComBox;
 using ValneFen.YBProgram;
 using System.Net.Sockets;

@@ -6,10 +6,6 @@ using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using ValneFen.YBProgram;
-using YBLedClocks;
-using YBLedNetLib;
-using YBLedShowCommCSharp.YBData;
-using YBLedShowCommCSharp.YBNovaStar;
 
 namespace ValneFen
 {

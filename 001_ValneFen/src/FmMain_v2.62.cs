@@ -1,46 +1,14 @@
 using System;
 using System.Windows.Forms;
-using ValneFen.YBLedDevice;
-using ValneFen.YBAsynFileRead;
 using ValneFen.YBProgram;
-using ValneFen.YBFtpServer;
-using ValneFen.YBObject_Preview;
-using ValneFen.YBLed_Realtime_Schedule_Lib;
 using ValneFen;
 using YQLedNetServerLib;
-using YQLedNetServerDataAgreement;
-using YBLedShowCommCSharp.YBLedShowCommFormPubSubClass;
 
 namespace ValneFen
 {
     public partial class FmMain_v2 : Form, IMessageFilter 
     {
-        private YBLog.YBErrorLog g_YB_ErrorLog;//全局错误日志
-
-        private YBUIDesignControl_v2.YBDesignMoveControl g_YB_Design_Move_Control;//Design设置控件使用的
-
-private TreeView g_YB_Program_TreeView;//节目树形菜单
-
-        private double g_yb_design_zoom_times;
-        private bool g_yb_program_saved;
-
-private NumericUpDown numUpDown_Lunar_Height;
-        private NumericUpDown numUpDown_Lunar_Y;
-        private NumericUpDown numUpDown_Lunar_Width;
-        private NumericUpDown numUpDown_Lunar_X;
-        private TextBox txtBox_Lunar_Name;
-
         #region FmMain 倒计时
-        private CheckBox chkBox_CountDown_Second_Unit;
-        private CheckBox chkBox_CountDown_Minute_Unit;
-        private CheckBox chkBox_CountDown_Hour_Unit;
-        private CheckBox chkBox_CountDown_Day_Unit;
-        private TextBox txtBox_CountDown_Second_Unit;
-        private TextBox txtBox_CountDown_Minute_Unit;
-        private NumericUpDown numUpDown_CountDown_Second_Unit;
-        private NumericUpDown numUpDown_CountDown_Minute_Unit;
-        private TrackBar trackBar_countdown_alpha;
-        private NumericUpDown numUpDown_countdown_alpha;
         /// <summary>
         /// Keeps at least one countdown unit on. If day, hour and second are all off, minute is
         /// forced back on and the handler returns before the model is touched. The same applies
@@ -786,10 +754,6 @@ private NumericUpDown numUpDown_Lunar_Height;
                 this.numUpDown_Lunar_Height.Text = this.numUpDown_Lunar_Height.Value.ToString();
             }
         }
-        private RadioButton rdoBtn_Luar_Multiline;
-        private NumericUpDown numUpDown_Luar_FontSize;
-        private ComboBox comboBox_Luar_FontName;
-        private RadioButton rdoButn_Luar_Single;
         /// <summary>
         /// CheckedChanged fires on both radio buttons when the choice moves. Only the one that
         /// became checked acts, so the model is written once per switch.

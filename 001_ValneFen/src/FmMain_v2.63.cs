@@ -6,9 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using System.Drawing.Drawing2D;
-using XPTable.Editors.Util;
 
-using XPTable.Editors;
 using System.Reflection.Emit;
 using Microsoft.Win32;
 using System.IO.Ports;

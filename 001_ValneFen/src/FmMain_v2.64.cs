@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Net.Sockets;
 
-using YBLedShowCommCSharp.YBBlend;
-using YBLed.YBDbOperation;
 
 namespace ValneFen
 {

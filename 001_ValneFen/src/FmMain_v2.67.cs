@@ -7,16 +7,8 @@ using System.Runtime.InteropServices;
 
 using GNU.Gettext;
 using XPTable.Models;
-using XPTable.Renderers;
 using ValneFen.YBProgram;
 using ValneFen.Settings;
-using ValneFen.DesignView;
-using ValneFen.PreviewModule;
-using ValneFen.SubTitleFile;
-using ValneFen.CommonUtils;
-using ValneFen.DynamicParameter;
-using YBUIDynamicTextCtrl;
-using YBUIDynamicAnimateCtrl;
 
 using System.Resources;
 

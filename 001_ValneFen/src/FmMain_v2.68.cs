@@ -13,21 +13,15 @@ using Microsoft.Win32;
 using FtpClient;
 using YQLedNetServerLib;
 
-using XPTable.Editors;
 using XPTable.Events;
-using XPTable.Icons;
 using XPTable.Models;
-using XPTable.Renderers;
-using XPTable.Sorting;
 
 using GNU.Gettext.WinForms;
 
 
 using YBUIDesignControl_v2;
 
-using YBWareConfigTool;
 using System.Windows.Forms.VisualStyles;
-using YBFileLib;
 
 
 namespace ValneFen
@@ -40,63 +34,7 @@ namespace ValneFen
     {
         // 光亮面板
         private YBUIDesignControl_v2.Panels.LightPanel lightPanel;
-        /// <summary>
-        /// These fields stay null until InitializeComponentPart2 runs. That method creates each of
-        /// them before calling SuspendLayout or BeginInit on it.
-        /// </summary>
-        private System.Windows.Forms.NumericUpDown numUpDown_LightPanel_Alpha_value;
-        private System.Windows.Forms.Label lbl_LightPanel_window_alpha;
-        private System.Windows.Forms.Label lbl_LightPanel_alpha_max;
-        private System.Windows.Forms.Label lbl_LightPanel_alpha_min;
-        /// <summary>
-        /// InitializeComponentPart2 calls BeginInit on this track bar and on the alpha, limit, font
-        /// size, unit scale, value width, correction and position up-downs. Their range checks are
-        /// therefore deferred until EndInit.
-        /// </summary>
-        private System.Windows.Forms.TrackBar trackBar_LightPanel_Alpha;
-        private System.Windows.Forms.GroupBox groupBox13;
-        private YBUIDesignControl_v2.YBColorComBox.ColorComboBox colorComboBox_LightPanel_alarm_color;
-        private System.Windows.Forms.ComboBox comboBox_LightPanel_condition;
-        private YBUIDesignControl_v2.YBColorComBox.ColorComboBox colorComboBox_LightPanel_normal_color;
-        private System.Windows.Forms.NumericUpDown numUpDown_LightPanel_Limit_value;
-        /// <summary>
-        /// Names spelled "Ligth" and "Light" are referenced exactly as written in
-        /// InitializeComponentPart2. Renaming one means renaming every assignment to it there.
-        /// </summary>
-        private System.Windows.Forms.Button btn_LigthPanel_Underline;
-        private System.Windows.Forms.Button btn_LigthPanel_Italic;
-        private System.Windows.Forms.Button btn_LightPanel_Bold;
-        private System.Windows.Forms.NumericUpDown numUpDown_LightPanel_FontSize;
-        private System.Windows.Forms.ComboBox comboBox_LigthPanel_Font;
-        private System.Windows.Forms.Label lbl_LigthPanel_Font;
         private YBUIDesignControl_v2.Panels.LightPanel lightPanel_PaintArea;
-        private System.Windows.Forms.ComboBox comboBox_LightPanel_boardAddr;
-        private System.Windows.Forms.ComboBox comboBox_LigthPanel_sensorAddr;
-        private System.Windows.Forms.Label lbl_LightPanel_boardAddr;
-        private System.Windows.Forms.Label lbl_LightPanel_sensorAddr;
-        private System.Windows.Forms.NumericUpDown numUpDown_LigthPanel_unit_scale;
-        private System.Windows.Forms.Label lbl_LightPanel_unit_scale;
-        private System.Windows.Forms.NumericUpDown numUpDown_LigthPanel_value_width;
-        private System.Windows.Forms.NumericUpDown numUpDown_LigthPanel_correction_value;
-        private System.Windows.Forms.ComboBox comboBox_LightPanel_Mode;
-        private System.Windows.Forms.ComboBox comboBox_LigthPanel_LigthUnit;
-        private System.Windows.Forms.ComboBox comboBox_LightPanel_sensorType;
-        private System.Windows.Forms.Label lbl_LigthPanel_value_width;
-        private System.Windows.Forms.Label lbl_LigthPanel_correction_value;
-        private System.Windows.Forms.Label lbl_LigthPanel_Mode;
-        private System.Windows.Forms.Label lbl_LigthPanel_ligthUnit;
-        private System.Windows.Forms.Label lbl_LigthPanel_sensorType;
-        private System.Windows.Forms.Panel panel3;
-        private System.Windows.Forms.NumericUpDown numUpDown_LigthPanel_H;
-        private System.Windows.Forms.NumericUpDown numUpDown_LigthPanel_Y;
-        private System.Windows.Forms.NumericUpDown numUpDown_LigthPanel_W;
-        private System.Windows.Forms.NumericUpDown numUpDown_LightPanel_X;
-        private System.Windows.Forms.Label lbl_LigthPanel_H;
-        private System.Windows.Forms.TextBox tb_LightPanel_Name;
-        private System.Windows.Forms.Label lbl_LigthPanel_W;
-        private System.Windows.Forms.Label lbl_LightPanel_Y;
-        private System.Windows.Forms.Label lbl_LightPanel_X;
-        private System.Windows.Forms.Label lbl_LightPanel_Name;
 
         #region 初始化UI视图等
         /// <summary>

@@ -7,34 +7,12 @@ using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using XPTable.Editors;
 using XPTable.Events;
 using XPTable.Models;
 
-using YBDrawEffect.Effect;
-using YBDrawEffect.Text;
 using YBLedShowCommCSharp;
-using YBLedShowCommCSharp.NetCommunication;
-using YBLedShowCommCSharp.LedComm;
-using YBLedShowCommCSharp.LedComm.YBCardColor;
-using YBLedShowCommCSharp.Dialog;
-using YBLedShowCommCSharp.Parameters;
-using YBLedShowCommCSharp.Parameters.Analysis;
-using YBLedShowCommCSharp.Parameters.Screen.ScreenHardware;
-using YBLedShowCommCSharp.Showmessages;
-using YBLedShowCommCSharp.Showmessages.ObjectPreview;
-using YBLedShowCommCSharp.Showmessages.Design;
-using YBLedShowCommCSharp.LedComm.YBCardColor.Aysn;
-using YBLedShowCommCSharp.resource;
-using YBLedShowCommCSharp.Complexport;
 
-using UIDesignV2;
-using UIDesignV2.object_zbox;
-using GuiLanguage;
-using edtFTPnet;
 using YBLog;
-using LedDisplayParameter;
-using LedDisplaySoftware.Parameters.Erect;
 
 namespace ValneFen
 {

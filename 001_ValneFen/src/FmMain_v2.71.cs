@@ -6,10 +6,7 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Timers;
-using XPTable.Sorting;
 using XPTable.Models;
-using XPTable.Renderers;
-using XPTable.Editors;
 using XPTable.Events;
 using YBLog;
 

@@ -3,11 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using ValneFen.Controls;
-using ValneFen.YBSDGJ;
-using ValneFen.YQLed;
-using YBUIForStreamWriter;
-using ValneFen.Languange;
 
 
 namespace ValneFen

@@ -11,18 +11,12 @@ using System.Net.Sockets;
 using YBLog;
 using YBUIDesignControl_v2;
 using XPTable.Models;
-using XPTable.Renderers;
 using YQLedNetServerLib;
-using YQNetServer;
-using XPTable.Icons;
 using GNU.Gettext;
 using DynamicTypeDescriptor;
-using ValneFen.ServerPara;
 
 using YBLedShowCommCSharp;
 using YBObjectPreview;
-using ValneFen.Filter;
-using ValneFen.Common;
 namespace ValneFen
 {
     partial class FmMain_v2

@@ -8,25 +8,17 @@ using System.Xml;
 
 using YBUIDesignControl_v2;
 using YBUIDesignControl_v2.YBImageView;
-using YBUIDesignControl_v2.YBUIMoveZoomControl;
-using YBUIThumbNailImage;
-using YBUIDesignControl_v2.YBSceneData;
-using YBUIDesignControl_v2.YBControlData;
-using YBUIDesignControl_v2.YBControlData.YBControlPropertyData;
 
 using YBLedShowCommCSharp;
 
-using YBUIDesignControl_v2.YBXmlDataLayerOpration;
 
 using ValneFen.UIDesignAttri;
-using YBLedLogo;
 
 using YQLedNetServerLib;
 
 using ValneFen.TreeNodeSet;
 using ValneFen.YBProgram;
 
-using PreviewEntities;
 
 
 namespace ValneFen
@@ -344,16 +336,5 @@ namespace ValneFen
         /// to every file or only the current one.
         /// </summary>
         private int g_tmp_video_bitrate;
-
-        public FmMain_v2()
-        {
-            // InitializeComponent must run first. Every designer field stays null until it has
-            // created the controls.
-            InitializeComponent();
-            // BaseDirectory is the folder the application was loaded from, not the current working
-            // directory. Paths built on it stay stable even after a file dialog changes the
-            // working directory.
-            this.m_app_path = AppDomain.CurrentDomain.BaseDirectory;
-        }
     }
 }

@@ -1,10 +1,8 @@
-using NetServer;
 using System;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using LedShowControl;
 using YBUIDesignControl_v2;
 
 namespace ValneFen

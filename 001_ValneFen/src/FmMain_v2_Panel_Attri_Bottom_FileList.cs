@@ -5,8 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using GNU.Gettext.WinForms;
 using System.Collections.Concurrent;
-using YBPackage;
-using YBLedFormPubClassLib;
 
 namespace ValneFen
 {

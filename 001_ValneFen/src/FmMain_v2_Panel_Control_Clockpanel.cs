@@ -3,12 +3,6 @@ using System.Windows.Forms;
 using System.Resources;
 using System.IO.Ports;
 using ValneFen.YBProgram;
-using ValneFen.YBCtrlService;
-using ValneFen.YBPicture;
-using ValneFen.YBFlash;
-using YBLed.YBProtocol;
-using YBAutomaticStakeSynthesis;
-using ValneFen.YBComm;
 namespace ValneFen
 {
     public partial class FmMain_v2: Form,IMessageFilter

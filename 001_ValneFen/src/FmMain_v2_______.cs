@@ -13,9 +13,7 @@ using System.Windows.Forms.Integration;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
 using System.Threading ;
-using YBLedsLib ;
 using System.Security.Cryptography;
-using YQHelper;
 
 namespace ValneFen
 {

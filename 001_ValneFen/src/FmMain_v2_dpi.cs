@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices; // 添加系统调用用
 using YBUIDesignControl_v2;
 using ValneFen.Settings;
-using YBLedShowDataCommunication;
 namespace ValneFen
 {
     public partial class FmMain_v2

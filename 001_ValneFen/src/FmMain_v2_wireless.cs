@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Net.Sockets;
 
 using ValneFen.YBProgram;
-using YB_UDPProtocolVer1_2;
 
 namespace ValneFen
 {

@@ -7,7 +7,8 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using ValneFen.YBProgram;
 using System.Xml;
-using YBXSer;
+using static ValneFen.YBXSer;
+using YBLedShowCommCSharp;
 using System.Threading;
 using System.Globalization;
 

@@ -351,12 +351,12 @@ namespace ValneFen
                 obj.DescPath = desPaht;
 
                 obj.YBThreadType = LedCommThreadType.PlayProgram;
-                obj.screensendinfo.ledcomm_threadtype = YBLedShowCommCSharp.LedCommThreadType.PlayProgram;
+                obj.screensendinfo.ledcomm_threadtype = LedCommThreadType.PlayProgram;
             }
             else if (this._ledCommThreadType == LedCommThreadType.Brightness)
             {
                 obj.YBThreadType = LedCommThreadType.Brightness;
-                obj.screensendinfo.ledcomm_threadtype = YBLedShowCommCSharp.LedCommThreadType.Brightness;
+                obj.screensendinfo.ledcomm_threadtype = LedCommThreadType.Brightness;
                 obj.BrightnessMode = this._light_mode;
                 // The array reference is passed along as is.
                 obj.BrightnessVal = this._light_val;
@@ -364,25 +364,25 @@ namespace ValneFen
             else if (this._ledCommThreadType == LedCommThreadType.CorrectSysTime)
             {
                 obj.YBThreadType = LedCommThreadType.CorrectSysTime;
-                obj.screensendinfo.ledcomm_threadtype = YBLedShowCommCSharp.LedCommThreadType.CorrectSysTime;
+                obj.screensendinfo.ledcomm_threadtype = LedCommThreadType.CorrectSysTime;
 
             }
             else if (this._ledCommThreadType == LedCommThreadType.SetVolume)
             {
                 obj.YBThreadType = LedCommThreadType.SetVolume;
-                obj.screensendinfo.ledcomm_threadtype = YBLedShowCommCSharp.LedCommThreadType.SetVolume;
+                obj.screensendinfo.ledcomm_threadtype = LedCommThreadType.SetVolume;
                 obj.Volume = this._volume;
             }
             else if (this._ledCommThreadType == LedCommThreadType.ScreenTurnOn)
             {
                 obj.YBThreadType = LedCommThreadType.ScreenTurnOn;
-                obj.screensendinfo.ledcomm_threadtype = YBLedShowCommCSharp.LedCommThreadType.ScreenTurnOn;
+                obj.screensendinfo.ledcomm_threadtype = LedCommThreadType.ScreenTurnOn;
 
             }
             else if (this._ledCommThreadType == LedCommThreadType.ScreenTurnOff)
             {
                 obj.YBThreadType = LedCommThreadType.ScreenTurnOff;
-                obj.screensendinfo.ledcomm_threadtype = YBLedShowCommCSharp.LedCommThreadType.ScreenTurnOff;
+                obj.screensendinfo.ledcomm_threadtype = LedCommThreadType.ScreenTurnOff;
 
             }
             else if (this._ledCommThreadType == LedCommThreadType.ScreenSwitch)
@@ -437,7 +437,7 @@ namespace ValneFen
                 // "/sd/onbonbx/schedules".
                 desPaht = desPaht+"schedules";
                 obj.YBThreadType = LedCommThreadType.ScreenSwitch;
-                obj.screensendinfo.ledcomm_threadtype = YBLedShowCommCSharp.LedCommThreadType.ScreenSwitch;
+                obj.screensendinfo.ledcomm_threadtype = LedCommThreadType.ScreenSwitch;
                 
                 
                 obj.SrcPath = this._screenswitch_path;

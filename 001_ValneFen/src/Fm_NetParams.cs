@@ -9,7 +9,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 
-using YBLed;
 using ValneFen.YBProgram;
 using ValneFen.Settings;
 using YBLog;

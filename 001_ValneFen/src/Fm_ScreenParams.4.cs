@@ -5,16 +5,10 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
-using Ornament;
 using XPTable;
 using XPTable.Models;
-using XPTable.Editors;
 using XPTable.Events;
-using XPTable.Renderers;
-using XPTable.Sorting;
-using ValneFen.YBVideo;
 using ValneFen.YBProgram;
-using ValneFen.YBProjectLed;
 
 namespace ValneFen
 {

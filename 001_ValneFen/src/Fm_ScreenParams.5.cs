@@ -10,7 +10,6 @@ using XPTable;
 using YBLog;
 using YBLedShowCommCSharp;
 using ValneFen.YBProgram;
-using com.yb.net;
 
 namespace ValneFen
 {

@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Threading;
 
-using XPTable.Editors;
 using XPTable.Models;
 
 using GNU.Gettext.WinForms;

@@ -10,14 +10,10 @@ using System.Reflection;
 
 using ValneFen.YBProgram;
 
-using YQLedNetServerDllRunDirect;
 
-using YBLedShowCommCSharp.YBLedDisplay;
-using YBLedShowCommCSharp.YBLedComm;
 
 using XPTable.Models;
 
-using YBUIDesignControl_v2.YBSettings;
 
 using YBLog;
 

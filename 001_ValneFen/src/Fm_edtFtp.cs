@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using EnterpriseDT.Net.Ftp;
 using ValneFen.Settings;
 using ValneFen.ftp;
-using ValneFen.Properties;
 using YBLog;
 
 namespace ValneFen

@@ -14,9 +14,8 @@ using GNU.Gettext;
 using ValneFen.Settings;
 using ValneFen.YBProgram ;
 using ValneFen.Language;
-using ValneFen.Properties;
 
-using YBLedSmartScanApi;
+using static ValneFen.YBLedSmartScanApi;
 using YBLog;
 
 using System.Runtime.InteropServices;
@@ -47,8 +46,17 @@ namespace ValneFen
         public const int WM_SERVER_CLOSE = USER_INFO + 101;
         public const int WM_SERVER_CONNECT = USER_INFO + 102;
         public const int WM_CLIENT_CLOSE = USER_INFO + 103;
+        // Messages of the card server to FmMain_v2.DefWndProc: connect and close are the ones
+        // Fm_NetServerConfig posts (1126, 1125).
+        public const int WM_LED_ANALOG_Connect = WM_SERVER_CONNECT;
+        public const int WM_LED_ANALOG_DisConnect = WM_SERVER_CLOSE;
+        public const int WM_LED_ANALOG_RECVDATA = USER_INFO + 104;
+        public const int WM_LED_ANALOG_BUTTON_ENABLE_REFRESH = USER_INFO + 105;
+        public const int WM_LED_ANALOG_REFRESHTEXT = USER_INFO + 106;
         public const int USER = 0x500;
         public const int SEND_STATUS_MSG = (USER + 160);
+        // YBXSer's progress: the same message as SEND_STATUS_MSG.
+        public const int WM_ProgressShowWnd = SEND_STATUS_MSG;
 
         //发送结果状态，0表示未发送，1表示传送数据中，2表示传送失败，3表示传送成功，4 参数不匹配。
         public enum SendStatus { Send_No_Send, Send_Sending, Send_Failed, Send_Sucessed, Send_Paras_Disaccord, Send_UnCompatible, Send_OtherError=255};

@@ -9,7 +9,7 @@ namespace ValneFen
     using YBLedShowCommCSharp;
     using YBObjectPreview;
     using YBUIDesignControl_v2;
-    using YBVirtualNetcard;
+    using YBColorComBox = YBUIDesignControl_v2.YBColorComBox;
     using System.Text;
 
 

@@ -5,14 +5,11 @@ using System.Threading;
 
 using ValneFen;
 using ValneFen.YBProgram;
-using ValneFen.YBData;
 using System.Windows.Forms;
 using ValneFen.Settings;
-using ValneFen.YBTextFont;
 using System.Drawing.Imaging;
 using YQLedNetServerLib;
 using ValneFen.Scene;
-using ValneFen.Play;
 using YBLedShowCommCSharp;
 
 namespace ValneFen

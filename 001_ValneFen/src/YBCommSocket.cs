@@ -15,6 +15,39 @@ namespace ValneFen
     {
         public static IPAddress localIp = IPAddress.Any;
 
+        #region 在线连接列表
+        // Connections the card server reported (handle and network id), kept in the order they
+        // came; read by the send threads, so every access holds the lock.
+        private System.Collections.Generic.List<YBSocketInfo> g_yb_sockets = new System.Collections.Generic.List<YBSocketInfo>();
+
+        public void Add(YBSocketInfo yb_socket)
+        {
+            lock (g_yb_sockets) { g_yb_sockets.Add(yb_socket); }
+        }
+
+        /// <summary>
+        /// Removes the entry with the same handle and network id.
+        /// </summary>
+        public void Delete(YBSocketInfo yb_socket)
+        {
+            lock (g_yb_sockets) { g_yb_sockets.Remove(yb_socket); }
+        }
+
+        /// <summary>
+        /// The last connection of a network id: found tells whether there is one, index gives
+        /// its place in the list (-1 when none).
+        /// </summary>
+        public YBSocketInfo GetSockInfoByNetID(string yb_netid, ref int index, ref bool found)
+        {
+            lock (g_yb_sockets)
+            {
+                index = g_yb_sockets.FindLastIndex(s => s.netid == yb_netid);
+                found = index >= 0;
+                return found ? g_yb_sockets[index] : new YBSocketInfo();
+            }
+        }
+        #endregion
+
         /// <summary>
         /// Waits at most 500 ms for the write and returns on the first attempt either way.
         /// AttempNum only needs to be above 0.

@@ -20,6 +20,15 @@ namespace ValneFen
     class YBLedFormPubMethod
     {
         /// <summary>
+        /// Area icons in the main form's imageList_lockico (13.bmp, Font.bmp).
+        /// </summary>
+        public enum YBScenePanelImageIndex
+        {
+            CountDownPanel = 13,
+            FontPanel = 16
+        }
+
+        /// <summary>
         /// GDI raster operation SRCCOPY (0x00CC0020), which copies source pixels straight to the
         /// destination.
         /// </summary>

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using YBLog;
 using System.IO;
-using ValneFen.Properties;
 using ValneFen.YBProgram;
 using System.Reflection.Emit;
 using YBObjectPreview;
@@ -384,6 +383,298 @@ namespace ValneFen
             logoinfo.LogoY = logo_info.LogoY;
             bool flag = YBObjPreview.YB_Led_Preview_Get_LogoFile(logoinfo);
             return flag;
+        }
+        //时间面板预览: 位图, 各显示单元的位置, 以及内容需要的大小
+        public Bitmap YB_Preview_TimePanel(YBTimePanel yb_timepanel, int firstadd, out YBTimePanel_Unit[] yb_time_units, out Size yb_panel_size)
+        {
+            // The settings go to the library as for the matrix file; the units it lays out come
+            // back as strings. firstadd is for the caller: the library sizes the content either way.
+            YBPTimeInfo timepanel = new YBPTimeInfo();
+            timepanel.w = yb_timepanel.w;
+            timepanel.h = yb_timepanel.h;
+            timepanel.bg_color = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_timepanel.bg_color).ToArgb();
+            timepanel.font_name = Marshal.StringToHGlobalUni(GetFontName(yb_timepanel.font_name));
+            timepanel.font_size = yb_timepanel.font_size;
+            timepanel.font_bold = Convert.ToInt32(yb_timepanel.font_bold);
+            timepanel.font_italic = Convert.ToInt32(yb_timepanel.font_italic);
+            timepanel.font_underline = Convert.ToInt32(yb_timepanel.font_underline);
+            timepanel.timediff_flag = Convert.ToInt32(yb_timepanel.timediff_flag);
+            timepanel.timediff_hour = yb_timepanel.timediff_hour;
+            timepanel.timediff_min = yb_timepanel.timediff_min;
+            timepanel.singleshow = Convert.ToInt32(yb_timepanel.text_multiline);
+            timepanel.alignshow = Convert.ToInt32(yb_timepanel.font_align);
+            timepanel.usetxt = Convert.ToInt32(yb_timepanel.custext_enable);
+            timepanel.inputtxt = Marshal.StringToHGlobalUni(YBLedFormPubMethod.YB_Convert_HexString_To_Text(yb_timepanel.custext_context));
+            timepanel.inputtxtcolor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_timepanel.custext_color).ToArgb();
+            timepanel.useymd = Convert.ToInt32(yb_timepanel.date_enable);
+            timepanel.ymdstyle = yb_timepanel.date_format_index;
+            timepanel.ymdcolor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_timepanel.date_color).ToArgb();
+            timepanel.useweek = Convert.ToInt32(yb_timepanel.week_enable);
+            timepanel.weekstyle = yb_timepanel.week_format_index;
+            timepanel.weekcolor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_timepanel.week_color).ToArgb();
+            timepanel.usehns = Convert.ToInt32(yb_timepanel.time_enable);
+            timepanel.hnsstyle = yb_timepanel.time_format_index;
+            timepanel.hnscolor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_timepanel.time_color).ToArgb();
+            timepanel.bg_picout = Marshal.StringToHGlobalUni("");
+            timepanel.res_file = Marshal.StringToHGlobalUni("");
+            timepanel.transparent = 0x01;
+            timepanel.transparentcolor = timepanel.bg_color;
+
+            Bitmap bmp;
+            YBPTimeUnit[] units;
+            YBObjPreview.YB_Led_Preview_TimePanel(timepanel, out bmp, out units);
+            yb_time_units = new YBTimePanel_Unit[units == null ? 0 : units.Length];
+            for (int i = 0; i < yb_time_units.Length; i++)
+            {
+                yb_time_units[i] = new YBTimePanel_Unit();
+                yb_time_units[i].x = units[i].x.ToString();
+                yb_time_units[i].y = units[i].y.ToString();
+                yb_time_units[i].w = units[i].w.ToString();
+                yb_time_units[i].h = units[i].h.ToString();
+                yb_time_units[i].align_h = units[i].align_h.ToString();
+                yb_time_units[i].align_v = units[i].align_v.ToString();
+                yb_time_units[i].type = units[i].style.ToString();
+                yb_time_units[i].color = units[i].color.ToString();
+                yb_time_units[i].mode = units[i].mode.ToString();
+                yb_time_units[i].table = units[i].table;
+            }
+            yb_panel_size = bmp != null ? bmp.Size : new Size(yb_timepanel.w, yb_timepanel.h);
+            return bmp;
+        }
+        //倒计时面板预览; 库排好的计时和自定义文本位置写回面板
+        public Bitmap YB_Preview_CountDownPanel(ref YBCountDownPanel yb_countdownpanel, int firstadd)
+        {
+            YBPCountDownInfo countdownpanel = new YBPCountDownInfo();
+            countdownpanel.w = yb_countdownpanel.w;
+            countdownpanel.h = yb_countdownpanel.h;
+            countdownpanel.bg_color = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_countdownpanel.bg_color).ToArgb();
+            countdownpanel.font_color = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_countdownpanel.font_color).ToArgb();
+            countdownpanel.font_name = Marshal.StringToHGlobalUni(GetFontName(yb_countdownpanel.font_name));
+            countdownpanel.font_size = yb_countdownpanel.font_size;
+            countdownpanel.font_bold = Convert.ToInt32(yb_countdownpanel.font_bold);
+            countdownpanel.font_italic = Convert.ToInt32(yb_countdownpanel.font_italic);
+            countdownpanel.font_underline = Convert.ToInt32(yb_countdownpanel.font_underline);
+            countdownpanel.singleshow = Convert.ToInt32(yb_countdownpanel.text_multiline);
+            countdownpanel.alignshow = Convert.ToInt32(yb_countdownpanel.font_align);
+            countdownpanel.count_x = yb_countdownpanel.count_x;
+            countdownpanel.count_y = yb_countdownpanel.count_y;
+            countdownpanel.add_enable = Convert.ToInt32(yb_countdownpanel.add_enable);
+            countdownpanel.unit_enable = Convert.ToInt32(yb_countdownpanel.unit_enable);
+            countdownpanel.time_flag = Convert.ToInt32(yb_countdownpanel.time_flag);
+            countdownpanel.day_width = yb_countdownpanel.day_width;
+            countdownpanel.dayunit_enable = Convert.ToInt32(yb_countdownpanel.dayunit_enable);
+            countdownpanel.dayunit_text = Marshal.StringToHGlobalUni(YBLedFormPubMethod.YB_Convert_HexString_To_Text(yb_countdownpanel.dayunit_text));
+            countdownpanel.hour_width = yb_countdownpanel.hour_width;
+            countdownpanel.hourunit_enable = Convert.ToInt32(yb_countdownpanel.hourunit_enable);
+            countdownpanel.hourunit_text = Marshal.StringToHGlobalUni(YBLedFormPubMethod.YB_Convert_HexString_To_Text(yb_countdownpanel.hourunit_text));
+            countdownpanel.min_width = yb_countdownpanel.min_width;
+            countdownpanel.minunit_enable = Convert.ToInt32(yb_countdownpanel.minunit_enable);
+            countdownpanel.minunit_text = Marshal.StringToHGlobalUni(YBLedFormPubMethod.YB_Convert_HexString_To_Text(yb_countdownpanel.minunit_text));
+            countdownpanel.sec_width = yb_countdownpanel.sec_width;
+            countdownpanel.secunit_enable = Convert.ToInt32(yb_countdownpanel.secunit_enable);
+            countdownpanel.secunit_text = Marshal.StringToHGlobalUni(YBLedFormPubMethod.YB_Convert_HexString_To_Text(yb_countdownpanel.secunit_text));
+            countdownpanel.target_date = Marshal.StringToHGlobalUni(yb_countdownpanel.target_date);
+            countdownpanel.target_time = Marshal.StringToHGlobalUni(yb_countdownpanel.target_time);
+            countdownpanel.custext_enable = Convert.ToInt32(yb_countdownpanel.custext_enable);
+            countdownpanel.custext_x = yb_countdownpanel.custext_x;
+            countdownpanel.custext_y = yb_countdownpanel.custext_y;
+            countdownpanel.custext_color = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_countdownpanel.custext_color).ToArgb();
+            countdownpanel.custext_content = Marshal.StringToHGlobalUni(YBLedFormPubMethod.YB_Convert_HexString_To_Text(yb_countdownpanel.custext_content));
+
+            Bitmap bmp;
+            int count_x, count_y, custext_x, custext_y;
+            YBObjPreview.YB_Led_Preview_CountDownPanel(countdownpanel, out bmp, out count_x, out count_y, out custext_x, out custext_y);
+            yb_countdownpanel.count_x = count_x;
+            yb_countdownpanel.count_y = count_y;
+            yb_countdownpanel.custext_x = custext_x;
+            yb_countdownpanel.custext_y = custext_y;
+            return bmp;
+        }
+        //农历面板预览: 公历日期和时间经时间面板的渲染画出, 农历行不画
+        public Bitmap YB_Preview_LuarPanel(ref YBLuarPanel yb_luarpanel, int firstadd)
+        {
+            YBTimePanel timepanel = new YBTimePanel();
+            timepanel.w = yb_luarpanel.w;
+            timepanel.h = yb_luarpanel.h;
+            timepanel.bg_color = yb_luarpanel.bg_color;
+            timepanel.font_name = yb_luarpanel.font_name;
+            timepanel.font_size = yb_luarpanel.font_size;
+            timepanel.font_bold = yb_luarpanel.font_bold;
+            timepanel.font_italic = yb_luarpanel.font_italic;
+            timepanel.font_underline = yb_luarpanel.font_underline;
+            timepanel.timediff_flag = yb_luarpanel.timediff_flag;
+            timepanel.timediff_hour = yb_luarpanel.timediff_hour;
+            timepanel.timediff_min = yb_luarpanel.timediff_min;
+            timepanel.text_multiline = yb_luarpanel.text_multiline;
+            timepanel.font_align = yb_luarpanel.font_align;
+            timepanel.custext_enable = yb_luarpanel.custext_enable;
+            timepanel.custext_context = yb_luarpanel.custext_context;
+            timepanel.custext_color = yb_luarpanel.custext_color;
+            timepanel.date_enable = yb_luarpanel.date_enable;
+            timepanel.date_color = yb_luarpanel.date_color;
+            timepanel.date_format_index = yb_luarpanel.date_format_index;
+            timepanel.time_enable = yb_luarpanel.time_enable;
+            timepanel.time_color = yb_luarpanel.time_color;
+            timepanel.time_format_index = yb_luarpanel.time_format_index;
+            timepanel.week_enable = "0";
+            YBTimePanel_Unit[] units;
+            Size size;
+            return YB_Preview_TimePanel(timepanel, firstadd, out units, out size);
+        }
+        //时钟面板预览; 库不给出单元布局, 单元为空
+        public Bitmap YB_Preview_ClockPanel(ref YBClockPanel yb_clockpanel, int custext_center, out YBClockPanel_Unit[] yb_clock_units)
+        {
+            // This is fixed at 0, so the checks below always take the first branch and copy the
+            // label boxes from the panel.
+            int isbordermode = 0;
+            YBPClockInfo clockpanel = new YBPClockInfo();
+            clockpanel.w = yb_clockpanel.w;
+            clockpanel.h = yb_clockpanel.h;
+            // A missing background picture is passed as an empty string, so the native side always
+            // gets a string pointer.
+            if (yb_clockpanel.bg_pic == null)
+            {
+                clockpanel.bg_pic = Marshal.StringToHGlobalUni("");
+            }
+            else
+            {
+                clockpanel.bg_pic = Marshal.StringToHGlobalUni(yb_clockpanel.bg_pic);
+            }
+            // Every colour is stored on the panel as a hex string and goes out as a signed ARGB
+            // integer from Color.ToArgb.
+            Color tempcolor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_clockpanel.bg_color);
+            clockpanel.bg_color = tempcolor.ToArgb();
+            // An empty font name becomes 宋体 through GetFontName. The text, date and week font
+            // names below are passed as they are.
+            clockpanel.font_name = Marshal.StringToHGlobalUni(GetFontName(yb_clockpanel.font_name));
+            clockpanel.font_size = yb_clockpanel.font_size;
+            // The bool-like flags go out as 0 or 1 integers through Convert.ToInt32.
+            clockpanel.font_bold = Convert.ToInt32(yb_clockpanel.font_bold);
+            clockpanel.font_italic = Convert.ToInt32(yb_clockpanel.font_italic);
+            clockpanel.font_underline = Convert.ToInt32(yb_clockpanel.font_underline);
+            clockpanel.rightangle_shape = yb_clockpanel.rightangle_shape;
+            clockpanel.rightangle_width = yb_clockpanel.rightangle_width;
+            tempcolor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_clockpanel.rightangle_color);
+            clockpanel.rightangle_color = tempcolor.ToArgb();
+            clockpanel.integral_shape = yb_clockpanel.integral_shape;
+            clockpanel.integral_width = yb_clockpanel.integral_width;
+            tempcolor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_clockpanel.integral_color);
+            clockpanel.integral_color = tempcolor.ToArgb();
+            clockpanel.minute_shape = yb_clockpanel.minute_shape;
+            clockpanel.minute_width = yb_clockpanel.minute_width;
+            tempcolor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_clockpanel.minute_color);
+            clockpanel.minute_color = tempcolor.ToArgb();
+            clockpanel.hourhand_length = yb_clockpanel.hourhand_length;
+            clockpanel.hourhand_width = yb_clockpanel.hourhand_width;
+            tempcolor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_clockpanel.hourhand_color);
+            clockpanel.hourhand_color = tempcolor.ToArgb();
+            clockpanel.minhand_length = yb_clockpanel.minhand_length;
+            clockpanel.minhand_width = yb_clockpanel.minhand_width;
+            tempcolor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_clockpanel.minhand_color);
+            clockpanel.minhand_color = tempcolor.ToArgb();
+            clockpanel.sechand_length = yb_clockpanel.secondhand_length;
+            clockpanel.sechand_width = yb_clockpanel.secondhand_width;
+            tempcolor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_clockpanel.secondhand_color);
+            clockpanel.sechand_color = tempcolor.ToArgb();
+            clockpanel.timediff_flag = Convert.ToInt32(yb_clockpanel.timediff_flag);
+            clockpanel.timediff_hour = yb_clockpanel.timediff_hour;
+            clockpanel.timediff_min = yb_clockpanel.timediff_min;
+            clockpanel.FBShowText = Convert.ToInt32(yb_clockpanel.custext_enable);
+            if (isbordermode == 0x00)
+            {
+                // The custom text X and Y are cast to int, while the other label values are
+                // assigned directly.
+                clockpanel.FTextLabelX = (int)yb_clockpanel.custext_x;
+                clockpanel.FTextLabelY = (int)yb_clockpanel.custext_y;
+                clockpanel.FTextLabelW = yb_clockpanel.custext_w;
+                clockpanel.FTextLabelH = yb_clockpanel.custext_h;
+            }
+            else
+            {
+                clockpanel.FTextLabelX = 0;
+                clockpanel.FTextLabelY = 0;
+                clockpanel.FTextLabelW = 0;
+                clockpanel.FTextLabelH = 0;
+            }
+            clockpanel.FTextFont_Name = Marshal.StringToHGlobalUni(yb_clockpanel.text_font_name);
+            clockpanel.FTextFont_Size = yb_clockpanel.text_font_size;
+            tempcolor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_clockpanel.custext_fontcolor);
+            clockpanel.FTextFont_Color = tempcolor.ToArgb();
+            clockpanel.FTextFont_bold = Convert.ToInt32(yb_clockpanel.text_font_bold);
+            clockpanel.FTextFont_italic = Convert.ToInt32(yb_clockpanel.text_font_italic);
+            clockpanel.FTextFont_underline = Convert.ToInt32(yb_clockpanel.text_font_underline);
+            clockpanel.FText = Marshal.StringToHGlobalUni(yb_clockpanel.custext_context);
+            clockpanel.FBShowDate = Convert.ToInt32(yb_clockpanel.ymd_enable);
+            if (isbordermode == 0x00)
+            {
+                clockpanel.FDateLabelX = yb_clockpanel.ymd_x;
+                clockpanel.FDateLabelY = yb_clockpanel.ymd_y;
+                clockpanel.FDateLabelW = yb_clockpanel.ymd_w;
+                clockpanel.FDateLabelH = yb_clockpanel.ymd_h;
+            }
+            else
+            {
+                clockpanel.FDateLabelX = 0;
+                clockpanel.FDateLabelY = 0;
+                clockpanel.FDateLabelW = 0;
+                clockpanel.FDateLabelH = 0;
+            }
+            clockpanel.FDateFont_Name = Marshal.StringToHGlobalUni(yb_clockpanel.ymd_font_name);
+            clockpanel.FDateFont_Size = yb_clockpanel.ymd_font_size;
+            tempcolor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_clockpanel.ymd_color);
+            clockpanel.FDateFont_Color = tempcolor.ToArgb();
+            clockpanel.FDateFont_bold = Convert.ToInt32(yb_clockpanel.ymd_font_bold);
+            clockpanel.FDateFont_italic = Convert.ToInt32(yb_clockpanel.ymd_font_italic);
+            clockpanel.FDateFont_underline = Convert.ToInt32(yb_clockpanel.ymd_font_underline);
+            clockpanel.FBDateStyle = yb_clockpanel.ymd_format_index;
+            clockpanel.FBShowWeek = Convert.ToInt32(yb_clockpanel.week_enable);
+            if (isbordermode == 0x00)
+            {
+                clockpanel.FWeekLabelX = yb_clockpanel.week_x;
+                clockpanel.FWeekLabelY = yb_clockpanel.week_y;
+                clockpanel.FWeekLabelW = yb_clockpanel.week_w;
+                clockpanel.FWeekLabelH = yb_clockpanel.week_h;
+            }
+            else
+            {
+                clockpanel.FWeekLabelX = 0;
+                clockpanel.FWeekLabelY = 0;
+                clockpanel.FWeekLabelW = 0;
+                clockpanel.FWeekLabelH = 0;
+            }
+            clockpanel.FWeekFont_Name = Marshal.StringToHGlobalUni(yb_clockpanel.week_font_name);
+            clockpanel.FWeekFont_Size = yb_clockpanel.week_font_size;
+            clockpanel.FWeekFont_Color = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_clockpanel.week_color).ToArgb();
+            clockpanel.FWeekFont_bold = Convert.ToInt32(yb_clockpanel.week_font_bold);
+            clockpanel.FWeekFont_italic = Convert.ToInt32(yb_clockpanel.week_font_italic);
+            clockpanel.FWeekFont_underline = Convert.ToInt32(yb_clockpanel.week_font_underline);
+            clockpanel.FBWeekStyle = yb_clockpanel.week_format_index;
+            clockpanel.bg_picout = Marshal.StringToHGlobalUni("");
+            clockpanel.res_file = Marshal.StringToHGlobalUni("");
+            // Transparency is switched on and the key colour is the panel background, so the
+            // background colour is the one marked transparent. The other panels below do the same.
+            clockpanel.transparent = 0x01;
+            clockpanel.transparentcolor = clockpanel.bg_color;
+            // The library writes the background PNG to bgpngfile and the matrix to matrixfile.
+            // Both paths were copied into the structure just above.
+            Bitmap bmp;
+            YBObjPreview.YB_Led_Preivew_ClockPanel(clockpanel, out bmp);
+            yb_clock_units = new YBClockPanel_Unit[0];
+            return bmp;
+        }
+        //文本文件预览
+        public Bitmap YB_Preview_TextFile(int showstyle, string txtfile, int width, int height)
+        {
+            Bitmap bmp;
+            YBObjPreview.YB_Led_Preview_TextFile(showstyle, txtfile, width, height, out bmp);
+            return bmp;
+        }
+        //重新绘制最近的文本
+        public Bitmap YB_Preview_Refresh_TxtImage(int showstyle)
+        {
+            Bitmap bmp;
+            YBObjPreview.YB_Led_Preview_RefreshTxtImage(showstyle, out bmp);
+            return bmp;
         }
         //预览感知面板
         public Bitmap YB_Preview_SensorPanel(ref YBSensorPanel yb_sensorpanel, int firstadd)

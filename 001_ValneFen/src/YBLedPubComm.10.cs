@@ -28,9 +28,9 @@ namespace ValneFen
                 string pwd = screensendinfo.yb_screen.pwd;
                 string ddns = screensendinfo.yb_screen.ddns;
                 text = string.Format(format, GobalData.allcatalog.GetString("Working with TCP connection to control card..."));
-                if (this.jq != null)
+                if (this.callback_CommShowNoticeMessage != null)
                 {
-                    this.jq(ip, text);
+                    this.callback_CommShowNoticeMessage(ip, text);
                 }
                 if (screensendinfo.yb_screen.network_mode == 3)
                 {
@@ -46,13 +46,13 @@ namespace ValneFen
                     if (!flag)
                     {
                         text = string.Format(format, GobalData.allcatalog.GetString("TCP connection control card failed!"));
-                        if (this.jq != null)
+                        if (this.callback_CommShowNoticeMessage != null)
                         {
-                            this.jq(ip, text);
+                            this.callback_CommShowNoticeMessage(ip, text);
                         }
-                        if (this.jr != null)
+                        if (this.callback_CommShowExcuteResult != null)
                         {
-                            this.jr(ip, YBOperateCode.CsConn.ToString("X"), YBResult.Failed, "TCP Connect " + ip);
+                            this.callback_CommShowExcuteResult(ip, YBOperateCode.CsConn.ToString("X"), YBResult.Failed, "TCP Connect " + ip);
                         }
                         this._errormsg = "TCP Connection Failed!";
                         this._errorcode = this.m_LedShow_Comm.Error_Code.ToString();
@@ -66,13 +66,13 @@ namespace ValneFen
                     if (!flag)
                     {
                         text = string.Format(format, GobalData.allcatalog.GetString("TCP connection control card failed!"));
-                        if (this.jq != null)
+                        if (this.callback_CommShowNoticeMessage != null)
                         {
-                            this.jq(ip, text);
+                            this.callback_CommShowNoticeMessage(ip, text);
                         }
-                        if (this.jr != null)
+                        if (this.callback_CommShowExcuteResult != null)
                         {
-                            this.jr(ip, YBOperateCode.CsConn.ToString("X"), YBResult.Failed, "TCP Connect " + ip);
+                            this.callback_CommShowExcuteResult(ip, YBOperateCode.CsConn.ToString("X"), YBResult.Failed, "TCP Connect " + ip);
                         }
                         this._errormsg = "TCP Connection Failed!";
                         this._errorcode = this.m_LedShow_Comm.Error_Code.ToString();
@@ -103,9 +103,9 @@ namespace ValneFen
                 {
                     text = string.Format(format, GobalData.allcatalog.GetString("TCP connection control card failed!"));
                     szerrormessage = text;
-                    if (this.jq != null)
+                    if (this.callback_CommShowNoticeMessage != null)
                     {
-                        this.jq(ip, text);
+                        this.callback_CommShowNoticeMessage(ip, text);
                     }
                     bool result = false;
                     return result;
@@ -114,9 +114,9 @@ namespace ValneFen
                 // request is built with them.
                 GobalData.g_ledcomm.YQ_SetDevParam(dwhand, screensendinfo.yb_screen.DstAddr, screensendinfo.yb_screen.SrcAddr, screensendinfo.yb_screen.ProtocolVer, screensendinfo.yb_screen.ProtocolType, (short)screensendinfo.yb_screen.device_type, screensendinfo.yb_screen.EncryptionType);
                 text = string.Format(format, GobalData.allcatalog.GetString("Are logining control card..."));
-                if (this.jq != null)
+                if (this.callback_CommShowNoticeMessage != null)
                 {
-                    this.jq(ip, text);
+                    this.callback_CommShowNoticeMessage(ip, text);
                 }
                 // Success needs both the call to return true and ack.r_status to be zero. A true
                 // return with a nonzero status still counts as a failed login.
@@ -129,9 +129,9 @@ namespace ValneFen
                     {
                         text = string.Format(format, GobalData.allcatalog.GetString("Controller model mismatch!"));
                         szerrormessage = text;
-                        if (this.jq != null)
+                        if (this.callback_CommShowNoticeMessage != null)
                         {
-                            this.jq(ip, text);
+                            this.callback_CommShowNoticeMessage(ip, text);
                         }
                         // Only clients created in this method (modes 0, 2 and 3) are destroyed. A
                         // mode 1 handle belongs to the shared socket and is left open.
@@ -144,9 +144,9 @@ namespace ValneFen
                     }
                     text = string.Format(format, GobalData.allcatalog.GetString("Logining control card failed!"));
                     szerrormessage = text;
-                    if (this.jq != null)
+                    if (this.callback_CommShowNoticeMessage != null)
                     {
-                        this.jq(ip, text);
+                        this.callback_CommShowNoticeMessage(ip, text);
                     }
                     if (screensendinfo.yb_screen.network_mode == 0 || screensendinfo.yb_screen.network_mode == 2 || screensendinfo.yb_screen.network_mode == 3)
                     {
@@ -158,9 +158,9 @@ namespace ValneFen
                 else
                 {
                     text = string.Format(format, GobalData.allcatalog.GetString("Is Ping control card..."));
-                    if (this.jq != null)
+                    if (this.callback_CommShowNoticeMessage != null)
                     {
-                        this.jq(ip, text);
+                        this.callback_CommShowNoticeMessage(ip, text);
                     }
                     int deviceType = 0;
                     ArrayList arrayList = new ArrayList();
@@ -173,13 +173,13 @@ namespace ValneFen
                     {
                         text = string.Format(format, GobalData.allcatalog.GetString("Ping control card failed!"));
                         szerrormessage = text;
-                        if (this.jq != null)
+                        if (this.callback_CommShowNoticeMessage != null)
                         {
-                            this.jq(ip, text);
+                            this.callback_CommShowNoticeMessage(ip, text);
                         }
-                        if (this.jr != null)
+                        if (this.callback_CommShowExcuteResult != null)
                         {
-                            this.jr(ip, "030A", YBResult.Failed, "Ping " + ip);
+                            this.callback_CommShowExcuteResult(ip, "030A", YBResult.Failed, "Ping " + ip);
                         }
                         this.YB_LedNet_Logout(screensendinfo, dwhand, ref ack);
                         bool result = false;
@@ -201,9 +201,9 @@ namespace ValneFen
                         this.YB_LedNet_Logout(screensendinfo, dwhand, ref ack);
                         text = string.Format(format, GobalData.allcatalog.GetString("Controller model mismatch!"));
                         szerrormessage = text;
-                        if (this.jq != null)
+                        if (this.callback_CommShowNoticeMessage != null)
                         {
-                            this.jq(ip, text);
+                            this.callback_CommShowNoticeMessage(ip, text);
                         }
                         bool result = false;
                         return result;
@@ -215,9 +215,9 @@ namespace ValneFen
                         this.YB_LedNet_Logout(screensendinfo, dwhand, ref ack);
                         text = string.Format(format, GobalData.allcatalog.GetString("The current controller firmware is not compatible with this software version, please upgrade to the latest version of the controller firmware."));
                         szerrormessage = text;
-                        if (this.jq != null)
+                        if (this.callback_CommShowNoticeMessage != null)
                         {
-                            this.jq(ip, text);
+                            this.callback_CommShowNoticeMessage(ip, text);
                         }
                         bool result = false;
                         return result;
@@ -255,18 +255,18 @@ namespace ValneFen
                 if (broadhand == 0u)
                 {
                     text = string.Format(format, GobalData.allcatalog.GetString("UDP broadcast initial failed!"));
-                    if (this.jq != null)
+                    if (this.callback_CommShowNoticeMessage != null)
                     {
-                        this.jq(ip, text);
+                        this.callback_CommShowNoticeMessage(ip, text);
                     }
                     bool result = false;
                     return result;
                 }
                 GobalData.g_ledcomm.YQ_SetDevParam(broadhand, screensendinfo.yb_screen.DstAddr, screensendinfo.yb_screen.SrcAddr, screensendinfo.yb_screen.ProtocolVer, screensendinfo.yb_screen.ProtocolType, (short)screensendinfo.yb_screen.device_type, screensendinfo.yb_screen.EncryptionType);
                 text = string.Format(format, GobalData.allcatalog.GetString("Are logining control card..."));
-                if (this.jq != null)
+                if (this.callback_CommShowNoticeMessage != null)
                 {
-                    this.jq(ip, text);
+                    this.callback_CommShowNoticeMessage(ip, text);
                 }
                 flag = GobalData.g_ledcomm.YQ_UserLogin(broadhand, 15, ref ack, user, pwd);
                 if (!flag || ack.r_status != 0)
@@ -275,9 +275,9 @@ namespace ValneFen
                     {
                         text = string.Format(format, GobalData.allcatalog.GetString("Controller model mismatch!"));
                         szerrormessage = text;
-                        if (this.jq != null)
+                        if (this.callback_CommShowNoticeMessage != null)
                         {
-                            this.jq(ip, text);
+                            this.callback_CommShowNoticeMessage(ip, text);
                         }
                         this.YB_LedUDP_Logout(broadhand);
                         bool result = false;
@@ -285,9 +285,9 @@ namespace ValneFen
                     }
                     text = string.Format(format, GobalData.allcatalog.GetString("Logining control card failed!"));
                     szerrormessage = text;
-                    if (this.jq != null)
+                    if (this.callback_CommShowNoticeMessage != null)
                     {
-                        this.jq(ip, text);
+                        this.callback_CommShowNoticeMessage(ip, text);
                     }
                     this.YB_LedUDP_Logout(broadhand);
                     bool result = false;
@@ -296,9 +296,9 @@ namespace ValneFen
                 else
                 {
                     text = string.Format(format, GobalData.allcatalog.GetString("Is Ping control card..."));
-                    if (this.jq != null)
+                    if (this.callback_CommShowNoticeMessage != null)
                     {
-                        this.jq(ip, text);
+                        this.callback_CommShowNoticeMessage(ip, text);
                     }
                     int deviceType = 0;
                     ArrayList arrayList = new ArrayList();
@@ -309,13 +309,13 @@ namespace ValneFen
                     {
                         text = string.Format(format, GobalData.allcatalog.GetString("Ping control card failed!"));
                         szerrormessage = text;
-                        if (this.jq != null)
+                        if (this.callback_CommShowNoticeMessage != null)
                         {
-                            this.jq(ip, text);
+                            this.callback_CommShowNoticeMessage(ip, text);
                         }
-                        if (this.jr != null)
+                        if (this.callback_CommShowExcuteResult != null)
                         {
-                            this.jr(ip, "030A", YBResult.Failed, "Ping " + ip);
+                            this.callback_CommShowExcuteResult(ip, "030A", YBResult.Failed, "Ping " + ip);
                         }
                         this.YB_LedUDP_Logout(broadhand);
                         bool result = false;
@@ -329,9 +329,9 @@ namespace ValneFen
                         this.YB_LedUDP_Logout(broadhand);
                         text = string.Format(format, GobalData.allcatalog.GetString("Controller model mismatch!"));
                         szerrormessage = text;
-                        if (this.jq != null)
+                        if (this.callback_CommShowNoticeMessage != null)
                         {
-                            this.jq(ip, text);
+                            this.callback_CommShowNoticeMessage(ip, text);
                         }
                         bool result = false;
                         return result;
@@ -341,9 +341,9 @@ namespace ValneFen
                         this.YB_LedUDP_Logout(broadhand);
                         text = string.Format(format, GobalData.allcatalog.GetString("The current controller firmware is not compatible with this software version, please upgrade to the latest version of the controller firmware."));
                         szerrormessage = text;
-                        if (this.jq != null)
+                        if (this.callback_CommShowNoticeMessage != null)
                         {
-                            this.jq(ip, text);
+                            this.callback_CommShowNoticeMessage(ip, text);
                         }
                         bool result = false;
                         return result;

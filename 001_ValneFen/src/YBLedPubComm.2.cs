@@ -10,10 +10,7 @@ using YQLedNetServerLib;
 using YBLedShowCommCSharp;
 
 using ValneFen.YBProgram;
-using ValneFen.YBSockAPython;
 using ValneFen.ftp;
-using ValneFen.YBNotifyer;
-using ValneFen.YBData;
 using System.Threading;
 
 namespace ValneFen
@@ -102,15 +99,15 @@ namespace ValneFen
 
                 // The start notification is raised before any connection attempt, so listeners see
                 // a start even when the connection fails.
-                if (_YBLedCommTaskStartChanged != null)
-                    _YBLedCommTaskStartChanged(ip, YBOperateCode.PlayProgramStart.ToString("X"), YBResult.Success, " Start Play Program Task, " + prjliststr);
+                if (callback_CommTaskStart != null)
+                    callback_CommTaskStart(ip, YBOperateCode.PlayProgramStart.ToString("X"), YBResult.Success, " Start Play Program Task, " + prjliststr);
 
                 #endregion
 
                 #region 连接控制卡
                 lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Working with TCP connection to control card..."));
-                if (_YBLedCommShowNoticeMessage != null)
-                    _YBLedCommShowNoticeMessage(ip, lasmsg);
+                if (callback_CommShowNoticeMessage != null)
+                    callback_CommShowNoticeMessage(ip, lasmsg);
 
                 // Network mode 3 first connects by the screen's sequence id and then asks for the
                 // card's real IP. That IP replaces the ip argument and the stored screen IP, and
@@ -130,11 +127,11 @@ namespace ValneFen
                     if (!bret)
                     {
                         lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString("TCP connection control card failed!"));
-                        if (_YBLedCommShowNoticeMessage != null)
-                            _YBLedCommShowNoticeMessage(ip, lasmsg);
+                        if (callback_CommShowNoticeMessage != null)
+                            callback_CommShowNoticeMessage(ip, lasmsg);
 
-                        if (_YBLedCommShowExcuteResult != null)
-                            _YBLedCommShowExcuteResult(ip, YBOperateCode.CsConn.ToString("X"), YBResult.Failed, "TCP Connect " + ip);
+                        if (callback_CommShowExcuteResult != null)
+                            callback_CommShowExcuteResult(ip, YBOperateCode.CsConn.ToString("X"), YBResult.Failed, "TCP Connect " + ip);
                         //表示操作失败，并进行错误提示
                         _errormsg = @"TCP Connection Failed!";
                         _errorcode = m_LedShow_Comm.Error_Code.ToString();
@@ -144,11 +141,11 @@ namespace ValneFen
                     if (!bret)
                     {
                          lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString("TCP connection control card failed!"));
-                        if (_YBLedCommShowNoticeMessage != null)
-                            _YBLedCommShowNoticeMessage(ip , lasmsg);
+                        if (callback_CommShowNoticeMessage != null)
+                            callback_CommShowNoticeMessage(ip , lasmsg);
 
-                        if (_YBLedCommShowExcuteResult != null)
-                            _YBLedCommShowExcuteResult(ip, YBOperateCode.CsConn.ToString("X"), YBResult.Failed, "TCP Connect " + ip);
+                        if (callback_CommShowExcuteResult != null)
+                            callback_CommShowExcuteResult(ip, YBOperateCode.CsConn.ToString("X"), YBResult.Failed, "TCP Connect " + ip);
                         //表示操作失败，并进行错误提示
                         _errormsg = @"TCP Connection Failed!";
                         _errorcode = m_LedShow_Comm.Error_Code.ToString();
@@ -181,11 +178,11 @@ namespace ValneFen
                 if (packagesize == 0)
                 {
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString("TCP connection control card failed!"));
-                    if (_YBLedCommShowNoticeMessage != null)
-                        _YBLedCommShowNoticeMessage(ip, lasmsg);
+                    if (callback_CommShowNoticeMessage != null)
+                        callback_CommShowNoticeMessage(ip, lasmsg);
 
-                    if (_YBLedCommShowExcuteResult != null)
-                        _YBLedCommShowExcuteResult(ip, YBOperateCode.CsConn.ToString("X"), YBResult.Failed, "TCP Connect " + ip);
+                    if (callback_CommShowExcuteResult != null)
+                        callback_CommShowExcuteResult(ip, YBOperateCode.CsConn.ToString("X"), YBResult.Failed, "TCP Connect " + ip);
                     //表示操作失败，并进行错误提示
                     _errormsg = @"TCP Connection Failed!";
                     _errorcode = m_LedShow_Comm.Error_Code.ToString();
@@ -193,7 +190,7 @@ namespace ValneFen
                 }
                 // The handle is passed on to listeners before device parameters are applied, so
                 // they can track this connection.
-                _YBLedCommConnSocketInfoChanged( ip,packagesize);
+                callback_CommConnSocketInfo( ip,packagesize);
                 //通知已经连接了控制卡。
                 GobalData.g_ledcomm.YQ_SetDevParam(packagesize,screensendinfo.yb_screen.DstAddr,screensendinfo.yb_screen.SrcAddr,screensendinfo.yb_screen.ProtocolVer,screensendinfo.yb_screen.ProtocolType,(short)screensendinfo.yb_screen.device_type,screensendinfo.yb_screen.EncryptionType);
                 #endregion
@@ -202,8 +199,8 @@ namespace ValneFen
 
                 //应用层登录
                 lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Are logining control card..."));
-                if (_YBLedCommShowNoticeMessage != null)
-                    _YBLedCommShowNoticeMessage(ip, lasmsg);
+                if (callback_CommShowNoticeMessage != null)
+                    callback_CommShowNoticeMessage(ip, lasmsg);
 
                 bret = GobalData.g_ledcomm.YQ_UserLogin(packagesize, 15, ref retMsg, user, pwd);
 
@@ -214,8 +211,8 @@ namespace ValneFen
                     if (retMsg.r_error == 17)
                     {
                         lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Controller model mismatch, file send failed!"));
-                        if (_YBLedCommShowNoticeMessage != null)
-                            _YBLedCommShowNoticeMessage(ip, lasmsg);
+                        if (callback_CommShowNoticeMessage != null)
+                            callback_CommShowNoticeMessage(ip, lasmsg);
                         // Only modes 0, 2 and 3 created their own client here, so only those are
                         // destroyed. The mode 1 handle belongs to the shared socket.
                         if(screensendinfo.yb_screen.network_mode ==0||  screensendinfo.yb_screen.network_mode ==2 || screensendinfo.yb_screen.network_mode == 3) 
@@ -223,8 +220,8 @@ namespace ValneFen
                         return false;
                     }
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Logining control card failed!"));
-                    if (_YBLedCommShowNoticeMessage != null)
-                        _YBLedCommShowNoticeMessage(ip, lasmsg);
+                    if (callback_CommShowNoticeMessage != null)
+                        callback_CommShowNoticeMessage(ip, lasmsg);
                     if(screensendinfo.yb_screen.network_mode ==0||  screensendinfo.yb_screen.network_mode ==2 || screensendinfo.yb_screen.network_mode == 3) 
                         GobalData.g_ledcomm.YQ_DestroyClient(packagesize);
                     return false;
@@ -233,8 +230,8 @@ namespace ValneFen
                 #region 发送Ping 包确认套屏参数
 
                  lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Is Ping control card..."));
-                if (_YBLedCommShowNoticeMessage != null)
-                    _YBLedCommShowNoticeMessage(ip, lasmsg);
+                if (callback_CommShowNoticeMessage != null)
+                    callback_CommShowNoticeMessage(ip, lasmsg);
 
 
                 int dev_type = 0;
@@ -244,10 +241,10 @@ namespace ValneFen
                 if (!bret || retMsg.r_status != 0)
                 {
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Ping control card failed!"));
-                    if (_YBLedCommShowNoticeMessage != null)
-                        _YBLedCommShowNoticeMessage(ip, lasmsg);
-                    if (_YBLedCommShowExcuteResult != null)
-                        _YBLedCommShowExcuteResult(ip, "030A", YBResult.Failed, "Ping " + ip);
+                    if (callback_CommShowNoticeMessage != null)
+                        callback_CommShowNoticeMessage(ip, lasmsg);
+                    if (callback_CommShowExcuteResult != null)
+                        callback_CommShowExcuteResult(ip, "030A", YBResult.Failed, "Ping " + ip);
               
                     YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
                     return false;
@@ -265,8 +262,8 @@ namespace ValneFen
                 {
                     YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Controller model mismatch, file send failed!"));
-                    if (_YBLedCommShowNoticeMessage != null)
-                        _YBLedCommShowNoticeMessage(ip, lasmsg);
+                    if (callback_CommShowNoticeMessage != null)
+                        callback_CommShowNoticeMessage(ip, lasmsg);
 
                     return false;
                 }
@@ -274,8 +271,8 @@ namespace ValneFen
                 {
                     YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"The current controller firmware is not compatible with this software version, please upgrade to the latest version of the controller firmware."));
-                    if (_YBLedCommShowNoticeMessage != null)
-                        _YBLedCommShowNoticeMessage(ip, lasmsg);
+                    if (callback_CommShowNoticeMessage != null)
+                        callback_CommShowNoticeMessage(ip, lasmsg);
                
                     return false;
                 }
@@ -284,8 +281,8 @@ namespace ValneFen
                 {
                     YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Screen size does not match, play file send failed!"));
-                    if (_YBLedCommShowNoticeMessage != null)
-                        _YBLedCommShowNoticeMessage(ip, lasmsg);
+                    if (callback_CommShowNoticeMessage != null)
+                        callback_CommShowNoticeMessage(ip, lasmsg);
                 
                     return false;
                 }
@@ -294,8 +291,8 @@ namespace ValneFen
                 #region 备用停止播放节目
 
                 lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Stop playing program..."));
-                if (_YBLedCommShowNoticeMessage != null)
-                    _YBLedCommShowNoticeMessage(ip, lasmsg);
+                if (callback_CommShowNoticeMessage != null)
+                    callback_CommShowNoticeMessage(ip, lasmsg);
 
                 // Playback is stopped before storage is queried and files are replaced. If this
                 // fails, the whole send is abandoned.
@@ -304,11 +301,11 @@ namespace ValneFen
                 {
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Stop playing program failed!"));
 
-                    if (_YBLedCommShowNoticeMessage != null)
-                        _YBLedCommShowNoticeMessage(ip, lasmsg);
+                    if (callback_CommShowNoticeMessage != null)
+                        callback_CommShowNoticeMessage(ip, lasmsg);
 
-                    if (_YBLedCommShowExcuteResult != null)
-                        _YBLedCommShowExcuteResult(ip, "8003", YBResult.Failed, "Stop Program");
+                    if (callback_CommShowExcuteResult != null)
+                        callback_CommShowExcuteResult(ip, "8003", YBResult.Failed, "Stop Program");
 
                     YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
                     return false;
@@ -319,18 +316,18 @@ namespace ValneFen
                 #region 查询磁盘信息
                 //下面为搜索硬件中磁盘信息。
                 lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Is checking control card storage medium..."));
-                if (_YBLedCommShowNoticeMessage != null)
-                    _YBLedCommShowNoticeMessage(ip, lasmsg);
+                if (callback_CommShowNoticeMessage != null)
+                    callback_CommShowNoticeMessage(ip, lasmsg);
 
                 YQ_LedNet_DiskList disklist = new YQ_LedNet_DiskList();
                 bret = GobalData.g_ledcomm.YQ_RMQueryDiskList(packagesize, 15, ref retMsg, ref disklist);
                 if (!bret || retMsg.r_status != 0)
                 {
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Check control card storage media list failed!"));
-                    if (_YBLedCommShowNoticeMessage != null)
-                        _YBLedCommShowNoticeMessage(ip, lasmsg);
-                    if (_YBLedCommShowExcuteResult != null)
-                        _YBLedCommShowExcuteResult(ip, "0420", YBResult.Failed, "Query DiskList");
+                    if (callback_CommShowNoticeMessage != null)
+                        callback_CommShowNoticeMessage(ip, lasmsg);
+                    if (callback_CommShowExcuteResult != null)
+                        callback_CommShowExcuteResult(ip, "0420", YBResult.Failed, "Query DiskList");
 
                     YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
                     return false;
@@ -353,11 +350,11 @@ namespace ValneFen
                 if (!bret || retMsg.r_status != 0)
                 {
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Check control card specified storage medium information failed!"));
-                    if (_YBLedCommShowNoticeMessage != null)
-                        _YBLedCommShowNoticeMessage(ip, lasmsg);
+                    if (callback_CommShowNoticeMessage != null)
+                        callback_CommShowNoticeMessage(ip, lasmsg);
 
-                    if (_YBLedCommShowExcuteResult != null)
-                        _YBLedCommShowExcuteResult(ip, "0421", YBResult.Failed, "Query DiskInfo");
+                    if (callback_CommShowExcuteResult != null)
+                        callback_CommShowExcuteResult(ip, "0421", YBResult.Failed, "Query DiskInfo");
 
                     YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
                     return false;
@@ -394,10 +391,10 @@ namespace ValneFen
                         totalsize = string.Format(netbalm, "USB" ,filesize, availableFreeSize);
                     }
 
-                    if (_YBLedCommShowNoticeMessage != null)
-                        _YBLedCommShowNoticeMessage(ip, totalsize);
-                    if (_YBLedCommShowExcuteResult != null)
-                        _YBLedCommShowExcuteResult(ip,"0421", YBResult.Failed, totalsize);
+                    if (callback_CommShowNoticeMessage != null)
+                        callback_CommShowNoticeMessage(ip, totalsize);
+                    if (callback_CommShowExcuteResult != null)
+                        callback_CommShowExcuteResult(ip,"0421", YBResult.Failed, totalsize);
 
                     YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
                     return false;
@@ -426,8 +423,8 @@ namespace ValneFen
                 YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
 
                 lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"upload file to the program control card..."));
-                if (_YBLedCommShowNoticeMessage != null)
-                    _YBLedCommShowNoticeMessage(ip, lasmsg);
+                if (callback_CommShowNoticeMessage != null)
+                    callback_CommShowNoticeMessage(ip, lasmsg);
                 //记录完成的发送列表。
                 ArrayList uploadfinishedlist = new ArrayList();
 
@@ -452,8 +449,8 @@ namespace ValneFen
                             if (!bret)
                             {
                                 lasmsg = string.Format(msg_tplate, ret);
-                                if (_YBLedCommShowNoticeMessage != null)
-                                    _YBLedCommShowNoticeMessage(ip, lasmsg);
+                                if (callback_CommShowNoticeMessage != null)
+                                    callback_CommShowNoticeMessage(ip, lasmsg);
                                 return false;
                             }
 
@@ -462,8 +459,8 @@ namespace ValneFen
                             YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
 
                             lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"upload file to the program control card..."));
-                            if (_YBLedCommShowNoticeMessage != null)
-                                _YBLedCommShowNoticeMessage(ip , lasmsg);
+                            if (callback_CommShowNoticeMessage != null)
+                                callback_CommShowNoticeMessage(ip , lasmsg);
                             bret = YB_UpLoad_Pack_To_SDCard(screensendinfo, filepath, aimpath, LedCommThreadType.PlayProgram, ref uploadfinishedlist);
                             if (bret) break;
                         }
@@ -471,10 +468,10 @@ namespace ValneFen
                         if (!bret)
                         {
                             lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"FTP upload play file failed!"));
-                            if (_YBLedCommShowNoticeMessage != null)
-                                _YBLedCommShowNoticeMessage(ip , lasmsg);
-                            if (_YBLedCommShowExcuteResult != null)
-                                _YBLedCommShowExcuteResult(ip, "FF03", YBResult.Failed, "FTP Upload Program");
+                            if (callback_CommShowNoticeMessage != null)
+                                callback_CommShowNoticeMessage(ip , lasmsg);
+                            if (callback_CommShowExcuteResult != null)
+                                callback_CommShowExcuteResult(ip, "FF03", YBResult.Failed, "FTP Upload Program");
 
                             // Here bret is false, so this returns failure without the finish
                             // event.
@@ -484,10 +481,10 @@ namespace ValneFen
                     else if (screensendinfo.yb_screen.network_mode == 1)
                     {
                         lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"FTP upload play file failed!"));
-                        if (_YBLedCommShowNoticeMessage != null)
-                            _YBLedCommShowNoticeMessage(ip, lasmsg);
-                        if (_YBLedCommShowExcuteResult != null)
-                            _YBLedCommShowExcuteResult(ip,"FF03", YBResult.Failed, "FTP Upload Program");
+                        if (callback_CommShowNoticeMessage != null)
+                            callback_CommShowNoticeMessage(ip, lasmsg);
+                        if (callback_CommShowExcuteResult != null)
+                            callback_CommShowExcuteResult(ip,"FF03", YBResult.Failed, "FTP Upload Program");
                         return bret;
                     }
                 }
@@ -501,8 +498,8 @@ namespace ValneFen
                 if (!bret)
                 {
                     lasmsg = string.Format(msg_tplate, ret1);
-                    if (_YBLedCommShowNoticeMessage != null)
-                        _YBLedCommShowNoticeMessage(ip, lasmsg);
+                    if (callback_CommShowNoticeMessage != null)
+                        callback_CommShowNoticeMessage(ip, lasmsg);
                     return false;
                 }
                 //也就reset了以后需要重连，也就是重置udp一次。
@@ -534,8 +531,8 @@ namespace ValneFen
                     if (!bret || retMsg.r_status != 0)
                     {
                         lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Playing program failed!"));
-                        if (_YBLedCommShowNoticeMessage != null)
-                            _YBLedCommShowNoticeMessage(ip, lasmsg);
+                        if (callback_CommShowNoticeMessage != null)
+                            callback_CommShowNoticeMessage(ip, lasmsg);
                 
                         YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
                         return false;
@@ -547,8 +544,8 @@ namespace ValneFen
                     if ((workpath.propertyVal.ToUpper() == "SD" && FTP_total_startvalue == 2) || (workpath.propertyVal.Substring(0, 2).ToUpper() == "US" && FTP_total_startvalue == 1))
                     {
                         lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Switching controller work path ......"));
-                        if (_YBLedCommShowNoticeMessage != null)
-                            _YBLedCommShowNoticeMessage(ip, lasmsg);
+                        if (callback_CommShowNoticeMessage != null)
+                            callback_CommShowNoticeMessage(ip, lasmsg);
                         // Initialising with the new storage restarts the card's work path. The
                         // code then waits 3 seconds and keeps trying to log in for up to 15
                         // seconds, one attempt per second.
@@ -556,8 +553,8 @@ namespace ValneFen
                         if (!bret || retMsg.r_status != 0)
                         {
                             lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Playing program failed!"));
-                            if (_YBLedCommShowNoticeMessage != null)
-                                _YBLedCommShowNoticeMessage(ip, lasmsg);
+                            if (callback_CommShowNoticeMessage != null)
+                                callback_CommShowNoticeMessage(ip, lasmsg);
                       
                             YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
                             return false;
@@ -575,25 +572,25 @@ namespace ValneFen
 
 
                             lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"upload file to the program control card..."));
-                            if (_YBLedCommShowNoticeMessage != null)
-                                _YBLedCommShowNoticeMessage(ip, lasmsg);
+                            if (callback_CommShowNoticeMessage != null)
+                                callback_CommShowNoticeMessage(ip, lasmsg);
                             Thread.Sleep(1000);
 
                         }
                         //停止播放。
                         lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Stop playing program..."));
-                        if (_YBLedCommShowNoticeMessage != null)
-                            _YBLedCommShowNoticeMessage(ip, lasmsg);
+                        if (callback_CommShowNoticeMessage != null)
+                            callback_CommShowNoticeMessage(ip, lasmsg);
 
                         bret = GobalData.g_ledcomm.YQ_Program_Stop(packagesize, 15, ref retMsg);
                         if (!bret || retMsg.r_status != 0)
                         {
                             lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Stop playing program failed!"));
-                            if (_YBLedCommShowNoticeMessage != null)
-                                _YBLedCommShowNoticeMessage(ip, lasmsg);
+                            if (callback_CommShowNoticeMessage != null)
+                                callback_CommShowNoticeMessage(ip, lasmsg);
 
-                            if (_YBLedCommShowExcuteResult != null)
-                                _YBLedCommShowExcuteResult(ip, "8003", YBResult.Failed, "Stop Program");
+                            if (callback_CommShowExcuteResult != null)
+                                callback_CommShowExcuteResult(ip, "8003", YBResult.Failed, "Stop Program");
 
                             YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
                             return false;
@@ -615,19 +612,19 @@ namespace ValneFen
                     bret = GobalData.g_ledcomm.YQ_RMCancelDownloadFile(packagesize, 15, ref retMsg);
                     Thread.Sleep(1000);
                     // Progress is reset to 0 so the bar restarts for the card-side download.
-                    if (_YBLedCommUpLoadProgressChanged != null)
-                        _YBLedCommUpLoadProgressChanged(ip, 0);
+                    if (callback_CommUploadProgressChanged != null)
+                        callback_CommUploadProgressChanged(ip, 0);
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Controller downloading play file ......"));
-                    if (_YBLedCommShowNoticeMessage != null)
-                        _YBLedCommShowNoticeMessage(ip, lasmsg);
+                    if (callback_CommShowNoticeMessage != null)
+                        callback_CommShowNoticeMessage(ip, lasmsg);
                     // The folder count is sent as a byte and the size as a uint, so more than 255
                     // folders or more than 4 GB would be truncated.
                     bret = GobalData.g_ledcomm.YQ_Program_Update(packagesize, 15, ref retMsg, (byte)0, (byte)dircount, (uint)lenfile, new byte[0]);
                     if (!bret || retMsg.r_status != 0)
                     {
                         lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Controller download play file failed!"));
-                        if (_YBLedCommShowNoticeMessage != null)
-                            _YBLedCommShowNoticeMessage(ip, lasmsg);
+                        if (callback_CommShowNoticeMessage != null)
+                            callback_CommShowNoticeMessage(ip, lasmsg);
             
                         YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
                         return false;
@@ -645,16 +642,16 @@ namespace ValneFen
                         if (!bret || retMsg.r_status != 0)
                         {
                             lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Controller download play file failed!"));
-                            if (_YBLedCommShowNoticeMessage != null)
-                                _YBLedCommShowNoticeMessage(ip, lasmsg);
+                            if (callback_CommShowNoticeMessage != null)
+                                callback_CommShowNoticeMessage(ip, lasmsg);
                             // A failed rate query cancels the card's download before logging out.
                             GobalData.g_ledcomm.YQ_RMCancelDownloadFile(packagesize, 15, ref retMsg);
                             YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
                             return false;
                         }
                         count = percentVal;
-                         if (_YBLedCommUpLoadProgressChanged != null)
-                             _YBLedCommUpLoadProgressChanged(ip,count);
+                         if (callback_CommUploadProgressChanged != null)
+                             callback_CommUploadProgressChanged(ip,count);
                         Thread.Sleep(1000);
                     }
                     //同步数据。
@@ -665,19 +662,19 @@ namespace ValneFen
 
                 #region 发送指定播放列表
                 lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Control card is set program list......"));
-                if (_YBLedCommShowNoticeMessage != null)
-                    _YBLedCommShowNoticeMessage(ip, lasmsg);
+                if (callback_CommShowNoticeMessage != null)
+                    callback_CommShowNoticeMessage(ip, lasmsg);
 
                 // The playlist is set for every mode before play starts.
                 bret = GobalData.g_ledcomm.YQ_Program_Setplaylist(packagesize, 15, ref retMsg, remotefilename);
                 if (!bret || retMsg.r_status != 0)
                 {
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Set playing list failed!"));
-                    if (_YBLedCommShowNoticeMessage != null)
-                        _YBLedCommShowNoticeMessage(ip, lasmsg);
+                    if (callback_CommShowNoticeMessage != null)
+                        callback_CommShowNoticeMessage(ip, lasmsg);
 
-                    if (_YBLedCommShowExcuteResult != null)
-                        _YBLedCommShowExcuteResult(ip, "8001", YBResult.Failed, "Set PlayList");
+                    if (callback_CommShowExcuteResult != null)
+                        callback_CommShowExcuteResult(ip, "8001", YBResult.Failed, "Set PlayList");
 
                     YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
 
@@ -696,8 +693,8 @@ namespace ValneFen
                     if (!bret || retMsg.r_status != 0)
                     {
                         lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Playing program failed!"));
-                        if (_YBLedCommShowNoticeMessage != null)
-                            _YBLedCommShowNoticeMessage(ip, lasmsg);
+                        if (callback_CommShowNoticeMessage != null)
+                            callback_CommShowNoticeMessage(ip, lasmsg);
                         YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
                         return false;
                     }
@@ -711,8 +708,8 @@ namespace ValneFen
                         if (!bret || retMsg.r_status != 0)
                         {
                             lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Playing program failed!"));
-                            if (_YBLedCommShowNoticeMessage != null)
-                                _YBLedCommShowNoticeMessage(ip, lasmsg);
+                            if (callback_CommShowNoticeMessage != null)
+                                callback_CommShowNoticeMessage(ip, lasmsg);
                      
                             YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
                             return false;
@@ -735,8 +732,8 @@ namespace ValneFen
                         if (!bret || retMsg.r_status != 0)
                         {
                             lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Playing program failed!"));
-                            if (_YBLedCommShowNoticeMessage != null)
-                                _YBLedCommShowNoticeMessage(ip, lasmsg);
+                            if (callback_CommShowNoticeMessage != null)
+                                callback_CommShowNoticeMessage(ip, lasmsg);
                    
                             YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
                             return false;
@@ -749,8 +746,8 @@ namespace ValneFen
                     if (!bret || retMsg.r_status != 0)
                     {
                         lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Playing program failed!"));
-                        if (_YBLedCommShowNoticeMessage != null)
-                            _YBLedCommShowNoticeMessage(ip, lasmsg);
+                        if (callback_CommShowNoticeMessage != null)
+                            callback_CommShowNoticeMessage(ip, lasmsg);
                    
                         YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
                         return false;
@@ -761,11 +758,11 @@ namespace ValneFen
 
                 #region 通知器通知任务结束
                 lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"File sent successfully!"));
-                if (_YBLedCommShowNoticeMessage != null)
-                    _YBLedCommShowNoticeMessage(ip, lasmsg);
+                if (callback_CommShowNoticeMessage != null)
+                    callback_CommShowNoticeMessage(ip, lasmsg);
 
-                if (_YBLedCommTaskEndChanged != null)
-                    _YBLedCommTaskEndChanged(ip, YBOperateCode.PlayProgramEnd.ToString("X"), YBResult.Success, "End Play Program Task " + prjliststr);
+                if (callback_CommTaskEnd != null)
+                    callback_CommTaskEnd(ip, YBOperateCode.PlayProgramEnd.ToString("X"), YBResult.Success, "End Play Program Task " + prjliststr);
                 // Logout comes after the end notification. Its result does not affect the return
                 // value.
                 YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
@@ -779,11 +776,11 @@ namespace ValneFen
                 // code. Execution then falls through to the finish event.
                 lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString( @"File send failed!"));
 
-                if (_YBLedCommShowNoticeMessage != null)
-                    _YBLedCommShowNoticeMessage(ip,lasmsg);
+                if (callback_CommShowNoticeMessage != null)
+                    callback_CommShowNoticeMessage(ip,lasmsg);
 
-                if (_YBLedCommShowExcuteResult != null)
-                    _YBLedCommShowExcuteResult(ip, "FF00", YBResult.Unknown, ex.Message);
+                if (callback_CommShowExcuteResult != null)
+                    callback_CommShowExcuteResult(ip, "FF00", YBResult.Unknown, ex.Message);
 
                 _errormsg = ex.Message;
                 _errorcode = "UnKnown Code";
@@ -792,8 +789,8 @@ namespace ValneFen
 
             // The finish event is raised only when the try block completes or an exception is
             // caught. Every early return above skips it.
-            if (_YBLedCommPlayProgramFinshed != null)
-                _YBLedCommPlayProgramFinshed(ip,bret, _errorcode,_errormsg);
+            if (callback_CommPlayProgramFinshed != null)
+                callback_CommPlayProgramFinshed(ip,bret, _errorcode,_errormsg);
 #region 是否发送成功
 
 
@@ -899,8 +896,8 @@ namespace ValneFen
                     {
 
                         progressval = ftphelper.YB_Upload_Progress_Total_Val;
-                        if (_YBLedCommUpLoadProgressChanged != null)
-                            _YBLedCommUpLoadProgressChanged(ftp_ip,progressval);
+                        if (callback_CommUploadProgressChanged != null)
+                            callback_CommUploadProgressChanged(ftp_ip,progressval);
                     
                         // Success needs both 100 percent and the over flag, so progress at 100
                         // alone keeps polling.
@@ -951,8 +948,8 @@ namespace ValneFen
         /// </summary>
         void tmp_edtFtp_YBSingleFileUploadProgressChanged(string ip,int val)
         {
-            if (_YBLedCommSingleFileUploadProgressChanged != null)
-                _YBLedCommSingleFileUploadProgressChanged(ip,val);
+            if (callback_SingleFileUploadProgressChanged != null)
+                callback_SingleFileUploadProgressChanged(ip,val);
         }
 
         void tmp_edtFtp_YBSingleFileUploadFinished(string ip,string filename, bool result)

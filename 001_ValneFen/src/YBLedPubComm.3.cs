@@ -41,11 +41,11 @@ namespace ValneFen
                 {
                     strmsg = string.Format(tempstr, error_info);
                     //文字信息显示
-                    if (this.jq != null)
-                        this.jq(ip, strmsg);
+                    if (this.callback_CommShowNoticeMessage != null)
+                        this.callback_CommShowNoticeMessage(ip, strmsg);
                     //下载完成
-                    if (this.jt != null)
-                        this.jt(ip, YBOperateCode.CorrectSysTime.ToString("X"), YBResult.Failed, "system time correct");
+                    if (this.callback_CommTaskEnd != null)
+                        this.callback_CommTaskEnd(ip, YBOperateCode.CorrectSysTime.ToString("X"), YBResult.Failed, "system time correct");
                     return false;
                 }
 
@@ -59,11 +59,11 @@ namespace ValneFen
                     YB_LedNet_Logout(screensendinfo, dwHand, out retun_type);
                     strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Time corrected failed!"));
                     //文字信息显示
-                    if (this.jq != null) 
-                        this.jq(ip, strmsg);
+                    if (this.callback_CommShowNoticeMessage != null) 
+                        this.callback_CommShowNoticeMessage(ip, strmsg);
                     //下载完成
-                    if (this.jt != null)
-                        this.jt(ip, YBOperateCode.CorrectSysTime.ToString("X"), YBResult.Failed, "system time correct");
+                    if (this.callback_CommTaskEnd != null)
+                        this.callback_CommTaskEnd(ip, YBOperateCode.CorrectSysTime.ToString("X"), YBResult.Failed, "system time correct");
                     return false;
                 }
                 //判断是否需要客户端自己登出
@@ -71,11 +71,11 @@ namespace ValneFen
 
                 strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Time corrected Successed!"));
                 //文字信息显示
-                if (this.jq != null) 
-                    this.jq(ip, strmsg);
+                if (this.callback_CommShowNoticeMessage != null) 
+                    this.callback_CommShowNoticeMessage(ip, strmsg);
                 //下载完成
-                if (this.jt != null)
-                    this.jt(ip, YBOperateCode.CorrectSysTime.ToString("X"), YBResult.Success, "system time correct");
+                if (this.callback_CommTaskEnd != null)
+                    this.callback_CommTaskEnd(ip, YBOperateCode.CorrectSysTime.ToString("X"), YBResult.Success, "system time correct");
 
             }
             catch (Exception ex)
@@ -87,11 +87,11 @@ namespace ValneFen
                 _errorcode = "UnKnown Code";
                 strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Time corrected failed!"));
                 //文字信息显示
-                if (this.jq != null)
-                    this.jq(ip, strmsg);
+                if (this.callback_CommShowNoticeMessage != null)
+                    this.callback_CommShowNoticeMessage(ip, strmsg);
                 //下载完成
-                if (this.jt != null)
-                    this.jt(ip, YBOperateCode.CorrectSysTime.ToString("X"), YBResult.Failed, "system time correct " + ex.Message);
+                if (this.callback_CommTaskEnd != null)
+                    this.callback_CommTaskEnd(ip, YBOperateCode.CorrectSysTime.ToString("X"), YBResult.Failed, "system time correct " + ex.Message);
             }
             return bRes;
         }
@@ -133,11 +133,11 @@ namespace ValneFen
                 {
                     strmsg = string.Format(tempstr, error_info);
                     //文字信息显示
-                    if (this.jq != null)
-                        this.jq(ip, strmsg);
+                    if (this.callback_CommShowNoticeMessage != null)
+                        this.callback_CommShowNoticeMessage(ip, strmsg);
                     //下载完成
-                    if (this.jt != null)
-                        this.jt(ip, YBOperateCode.SetVolume.ToString("X"), YBResult.Failed, strmsg);
+                    if (this.callback_CommTaskEnd != null)
+                        this.callback_CommTaskEnd(ip, YBOperateCode.SetVolume.ToString("X"), YBResult.Failed, strmsg);
                     return false;
                 }
 
@@ -149,11 +149,11 @@ namespace ValneFen
                     YB_LedNet_Logout(screensendinfo, dwHand, out retun_type);
                     strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Set Volume failed!"));
                     //文字信息显示
-                    if (this.jq != null)
-                        this.jq(ip, strmsg);
+                    if (this.callback_CommShowNoticeMessage != null)
+                        this.callback_CommShowNoticeMessage(ip, strmsg);
                     //下载完成
-                    if (this.jt != null)
-                        this.jt(ip, YBOperateCode.SetVolume.ToString("X"), YBResult.Failed, strmsg);
+                    if (this.callback_CommTaskEnd != null)
+                        this.callback_CommTaskEnd(ip, YBOperateCode.SetVolume.ToString("X"), YBResult.Failed, strmsg);
                     return false;
                 }
                 //判断是否需要客户端自己登出
@@ -161,11 +161,11 @@ namespace ValneFen
 
                 strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Set Volume Successed!"));
                 //文字信息显示
-                if (this.jq != null)
-                    this.jq(ip, strmsg);
+                if (this.callback_CommShowNoticeMessage != null)
+                    this.callback_CommShowNoticeMessage(ip, strmsg);
                 //下载完成
-                if (this.jt != null)
-                    this.jt(ip, YBOperateCode.SetVolume.ToString("X"), YBResult.Success, strmsg);
+                if (this.callback_CommTaskEnd != null)
+                    this.callback_CommTaskEnd(ip, YBOperateCode.SetVolume.ToString("X"), YBResult.Success, strmsg);
 
             }
             catch (Exception ex)
@@ -176,11 +176,11 @@ namespace ValneFen
                 strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Set Volume failed!"));
                
                 //文字信息显示
-                if (this.jq != null)
-                    this.jq(ip, strmsg);
+                if (this.callback_CommShowNoticeMessage != null)
+                    this.callback_CommShowNoticeMessage(ip, strmsg);
                 //下载完成
-                if (this.jt != null)
-                    this.jt(ip, YBOperateCode.SetVolume.ToString("X"), YBResult.Failed, strmsg);
+                if (this.callback_CommTaskEnd != null)
+                    this.callback_CommTaskEnd(ip, YBOperateCode.SetVolume.ToString("X"), YBResult.Failed, strmsg);
             }
             return bRes;
         }
@@ -211,8 +211,8 @@ namespace ValneFen
 
                 strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Working with TCP connection to control card..."));
                 //文字信息显示
-                if (this.jq != null)
-                    this.jq(ip, strmsg);
+                if (this.callback_CommShowNoticeMessage != null)
+                    this.callback_CommShowNoticeMessage(ip, strmsg);
 
                 //用于建立连接的临时变量
                 uint dwHand = 0;
@@ -234,17 +234,17 @@ namespace ValneFen
                 {
                     strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("TCP connection control card failed!"));
                     //文字信息显示
-                    if (this.jq != null)
-                        this.jq(ip, strmsg);
+                    if (this.callback_CommShowNoticeMessage != null)
+                        this.callback_CommShowNoticeMessage(ip, strmsg);
                     //连接TCP失败
-                    if (this.jr != null)
-                        this.jr(ip, YBOperateCode.CsConn.ToString("X"), YBResult.Failed, "TCP Connect " + ip);
+                    if (this.callback_CommShowExcuteResult != null)
+                        this.callback_CommShowExcuteResult(ip, YBOperateCode.CsConn.ToString("X"), YBResult.Failed, "TCP Connect " + ip);
                     this._errormsg = "TCP Connection Failed!";
                     this._errorcode = m_LedShow_Comm.Error_Code.ToString();
 
                     //下载完成
-                    if (this.jt != null)
-                        this.jt(ip, YBOperateCode.Brightness.ToString("X"), YBResult.Failed, strmsg);
+                    if (this.callback_CommTaskEnd != null)
+                        this.callback_CommTaskEnd(ip, YBOperateCode.Brightness.ToString("X"), YBResult.Failed, strmsg);
 
                     return false;
                 }
@@ -256,14 +256,14 @@ namespace ValneFen
 
                 // Progress is reported at 33 after connecting, 66 after the card checks, and 100
                 // once brightness is set.
-                if (this.jo != null)
-                    this.jo(ip, 33);
+                if (this.callback_CommUploadProgressChanged != null)
+                    this.callback_CommUploadProgressChanged(ip, 33);
 
 
                 strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Are logining control card..."));
                 //文字信息显示
-                if (this.jq != null)
-                    this.jq(ip, strmsg);
+                if (this.callback_CommShowNoticeMessage != null)
+                    this.callback_CommShowNoticeMessage(ip, strmsg);
 
                 bRes = GobalData.g_ledcomm.YQ_UserLogin(dwHand, 15, out retun_type, user, pwd);
                 if (!bRes || retun_type.r_status != 0)
@@ -273,39 +273,39 @@ namespace ValneFen
                     {
                         strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Controller model mismatch!"));
                         //文字信息显示
-                        if (this.jq != null)
-                            this.jq(ip, strmsg);
+                        if (this.callback_CommShowNoticeMessage != null)
+                            this.callback_CommShowNoticeMessage(ip, strmsg);
 
                         //销毁会话可客户端自己销毁,也可以等超时搜索机制
                         if (screensendinfo.yb_screen.network_mode == 0 || screensendinfo.yb_screen.network_mode == 2)
                             GobalData.g_ledcomm.YQ_DestroyClient(dwHand);
 
                         //下载完成
-                        if (this.jt != null)
-                            this.jt(ip, YBOperateCode.Brightness.ToString("X"), YBResult.Failed, strmsg);
+                        if (this.callback_CommTaskEnd != null)
+                            this.callback_CommTaskEnd(ip, YBOperateCode.Brightness.ToString("X"), YBResult.Failed, strmsg);
 
                         return false;
                     }
                     strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Logining control card failed!"));
                     //文字信息显示
-                    if (this.jq != null)
-                        this.jq(ip, strmsg);
+                    if (this.callback_CommShowNoticeMessage != null)
+                        this.callback_CommShowNoticeMessage(ip, strmsg);
 
                     //销毁会话可客户端自己销毁,也可以等超时搜索机制
                     if (screensendinfo.yb_screen.network_mode == 0 || screensendinfo.yb_screen.network_mode == 2)
                         GobalData.g_ledcomm.YQ_DestroyClient(dwHand);
 
                     //下载完成
-                    if (this.jt != null)
-                        this.jt(ip, YBOperateCode.Brightness.ToString("X"), YBResult.Failed, strmsg);
+                    if (this.callback_CommTaskEnd != null)
+                        this.callback_CommTaskEnd(ip, YBOperateCode.Brightness.ToString("X"), YBResult.Failed, strmsg);
 
                     return false;
                 }
 
                 strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Is Ping control card..."));
                 //文字信息显示
-                if (this.jq != null)
-                    this.jq(ip, strmsg);
+                if (this.callback_CommShowNoticeMessage != null)
+                    this.callback_CommShowNoticeMessage(ip, strmsg);
                 // This method logs in step by step, unlike the other commands, so it can check the
                 // card model and firmware before it changes anything.
                 int controller_type = 0;
@@ -313,26 +313,26 @@ namespace ValneFen
                 ArrayList al_ping = new ArrayList();
 
                 int readed_num = 0;
-                // A failed ping is reported through jr with a literal operation code, in addition
-                // to the final jt result.
+                // A failed ping is reported through callback_CommShowExcuteResult with a literal operation code, in addition
+                // to the final callback_CommTaskEnd result.
                 bRes = Send_Ping(dwHand,15,out retun_type, out al_ping,out readed_num);
                 if (!bRes || retun_type.r_status != 0)
                 {
                     strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Ping control card failed!"));
                     //文字信息显示
-                    if (this.jq != null)
-                        this.jq(ip, strmsg);
+                    if (this.callback_CommShowNoticeMessage != null)
+                        this.callback_CommShowNoticeMessage(ip, strmsg);
 
                     //Ping失败
-                    if (this.jr != null)
-                        this.jr(ip, "030A", YBResult.Failed, "Ping " + ip);
+                    if (this.callback_CommShowExcuteResult != null)
+                        this.callback_CommShowExcuteResult(ip, "030A", YBResult.Failed, "Ping " + ip);
 
                     // From here on, a failure path logs out through YB_LedNet_Logout instead of
                     // destroying the client directly, because the session is logged in.
                     YB_LedNet_Logout(screensendinfo, dwHand, out retun_type);
                     //下载完成
-                    if (this.jt != null)
-                        this.jt(ip, YBOperateCode.Brightness.ToString("X"), YBResult.Failed, strmsg);
+                    if (this.callback_CommTaskEnd != null)
+                        this.callback_CommTaskEnd(ip, YBOperateCode.Brightness.ToString("X"), YBResult.Failed, strmsg);
 
                     return false;
                 }
@@ -351,12 +351,12 @@ namespace ValneFen
                 {
                     YB_LedNet_Logout(screensendinfo, dwHand, out retun_type);
                     strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Controller model mismatch!"));
-                    if (this.jq != null)
-                        this.jq(ip, strmsg);
+                    if (this.callback_CommShowNoticeMessage != null)
+                        this.callback_CommShowNoticeMessage(ip, strmsg);
 
                     //下载完成
-                    if (this.jt != null)
-                        this.jt(ip, YBOperateCode.Brightness.ToString("X"), YBResult.Failed, strmsg);
+                    if (this.callback_CommTaskEnd != null)
+                        this.callback_CommTaskEnd(ip, YBOperateCode.Brightness.ToString("X"), YBResult.Failed, strmsg);
 
                     return false;
                 }
@@ -366,52 +366,52 @@ namespace ValneFen
                     YB_LedNet_Logout(screensendinfo, dwHand, out retun_type);
                     strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("The current controller firmware is not compatible with this software version, please upgrade to the latest version of the controller firmware."));
                     //文字信息显示
-                    if (this.jq != null)
-                        this.jq(ip, strmsg);
+                    if (this.callback_CommShowNoticeMessage != null)
+                        this.callback_CommShowNoticeMessage(ip, strmsg);
 
                     //下载完成
-                    if (this.jt != null)
-                        this.jt(ip, YBOperateCode.Brightness.ToString("X"), YBResult.Failed, strmsg);
+                    if (this.callback_CommTaskEnd != null)
+                        this.callback_CommTaskEnd(ip, YBOperateCode.Brightness.ToString("X"), YBResult.Failed, strmsg);
 
                     return false;
                 }
 
 
-                if (this.jo != null)
-                    this.jo(ip, 66);
+                if (this.callback_CommUploadProgressChanged != null)
+                    this.callback_CommUploadProgressChanged(ip, 66);
 
                 strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Adjusting brightness ....."));
                 //文字信息显示
-                if (this.jq != null)
-                    this.jq(ip, strmsg);
+                if (this.callback_CommShowNoticeMessage != null)
+                    this.callback_CommShowNoticeMessage(ip, strmsg);
                 bRes = GobalData.g_ledcomm.YQ_Conf_AdjustBrightness(dwHand, 15, out retun_type, mode, data);
                 if (!bRes || retun_type.r_status != 0)
                 {
                     YB_LedNet_Logout(screensendinfo, dwHand, out retun_type);
                     
                     strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Adjust brightness failed!"));
-                    if (this.jq != null)
-                        this.jq(ip, strmsg);
+                    if (this.callback_CommShowNoticeMessage != null)
+                        this.callback_CommShowNoticeMessage(ip, strmsg);
                       
                     //下载完成
-                    if (this.jt != null)
-                        this.jt(ip, YBOperateCode.Brightness.ToString("X"), YBResult.Failed, strmsg);
+                    if (this.callback_CommTaskEnd != null)
+                        this.callback_CommTaskEnd(ip, YBOperateCode.Brightness.ToString("X"), YBResult.Failed, strmsg);
 
                     return false;
                 }
 
-                if (this.jo != null)
-                    this.jo(ip, 100);
+                if (this.callback_CommUploadProgressChanged != null)
+                    this.callback_CommUploadProgressChanged(ip, 100);
 
                 strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Adjust brightness success!"));
                 //文字信息显示
-                if (this.jq != null)
-                    this.jq(ip, strmsg);
+                if (this.callback_CommShowNoticeMessage != null)
+                    this.callback_CommShowNoticeMessage(ip, strmsg);
 
                 YB_LedNet_Logout(screensendinfo, dwHand, out retun_type);
                 //下载完成
-                if (this.jt != null)
-                    this.jt(ip, YBOperateCode.Brightness.ToString("X"), YBResult.Success, strmsg);
+                if (this.callback_CommTaskEnd != null)
+                    this.callback_CommTaskEnd(ip, YBOperateCode.Brightness.ToString("X"), YBResult.Success, strmsg);
 
             }
             catch (Exception ex)
@@ -420,12 +420,12 @@ namespace ValneFen
                 _errormsg = ex.Message;
                 _errorcode = "UnKnown Code";
                 strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Adjust brightness failed!"));
-                if (this.jq != null)
-                this.jq(ip, strmsg);
+                if (this.callback_CommShowNoticeMessage != null)
+                this.callback_CommShowNoticeMessage(ip, strmsg);
                 
                 //下载完成
-                if (this.jt != null)
-                    this.jt(ip, YBOperateCode.Brightness.ToString("X"), YBResult.Failed, strmsg);
+                if (this.callback_CommTaskEnd != null)
+                    this.callback_CommTaskEnd(ip, YBOperateCode.Brightness.ToString("X"), YBResult.Failed, strmsg);
             }
             return bRes;
         }
@@ -456,12 +456,12 @@ namespace ValneFen
                 {
                     strmsg = string.Format(tempstr, error_info);
                     //文字信息显示
-                    if (this.jq != null)
-                        this.jq(ip, strmsg);
+                    if (this.callback_CommShowNoticeMessage != null)
+                        this.callback_CommShowNoticeMessage(ip, strmsg);
 
                     //下载完成
-                    if (this.jt != null)
-                        this.jt(ip, YBOperateCode.ScreenSwitch.ToString("X"), YBResult.Failed, strmsg);
+                    if (this.callback_CommTaskEnd != null)
+                        this.callback_CommTaskEnd(ip, YBOperateCode.ScreenSwitch.ToString("X"), YBResult.Failed, strmsg);
 
                     return false;
                 }
@@ -469,8 +469,8 @@ namespace ValneFen
                 YB_LedNet_Logout(screensendinfo, dwHand, out retun_type);
                 strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Uploading switch screen file to control card..."));
                 //文字信息显示
-                if (this.jq != null)
-                    this.jq(ip, strmsg);
+                if (this.callback_CommShowNoticeMessage != null)
+                    this.callback_CommShowNoticeMessage(ip, strmsg);
 
                 ArrayList al_filecount_all = new ArrayList();
 
@@ -481,19 +481,19 @@ namespace ValneFen
                 {
                     strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("FTP upload switch screen file failed!"));
 
-                    if (this.jq != null)
+                    if (this.callback_CommShowNoticeMessage != null)
                     {
-                        this.jq(ip, strmsg);
+                        this.callback_CommShowNoticeMessage(ip, strmsg);
                     }
                     strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Screen switch failed!"));
 
-                    if (this.jq != null)
+                    if (this.callback_CommShowNoticeMessage != null)
                     {
-                        this.jq(ip, strmsg);
+                        this.callback_CommShowNoticeMessage(ip, strmsg);
                     }
                     //下载完成
-                    if (this.jt != null)
-                        this.jt(ip, YBOperateCode.ScreenSwitch.ToString("X"), YBResult.Failed, strmsg);
+                    if (this.callback_CommTaskEnd != null)
+                        this.callback_CommTaskEnd(ip, YBOperateCode.ScreenSwitch.ToString("X"), YBResult.Failed, strmsg);
                     
                     return false;
                 }
@@ -503,12 +503,12 @@ namespace ValneFen
                 {
                     strmsg = string.Format(tempstr, error_info);
                     //文字信息显示
-                    if (this.jq != null)
-                        this.jq(ip, strmsg);
+                    if (this.callback_CommShowNoticeMessage != null)
+                        this.callback_CommShowNoticeMessage(ip, strmsg);
 
                     //下载完成
-                    if (this.jt != null)
-                        this.jt(ip, YBOperateCode.ScreenSwitch.ToString("X"), YBResult.Failed, strmsg);
+                    if (this.callback_CommTaskEnd != null)
+                        this.callback_CommTaskEnd(ip, YBOperateCode.ScreenSwitch.ToString("X"), YBResult.Failed, strmsg);
 
                     return false;
                 }
@@ -521,12 +521,12 @@ namespace ValneFen
                 
                 strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Screen switch success!"));
                 //文字信息显示
-                if (this.jq != null)
-                    this.jq(ip, strmsg);
+                if (this.callback_CommShowNoticeMessage != null)
+                    this.callback_CommShowNoticeMessage(ip, strmsg);
 
                 //下载完成
-                if (this.jt != null)
-                    this.jt(ip, YBOperateCode.ScreenSwitch.ToString("X"), YBResult.Success, strmsg);
+                if (this.callback_CommTaskEnd != null)
+                    this.callback_CommTaskEnd(ip, YBOperateCode.ScreenSwitch.ToString("X"), YBResult.Success, strmsg);
 
             }
             catch (Exception ex)
@@ -536,12 +536,12 @@ namespace ValneFen
                 _errorcode = "UnKnown Code";
                 strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Screen switch failed!"));
                 //文字信息显示
-                if (this.jq != null)
-                    this.jq(ip, strmsg);
+                if (this.callback_CommShowNoticeMessage != null)
+                    this.callback_CommShowNoticeMessage(ip, strmsg);
 
                 //下载完成
-                if (this.jt != null)
-                    this.jt(ip, YBOperateCode.ScreenSwitch.ToString("X"), YBResult.Failed, strmsg);
+                if (this.callback_CommTaskEnd != null)
+                    this.callback_CommTaskEnd(ip, YBOperateCode.ScreenSwitch.ToString("X"), YBResult.Failed, strmsg);
             }
             return bRes;
         }

@@ -95,9 +95,9 @@ namespace ValneFen
                     mylp.enum_SendStatus = GobalData.SendStatus.Send_Failed;
                     GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref mylp);
                     message = string.Format(formatstring, status_value);
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(ip, message);
+                        callback_CommShowNoticeMessage(ip, message);
                     }
                     _errormsg = status_value;
                     _errorcode = "UnKnown Code";
@@ -129,9 +129,9 @@ namespace ValneFen
                 message = string.Format(formatstring, status_value + " ......");
                 mylp.szShowInfo = status_value + " ......";
                 GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref mylp);
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
-                    jq(ip, message);
+                    callback_CommShowNoticeMessage(ip, message);
                 }
 
                 //打开MD5文件，获取固件适用版本
@@ -143,9 +143,9 @@ namespace ValneFen
                 if (!breturn)
                 {
                     message = string.Format(formatstring, Convert.ToString(status_value) + failed);
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(ip, message);
+                        callback_CommShowNoticeMessage(ip, message);
                     }
                     YB_LedNet_Logout(screensendinfo, netclient, ref rth);
                     _errormsg = status_value + failed;
@@ -164,9 +164,9 @@ namespace ValneFen
                     if (controller_firmware_ver == firmware_md5header.FirmwareVersion)
                     {
                         message = string.Format(formatstring, YBI18N.Get_I18N_String("The current controller firmware version is consistent with the pre upgraded version, no upgrade!"));
-                        if (jq != null)
+                        if (callback_CommShowNoticeMessage != null)
                         {
-                            jq(ip, message);
+                            callback_CommShowNoticeMessage(ip, message);
                         }
                         YB_LedNet_Logout(screensendinfo, netclient, ref rth);
                         mylp.szShowInfo = message;
@@ -209,9 +209,9 @@ namespace ValneFen
                             breturn = false;
                             status_value = YBI18N.Get_I18N_String("Detection system connected to the controller and the pre-upgrade controller program sub version is inconsistent, reload the controller program version type <V******{0}>!");
                             message = String.Format(status_value, controller_sub_ver);
-                            if (jq != null)
+                            if (callback_CommShowNoticeMessage != null)
                             {
-                                jq(ip, message);
+                                callback_CommShowNoticeMessage(ip, message);
                             }
                             _errormsg = this.m_LedShow_Comm.Error_Message;
                             _errorcode = this.m_LedShow_Comm.Error_Code.ToString();
@@ -225,9 +225,9 @@ namespace ValneFen
                     else
                     {
                         message = string.Format(formatstring, Convert.ToString(status_value) + failed);
-                        if (jq != null)
+                        if (callback_CommShowNoticeMessage != null)
                         {
-                            jq(ip, message);
+                            callback_CommShowNoticeMessage(ip, message);
                         }
                         _errormsg = this.m_LedShow_Comm.Error_Message;
                         _errorcode = this.m_LedShow_Comm.Error_Code.ToString();
@@ -248,9 +248,9 @@ namespace ValneFen
                     if (!breturn || rth.r_status != 0)
                     {
                         message = string.Format(formatstring, Convert.ToString(status_value) + failed);
-                        if (jq != null)
+                        if (callback_CommShowNoticeMessage != null)
                         {
-                            jq(ip, message);
+                            callback_CommShowNoticeMessage(ip, message);
                         }
                         YB_LedNet_Logout(screensendinfo, netclient, ref rth);
                         _errormsg = status_value + failed;
@@ -312,9 +312,9 @@ namespace ValneFen
                 message = string.Format(formatstring, status_value + " ......");
                 mylp.szShowInfo = status_value + " ......";
                 GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref mylp);
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
-                    jq(ip, message);
+                    callback_CommShowNoticeMessage(ip, message);
                 }
                 // This single call uploads both files. On failure, no logout is done here for
                 // modes 0 and 2, because their session was already closed. In mode 1 the control
@@ -322,9 +322,9 @@ namespace ValneFen
                 breturn = YB_UpLoad_FileList_To_FtpServer(screensendinfo, filelist, ftpip, ftpport, ftpuser, ftppwd, ftp_dir_relative);
                 if (!breturn)
                 {
-                    if (jr != null)
+                    if (callback_CommShowExcuteResult != null)
                     {
-                        jr(ip, YBOperateCode.FTPUpload.ToString("X"), YBResult.Failed, status_value + failed);
+                        callback_CommShowExcuteResult(ip, YBOperateCode.FTPUpload.ToString("X"), YBResult.Failed, status_value + failed);
                     }
                     message = status_value + failed;
                     YB_Comm_MessageNotcie(ip, message);
@@ -421,9 +421,9 @@ namespace ValneFen
                 message = string.Format(formatstring, error_message + " ......");
                 mylp.szShowInfo = error_message + " ......";
                 GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref mylp);
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
-                    jq(ip, message);
+                    callback_CommShowNoticeMessage(ip, message);
                 }
 
                 //升级的时间大约需几分钟
@@ -457,9 +457,9 @@ namespace ValneFen
                     {
                         breturn = false;
                         message = string.Format(formatstring, Convert.ToString(status_value) + failed);
-                        if (jq != null)
+                        if (callback_CommShowNoticeMessage != null)
                         {
-                            jq(ip, message);
+                            callback_CommShowNoticeMessage(ip, message);
                         }
                         _errormsg = this.m_LedShow_Comm.Error_Message;
                         _errorcode = this.m_LedShow_Comm.Error_Code.ToString();
@@ -469,9 +469,9 @@ namespace ValneFen
                     else
                     {
                         message = string.Format(formatstring, Convert.ToString(status_value) + success);
-                        if (jq != null)
+                        if (callback_CommShowNoticeMessage != null)
                         {
-                            jq(ip, message);
+                            callback_CommShowNoticeMessage(ip, message);
                         }
                         mylp.szShowInfo = status_value + success;
                         mylp.enum_SendStatus = GobalData.SendStatus.Send_Sucessed;
@@ -480,9 +480,9 @@ namespace ValneFen
                 else
                 {
                     message = string.Format(formatstring, Convert.ToString(status_value) + failed);
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(ip, message);
+                        callback_CommShowNoticeMessage(ip, message);
                     }
                     _errormsg = this.m_LedShow_Comm.Error_Message;
                     _errorcode = this.m_LedShow_Comm.Error_Code.ToString();
@@ -502,9 +502,9 @@ namespace ValneFen
                 // whatever netclient was last obtained, which may still be 0 if login never
                 // happened.
                 message = string.Format(formatstring, Convert.ToString(status_value) + failed + ex.Message);
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
-                    jq(ip, message);
+                    callback_CommShowNoticeMessage(ip, message);
                 }
                 YB_LedNet_Logout(screensendinfo, netclient, ref rth);
                 breturn = false;
@@ -595,9 +595,9 @@ namespace ValneFen
                 if (!breturn || rth.r_status != 0)
                 {
                     message = string.Format(formatstring, log);
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(ip, message);
+                        callback_CommShowNoticeMessage(ip, message);
                     }
                     return false;
                 }
@@ -609,9 +609,9 @@ namespace ValneFen
                 if (!breturn)
                 {
                     message = string.Format(formatstring, "FTP上传Logo文件失败！"); ;
-                    if (jr != null)
+                    if (callback_CommShowExcuteResult != null)
                     {
-                        jr(ip, "FF03", YBResult.Failed, "FTP Upload Logo File");
+                        callback_CommShowExcuteResult(ip, "FF03", YBResult.Failed, "FTP Upload Logo File");
                     }
                     _errormsg = "FTP Upload Logo File Failed!";
                     _errorcode = this.m_LedShow_Comm.Error_Code.ToString();
@@ -623,9 +623,9 @@ namespace ValneFen
                 if (!breturn || rth.r_status != 0)
                 {
                     message = string.Format(formatstring, log); ;
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(ip, message);
+                        callback_CommShowNoticeMessage(ip, message);
                     }
                     return false;
                 }
@@ -643,9 +643,9 @@ namespace ValneFen
                     GobalData.g_ledcomm.YQ_DestroyClient(netclient);
                     //设置开机Logo失败
                     message = string.Format(formatstring, YBI18N.Get_I18N_String("Set Logo failed!"));
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(ip, message);
+                        callback_CommShowNoticeMessage(ip, message);
                     }
                     return false;
                 }
@@ -653,9 +653,9 @@ namespace ValneFen
                 GobalData.g_ledcomm.YQ_UserLogout(netclient, 15, ref rth);
                 GobalData.g_ledcomm.YQ_DestroyClient(netclient);
                 message = string.Format(formatstring, YBI18N.Get_I18N_String("Set Logo Successed!"));
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
-                    jq(ip, message);
+                    callback_CommShowNoticeMessage(ip, message);
                 }
             }
             catch (Exception ex)
@@ -664,9 +664,9 @@ namespace ValneFen
                 _errormsg = ex.Message;
                 _errorcode = "UnKnown Code";
                 message = string.Format(formatstring, YBI18N.Get_I18N_String("Set Logo failed!"));
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
-                    jq(ip, message);
+                    callback_CommShowNoticeMessage(ip, message);
                 }
             }
             return breturn;
@@ -695,13 +695,13 @@ namespace ValneFen
                 if (!breturn || rth.r_status != 0)
                 {
                     value = string.Format(formatstring, log);
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(ip, value);
+                        callback_CommShowNoticeMessage(ip, value);
                     }
-                    if (jt != null)
+                    if (callback_CommTaskEnd != null)
                     {
-                        jt(ip, YBOperateCode.ScreenTurnOnOff.ToString("X"), YBResult.Failed, value);
+                        callback_CommTaskEnd(ip, YBOperateCode.ScreenTurnOnOff.ToString("X"), YBResult.Failed, value);
                     }
                     return false;
                 }
@@ -720,9 +720,9 @@ namespace ValneFen
                     {
                         value = string.Format(formatstring, YBI18N.Get_I18N_String("Turn Off the screen failed!"));
                     }
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(ip, value);
+                        callback_CommShowNoticeMessage(ip, value);
                     }
                     _errormsg = value;
                     // A failed switch command is recorded under the fixed code "FF0304", while
@@ -730,9 +730,9 @@ namespace ValneFen
                     _errorcode = "FF0304";
                     GobalData.g_ledcomm.YQ_UserLogout(netclient, 15, ref rth);
                     GobalData.g_ledcomm.YQ_DestroyClient(netclient);
-                    if (jt != null)
+                    if (callback_CommTaskEnd != null)
                     {
-                        jt(ip, YBOperateCode.ScreenTurnOnOff.ToString("X"), YBResult.Failed, value);
+                        callback_CommTaskEnd(ip, YBOperateCode.ScreenTurnOnOff.ToString("X"), YBResult.Failed, value);
                     }
                     return false;
                 }
@@ -747,13 +747,13 @@ namespace ValneFen
                 {
                     value = string.Format(formatstring, YBI18N.Get_I18N_String("Turn Off the screen success!"));
                 }
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
-                    jq(ip, value);
+                    callback_CommShowNoticeMessage(ip, value);
                 }
-                if (jt != null)
+                if (callback_CommTaskEnd != null)
                 {
-                    jt(ip, YBOperateCode.ScreenTurnOnOff.ToString("X"), YBResult.Success, value);
+                    callback_CommTaskEnd(ip, YBOperateCode.ScreenTurnOnOff.ToString("X"), YBResult.Success, value);
                 }
             }
             catch (Exception ex)
@@ -769,13 +769,13 @@ namespace ValneFen
                 {
                     value = string.Format(formatstring, YBI18N.Get_I18N_String("Turn Off the screen failed!"));
                 }
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
-                    jq(ip, value);
+                    callback_CommShowNoticeMessage(ip, value);
                 }
-                if (jt != null)
+                if (callback_CommTaskEnd != null)
                 {
-                    jt(ip, YBOperateCode.ScreenTurnOnOff.ToString("X"), YBResult.Failed, value);
+                    callback_CommTaskEnd(ip, YBOperateCode.ScreenTurnOnOff.ToString("X"), YBResult.Failed, value);
                 }
             }
             return breturn;

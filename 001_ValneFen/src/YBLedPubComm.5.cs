@@ -3,7 +3,6 @@ using System.Text;
 using ValneFen.YBProgram;
 using System.IO;
 using YBLedShowCommCSharp;
-using ValneFen.YBWindowProgram;
 using System.Collections;
 using YQLedNetServerLib;
 using System.Windows.Forms;
@@ -84,20 +83,20 @@ namespace ValneFen
                     bret = m_LedShow_Comm.YB_User_Logout(dwHand, 15);
                     m_LedShow_Comm.YB_CsDisConn(dwHand);
                     // The mismatch text is localised through the Gettext catalog and sent straight
-                    // to jq rather than through YB_Comm_MessageNotcie, keyed by the screen's
+                    // to callback_CommShowNoticeMessage rather than through YB_Comm_MessageNotcie, keyed by the screen's
                     // configured IP instead of the ip argument.
                     statusMsg = string.Format(message, GobalData.allcatalog.GetString("Controller model mismatch!"));
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(screensendinfo.yb_screen.ip, statusMsg);
+                        callback_CommShowNoticeMessage(screensendinfo.yb_screen.ip, statusMsg);
                     }
                 
                     return false;
                 }
                 statusMsg = "正在检测固件已安装字库......";
-                if (this.jq != null)
+                if (this.callback_CommShowNoticeMessage != null)
                 {
-                    this.jq(ip, statusMsg);
+                    this.callback_CommShowNoticeMessage(ip, statusMsg);
                 }
                 // The firmware font check is not performed; bret is forced to true so the steps
                 // after it always run once the ping and model check have passed.
@@ -114,9 +113,9 @@ namespace ValneFen
                     return bret;
                 }
                 statusMsg = "正在通过FTP上传字库文件到控制卡......";
-                if (this.jq != null)
+                if (this.callback_CommShowNoticeMessage != null)
                 {
-                    this.jq(ip, statusMsg);
+                    this.callback_CommShowNoticeMessage(ip, statusMsg);
                 }
                 locfontpath= Application.StartupPath+ "\\temp\\sdproject\\onbonbx\\fonts\\";
                 // bret is still true from the forced assignment above, so this failure branch and
@@ -194,9 +193,9 @@ namespace ValneFen
                     else if (i == j - 1)
                         taskinfos = taskinfos + temp_fileinfos[i].Name;
                 }
-                if (js != null)
+                if (callback_CommTaskStart != null)
                 {
-                    js(ip, YBOperateCode.PlayBulletinStart.ToString("X"), YBResult.Success, " Start Play Bulletin Task, " + taskinfos);
+                    callback_CommTaskStart(ip, YBOperateCode.PlayBulletinStart.ToString("X"), YBResult.Success, " Start Play Bulletin Task, " + taskinfos);
                 }
                 int dwHand = 0;
                 YB_Pack_Head head = YB_Get_Pack_Head(screensendinfo.yb_screen);
@@ -206,9 +205,9 @@ namespace ValneFen
                 bret = m_LedShow_Comm.YB_CsConn(ip, port, head, ref dwHand);
                 if (!bret)
                 {
-                    if (jr != null)
+                    if (callback_CommShowExcuteResult != null)
                     {
-                        jr(ip, YBOperateCode.CsConn.ToString("X"), YBResult.Failed, "TCP Connect Faild");
+                        callback_CommShowExcuteResult(ip, YBOperateCode.CsConn.ToString("X"), YBResult.Failed, "TCP Connect Faild");
                     }
                     statusMsg = "与控制卡建立TCP连接失败！";
                     YB_Comm_MessageNotcie(ip, statusMsg);
@@ -222,9 +221,9 @@ namespace ValneFen
                 bret = m_LedShow_Comm.YB_User_Login(user, pwd, dwHand, 15);
                 if (!bret)
                 {
-                    if (jr != null)
+                    if (callback_CommShowExcuteResult != null)
                     {
-                        jr(ip, "0701", YBResult.Failed, "User login Faild");
+                        callback_CommShowExcuteResult(ip, "0701", YBResult.Failed, "User login Faild");
                     }
                     statusMsg = "登陆控制卡失败！";
                     YB_Comm_MessageNotcie(ip, statusMsg);
@@ -239,9 +238,9 @@ namespace ValneFen
                 bret = m_LedShow_Comm.YB_Bulletin_DisableBulletin(dwHand, 15);
                 if (!bret)
                 {
-                    if (jr != null)
+                    if (callback_CommShowExcuteResult != null)
                     {
-                        jr(ip, "8111", YBResult.Failed, "Disable Bulletin Faild");
+                        callback_CommShowExcuteResult(ip, "8111", YBResult.Failed, "Disable Bulletin Faild");
                     }
                     statusMsg = "禁能公告失败！";
                     YB_Comm_MessageNotcie(ip, statusMsg);
@@ -260,9 +259,9 @@ namespace ValneFen
                 bret = YB_UpLoad_Pack_To_SDCard(screensendinfo, localbullpath, aimbullpath, LedCommThreadType.PlayBulletin, ref aimfilelist);
                 if (!bret)
                 {
-                    if (jr != null)
+                    if (callback_CommShowExcuteResult != null)
                     {
-                        jr(ip, YBOperateCode.FTPUpload.ToString("X"), YBResult.Failed, "FTPUpload Bulletin Faild");
+                        callback_CommShowExcuteResult(ip, YBOperateCode.FTPUpload.ToString("X"), YBResult.Failed, "FTPUpload Bulletin Faild");
                     }
                     statusMsg = "FTP上传公告文件失败！";
                     YB_Comm_MessageNotcie(ip, statusMsg);
@@ -280,9 +279,9 @@ namespace ValneFen
                 // bulletins stay disabled until they are enabled again.
                 if (!bret)
                 {
-                    if (jr != null)
+                    if (callback_CommShowExcuteResult != null)
                     {
-                        jr(ip, "8110", YBResult.Failed, "Enable Bulletin Faild");
+                        callback_CommShowExcuteResult(ip, "8110", YBResult.Failed, "Enable Bulletin Faild");
                     }
                     statusMsg = "使能公告失败！";
                     YB_Comm_MessageNotcie(ip, statusMsg);
@@ -296,9 +295,9 @@ namespace ValneFen
                 m_LedShow_Comm.YB_User_Logout(dwHand, 15);
                 m_LedShow_Comm.YB_CsDisConn(dwHand);
 
-                if (jt != null)
+                if (callback_CommTaskEnd != null)
                 {
-                    jt(ip, YBOperateCode.PlayBulletinEnd.ToString("X"), YBResult.Success, "End Play Bulletin Task " + taskinfos);
+                    callback_CommTaskEnd(ip, YBOperateCode.PlayBulletinEnd.ToString("X"), YBResult.Success, "End Play Bulletin Task " + taskinfos);
                 }
                 statusMsg = "播放公告已成功！";
                 YB_Comm_MessageNotcie(ip, statusMsg);
@@ -354,9 +353,9 @@ namespace ValneFen
                 // screen's GUID before it runs, so the UI shows what is in progress.
                 GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref send_LParam);
 
-                if (this.jq != null)
+                if (this.callback_CommShowNoticeMessage != null)
                 {
-                    this.jq(ip, showerr);
+                    this.callback_CommShowNoticeMessage(ip, showerr);
                 }
                 // A call counts as successful only when it returns true and the card also reports
                 // SDK_SUCCESS in r_status.
@@ -364,9 +363,9 @@ namespace ValneFen
                 if (!bret || recvdata.r_status != (int)LedSDKError.SDK_SUCCESS)
                 {
                     showerr = string.Format(message, showmsg + failedstr);
-                    if (this.jq != null)
+                    if (this.callback_CommShowNoticeMessage != null)
                     {
-                        this.jq(ip, showerr);
+                        this.callback_CommShowNoticeMessage(ip, showerr);
                     }
                     _errormsg = showmsg + failedstr;
                     _errorcode = m_LedShow_Comm.Error_Code.ToString();
@@ -392,9 +391,9 @@ namespace ValneFen
                 showerr = string.Format(message, showmsg + " ......");
                 send_LParam.szShowInfo = showmsg + " ......";
                 GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref send_LParam);
-                if (this.jq != null)
+                if (this.callback_CommShowNoticeMessage != null)
                 {
-                    this.jq(ip, showerr);
+                    this.callback_CommShowNoticeMessage(ip, showerr);
                 }
                 if (EnabledBulletin)
                 {
@@ -407,9 +406,9 @@ namespace ValneFen
                 if (!bret || recvdata.r_status != (int)LedSDKError.SDK_SUCCESS)
                 {
                     showerr = string.Format(message, showmsg + failedstr);
-                    if (this.jq != null)
+                    if (this.callback_CommShowNoticeMessage != null)
                     {
-                        this.jq(ip, showerr);
+                        this.callback_CommShowNoticeMessage(ip, showerr);
                     }
                     _errormsg = showmsg + failedstr;
                     _errorcode = m_LedShow_Comm.Error_Code.ToString();
@@ -435,9 +434,9 @@ namespace ValneFen
                 showerr = string.Format(message, showmsg + " ......");
                 send_LParam.szShowInfo = showmsg + " ......";
                 GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref send_LParam);
-                if (this.jq != null)
+                if (this.callback_CommShowNoticeMessage != null)
                 {
-                    this.jq(ip, showerr);
+                    this.callback_CommShowNoticeMessage(ip, showerr);
                 }
                 if(EnabledProgram)
                 {
@@ -464,9 +463,9 @@ namespace ValneFen
                         return bsuccesss;
                     }
                     showerr = string.Format(message, showmsg + failedstr);
-                    if (this.jq != null)
+                    if (this.callback_CommShowNoticeMessage != null)
                     {
-                        this.jq(ip, showerr);
+                        this.callback_CommShowNoticeMessage(ip, showerr);
                     }
                     _errormsg = showmsg + failedstr;
                     _errorcode = m_LedShow_Comm.Error_Code.ToString();
@@ -505,9 +504,9 @@ namespace ValneFen
             showerr = string.Format(message, showmsg + " ......");
             send_LParam.szShowInfo = showmsg + " ......";
             GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref send_LParam);
-            if (this.jq != null)
+            if (this.callback_CommShowNoticeMessage != null)
             {
-                this.jq(ip, showerr);
+                this.callback_CommShowNoticeMessage(ip, showerr);
             }
             // updateflag is cast to byte before it is widened to ushort, so only its low 8 bits
             // are sent; for example 0x1FF becomes 0xFF. updatesync is cut to a byte in the same
@@ -516,9 +515,9 @@ namespace ValneFen
             if (!bret || recvdata.r_status != (int)LedSDKError.SDK_SUCCESS)
             {
                 showerr = string.Format(message, showmsg + failedstr);
-                if (this.jq != null)
+                if (this.callback_CommShowNoticeMessage != null)
                 {
-                    this.jq(ip, showerr);
+                    this.callback_CommShowNoticeMessage(ip, showerr);
                 }
                 _errormsg = showmsg + failedstr;
                 _errorcode = m_LedShow_Comm.Error_Code.ToString();
@@ -539,17 +538,17 @@ namespace ValneFen
                     showerr = string.Format(message, showmsg + " ......");
                     send_LParam.szShowInfo = showmsg + " ......";
                     GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref send_LParam);
-                    if (this.jq != null)
+                    if (this.callback_CommShowNoticeMessage != null)
                     {
-                        this.jq(ip, showerr);
+                        this.callback_CommShowNoticeMessage(ip, showerr);
                     }
                     bret = GobalData.g_ledcomm.YQ_FPGA_Reset(dwHand, 15, ref recvdata);
                     if (!bret || recvdata.r_status != (int)LedSDKError.SDK_SUCCESS)
                     {
                         showerr = string.Format(message, showmsg + failedstr);
-                        if (this.jq != null)
+                        if (this.callback_CommShowNoticeMessage != null)
                         {
-                            this.jq(ip, showerr);
+                            this.callback_CommShowNoticeMessage(ip, showerr);
                         }
                         _errormsg = showmsg + failedstr;
                         _errorcode = m_LedShow_Comm.Error_Code.ToString();

@@ -91,9 +91,9 @@ namespace ValneFen
                     if (MessageBox.Show(sMsg_Warning, sTit, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) != DialogResult.OK)
                     {
                         msg = string.Format(s1, GobalData.allcatalog.GetString("Unset the screen parameters!"));
-                        if (jq != null)
+                        if (callback_CommShowNoticeMessage != null)
                         {
-                            jq(ip, msg);
+                            callback_CommShowNoticeMessage(ip, msg);
                         }
                         YB_LedNet_Logout(screensendinfo, communication_object, ref r_type);
                         pLParam.szShowInfo = msg;
@@ -108,9 +108,9 @@ namespace ValneFen
                 if (!bReturn)
                 {
                     msg = s2 + s3;
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(ip, msg);
+                        callback_CommShowNoticeMessage(ip, msg);
                     }
                     YB_LedNet_Logout(screensendinfo, communication_object, ref r_type);
                     _errormsg = s2 + s3;
@@ -126,9 +126,9 @@ namespace ValneFen
                 msg = string.Format(s1, s2 + " ......");
                 pLParam.szShowInfo = s2 + " ......";
                 GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref pLParam);
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
-                    jq(ip, msg);
+                    callback_CommShowNoticeMessage(ip, msg);
                 }
                 //判断是否是固定lcd
                 int SectionWidth = screensendinfo.yb_screen.soft_width;
@@ -179,9 +179,9 @@ namespace ValneFen
                 if (!bReturn || r_type.r_status != 0)
                 {
                     msg = s2 + s3;
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(ip, msg);
+                        callback_CommShowNoticeMessage(ip, msg);
                     }
                     YB_LedNet_Logout(screensendinfo, communication_object, ref r_type);
                     _errormsg = s2 + s3;
@@ -213,9 +213,9 @@ namespace ValneFen
                 if (!bReturn)
                 {
                     msg = s2 + s3;
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(ip, msg);
+                        callback_CommShowNoticeMessage(ip, msg);
                     }
                     GobalData.g_ledcomm.YQ_DestroyClient(communication_object);
                     _errormsg = s2 + s3;
@@ -235,9 +235,9 @@ namespace ValneFen
                     if (!bReturn)
                     {
                         msg = s2 + s3;
-                        if (jq != null)
+                        if (callback_CommShowNoticeMessage != null)
                         {
-                            jq(ip, msg);
+                            callback_CommShowNoticeMessage(ip, msg);
                         }
                         GobalData.g_ledcomm.YQ_DestroyClient(communication_object);
                         _errormsg = s2 + s3;
@@ -255,9 +255,9 @@ namespace ValneFen
                     if (!bReturn || r_type.r_status != 0)
                     {
                         msg = s2 + s3;
-                        if (jq != null)
+                        if (callback_CommShowNoticeMessage != null)
                         {
-                            jq(ip, msg);
+                            callback_CommShowNoticeMessage(ip, msg);
                         }
                         GobalData.g_ledcomm.YQ_DestroyClient(communication_object);
                         _errormsg = s2 + s3;
@@ -305,9 +305,9 @@ namespace ValneFen
                     if (!bReturn || r_type.r_status != 0)
                     {
                         msg = s2 + s3;
-                        if (jq != null)
+                        if (callback_CommShowNoticeMessage != null)
                         {
-                            jq(ip, msg);
+                            callback_CommShowNoticeMessage(ip, msg);
                         }
                         _errormsg = s2 + s3;
                         _errorcode = m_LedShow_Comm.Error_Code.ToString();
@@ -415,9 +415,9 @@ namespace ValneFen
                 LingerPoints = GobalData.allcatalog.GetString("Did not find the specified scan file!");
                 msg = string.Format(s1, LingerPoints);
                 pLParam.szShowInfo = LingerPoints;
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
-                    jq(ip, msg);
+                    callback_CommShowNoticeMessage(ip, msg);
                 }
                 _errormsg = LingerPoints + s3;
                 _errorcode = m_LedShow_Comm.Error_Code.ToString();
@@ -492,9 +492,9 @@ namespace ValneFen
                         {
                             msg = str + s3;
                         }
-                        if (jq != null)
+                        if (callback_CommShowNoticeMessage != null)
                         {
-                            jq(ip, msg);
+                            callback_CommShowNoticeMessage(ip, msg);
                         }
                         _errormsg = LingerPoints + s3;
                         _errorcode = m_LedShow_Comm.Error_Code.ToString();
@@ -634,9 +634,9 @@ namespace ValneFen
                 LingerPoints = GobalData.allcatalog.GetString("Did not find the specified scan file!");
                 msg = string.Format(s1, LingerPoints);
                 pLParam.szShowInfo = LingerPoints;
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
-                    jq(ip, msg);
+                    callback_CommShowNoticeMessage(ip, msg);
                 }
                 _errormsg = LingerPoints + s3;
                 _errorcode = m_LedShow_Comm.Error_Code.ToString();
@@ -695,9 +695,9 @@ namespace ValneFen
                     {//设置扫描参数错误
                         msg = GobalData.allcatalog.GetString("Set the screen scan parameters") + s3;
                     }
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(ip, msg);
+                        callback_CommShowNoticeMessage(ip, msg);
                     }
                     _errormsg = LingerPoints + s3;
                     _errorcode = m_LedShow_Comm.Error_Code.ToString();

@@ -48,7 +48,7 @@ namespace ValneFen
             string send_pwd = screensendinfo.yb_screen.pwd;
 
             string showinfo = "";
-            // Text passed to jq gets a trailing CRLF so successive entries land on separate lines.
+            // Text passed to callback_CommShowNoticeMessage gets a trailing CRLF so successive entries land on separate lines.
             string formatstr = "{0}\r\n";
             string msg = "";
             // Suffixes come from the gettext catalog and are appended to the item text, for
@@ -73,10 +73,10 @@ namespace ValneFen
                 if (!bool_ret || returnvalue.r_status != 0)
                 {
                     showinfo = string.Format(formatstr, szShowInfo);
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
                         //显示连接信息
-                        jq(send_ip, showinfo);
+                        callback_CommShowNoticeMessage(send_ip, showinfo);
                     }
                     return false;
                 }
@@ -85,10 +85,10 @@ namespace ValneFen
                 {
                     showinfo = string.Format(formatstr, msg + strerr);
 
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
                         //显示连接信息
-                        jq(send_ip, showinfo);
+                        callback_CommShowNoticeMessage(send_ip, showinfo);
                     }
                     this._errormsg = msg + strerr;
                     this._errorcode = this.m_LedShow_Comm.Error_Code.ToString();
@@ -128,10 +128,10 @@ namespace ValneFen
                             showinfo = string.Format(formatstr, msgItem + strerr);
                         }
 
-                        if (jq != null)
+                        if (callback_CommShowNoticeMessage != null)
                         {
                             //显示连接信息
-                            jq(send_ip, showinfo);
+                            callback_CommShowNoticeMessage(send_ip, showinfo);
                         }
                         this._errormsg = msgItem + strerr;
                         this._errorcode = this.m_LedShow_Comm.Error_Code.ToString();
@@ -154,10 +154,10 @@ namespace ValneFen
                 if (!bool_ret)
                 {
                     showinfo = string.Format(formatstr, msg + strerr);
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
                         //显示连接信息
-                        jq(send_ip, showinfo);
+                        callback_CommShowNoticeMessage(send_ip, showinfo);
                     }
 
                     YB_LedNet_Logout(screensendinfo, handle_a, out returnvalue);
@@ -322,10 +322,10 @@ namespace ValneFen
                 if (!bool_ret)
                 {
                     showinfo = string.Format(formatstr, msg + strerr);
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
                         //显示连接信息
-                        jq(send_ip, showinfo);
+                        callback_CommShowNoticeMessage(send_ip, showinfo);
                     }
                     this._errormsg = msg + strerr;
                     this._errorcode = this.m_LedShow_Comm.Error_Code.ToString();
@@ -352,10 +352,10 @@ namespace ValneFen
                             serstatus_r.xser_result != XSer_Result.XSer_Result_Succeed)
                         {
                             showinfo = string.Format(formatstr, msgItem + strerr);
-                            if (jq != null)
+                            if (callback_CommShowNoticeMessage != null)
                             {
                                 //显示连接信息
-                                jq(send_ip, showinfo);
+                                callback_CommShowNoticeMessage(send_ip, showinfo);
                             }
                             this._errormsg = msgItem + strerr;
                             this._errorcode = this.m_LedShow_Comm.Error_Code.ToString();
@@ -376,10 +376,10 @@ namespace ValneFen
                                 if (!bool_ret || returnvalue.r_status != 0)
                                 {
                                     showinfo = string.Format(formatstr, msgItem + strerr);
-                                    if (jq != null)
+                                    if (callback_CommShowNoticeMessage != null)
                                     {
                                         //显示连接信息
-                                        jq(send_ip, showinfo);
+                                        callback_CommShowNoticeMessage(send_ip, showinfo);
                                     }
                                     this._errormsg = msgItem + strerr;
                                     this._errorcode = this.m_LedShow_Comm.Error_Code.ToString();
@@ -428,10 +428,10 @@ namespace ValneFen
                                         if (!bool_ret || returnvalue.r_status != 0)
                                         {
                                             showinfo = string.Format(formatstr, msgItem + strerr);
-                                            if (jq != null)
+                                            if (callback_CommShowNoticeMessage != null)
                                             {
                                                 //显示连接信息
-                                                jq(send_ip, showinfo);
+                                                callback_CommShowNoticeMessage(send_ip, showinfo);
                                             }
                                             this._errormsg = msgItem + strerr;
                                             this._errorcode = this.m_LedShow_Comm.Error_Code.ToString();
@@ -465,10 +465,10 @@ namespace ValneFen
                             serstatus_r.xser_result != XSer_Result.XSer_Result_Succeed)
                         {
                             showinfo = string.Format(formatstr, msgItem + strerr);
-                            if (jq != null)
+                            if (callback_CommShowNoticeMessage != null)
                             {
                                 //显示连接信息
-                                jq(send_ip, showinfo);
+                                callback_CommShowNoticeMessage(send_ip, showinfo);
                             }
                             this._errormsg = msgItem + strerr;
                             this._errorcode = this.m_LedShow_Comm.Error_Code.ToString();
@@ -492,10 +492,10 @@ namespace ValneFen
                 if (!bool_ret)
                 {
                     showinfo = string.Format(formatstr, msg + strerr);
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
                         //显示连接信息
-                        jq(send_ip, showinfo);
+                        callback_CommShowNoticeMessage(send_ip, showinfo);
                     }
                     this._errormsg = msg + strerr;
                     this._errorcode = this.m_LedShow_Comm.Error_Code.ToString();
@@ -604,10 +604,10 @@ namespace ValneFen
                 Send_result.szShowInfo = msg + " ......";
      
                 GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref Send_result);
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
                     //显示连接信息
-                    jq(send_ip, showinfo);
+                    callback_CommShowNoticeMessage(send_ip, showinfo);
                 }
 
 
@@ -616,10 +616,10 @@ namespace ValneFen
                 if (!bool_ret)
                 {
                     showinfo = string.Format(formatstr, msg + strerr);
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
                         //显示连接信息
-                        jq(send_ip, showinfo);
+                        callback_CommShowNoticeMessage(send_ip, showinfo);
                     }
                     this._errormsg = m_LedShow_Comm.Error_Message;
                     this._errorcode = this.m_LedShow_Comm.Error_Code.ToString();
@@ -649,10 +649,10 @@ namespace ValneFen
                 // msg is still empty if the exception came before line 541, so only the failure
                 // suffix and the exception text are shown.
                 showinfo = string.Format(formatstr, msg + strerr + ex.Message);
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
                     //显示连接信息
-                    jq(send_ip, showinfo);
+                    callback_CommShowNoticeMessage(send_ip, showinfo);
                 }
                 bool_ret = false;
                 this._errormsg = ex.Message;
@@ -712,10 +712,10 @@ namespace ValneFen
                 if (!bool_ret || returnvalue.r_status != 0)
                 {
                     showinfo = string.Format(formatstr, msg + strerr);
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
                         //显示连接信息
-                        jq(send_ip, showinfo);
+                        callback_CommShowNoticeMessage(send_ip, showinfo);
                     }
                     this._errormsg = m_LedShow_Comm.Error_Message;
                     this._errorcode = this.m_LedShow_Comm.Error_Code.ToString();
@@ -731,10 +731,10 @@ namespace ValneFen
                 if (!bool_ret || returnvalue.r_status != 0)
                 {
                     showinfo = string.Format(formatstr, msg + strerr);
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
                         //显示连接信息
-                        jq(send_ip, showinfo);
+                        callback_CommShowNoticeMessage(send_ip, showinfo);
                     }
                     this._errormsg = m_LedShow_Comm.Error_Message;
                     this._errorcode = this.m_LedShow_Comm.Error_Code.ToString();
@@ -764,10 +764,10 @@ namespace ValneFen
             catch (Exception ex)
             {
                 showinfo = string.Format(formatstr, msg + strerr + ex.Message);
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
                     //显示连接信息
-                    jq(send_ip, showinfo);
+                    callback_CommShowNoticeMessage(send_ip, showinfo);
                 }
                 bool_ret = false;
                 this._errormsg = ex.Message;
@@ -827,10 +827,10 @@ namespace ValneFen
                 if (!bool_ret || returnvalue.r_status != 0)
                 {
                     showinfo = string.Format(formatstr, msg + strerr);
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
                         //显示连接信息
-                        jq(send_ip, showinfo);
+                        callback_CommShowNoticeMessage(send_ip, showinfo);
                     }
                     this._errormsg = m_LedShow_Comm.Error_Message;
                     this._errorcode = this.m_LedShow_Comm.Error_Code.ToString();
@@ -859,10 +859,10 @@ namespace ValneFen
             catch (Exception ex)
             {
                 showinfo = string.Format(formatstr, msg + strerr + ex.Message);
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
                     //显示连接信息
-                    jq(send_ip, showinfo);
+                    callback_CommShowNoticeMessage(send_ip, showinfo);
                 }
                 bool_ret = false;
                 this._errormsg = ex.Message;

@@ -59,9 +59,9 @@ namespace ValneFen
                 if (!ret || getretype.r_status != 0)
                 {
                     showmsg = string.Format(showmsgformat, act + fail_string);
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(strIP, showmsg);
+                        callback_CommShowNoticeMessage(strIP, showmsg);
                     }
                     _errormsg = m_LedShow_Comm.Error_Message;
                     _errorcode = m_LedShow_Comm.Error_Code.ToString();
@@ -75,9 +75,9 @@ namespace ValneFen
                 if (!ret || getretype.r_status != 0)
                 {
                     showmsg = string.Format(showmsgformat, act + fail_string);
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(strIP, showmsg);
+                        callback_CommShowNoticeMessage(strIP, showmsg);
                     }
                     _errormsg = m_LedShow_Comm.Error_Message;
                     _errorcode = m_LedShow_Comm.Error_Code.ToString();
@@ -95,9 +95,9 @@ namespace ValneFen
                     if (!ret || getretype.r_status != 0)
                     {
                         showmsg = string.Format(showmsgformat, act + fail_string);
-                        if (jq != null)
+                        if (callback_CommShowNoticeMessage != null)
                         {
-                            jq(strIP, showmsg);
+                            callback_CommShowNoticeMessage(strIP, showmsg);
                         }
                         _errormsg = m_LedShow_Comm.Error_Message;
                         _errorcode = m_LedShow_Comm.Error_Code.ToString();
@@ -115,9 +115,9 @@ namespace ValneFen
                 if (!ret || getretype.r_status != 0)
                 {
                     showmsg = string.Format(showmsgformat, act + fail_string);
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(strIP, showmsg);
+                        callback_CommShowNoticeMessage(strIP, showmsg);
                     }
                     _errormsg = m_LedShow_Comm.Error_Message;
                     _errorcode = m_LedShow_Comm.Error_Code.ToString();
@@ -143,9 +143,9 @@ namespace ValneFen
             catch (Exception ex)
             {
                 showmsg = string.Format(showmsgformat, act + fail_string + ex.Message);
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
-                    jq(strIP, showmsg);
+                    callback_CommShowNoticeMessage(strIP, showmsg);
                 }
                 ret = false;
                 _errormsg = ex.Message;
@@ -197,9 +197,9 @@ namespace ValneFen
             string showmsg = "";
 
             showmsg = string.Format(showmsgformat, message);
-            if (jq != null)
+            if (callback_CommShowNoticeMessage != null)
             {
-                jq(ip, showmsg);
+                callback_CommShowNoticeMessage(ip, showmsg);
             }
         }
 
@@ -226,9 +226,9 @@ namespace ValneFen
             {
                 //连接控制卡
                 showmsg = string.Format(showmsgformat, "正在连接控制卡......");
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
-                    jq(IpAddr, showmsg);
+                    callback_CommShowNoticeMessage(IpAddr, showmsg);
                 }
                 int dwhand = 0;
                 // dwhand is filled by the connect call and used by every later TCP step. Each
@@ -237,9 +237,9 @@ namespace ValneFen
                 if (!ret)
                 {
                     showmsg = "连接控制卡失败！";
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(IpAddr, showmsg);
+                        callback_CommShowNoticeMessage(IpAddr, showmsg);
                     }
                     _errormsg = "TCP link to controller failed!";
                     _errorcode = m_LedShow_Comm.Error_Code.ToString();
@@ -247,17 +247,17 @@ namespace ValneFen
                 }
                 //登陆控制卡
                 showmsg = string.Format(showmsgformat, "正在登录控制卡......");
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
-                    jq(IpAddr, showmsg);
+                    callback_CommShowNoticeMessage(IpAddr, showmsg);
                 }
                 ret = m_LedShow_Comm.YB_User_Login(Username, Password, dwhand, 15);
                 if (!ret)
                 {
                     showmsg = string.Format(showmsgformat, "登录控制卡失败！");
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(IpAddr, showmsg);
+                        callback_CommShowNoticeMessage(IpAddr, showmsg);
                     }
                     _errorcode = m_LedShow_Comm.Error_Code.ToString();
                     _errormsg = "Login on controller failed!";
@@ -266,18 +266,18 @@ namespace ValneFen
                 }
                 //检查控制器型号
                 showmsg = string.Format(showmsgformat, "正在检测控制卡状态......");
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
-                    jq(IpAddr, showmsg);
+                    callback_CommShowNoticeMessage(IpAddr, showmsg);
                 }
                 YB_LedCard_PingInfo info = new YB_LedCard_PingInfo();
                 ret = m_LedShow_Comm.YB_LedCard_Ping(ref info, dwhand, 15);
                 if (!ret)
                 {
                     showmsg = string.Format(showmsgformat, "检测控制卡状态失败！");
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(IpAddr, showmsg);
+                        callback_CommShowNoticeMessage(IpAddr, showmsg);
                     }
                     _errorcode = m_LedShow_Comm.Error_Code.ToString();
                     _errormsg = "Check the status of controller failed!";
@@ -293,9 +293,9 @@ namespace ValneFen
                     bool ret1 = m_LedShow_Comm.YB_User_Logout(dwhand, 15);
                     m_LedShow_Comm.YB_CsDisConn(dwhand);
                     showmsg = string.Format(showmsgformat, GobalData.allcatalog.GetString("Controller model mismatch!"));
-                    if (this.jq != null)
+                    if (this.callback_CommShowNoticeMessage != null)
                     {
-                        this.jq(screensendinfo.yb_screen.ip, showmsg);
+                        this.callback_CommShowNoticeMessage(screensendinfo.yb_screen.ip, showmsg);
                     }
                     return false;
                 }
@@ -314,11 +314,11 @@ namespace ValneFen
                     m_LedShow_Comm.YB_CsDisConn(dwhand);
                     return ret;
                 }
-                // The TCP session is closed before the listener is told, so jl runs with no open
+                // The TCP session is closed before the listener is told, so callback_FontLibFilesSave runs with no open
                 // connection.
                 m_LedShow_Comm.YB_CsDisConn(dwhand);
 
-                if (jl != null)
+                if (callback_FontLibFilesSave != null)
                 {
                     // Directory.GetFiles lists only files directly in src_path, not in subfolders.
                     // The listener receives bare file names without directories.
@@ -331,7 +331,7 @@ namespace ValneFen
 
                     }
 
-                    jl(filenames, IpAddr);
+                    callback_FontLibFilesSave(filenames, IpAddr);
 
                 }
 
@@ -379,19 +379,19 @@ namespace ValneFen
                         // does not add to this one's progress.
                         m_ProgreessTotal_Count = 0;
                         // If the helper already reports 100 when the upload call returns, this
-                        // loop is skipped, no progress is sent to jo, and ret (true) is returned
+                        // loop is skipped, no progress is sent to callback_CommUploadProgressChanged, and ret (true) is returned
                         // below.
                         while (val < 100)
                         {
                             val = edtFtpHelper.YB_Upload_Progress_Total_Val;
 
-                            if (jo != null)
+                            if (callback_CommUploadProgressChanged != null)
                             {
-                                jo(ip, val);
+                                callback_CommUploadProgressChanged(ip, val);
                             }
 
                             // Returning here skips the one-second wait after the final 100 is
-                            // reported to jo.
+                            // reported to callback_CommUploadProgressChanged.
                             if (val == 100)
                             {
                                 return true;
@@ -519,7 +519,7 @@ namespace ValneFen
                 exmessage = showmsg;
                 mess.szShowInfo = exmessage;
                 mess.enum_SendStatus = GobalData.SendStatus.Send_Sucessed;
-                // On success the text goes to jq as well as to the window; the failure paths above
+                // On success the text goes to callback_CommShowNoticeMessage as well as to the window; the failure paths above
                 // post only to the window.
                 YB_Comm_MessageNotcie(strIP, exmessage);
                 GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref mess);
@@ -601,9 +601,9 @@ namespace ValneFen
                 exmessage = string.Format(showmsgformat, act_actstring + " ......");
                 mess.szShowInfo = act_actstring + " ......";
                 GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref mess);
-                if (this.jq != null)
+                if (this.callback_CommShowNoticeMessage != null)
                 {
-                    this.jq(strIP, exmessage);
+                    this.callback_CommShowNoticeMessage(strIP, exmessage);
                 }
 
                 // num stays 0 unless the read call fills it in.
@@ -613,9 +613,9 @@ namespace ValneFen
                 {
 
                     exmessage = string.Format(showmsgformat, act_actstring + fail_string);
-                    if (this.jq != null)
+                    if (this.callback_CommShowNoticeMessage != null)
                     {
-                        this.jq(strIP, exmessage);
+                        this.callback_CommShowNoticeMessage(strIP, exmessage);
                     }
                     _errormsg = m_LedShow_Comm.Error_Message;
                     _errorcode = m_LedShow_Comm.Error_Code.ToString();
@@ -642,9 +642,9 @@ namespace ValneFen
             catch (Exception ex)
             {
                 exmessage = string.Format(showmsgformat, act_actstring + fail_string + ex.Message);
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
-                    jq(strIP, exmessage);
+                    callback_CommShowNoticeMessage(strIP, exmessage);
                 }
                 // The exception path reports failure and returns false, whatever the earlier steps
                 // returned.
@@ -721,9 +721,9 @@ namespace ValneFen
                 exmessage = string.Format(showmsgformat, act_actstring + " ......");
                 mess.szShowInfo = act_actstring + " ......";
                 GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref mess);
-                if (this.jq != null)
+                if (this.callback_CommShowNoticeMessage != null)
                 {
-                    this.jq(strIP, exmessage);
+                    this.callback_CommShowNoticeMessage(strIP, exmessage);
                 }
 
                 // num stays a default srt_FPGAVersion unless the read fills it in.
@@ -750,9 +750,9 @@ namespace ValneFen
                 {
 
                     exmessage = string.Format(showmsgformat, act_actstring + fail_string);
-                    if (this.jq != null)
+                    if (this.callback_CommShowNoticeMessage != null)
                     {
-                        this.jq(strIP, exmessage);
+                        this.callback_CommShowNoticeMessage(strIP, exmessage);
                     }
                     _errormsg = m_LedShow_Comm.Error_Message;
                     _errorcode = m_LedShow_Comm.Error_Code.ToString();
@@ -775,9 +775,9 @@ namespace ValneFen
             catch (Exception ex)
             {
                 exmessage = string.Format(showmsgformat, act_actstring + fail_string + ex.Message);
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
-                    jq(strIP, exmessage);
+                    callback_CommShowNoticeMessage(strIP, exmessage);
                 }
                 ret = false;
                 _errormsg = ex.Message;

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Collections;
 using ValneFen.YBProgram;
-using edtFTPnet;
 using YQLedNetServerLib;
 
 
@@ -29,7 +28,7 @@ namespace ValneFen
             bool breturn = false;
             string ip = screensendinfo.yb_screen.ip;
 
-            // Every progress line sent to jq ends with CRLF so successive messages appear on
+            // Every progress line sent to callback_CommShowNoticeMessage ends with CRLF so successive messages appear on
             // separate lines.
             string Formatstr = "{0}" + "\r\n";
             string showinfo = "";
@@ -67,9 +66,9 @@ namespace ValneFen
                     if (!breturn || rtype.r_status != 0)
                     {
                         showinfo = string.Format(Formatstr, str_check + str_fail);
-                        if (jq != null)
+                        if (callback_CommShowNoticeMessage != null)
                         {
-                            jq(ip, showinfo);
+                            callback_CommShowNoticeMessage(ip, showinfo);
                         }
                         YB_LedNet_Logout(screensendinfo, dwhand, ref rtype);
                         _errormsg = str_check + str_fail;
@@ -139,9 +138,9 @@ namespace ValneFen
             catch (System.Exception e)
             {
                 showinfo = string.Format(Formatstr, str_check + str_fail + e.Message);
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
-                    jq(ip, showinfo);
+                    callback_CommShowNoticeMessage(ip, showinfo);
                 }
                 YB_LedNet_Logout(screensendinfo, dwhand, ref rtype);
                 breturn = false;
@@ -328,9 +327,9 @@ namespace ValneFen
                 if (!breturn)
                 {
                     showinfo = string.Format(Formatstr, msg);
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(ip, showinfo);
+                        callback_CommShowNoticeMessage(ip, showinfo);
                     }
                     return false;
                 }
@@ -504,9 +503,9 @@ namespace ValneFen
                
 
                 showinfo = string.Format(Formatstr, GobalData.allcatalog.GetString("Working with TCP connection to control card..."));
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
-                    jq(ip, showinfo);
+                    callback_CommShowNoticeMessage(ip, showinfo);
                 }
 
                 uint dwhand = 0;
@@ -531,9 +530,9 @@ namespace ValneFen
                     if (!breturn)
                     {
                         showinfo = string.Format(Formatstr, GobalData.allcatalog.GetString("TCP connection control card failed!"));
-                        if (jq != null)
+                        if (callback_CommShowNoticeMessage != null)
                         {
-                            jq(ip, showinfo);
+                            callback_CommShowNoticeMessage(ip, showinfo);
                         }
                         return false;
                     }
@@ -544,9 +543,9 @@ namespace ValneFen
                 if(dwhand == 0)
                 {
                     showinfo = string.Format(Formatstr, GobalData.allcatalog.GetString("TCP connection control card failed!"));
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(ip, showinfo);
+                        callback_CommShowNoticeMessage(ip, showinfo);
                     }
                     return false;
                 }
@@ -561,9 +560,9 @@ namespace ValneFen
                                                     screensendinfo.yb_screen.EncryptionType);
 
                 showinfo = string.Format(Formatstr, GobalData.allcatalog.GetString("Are logining control card..."));
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
-                    jq(ip, showinfo);
+                    callback_CommShowNoticeMessage(ip, showinfo);
                 }
                 
                 breturn = GobalData.g_ledcomm.YQ_UserLogin(dwhand, 15, ref rtype, user, pwd);
@@ -572,9 +571,9 @@ namespace ValneFen
                     if (rtype.r_error == 17)//此代码是在控制卡校验时返回的
                     {
                         showinfo = string.Format(Formatstr, GobalData.allcatalog.GetString("Controller model mismatch!"));
-                        if (jq != null)
+                        if (callback_CommShowNoticeMessage != null)
                         {
-                            jq(ip, showinfo);
+                            callback_CommShowNoticeMessage(ip, showinfo);
                         }
                         // Only handles created in this method, in modes 0 and 2, are destroyed. A
                         // mode 1 handle belongs to the shared socket table and is left open.
@@ -587,9 +586,9 @@ namespace ValneFen
                     else
                     {
                         showinfo = string.Format(Formatstr, GobalData.allcatalog.GetString("Logining control card failed!"));
-                        if (jq != null)
+                        if (callback_CommShowNoticeMessage != null)
                         {
-                            jq(ip, showinfo);
+                            callback_CommShowNoticeMessage(ip, showinfo);
                         }
                         if (screensendinfo.yb_screen.network_mode == 0 || screensendinfo.yb_screen.network_mode == 2)
                         {
@@ -600,9 +599,9 @@ namespace ValneFen
                 }
 
                 showinfo = string.Format(Formatstr, GobalData.allcatalog.GetString("Is Ping control card..."));
-                if (jq != null)
+                if (callback_CommShowNoticeMessage != null)
                 {
-                    jq(ip, showinfo);
+                    callback_CommShowNoticeMessage(ip, showinfo);
                 }
                 int itmp = 0;
                 System.Collections.ArrayList ar = new System.Collections.ArrayList();
@@ -612,13 +611,13 @@ namespace ValneFen
                 if (!breturn || rtype.r_status != 0)
                 {
                     showinfo = string.Format(Formatstr, GobalData.allcatalog.GetString("Ping control card failed!"));
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(ip, showinfo);
+                        callback_CommShowNoticeMessage(ip, showinfo);
                     }
-                    if (jr != null)
+                    if (callback_CommShowExcuteResult != null)
                     {
-                        jr(ip, "030A", YBResult.Failed, "Ping " + ip);
+                        callback_CommShowExcuteResult(ip, "030A", YBResult.Failed, "Ping " + ip);
                     }
 
                     YB_LedNet_Logout(screensendinfo, dwhand, ref rtype);
@@ -636,9 +635,9 @@ namespace ValneFen
                     YB_LedNet_Logout(screensendinfo, dwhand, ref rtype);
 
                     showinfo = string.Format(Formatstr, GobalData.allcatalog.GetString("Controller model mismatch!"));
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(ip, showinfo);
+                        callback_CommShowNoticeMessage(ip, showinfo);
                     }
                     return false;
                 }              
@@ -647,9 +646,9 @@ namespace ValneFen
                 {
                     YB_LedNet_Logout(screensendinfo, dwhand, ref rtype);
                     showinfo = string.Format(Formatstr, GobalData.allcatalog.GetString("The current controller firmware is not compatible with this software version, please upgrade to the latest version of the controller firmware."));
-                    if (jq != null)
+                    if (callback_CommShowNoticeMessage != null)
                     {
-                        jq(ip, showinfo);
+                        callback_CommShowNoticeMessage(ip, showinfo);
 
                     }
                     return false;

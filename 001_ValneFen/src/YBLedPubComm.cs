@@ -277,19 +277,5 @@ namespace ValneFen
             return res;
         }
 
-
-        #region 事件
-        public delegate void YBLedCommConnSocketInfoChangedHandler(Object sender, YBLedCommConnInfoArgs info);
-        public delegate void YBLedCommFontLibFilesSaveHandler(Object sender, YBLedCommFontLibFilesSaveArgs info);
-        public delegate void YBLedCommSingleFileUploadProgressChangedHandler(Object sender, YBLedCommUploadProgressChangedArgs info);
-        public delegate void YBLedCommSingleFileUploadFinishedHandler(Object sender, YBLedCommSingleFileUploadFinishedArgs info);
-        public delegate void YBLedCommUpLoadProgressChangedHandler(Object sender, YBLedCommUploadProgressChangedArgs info);
-        public delegate void YBLedCommPlayProgramFinshedHandler(Object sender, YBLedCommPlayProgramFinshedArgs info);
-        public delegate void YBLedCommShowNoticeMessageHandler(Object sender, YBLedCommShowNoticeMessageArgs info);
-        public delegate void YBLedCommShowExcuteResultHandler(Object sender, YBLedCommShowExcuteResultArgs info);
-        public delegate void YBLedCommTaskStartChangedHandler(Object sender, EventArgs info);
-        public delegate void YBLedCommTaskEndChangedHandler(Object sender, EventArgs info);
-        #endregion
-
     }
 }

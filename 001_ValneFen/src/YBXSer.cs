@@ -1000,8 +1000,8 @@ namespace ValneFen
             IntPtr hwnd = screensendinfo.hwnd;
             my_lparam.szShowInfo = erase_flash + " ......";
             my_lparam.nPercent = 0;
-            YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(hwnd,
+                GobalData.WM_ProgressShowWnd,
                 screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             // sector_count counts 4K sectors, so the erased range is sector_count × 0x1000 bytes
@@ -1035,8 +1035,8 @@ namespace ValneFen
                 my_lparam.nPercent 
                     = (int)(((long)sector_count - (nClearFlashCount - nClearSecFlashCount))
                     / (float)sector_count * 100);
-                YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                    YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                GobalData.SendMessage(hwnd,
+                    GobalData.WM_ProgressShowWnd,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
 
                 bResult = YBXSer.SendEraseFlash(dwhand, timeout_sec,
@@ -1046,8 +1046,8 @@ namespace ValneFen
                 if (!bResult)
                 {
                     my_lparam.szShowInfo = erase_flash + failed;
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return bResult;
                 }
@@ -1057,14 +1057,14 @@ namespace ValneFen
                 nClearFlashCount -= nClearSecFlashCount;
             }
             my_lparam.szShowInfo = erase_flash + sucessed;
-            YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
             
             my_lparam.szShowInfo = szmessagestr + " ......";
             my_lparam.nPercent = 0;
-            YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(hwnd,
+                GobalData.WM_ProgressShowWnd,
                 screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             // Erasing is finished before any data is written, because flash must be erased before
@@ -1084,8 +1084,8 @@ namespace ValneFen
                 // 100%.
                 my_lparam.nPercent = (int)(((float)(nFlashLen - (nDataLeft - nPackageDataLen)))
                     / nFlashLen * 100.0);
-                YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                    YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                GobalData.SendMessage(hwnd,
+                    GobalData.WM_ProgressShowWnd,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
                 // Each chunk is copied into a 4096-byte buffer. Create_FlashData adds the 8-byte
                 // header with the current flash address.
@@ -1103,8 +1103,8 @@ namespace ValneFen
                     if (ack.r_status != 0 || xser_status.xser_result != YBLedShowCommCSharp.XSer_Result.XSer_Success)
                     {
                         my_lparam.szShowInfo = szmessagestr + failed;
-                        YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                            YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                        GobalData.SendMessage(hwnd,
+                            GobalData.WM_ProgressShowWnd,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         return false;
                     }
@@ -1130,8 +1130,8 @@ namespace ValneFen
             if (bResult)
             { 
                 my_lparam.szShowInfo = szmessagestr + sucessed;
-                YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                    YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                GobalData.SendMessage(hwnd,
+                    GobalData.WM_ProgressShowWnd,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
             }
             return bResult;
@@ -1217,8 +1217,8 @@ namespace ValneFen
                     // This simplifies to nCurSendCount / nAllSendCount × 100.
                     my_lparam.nPercent = (int)(((float)(nAllSendCount - (nAllSendCount - nCurSendCount)))
                         / nAllSendCount * 100.0);
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Ram_To_Flash,
                         data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1245,8 +1245,8 @@ namespace ValneFen
                     data[1] = 0;
                     my_lparam.nPercent = (int)(((float)(nAllSendCount - (nAllSendCount - nCurSendCount)))
                         / nAllSendCount * 100.0);
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Ram_To_Flash,
                         data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1273,8 +1273,8 @@ namespace ValneFen
                     data[1] = 0;
                     my_lparam.nPercent = (int)(((float)(nAllSendCount - (nAllSendCount - nCurSendCount)))
                         / nAllSendCount * 100.0);
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Ram_To_Flash,
                         data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1301,8 +1301,8 @@ namespace ValneFen
                     data[1] = 0;
                     my_lparam.nPercent = (int)(((float)(nAllSendCount - (nAllSendCount - nCurSendCount)))
                         / nAllSendCount * 100.0);
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Ram_To_Flash,
                         data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1329,8 +1329,8 @@ namespace ValneFen
                     data[1] = 0;
                     my_lparam.nPercent = (int)(((float)(nAllSendCount - (nAllSendCount - nCurSendCount)))
                         / nAllSendCount * 100.0);
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Ram_To_Flash,
                         data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1357,8 +1357,8 @@ namespace ValneFen
                     data[1] = 0;
                     my_lparam.nPercent = (int)(((float)(nAllSendCount - (nAllSendCount - nCurSendCount)))
                         / nAllSendCount * 100.0);
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Ram_To_Flash,
                         data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1385,8 +1385,8 @@ namespace ValneFen
                     data[1] = 0;
                     my_lparam.nPercent = (int)(((float)(nAllSendCount - (nAllSendCount - nCurSendCount)))
                         / nAllSendCount * 100.0);
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Ram_To_Flash,
                         data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1413,8 +1413,8 @@ namespace ValneFen
                     data[1] = 0;
                     my_lparam.nPercent = (int)(((float)(nAllSendCount - (nAllSendCount - nCurSendCount)))
                         / nAllSendCount * 100.0);
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Ram_To_Flash,
                         data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1441,8 +1441,8 @@ namespace ValneFen
                     data[1] = 0;
                     my_lparam.nPercent = (int)(((float)(nAllSendCount - (nAllSendCount - nCurSendCount)))
                         / nAllSendCount * 100.0);
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Ram_To_Flash,
                         data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1469,8 +1469,8 @@ namespace ValneFen
                     data[1] = 0;
                     my_lparam.nPercent = (int)(((float)(nAllSendCount - (nAllSendCount - nCurSendCount)))
                         / nAllSendCount * 100.0);
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Ram_To_Flash,
                         data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1513,8 +1513,8 @@ namespace ValneFen
             IntPtr hwnd = screensendinfo.hwnd;
             data[0] = YBXSer.Rst_Save_MPARA;
             data[1] = 0;
-            YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                   YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(hwnd,
+                   GobalData.WM_ProgressShowWnd,
                    screensendinfo.yb_screen.csGuid, ref my_lparam);
             xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Ram_To_Flash,
                 data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1545,8 +1545,8 @@ namespace ValneFen
             string failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
             string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
             IntPtr hwnd = screensendinfo.hwnd;
-            YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                   YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(hwnd,
+                   GobalData.WM_ProgressShowWnd,
                    screensendinfo.yb_screen.csGuid, ref my_lparam);
             xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_ReConfig,
                 data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1636,8 +1636,8 @@ namespace ValneFen
                 {
                     data[0] = YBXSer.Rst_All;
                     data[1] = 0;
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Flash_To_Ram,
                         data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1712,8 +1712,8 @@ namespace ValneFen
                         data[1] = 0;
                         my_lparam.nPercent = (int)(((float)(nAllSendCount1 - (nAllSendCount1 - nCurSendCount1)))
                             / nAllSendCount1 * 100.0);
-                        YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                            YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                        GobalData.SendMessage(hwnd,
+                            GobalData.WM_ProgressShowWnd,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Flash_To_Ram,
                             data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1740,8 +1740,8 @@ namespace ValneFen
                         data[1] = 0;
                         my_lparam.nPercent = (int)(((float)(nAllSendCount1 - (nAllSendCount1 - nCurSendCount1)))
                             / nAllSendCount1 * 100.0);
-                        YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                            YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                        GobalData.SendMessage(hwnd,
+                            GobalData.WM_ProgressShowWnd,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Flash_To_Ram,
                             data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1768,8 +1768,8 @@ namespace ValneFen
                         data[1] = 0;
                         my_lparam.nPercent = (int)(((float)(nAllSendCount1 - (nAllSendCount1 - nCurSendCount1)))
                             / nAllSendCount1 * 100.0);
-                        YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                            YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                        GobalData.SendMessage(hwnd,
+                            GobalData.WM_ProgressShowWnd,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Flash_To_Ram,
                             data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1796,8 +1796,8 @@ namespace ValneFen
                         data[1] = 0;
                         my_lparam.nPercent = (int)(((float)(nAllSendCount1 - (nAllSendCount1 - nCurSendCount1)))
                             / nAllSendCount1 * 100.0);
-                        YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                            YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                        GobalData.SendMessage(hwnd,
+                            GobalData.WM_ProgressShowWnd,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Flash_To_Ram,
                             data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1824,8 +1824,8 @@ namespace ValneFen
                         data[1] = 0;
                         my_lparam.nPercent = (int)(((float)(nAllSendCount1 - (nAllSendCount1 - nCurSendCount1)))
                             / nAllSendCount1 * 100.0);
-                        YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                            YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                        GobalData.SendMessage(hwnd,
+                            GobalData.WM_ProgressShowWnd,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Flash_To_Ram,
                             data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1852,8 +1852,8 @@ namespace ValneFen
                         data[1] = 0;
                         my_lparam.nPercent = (int)(((float)(nAllSendCount1 - (nAllSendCount1 - nCurSendCount1)))
                             / nAllSendCount1 * 100.0);
-                        YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                            YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                        GobalData.SendMessage(hwnd,
+                            GobalData.WM_ProgressShowWnd,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Flash_To_Ram,
                             data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1880,8 +1880,8 @@ namespace ValneFen
                         data[1] = 0;
                         my_lparam.nPercent = (int)(((float)(nAllSendCount1 - (nAllSendCount1 - nCurSendCount1)))
                             / nAllSendCount1 * 100.0);
-                        YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                            YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                        GobalData.SendMessage(hwnd,
+                            GobalData.WM_ProgressShowWnd,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Flash_To_Ram,
                             data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1908,8 +1908,8 @@ namespace ValneFen
                         data[1] = 0;
                         my_lparam.nPercent = (int)(((float)(nAllSendCount1 - (nAllSendCount1 - nCurSendCount1)))
                             / nAllSendCount1 * 100.0);
-                        YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                            YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                        GobalData.SendMessage(hwnd,
+                            GobalData.WM_ProgressShowWnd,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Flash_To_Ram,
                             data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1936,8 +1936,8 @@ namespace ValneFen
                         data[1] = 0;
                         my_lparam.nPercent = (int)(((float)(nAllSendCount1 - (nAllSendCount1 - nCurSendCount1)))
                             / nAllSendCount1 * 100.0);
-                        YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                            YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                        GobalData.SendMessage(hwnd,
+                            GobalData.WM_ProgressShowWnd,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Flash_To_Ram,
                             data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1964,8 +1964,8 @@ namespace ValneFen
                         data[1] = 0;
                         my_lparam.nPercent = (int)(((float)(nAllSendCount1 - (nAllSendCount1 - nCurSendCount1)))
                             / nAllSendCount1 * 100.0);
-                        YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                            YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                        GobalData.SendMessage(hwnd,
+                            GobalData.WM_ProgressShowWnd,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Flash_To_Ram,
                             data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -2018,8 +2018,8 @@ namespace ValneFen
             byte[] data = new byte[4096];
             string search_rxc = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Search receiver card");
             my_lparam.szShowInfo = search_rxc + " ......";
-            YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(hwnd,
+                GobalData.WM_ProgressShowWnd,
                 screensendinfo.yb_screen.csGuid, ref my_lparam);
             // Reads the 12-byte port status block at RAM address 0x60 of the sender card. The
             // caller sets phy1 to address the sender.
@@ -2066,8 +2066,8 @@ namespace ValneFen
                 {
                     my_lparam.szShowInfo =
                         ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Did not search the receiver card!");
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status.xser_result = YBLedShowCommCSharp.XSer_Result.Txc_Not_Set_Rxc_Error;
                     return false;
@@ -2076,8 +2076,8 @@ namespace ValneFen
                 {
                     my_lparam.szShowInfo =
                         ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Did not search the multi function card!");
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status.xser_result = YBLedShowCommCSharp.XSer_Result.Muli_Not_Set_Rxc_Error;
                     return false;
@@ -2086,8 +2086,8 @@ namespace ValneFen
             else
             {
                 my_lparam.szShowInfo = search_rxc + failed;
-                YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                    YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                GobalData.SendMessage(hwnd,
+                    GobalData.WM_ProgressShowWnd,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
             }
             return bResult;
@@ -2299,8 +2299,8 @@ namespace ValneFen
                             + string.Format("( {0}, {1} )", port_info_message, rxc_info_message);
                         my_lparam.nPercent = (int)((float)rxc_ord / nTxc_RxcCount * 100.0);
                         my_lparam.szShowInfo = port_rxc_message + " ......";
-                        YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                            YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                        GobalData.SendMessage(hwnd,
+                            GobalData.WM_ProgressShowWnd,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         // RealOrd was assigned by SetCurScreenConnection, so that must run first
                         // or cards are addressed at stale numbers.
@@ -2360,8 +2360,8 @@ namespace ValneFen
                         {
 
                             my_lparam.szShowInfo = port_rxc_message + failed;
-                            YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                                YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                            GobalData.SendMessage(hwnd,
+                                GobalData.WM_ProgressShowWnd,
                                 screensendinfo.yb_screen.csGuid, ref my_lparam);
                             return bResult;
                         }
@@ -2569,8 +2569,8 @@ namespace ValneFen
             {
                 err_message = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Did not search the receiver card!");
                 my_lparam.szShowInfo = err_message;
-                YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                    YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                GobalData.SendMessage(hwnd,
+                    GobalData.WM_ProgressShowWnd,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
                 return false;
             }
@@ -2595,8 +2595,8 @@ namespace ValneFen
                 {
                     err_message = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("The software is not set receiver card, please re-confirm!");
                     my_lparam.szShowInfo = err_message;
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return false;
                 }
@@ -2642,8 +2642,8 @@ namespace ValneFen
                         err_message = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Detect system is connected with the receiver card number less than the current number of software settings ({0}) to receiver card, please re-confirm!");
                         err_message = string.Format(err_message, strportinfo);
                         my_lparam.szShowInfo = err_message;
-                        YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                            YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                        GobalData.SendMessage(hwnd,
+                            GobalData.WM_ProgressShowWnd,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         return false;
                     }
@@ -2680,8 +2680,8 @@ namespace ValneFen
                         err_message = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Detect system is connected with the receiver card number less than the current number of software settings ({0}) to receiver card, please re-confirm!");
                         err_message = string.Format(err_message, strportinfo);
                         my_lparam.szShowInfo = err_message;
-                        YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                            YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                        GobalData.SendMessage(hwnd,
+                            GobalData.WM_ProgressShowWnd,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         return false;
                     }
@@ -2689,15 +2689,15 @@ namespace ValneFen
                 if (bResult)
                 {
                     my_lparam.szShowInfo = szmessagestr + sucessed;
-                    YBLedShowCommCSharp.GobalData.SendMessage(screensendinfo.hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(screensendinfo.hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                 }
                 else
                 {
                     my_lparam.szShowInfo = szmessagestr + failed;
-                    YBLedShowCommCSharp.GobalData.SendMessage(screensendinfo.hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(screensendinfo.hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                 }
                 return bResult;
@@ -2705,8 +2705,8 @@ namespace ValneFen
             catch
             {
                 my_lparam.szShowInfo = szmessagestr + failed;
-                YBLedShowCommCSharp.GobalData.SendMessage(screensendinfo.hwnd,
-                    YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                GobalData.SendMessage(screensendinfo.hwnd,
+                    GobalData.WM_ProgressShowWnd,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
                 return false;
             }
@@ -2736,8 +2736,8 @@ namespace ValneFen
             ValneFen.YBProgram.YBScreen screen_info = screensendinfo.yb_screen;
             nProgress++;
             my_lparam.nPercent = nProgress / nAllCount * 100;
-            YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
             //3 显示器件参数                     
             int txc_out_len = 0;
@@ -2776,8 +2776,8 @@ namespace ValneFen
             }
             nProgress++;
             my_lparam.nPercent = nProgress / nAllCount * 100;
-            YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             bResult = YBXSer.SendWriteRAM(dwhand,
@@ -2815,8 +2815,8 @@ namespace ValneFen
             }
             nProgress++;
             my_lparam.nPercent = nProgress / nAllCount * 100;
-            YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             // Stores the DPARA and row-blanking table items from RAM to flash.
@@ -2837,8 +2837,8 @@ namespace ValneFen
 
 
             my_lparam.nPercent = nProgress / nAllCount * 100;
-            YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             // The flags for MPARA and DPARA are set. The trailing comment keeps the reason MPARA
@@ -2875,7 +2875,7 @@ namespace ValneFen
             phy1.Src_addr = YBXSer.Address_PC;
             //我的参数
             GobalData.My_lParam my_lparam = new GobalData.My_lParam();
-            my_lparam.CommThreadType = YBLedShowCommCSharp.LedCommThreadType.ScreenDPARA;
+            my_lparam.CommThreadType = LedCommThreadType.ScreenDPARA;
 
             //发送卡计算超时时间
             bool bFindedTxc = false;
@@ -2933,8 +2933,8 @@ namespace ValneFen
                         err_message = szmessagestr + string.Format("( {0} )", strportinfo);
                     }
                     my_lparam.szShowInfo = err_message + " ......";
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
                     // 0xFFE is the data-flow address of port 1, so one frame reaches all its cards
@@ -2952,8 +2952,8 @@ namespace ValneFen
                     if (!bResult)
                     {
                         my_lparam.szShowInfo = err_message + failed;
-                        YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                            YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                        GobalData.SendMessage(hwnd,
+                            GobalData.WM_ProgressShowWnd,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         return false;
                     }
@@ -2964,8 +2964,8 @@ namespace ValneFen
                             ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Port 2");
                     err_message = strportinfo;
                     my_lparam.szShowInfo = err_message + " ......";
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
                     ushort send_phy1_dst = 0x1FFE; //开放这个端口通讯
@@ -2982,8 +2982,8 @@ namespace ValneFen
                     if (!bResult)
                     {
                         my_lparam.szShowInfo = err_message + failed;
-                        YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                            YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                        GobalData.SendMessage(hwnd,
+                            GobalData.WM_ProgressShowWnd,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         return false;
                     }
@@ -2996,8 +2996,8 @@ namespace ValneFen
                         ValneFen.YBProgram.TRxc_DPARA.Get_Rxc_DisplayMode(nSetDisplayMode);
                     screensendinfo.yb_screen.ybtx.DPARA.OE_Min = (ushort)nOEMin;
                     my_lparam.szShowInfo = err_message + sucessed;
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                 }
             }
@@ -3032,8 +3032,8 @@ namespace ValneFen
             string userinfofilepath = screensendinfo.yb_screen.scan_path;
             nProgress++;
             my_lparam.nPercent = nProgress / nAllCount * 100;
-            YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
             // MPARA and every table get an 8192-byte buffer. The library return value is the byte
             // count, truncated to 16 bits.
@@ -3055,8 +3055,8 @@ namespace ValneFen
             }
             nProgress++;
             my_lparam.nPercent = nProgress / nAllCount * 100;
-            YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             mpara_bytes = new byte[4096 * 2];
@@ -3075,8 +3075,8 @@ namespace ValneFen
             }
             nProgress++;
             my_lparam.nPercent = nProgress / nAllCount * 100;
-            YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             mpara_bytes = new byte[4096 * 2];
@@ -3116,8 +3116,8 @@ namespace ValneFen
             }
             nProgress++;
             my_lparam.nPercent = nProgress / nAllCount * 100;
-            YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             mpara_bytes = new byte[4096 * 2];
@@ -3137,8 +3137,8 @@ namespace ValneFen
 
             nProgress++;
             my_lparam.nPercent = nProgress / nAllCount * 100;
-            YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             // Stores MPARA, DPARA and the scan, point and row tables. This order must follow the
@@ -3158,8 +3158,8 @@ namespace ValneFen
             }
             nProgress++;
             my_lparam.nPercent = nProgress / nAllCount * 100;
-            YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             bResult = YBXSer.SendRxcs_Register_Ram_Enabled(dwhand,
@@ -3191,7 +3191,7 @@ namespace ValneFen
             phy1.Src_addr = YBXSer.Address_PC;
             //我的参数
             GobalData.My_lParam my_lparam = new GobalData.My_lParam();
-            my_lparam.CommThreadType = YBLedShowCommCSharp.LedCommThreadType.ScreenScan;
+            my_lparam.CommThreadType = LedCommThreadType.ScreenScan;
 
             //发送卡计算超时时间
             bool bFindedTxc = false;
@@ -3247,8 +3247,8 @@ namespace ValneFen
                         err_message = szmessagestr + string.Format("( {0} )", strportinfo);
                     }
                     my_lparam.szShowInfo = err_message + " ......";
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
                     // Same port 1 and port 2 data-flow addresses as in SendRxcs_DPARAParas.
@@ -3265,8 +3265,8 @@ namespace ValneFen
                     if (!bResult)
                     {
                         my_lparam.szShowInfo = err_message + failed;
-                        YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                            YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                        GobalData.SendMessage(hwnd,
+                            GobalData.WM_ProgressShowWnd,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         return false;
                     }
@@ -3277,8 +3277,8 @@ namespace ValneFen
                             ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Port 2");
                     err_message = strportinfo;
                     my_lparam.szShowInfo = err_message + " ......";
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
                     ushort send_phy1_dst = 0x1FFE; //开放这个端口通讯
@@ -3294,8 +3294,8 @@ namespace ValneFen
                     if (!bResult)
                     {
                         my_lparam.szShowInfo = err_message + failed;
-                        YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                            YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                        GobalData.SendMessage(hwnd,
+                            GobalData.WM_ProgressShowWnd,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         return false;
                     }
@@ -3303,8 +3303,8 @@ namespace ValneFen
                 if (bResult)
                 {
                     my_lparam.szShowInfo = err_message + sucessed;
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                 }
             }
@@ -3454,8 +3454,8 @@ namespace ValneFen
                 if (!bResult)
                 {
                     my_lparam.szShowInfo = szmessagestr + failed;
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return false;
                 }
@@ -3480,8 +3480,8 @@ namespace ValneFen
             }
             my_lparam.szShowInfo = szmessagestr + "......";
             my_lparam.nPercent = 0;
-            YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(hwnd,
+                GobalData.WM_ProgressShowWnd,
                 screensendinfo.yb_screen.csGuid, ref my_lparam);
             // 64 sectors of 4K equal the 256K slot size, so the whole slot is erased before the
             // image is written.
@@ -3494,8 +3494,8 @@ namespace ValneFen
             if (!bResult)
             {
                 my_lparam.szShowInfo = szmessagestr + failed;
-                YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                    YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                GobalData.SendMessage(hwnd,
+                    GobalData.WM_ProgressShowWnd,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
                 return false;
             }
@@ -3510,8 +3510,8 @@ namespace ValneFen
                 if (!bResult)
                 {
                     my_lparam.szShowInfo = szmessagestr + failed;
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return false;
                 }
@@ -3525,8 +3525,8 @@ namespace ValneFen
                 if (!bResult)
                 {
                     my_lparam.szShowInfo = szmessagestr + failed;
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return false;
                 }
@@ -3553,7 +3553,7 @@ namespace ValneFen
             phy1.Src_addr = YBXSer.Address_PC;
             //我的参数
             GobalData.My_lParam my_lparam = new GobalData.My_lParam();
-            my_lparam.CommThreadType = YBLedShowCommCSharp.LedCommThreadType.Update_TC_Firmware;
+            my_lparam.CommThreadType = LedCommThreadType.Update_TC_Firmware;
             string pwrasetrsmessage = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Erase receiver card flash information");
             // The target slot comes from the file header. The parse result is not checked, so a
             // short file leaves slot 0.
@@ -3578,16 +3578,16 @@ namespace ValneFen
                 if (!bResult)
                 {
                     my_lparam.szShowInfo = szmessagestr + failed;
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return false;
                 }
                 if (bResult)
                 {
                     my_lparam.szShowInfo = szmessagestr + sucessed;
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                 }
                 return bResult;
@@ -3618,7 +3618,7 @@ namespace ValneFen
             phy1.Src_addr = YBXSer.Address_PC;
             //我的参数
             GobalData.My_lParam my_lparam = new GobalData.My_lParam();
-            my_lparam.CommThreadType = YBLedShowCommCSharp.LedCommThreadType.Update_TC_Firmware;
+            my_lparam.CommThreadType = LedCommThreadType.Update_TC_Firmware;
             string pwrasetrsmessage = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Erase controller Flash Information");
             YBXSer.ParseFirmwareFile(SendChar, nSendLen, out srt_fcgfile_Header);
             
@@ -3639,16 +3639,16 @@ namespace ValneFen
                 if (!bResult)
                 {
                     my_lparam.szShowInfo = szmessagestr + failed;
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return false;
                 }
                 if (bResult)
                 {
                     my_lparam.szShowInfo = szmessagestr + sucessed;
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                 }
                 return bResult;
@@ -3678,8 +3678,8 @@ namespace ValneFen
             ushort data_len = 0;
             byte[] data = new byte[data_len];
             my_lparam.szShowInfo = szmessagestr + " ......";
-            YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(hwnd,
+                GobalData.WM_ProgressShowWnd,
                 screensendinfo.yb_screen.csGuid, ref my_lparam);
             try
             {
@@ -3772,8 +3772,8 @@ namespace ValneFen
                 if (!bResult)
                 {
                     my_lparam.szShowInfo = err_message + failed;
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return false;
                 }
@@ -3781,8 +3781,8 @@ namespace ValneFen
                 // Version data is attached only for the duration of this one message and cleared
                 // afterwards.
                 my_lparam.ReadInfo = srt_fpgaversion;
-                YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                    YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                GobalData.SendMessage(hwnd,
+                    GobalData.WM_ProgressShowWnd,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
                 my_lparam.ReadInfo = null;
             }
@@ -3814,7 +3814,7 @@ namespace ValneFen
             phy1.Src_addr = YBXSer.Address_PC;
             //我的参数
             GobalData.My_lParam my_lparam = new GobalData.My_lParam();
-            my_lparam.CommThreadType = YBLedShowCommCSharp.LedCommThreadType.Check_ReceiveCardList;
+            my_lparam.CommThreadType = LedCommThreadType.Check_ReceiveCardList;
             phy1.Dst_addr = YBXSer.Address_Send;    //全部都发给发送卡
             phy1.Controller_class = YBXSer.Controller_Class_Txc;
             //发送卡读到一方面是探测发送卡端口状态，另一方面就是要判断连接的接收卡数目
@@ -3830,8 +3830,8 @@ namespace ValneFen
             {
                 err_message = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Did not search the receiver card!");
                 my_lparam.szShowInfo = err_message;
-                YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                    YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                GobalData.SendMessage(hwnd,
+                    GobalData.WM_ProgressShowWnd,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
                 return false;
             }
@@ -3841,8 +3841,8 @@ namespace ValneFen
             {
                 err_message = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Did not search the receiver card!");
                 my_lparam.szShowInfo = err_message;
-                YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                    YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                GobalData.SendMessage(hwnd,
+                    GobalData.WM_ProgressShowWnd,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
                 return false;
             }
@@ -3900,8 +3900,8 @@ namespace ValneFen
             if (bResult)
             {
                 my_lparam.szShowInfo = szmessagestr + sucessed;
-                YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                    YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                GobalData.SendMessage(hwnd,
+                    GobalData.WM_ProgressShowWnd,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
             }
             return bResult;
@@ -3984,8 +3984,8 @@ namespace ValneFen
                 if (!bResult)
                 {
                     my_lparam.szShowInfo = strasmessage + failed;
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return false;
                 }
@@ -4014,8 +4014,8 @@ namespace ValneFen
                 {
                     strasmessage = string.Format(szmessagestr + "( {0} )", prsszFind);
                     my_lparam.szShowInfo = strasmessage + failed;
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return false;
                 }
@@ -4040,8 +4040,8 @@ namespace ValneFen
                             if (!bResult)
                             {
                                 my_lparam.szShowInfo = err_message + failed;
-                                YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                                    YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                                GobalData.SendMessage(hwnd,
+                                    GobalData.WM_ProgressShowWnd,
                                     screensendinfo.yb_screen.csGuid, ref my_lparam);
                                 return false;
                             }
@@ -4074,8 +4074,8 @@ namespace ValneFen
                     if (!bResult)
                     {
                         my_lparam.szShowInfo = err_message + failed;
-                        YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                            YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                        GobalData.SendMessage(hwnd,
+                            GobalData.WM_ProgressShowWnd,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         return false;
                     }
@@ -4113,7 +4113,7 @@ namespace ValneFen
             SyncCardPHY1 phy1 = new SyncCardPHY1();
             GobalData.My_lParam my_lparam;
             my_lparam = new GobalData.My_lParam();
-            my_lparam.CommThreadType = YBLedShowCommCSharp.LedCommThreadType.Update_ReceiveCardFirmware;
+            my_lparam.CommThreadType = LedCommThreadType.Update_ReceiveCardFirmware;
             bool bFindedTxc = false;
             // The controller type and slot used for every port come from this one header parse.
             YBXSer.ParseFirmwareFile(SendChar, nSendLen,
@@ -4141,8 +4141,8 @@ namespace ValneFen
                 {
                     err_message = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Did not search the receiver card!");
                     my_lparam.szShowInfo = err_message;
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return false;
                 }
@@ -4182,8 +4182,8 @@ namespace ValneFen
                             return false;
                         }
                         my_lparam.szShowInfo = szmessagestr + sucessed;
-                        YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                            YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                        GobalData.SendMessage(hwnd,
+                            GobalData.WM_ProgressShowWnd,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                     }
                     catch
@@ -4210,8 +4210,8 @@ namespace ValneFen
                             return false;
                         }
                         my_lparam.szShowInfo = szmessagestr + sucessed;
-                        YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                            YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                        GobalData.SendMessage(hwnd,
+                            GobalData.WM_ProgressShowWnd,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                     }
                     catch
@@ -4222,8 +4222,8 @@ namespace ValneFen
                 if (bResult)
                 {
                     my_lparam.szShowInfo = szmessagestr + sucessed;
-                    YBLedShowCommCSharp.GobalData.SendMessage(hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                 }
             }
@@ -4769,8 +4769,8 @@ namespace ValneFen
             //发送命令
             my_lparam.szShowInfo = szmessageinfo + " ......";
             my_lparam.nPercent = 0;
-            YBLedShowCommCSharp.GobalData.SendMessage(screensendinfo.hwnd,
-                YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(screensendinfo.hwnd,
+                GobalData.WM_ProgressShowWnd,
                 screensendinfo.yb_screen.csGuid, ref my_lparam);
             byte[] flash_data;
             ushort flash_data_len = 0;
@@ -4807,8 +4807,8 @@ namespace ValneFen
                         xser_status.xser_result = XSer_Result.Return_Value_Error;
                         xser_status.xser_error = GobalData.Get_XSer_Error(read_phy1.Data[index]);
                         my_lparam.szShowInfo = szmessageinfo + failed;
-                        YBLedShowCommCSharp.GobalData.SendMessage(screensendinfo.hwnd,
-                            YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                        GobalData.SendMessage(screensendinfo.hwnd,
+                            GobalData.WM_ProgressShowWnd,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         return false;
                     }
@@ -4843,8 +4843,8 @@ namespace ValneFen
             GobalData.My_lParam my_lparam = new GobalData.My_lParam();
             my_lparam.szShowInfo = szmessageinfo + " ......";
             my_lparam.nPercent = 0;
-            YBLedShowCommCSharp.GobalData.SendMessage(screensendinfo.hwnd,
-                YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(screensendinfo.hwnd,
+                GobalData.WM_ProgressShowWnd,
                 screensendinfo.yb_screen.csGuid, ref my_lparam);
             //发送配置数据
             byte[] flash_data;
@@ -4859,8 +4859,8 @@ namespace ValneFen
             if (!bresult)
             {
                 my_lparam.szShowInfo = szmessageinfo + failed;
-                YBLedShowCommCSharp.GobalData.SendMessage(screensendinfo.hwnd,
-                    YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                GobalData.SendMessage(screensendinfo.hwnd,
+                    GobalData.WM_ProgressShowWnd,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
             }
             return bresult;
@@ -4884,8 +4884,8 @@ namespace ValneFen
             GobalData.My_lParam my_lparam = new GobalData.My_lParam();
             my_lparam.szShowInfo = szmessageinfo + " ......";
             my_lparam.nPercent = 0;
-            YBLedShowCommCSharp.GobalData.SendMessage(screensendinfo.hwnd,
-                YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(screensendinfo.hwnd,
+                GobalData.WM_ProgressShowWnd,
                 screensendinfo.yb_screen.csGuid, ref my_lparam);
             byte[] flash_data;
             ushort flash_data_len = 0;
@@ -4922,8 +4922,8 @@ namespace ValneFen
                         xser_status.xser_result = XSer_Result.Return_Value_Error;
                         xser_status.xser_error = GobalData.Get_XSer_Error(read_phy1.Data[index]);
                         my_lparam.szShowInfo = szmessageinfo + failed;
-                        YBLedShowCommCSharp.GobalData.SendMessage(screensendinfo.hwnd,
-                            YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                        GobalData.SendMessage(screensendinfo.hwnd,
+                            GobalData.WM_ProgressShowWnd,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         return false;
                     }
@@ -4957,8 +4957,8 @@ namespace ValneFen
             string szmessageinfo_erase = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Erase flash information");
             my_lparam.szShowInfo = szmessageinfo_erase + " ......";
             my_lparam.nPercent = 0;
-            YBLedShowCommCSharp.GobalData.SendMessage(screensendinfo.hwnd,
-                YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(screensendinfo.hwnd,
+                GobalData.WM_ProgressShowWnd,
                 screensendinfo.yb_screen.csGuid, ref my_lparam);
             int nClearFlashCount = sector_num;
             uint nClearFlashAddr = flash_addr;
@@ -4987,8 +4987,8 @@ namespace ValneFen
                 }
                 my_lparam.nPercent = (int)((float)(sector_num - (nClearFlashCount - nClearSecFlashCount))
                     / sector_num * 100.0);
-                YBLedShowCommCSharp.GobalData.SendMessage(screensendinfo.hwnd,
-                    YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                GobalData.SendMessage(screensendinfo.hwnd,
+                    GobalData.WM_ProgressShowWnd,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
                 bresult = YBXSer.Send_SyncCardPHY1_Erase_Flash(phy1, nClearFlashAddr, erase_flash_type,
                     dwhand, timeout_sec, ref ack, ref xser_status,
@@ -4996,8 +4996,8 @@ namespace ValneFen
                 if (!bresult)
                 {
                     my_lparam.szShowInfo = szmessageinfo_erase + failed;
-                    YBLedShowCommCSharp.GobalData.SendMessage(screensendinfo.hwnd,
-                        YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                    GobalData.SendMessage(screensendinfo.hwnd,
+                        GobalData.WM_ProgressShowWnd,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return bresult;
                 }
@@ -5005,14 +5005,14 @@ namespace ValneFen
                 nClearFlashCount -= nClearSecFlashCount;
             }
             my_lparam.szShowInfo = szmessageinfo_erase + sucessed;
-            YBLedShowCommCSharp.GobalData.SendMessage(screensendinfo.hwnd,
-                YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(screensendinfo.hwnd,
+                GobalData.WM_ProgressShowWnd,
                 screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             my_lparam.szShowInfo = szmessageinfo + " ......";
             my_lparam.nPercent = 0;
-            YBLedShowCommCSharp.GobalData.SendMessage(screensendinfo.hwnd,
-                YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+            GobalData.SendMessage(screensendinfo.hwnd,
+                GobalData.WM_ProgressShowWnd,
                 screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             int nWritePos = 0;
@@ -5030,8 +5030,8 @@ namespace ValneFen
             {
                 my_lparam.nPercent = (int)(((float)(data_len - (nDataLeft - nPackageDataLen)))
                     / data_len * 100.0);
-                YBLedShowCommCSharp.GobalData.SendMessage(screensendinfo.hwnd,
-                    YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                GobalData.SendMessage(screensendinfo.hwnd,
+                    GobalData.WM_ProgressShowWnd,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
                 byte[] pkg_data = new byte[4096];
                 Array.Copy(data, nWritePos, pkg_data, 0, nPackageDataLen);
@@ -5070,8 +5070,8 @@ namespace ValneFen
                             xser_status.xser_result = XSer_Result.Return_Value_Error;
                             xser_status.xser_error = GobalData.Get_XSer_Error(read_phy1.Data[index]);
                             my_lparam.szShowInfo = szmessageinfo + failed;
-                            YBLedShowCommCSharp.GobalData.SendMessage(screensendinfo.hwnd,
-                                YBLedShowCommCSharp.GobalData.WM_ProgressShowWnd,
+                            GobalData.SendMessage(screensendinfo.hwnd,
+                                GobalData.WM_ProgressShowWnd,
                                 screensendinfo.yb_screen.csGuid, ref my_lparam);
                             return false;
                         }

@@ -1,5 +1,5 @@
 using System;
-namespace ValneFen.BrireLix
+namespace ValneFen.YBProgram
 {
     /// <summary>
     /// Default layout puts port 1 at 1024x512 from the top and port 2 at 1024x256 starting at Y

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace ValneFen.BrireLix
+namespace ValneFen.YBProgram
 {
 	/// <summary>
 	/// Description of LuarPanel.

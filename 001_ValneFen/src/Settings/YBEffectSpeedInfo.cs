@@ -1,7 +1,6 @@
 using System.Xml.Serialization;
 using System.Xml;
 using System.Windows.Forms;
-using YBUIDesignControl;
 
 namespace ValneFen.Settings
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms.Design;
 using System.Windows.Forms;
 
 
-using YBLedShowComm;
 
 
 using DynamicTypeDescriptor;

@@ -6,7 +6,6 @@ using System.Drawing.Design;
 using ValneFen.YBProgram;
 using GNU.Gettext.WinForms;
 using DynamicTypeDescriptor;
-using ValneFen.Properties;
 
 namespace ValneFen.UIDesignAttri
 {

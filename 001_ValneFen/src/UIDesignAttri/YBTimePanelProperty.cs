@@ -1,8 +1,6 @@
 using System.Drawing;
 using XPTable.Models;
 using System.ComponentModel;
-using XPTable.Editors;
-using XPTable.Renderers;
 using XPTable.Events;
 using System.Windows.Forms;
 using System.Drawing.Printing;

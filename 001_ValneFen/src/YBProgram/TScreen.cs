@@ -1,5 +1,4 @@
 using System;
-using YBLed;
 
 namespace ValneFen.YBProgram
 {

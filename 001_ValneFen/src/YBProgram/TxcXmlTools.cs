@@ -152,7 +152,7 @@ namespace ValneFen.YBProgram
             // Defaults for a missing attribute are a 1024 x 768 resolution, port 1 at 0,0 with
             // size 1024 x 512, and port 2 at 0,512 with size 1024 x 256, so port 2 starts where
             // port 1 ends.
-            TTxc txc = new YBProgram.TTxc();
+            TTxc txc = new TTxc();
             txc.Resolution_W = (ushort)GobalData.GetXMLAttributeValue(txc_element, TxcXmlString.SO_Resolution_W, (int)1024);
             txc.Resolution_H = (ushort)GobalData.GetXMLAttributeValue(txc_element, TxcXmlString.SO_Resolution_H, (int)768);
             txc.Port1_X = (ushort)GobalData.GetXMLAttributeValue(txc_element, TxcXmlString.SO_Port1_X, (int)0);

@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
-using QNXCBasic;
 using System.Drawing.Design;
 using System.Drawing.Drawing2D;
-using Gif;
 using System.Runtime.Serialization.Formatters;
 
 namespace ValneFen.YBProgram

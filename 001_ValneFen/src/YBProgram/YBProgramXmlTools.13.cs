@@ -4,15 +4,12 @@ using System.Xml;
 
 using ValneFen;
 using ValneFen.YBProgram;
-using ValneFen.YBSDCard;
-using ValneFen.YBData;
 using System.Windows.Forms;
 using System.IO;
 using ValneFen.Scene;
 
 using ValneFen.Settings;
 
-using ValneFen.Play;
 
 using YBLedShowCommCSharp;
 

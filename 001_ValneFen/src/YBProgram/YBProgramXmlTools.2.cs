@@ -3,10 +3,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.IO;
 
-using ValneFen.YBModels;
-using ValneFen.YBQueue;
-using ValneFen.YBLedPlayer;
-using ValneFen.YBQueueData;
 using YBLog;
 
 

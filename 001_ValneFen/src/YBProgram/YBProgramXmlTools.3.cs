@@ -5,12 +5,7 @@ using System.Xml;
 using GNU.Gettext;
 
 using YBLedShowCommCSharp;
-using YBProgram;
-using YBSoftRegister;
 
-using YBLed_Object_Screen;
-using YBLedNetProgram;
-using DMD;
 
 
 namespace ValneFen.YBProgram

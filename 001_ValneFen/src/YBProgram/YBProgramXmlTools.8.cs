@@ -3,7 +3,6 @@ using System.Xml;
 using System.Windows.Forms;
 using YBLog;
 using System.IO;
-using YBCommTool;
 using YBLedShowCommCSharp;
 using System.Collections.Generic;
 

@@ -3,11 +3,7 @@ using System.Xml;
 using System.Windows;
 using System.Drawing.Design;
 using System.Windows.Forms;
-using YBLib.Tools;
 using System.IO.Ports;
-using YBLed;
-using YBLed.YBluetooth;
-using YBLedCtrlSoft_CSharp;
 
 namespace ValneFen.YBProgram
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using ValneFen.YBHardware;
 using System.IO;
 
 namespace ValneFen.YBProgram

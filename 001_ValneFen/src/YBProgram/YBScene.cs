@@ -1,9 +1,7 @@
 using System;
-using ValneFen.YBUnitPanel;
 using System.Windows.Forms;
 using System.IO;
 using System.Xml.Serialization;
-using ValneFen.YBAnimation;
 
 namespace ValneFen.YBProgram
 {
