@@ -41,6 +41,9 @@ namespace YBObjectPreview
         public static extern IntPtr OpenChrofile(IntPtr chroinfo);
 
         [DllImport("\\lib\\led_Content.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
+        public static extern IntPtr OpenLuarfile(IntPtr luarinfo);
+
+        [DllImport("\\lib\\led_Content.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
         public static extern int hnslistcount();
 
         [DllImport("\\lib\\led_Content.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
@@ -76,7 +79,7 @@ namespace YBObjectPreview
         public static extern IntPtr opentxtfile(int showstyle, IntPtr rvffilename, int w, int h);
 
         [DllImport("\\lib\\led_txtedit.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
-        public static extern int ConvertFileTopic(IntPtr path, IntPtr filename, int filestyle, int showstunt, int w, int h, int picstyle);
+        public static extern int ConvertFileTopic(IntPtr path, IntPtr filename, int filestyle, int showstunt, int w, int h, int picstyle, int blanknum);
         
         /// <summary>
         /// Declared without CharSet or CallingConvention, so the platform defaults apply. It takes
@@ -87,6 +90,9 @@ namespace YBObjectPreview
 
         [DllImport("\\lib\\led_encode.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
         public static extern int EncodeMediaFile(IntPtr encodeinfo);
+
+        [DllImport("\\lib\\led_encode.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
+        public static extern int StopEncodeMediaFile();
 
         [DllImport("\\lib\\led_encode.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
         public static extern int EncodeLogoFile(IntPtr encodelogoinfo);

@@ -118,6 +118,50 @@ namespace YBObjectPreview
         public Int32 timediff_flag;					    // 时差补偿模式
         public Int32 timediff_hour;					    // 时差补偿小时
         public Int32 timediff_min;						// 时差补偿分钟
+
+        public Int32 FBShowText;                        // custom text: shown, box, font, colour, content
+        public Int32 FTextLabelX;
+        public Int32 FTextLabelY;
+        public Int32 FTextLabelW;
+        public Int32 FTextLabelH;
+        public IntPtr FTextFont_Name;
+        public Int32 FTextFont_Size;
+        public Int32 FTextFont_Color;
+        public Int32 FTextFont_bold;
+        public Int32 FTextFont_italic;
+        public Int32 FTextFont_underline;
+        public IntPtr FText;
+
+        public Int32 FBShowDate;                        // date: shown, box, font, colour, format index
+        public Int32 FDateLabelX;
+        public Int32 FDateLabelY;
+        public Int32 FDateLabelW;
+        public Int32 FDateLabelH;
+        public IntPtr FDateFont_Name;
+        public Int32 FDateFont_Size;
+        public Int32 FDateFont_Color;
+        public Int32 FDateFont_bold;
+        public Int32 FDateFont_italic;
+        public Int32 FDateFont_underline;
+        public Int32 FBDateStyle;
+
+        public Int32 FBShowWeek;                        // week: shown, box, font, colour, format index
+        public Int32 FWeekLabelX;
+        public Int32 FWeekLabelY;
+        public Int32 FWeekLabelW;
+        public Int32 FWeekLabelH;
+        public IntPtr FWeekFont_Name;
+        public Int32 FWeekFont_Size;
+        public Int32 FWeekFont_Color;
+        public Int32 FWeekFont_bold;
+        public Int32 FWeekFont_italic;
+        public Int32 FWeekFont_underline;
+        public Int32 FBWeekStyle;
+
+        public IntPtr bg_picout;                        // PNG file the background picture is written to
+        public IntPtr res_file;                         // matrix file; an empty path writes none
+        public Int32 transparent;                       // 1: transparentcolor becomes transparent in the PNG
+        public Int32 transparentcolor;
     };
 
     /// <summary>
@@ -171,6 +215,11 @@ namespace YBObjectPreview
         public Int32 timediff_flag;						// 时差补偿模式
         public Int32 timediff_hour;						// 时差补偿小时
         public Int32 timediff_min;						// 时差补偿分钟
+
+        public IntPtr bg_picout;                        // as in YBPClockInfo
+        public IntPtr res_file;
+        public Int32 transparent;
+        public Int32 transparentcolor;
     };
 
     /// <summary>
@@ -264,6 +313,12 @@ namespace YBObjectPreview
         public int hnscolor;				// 时分秒显示颜色
         public int hnsstyle;				// 时分秒显示格式
 
+        public int reslt_w;                     // size of the result, filled by the native side
+        public int reslt_h;
+        public IntPtr bg_picout;                // as in YBPClockInfo
+        public IntPtr res_file;
+        public int transparent;
+        public int transparentcolor;
     };
 
     /// <summary>
@@ -443,13 +498,13 @@ namespace YBObjectPreview
             {
                 // Entry i sits at base + i * entry size, where the base is the buffer address
                 // stored in info_Ptr. For example, with 8-byte entries, entry 3 is at base + 24.
-                IntPtr table_ptr2 = new IntPtr(Marshal.ReadIntPtr(info_Ptr).ToInt32() + i * datainfolength);
+                IntPtr table_ptr2 = new IntPtr(Marshal.ReadIntPtr(info_Ptr).ToInt64() + i * datainfolength);
                 nsTableinfo = (YBPtimetablelist)Marshal.PtrToStructure(table_ptr2, typeof(YBPtimetablelist));
                 // The table string belongs to the native side. It is copied into a managed string
                 // here, so later native changes do not affect time_units.
                 string show_ptr = Marshal.PtrToStringUni(nsTableinfo.xname);
 
-                IntPtr unit_ptr2 = new IntPtr(Marshal.ReadIntPtr(unit_Ptr).ToInt32() + i * unitinfolength);
+                IntPtr unit_ptr2 = new IntPtr(Marshal.ReadIntPtr(unit_Ptr).ToInt64() + i * unitinfolength);
                 nsUnitinfo = (YBPTimeUnitlist)Marshal.PtrToStructure(unit_ptr2, typeof(YBPTimeUnitlist));
 
                 time_units[i] = new YBPTimeUnit();
@@ -537,7 +592,7 @@ namespace YBObjectPreview
             int datainfolength = Marshal.SizeOf(typeof(YBPtimelist));
             for (int i = 0; i < ssize ; i++)
             {
-                IntPtr table_ptr2 = new IntPtr(Marshal.ReadIntPtr(info_Ptr).ToInt32() + i * datainfolength);
+                IntPtr table_ptr2 = new IntPtr(Marshal.ReadIntPtr(info_Ptr).ToInt64() + i * datainfolength);
                 nsTableinfo = (YBPtimelist)Marshal.PtrToStructure(table_ptr2, typeof(YBPtimelist));
                 // Copies the UTF-16 format name so the result does not depend on native memory
                 // after return.
@@ -578,7 +633,7 @@ namespace YBObjectPreview
             int datainfolength = Marshal.SizeOf(typeof(YBPtimelist));
             for (int i = 0; i < ssize; i++)
             {
-                IntPtr table_ptr2 = new IntPtr(Marshal.ReadIntPtr(info_Ptr).ToInt32() + i * datainfolength);
+                IntPtr table_ptr2 = new IntPtr(Marshal.ReadIntPtr(info_Ptr).ToInt64() + i * datainfolength);
                 nsTableinfo = (YBPtimelist)Marshal.PtrToStructure(table_ptr2, typeof(YBPtimelist));
                 string show_ptr = Marshal.PtrToStringUni(nsTableinfo.xname);
 
@@ -617,7 +672,7 @@ namespace YBObjectPreview
             int datainfolength = Marshal.SizeOf(typeof(YBPtimelist));
             for (int i = 0; i < ssize; i++)
             {
-                IntPtr table_ptr2 = new IntPtr(Marshal.ReadIntPtr(info_Ptr).ToInt32() + i * datainfolength);
+                IntPtr table_ptr2 = new IntPtr(Marshal.ReadIntPtr(info_Ptr).ToInt64() + i * datainfolength);
                 nsTableinfo = (YBPtimelist)Marshal.PtrToStructure(table_ptr2, typeof(YBPtimelist));
                 string show_ptr = Marshal.PtrToStringUni(nsTableinfo.xname);
 
@@ -659,6 +714,50 @@ namespace YBObjectPreview
             }
 
             Marshal.FreeHGlobal(countdowninfo_Ptr);
+        }
+
+        /// <summary>
+        /// The Matrix_PNG calls render like the previews above; the native side also writes the
+        /// background PNG to bg_picout and the matrix to res_file. The bitmap is not kept.
+        /// </summary>
+        static public void YB_Led_Get_ClockPanel_Matrix_PNG(YBPClockInfo pClockInfo)
+        {
+            Bitmap bmp;
+            YB_Led_Preivew_ClockPanel(pClockInfo, out bmp);
+            if (bmp != null)
+                bmp.Dispose();
+        }
+
+        static public void YB_Led_Get_TimePanel_Matrix_PNG(YBPTimeInfo timeinfo)
+        {
+            Bitmap bmp;
+            YBPTimeUnit[] time_units;
+            YB_Led_Preview_TimePanel(timeinfo, out bmp, out time_units);
+            if (bmp != null)
+                bmp.Dispose();
+        }
+
+        static public void YB_Led_Get_CountDownPanel_Matrix_PNG(YBPCountDownInfo countdowninfo)
+        {
+            Bitmap bmp;
+            int count_x, count_y, custext_x, custext_y;
+            YB_Led_Preview_CountDownPanel(countdowninfo, out bmp, out count_x, out count_y, out custext_x, out custext_y);
+            if (bmp != null)
+                bmp.Dispose();
+        }
+
+        static public void YB_Led_Get_LuarPanel_Matrix_PNG(YBPLuarInfo luarinfo)
+        {
+            IntPtr luarinfo_Ptr = Marshal.AllocHGlobal(Marshal.SizeOf(luarinfo));
+            Marshal.StructureToPtr(luarinfo, luarinfo_Ptr, true);
+
+            IntPtr hBmp = YBLed_Content_Data.OpenLuarfile(luarinfo_Ptr);
+            if (hBmp != IntPtr.Zero)
+            {
+                YBSystemObjData.DeleteObject(hBmp);
+            }
+
+            Marshal.FreeHGlobal(luarinfo_Ptr);
         }
 
 
@@ -712,14 +811,14 @@ namespace YBObjectPreview
         /// Writes the text file out as a picture at picpath. The native status is returned
         /// unchanged.
         /// </summary>
-        static public int YB_Led_Preview_TextToPic(string picpath, string txtfile, int filestyle, int showfunc, int width, int height, int picstyle)
+        static public int YB_Led_Preview_TextToPic(string picpath, string txtfile, int filestyle, int showfunc, int width, int height, int picstyle, int blanknum)
         {
             int result = 0;
 
             IntPtr pic_Ptr = Marshal.StringToHGlobalUni(picpath);
             IntPtr txt_Ptr = Marshal.StringToHGlobalUni(txtfile);
 
-            result = YBLed_Content_Data.ConvertFileTopic(pic_Ptr, txt_Ptr, filestyle, showfunc, width, height, picstyle);
+            result = YBLed_Content_Data.ConvertFileTopic(pic_Ptr, txt_Ptr, filestyle, showfunc, width, height, picstyle, blanknum);
             return result;
         }
 
@@ -760,6 +859,14 @@ namespace YBObjectPreview
             int Progress = YBLed_Content_Data.UpdateProcess();
 
             return Progress;
+        }
+
+        /// <summary>
+        /// Stops the conversion in progress. Its partial output file stays for the caller to delete.
+        /// </summary>
+        static public void YB_Led_Stop_Convert_Video()
+        {
+            YBLed_Content_Data.StopEncodeMediaFile();
         }
 
         /// <summary>
