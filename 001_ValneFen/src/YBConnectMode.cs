@@ -1,0 +1,10 @@
+namespace ValneFen
+{
+    /// <summary>
+    /// Link mode of YB_CsConn: one TCP connection.
+    /// </summary>
+    public enum YBConnectMode
+    {
+        TCPONLYONE = 0
+    }
+}
