@@ -2,7 +2,8 @@
  * EncodeMediaFile starts the conversion on a thread and returns 0, or -1 when the source or the
  * output can't be opened. The conversion copies the source to dstname as it is: the asked size,
  * codecs and container are not applied. UpdateProcess reports the share done, 0-100, and gives
- * 100 once the output is closed; StopEncodeMediaFile ends the copy and leaves the partial output. */
+ * 100 once the output is closed; StopEncodeMediaFile ends the copy and leaves the partial output.
+ * EncodeLogoFile writes the logo picture to the logo file as it is. */
 #include <pthread.h>
 #include <stdint.h>
 #include <stdio.h>
@@ -83,4 +84,28 @@ int EncodeMediaFile(encode_info *ei)
 int UpdateProcess(void)
 {
     return progress;
+}
+
+typedef struct { U16 *picpath, *logopath; int32_t position_mode, x, y, w, h; } logo_info;
+
+/* The logo file: the picture is written to logopath as it is; -1 when either can't be opened. */
+int EncodeLogoFile(logo_info *li)
+{
+    char p[2048], buf[65536];
+    size_t n;
+    u8path(li->picpath, p, sizeof p);
+    FILE *in = fopen(p, "rb");
+    if (!in)
+        return -1;
+    u8path(li->logopath, p, sizeof p);
+    FILE *out = fopen(p, "wb");
+    if (!out) {
+        fclose(in);
+        return -1;
+    }
+    while ((n = fread(buf, 1, sizeof buf, in)) > 0)
+        fwrite(buf, 1, n, out);
+    fclose(in);
+    fclose(out);
+    return 0;
 }
