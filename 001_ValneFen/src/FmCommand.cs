@@ -425,7 +425,7 @@ namespace ValneFen
             YBLedShowCommCSharp.YB_LedCard_App_Info r_app_info = new YBLedShowCommCSharp.YB_LedCard_App_Info();
 
             // r_app_info is filled through ref and only read after a successful call.
-            Boolean ret = m_LedShow_Comm.YB_App_QueryCurrInfo(ref r_app_info, _curSocket, 15);
+            Boolean ret = m_LedShow_Comm.YB_App_QueryCurrInfo(out r_app_info, _curSocket, 15);
             if (ret)
             {
                 // Each field ends with CRLF, so every value sits on its own line in the box.
@@ -581,10 +581,28 @@ namespace ValneFen
 
         private void btn_SysClockCorrect_Click(object sender, EventArgs e)
         {
+            Boolean ret = m_LedShow_Comm.YB_LedCard_SystemClockCorrect(System.DateTime.Now, _curSocket, 15);
+            if (ret)
+            {
+                System.Windows.Forms.MessageBox.Show("校正时间成功！");
+            }
+            else
+            {
+                YB_FmCmd_Show_ErrorMsg("校正时间失败！");
+            }
         }
 
         private void btn_QueryCurrRtcTime_Click(object sender, EventArgs e)
         {
+            Boolean ret = m_LedShow_Comm.YB_LedCard_QueryCurrRtcTime(_curSocket, 15);
+            if (ret)
+            {
+                System.Windows.Forms.MessageBox.Show("查询时钟成功！");
+            }
+            else
+            {
+                YB_FmCmd_Show_ErrorMsg("查询时钟失败！");
+            }
         }
 
         private void btn_ForceSwitchScreen_Click(object sender, EventArgs e)
@@ -597,20 +615,47 @@ namespace ValneFen
 
         private void btn_ReadControllerID_Click(object sender, EventArgs e)
         {
+            Boolean ret = m_LedShow_Comm.YB_LedCard_ReadControllerID(_curSocket, 15);
+            if (ret)
+            {
+                System.Windows.Forms.MessageBox.Show("读取控制卡卡号成功！");
+            }
+            else
+            {
+                YB_FmCmd_Show_ErrorMsg("读取控制卡卡号失败！");
+            }
         }
 
         private void btn_ReadCopyrightInfo_Click(object sender, EventArgs e)
         {
+            Boolean ret = m_LedShow_Comm.YB_LedCard_ReadCopyrightInfo(_curSocket, 15);
+            if (ret)
+            {
+                System.Windows.Forms.MessageBox.Show("读取版权信息成功！");
+            }
+            else
+            {
+                YB_FmCmd_Show_ErrorMsg("读取版权信息失败！");
+            }
         }
 
         private void btn_QueryControllerStatus_Click(object sender, EventArgs e)
         {
+            Boolean ret = m_LedShow_Comm.YB_LedCard_QueryControllerStatus(_curSocket, 15);
+            if (ret)
+            {
+                System.Windows.Forms.MessageBox.Show("查询控制卡状态成功！");
+            }
+            else
+            {
+                YB_FmCmd_Show_ErrorMsg("查询控制卡状态失败！");
+            }
         }
 
         private void btn_Ping_Click(object sender, EventArgs e)
         {
             YBLedShowCommCSharp.YB_LedCard_PingInfo pingInfo = new YBLedShowCommCSharp.YB_LedCard_PingInfo();
-            Boolean ret = m_LedShow_Comm.YB_LedCard_Ping(ref pingInfo, _curSocket, 15);
+            Boolean ret = m_LedShow_Comm.YB_LedCard_Ping(out pingInfo, _curSocket, 15);
             if (ret)
             {
                 System.Windows.Forms.MessageBox.Show("Ping命令成功！");
@@ -627,6 +672,15 @@ namespace ValneFen
 
         private void btn_QueryRelayStatus_Click(object sender, EventArgs e)
         {
+            Boolean ret = m_LedShow_Comm.YB_LedCard_QueryRelayStatus(_curSocket, 15);
+            if (ret)
+            {
+                System.Windows.Forms.MessageBox.Show("查询继电器状态成功！");
+            }
+            else
+            {
+                YB_FmCmd_Show_ErrorMsg("查询继电器状态失败！");
+            }
         }
 
         private void btn_ScreenCapture_Click(object sender, EventArgs e)
@@ -648,6 +702,15 @@ namespace ValneFen
 
         private void btn_RestoreFactorySettings_Click(object sender, EventArgs e)
         {
+            Boolean ret = m_LedShow_Comm.YB_LedCard_RestoreFactorySettings(_curSocket, 15);
+            if (ret)
+            {
+                System.Windows.Forms.MessageBox.Show("恢复出厂设置成功！");
+            }
+            else
+            {
+                YB_FmCmd_Show_ErrorMsg("恢复出厂设置失败！");
+            }
         }
 
         private void btn_LockScreen_Click(object sender, EventArgs e)
@@ -665,7 +728,7 @@ namespace ValneFen
         private void btn_QueryDiskList_Click(object sender, EventArgs e)
         {
             YBLedShowCommCSharp.YB_Resource_DiskList r_disklist = new YBLedShowCommCSharp.YB_Resource_DiskList();
-            Boolean ret = m_LedShow_Comm.YB_Resource_QueryDiskList(ref r_disklist, _curSocket, 15);
+            Boolean ret = m_LedShow_Comm.YB_Resource_QueryDiskList(out r_disklist, _curSocket, 15);
             if (ret)
             {
                 // All six slots are converted and added in order, whatever they hold. Clearing the
@@ -708,7 +771,7 @@ namespace ValneFen
                 return;
             }
             YBLedShowCommCSharp.YB_Resouce_DiskInfo r_diskinfo = new YBLedShowCommCSharp.YB_Resouce_DiskInfo();
-            Boolean ret = m_LedShow_Comm.YB_Resource_QueryDiskInfo(diskname, ref r_diskinfo, _curSocket, 15);
+            Boolean ret = m_LedShow_Comm.YB_Resource_QueryDiskInfo(diskname, out r_diskinfo, _curSocket, 15);
             if (ret)
             {
                 // The card's sizes are multiplied by 1024 before YB_Get_Storage_Capacity_Unit

@@ -59,6 +59,19 @@ namespace ValneFen
             }
             ContextMenuStrip contentmenu = new ContextMenuStrip();
             contentmenu.Items.AddRange(toolitem);
+            contentmenu.Items.Add(new ToolStripSeparator());
+            if (FmMain_Get_Screen_LockState() == 1)
+            {
+                contentmenu.Items.Add(GobalData.allcatalog.GetString("Unlock"), null, FmMain_Unlock_Screen_Click);
+            }
+            else
+            {
+                contentmenu.Items.Add(GobalData.allcatalog.GetString("Lock"), null, FmMain_Lock_Screen_Click);
+            }
+            contentmenu.Items.Add(GobalData.allcatalog.GetString("ReName"), null, FmMain_Rename_Screen_Click);
+            contentmenu.Items.Add(GobalData.allcatalog.GetString("Copy Screen"), null, FmMain_Copy_Screen_Click);
+            contentmenu.Items.Add(GobalData.allcatalog.GetString("Paste Screen"), null, FmMain_Paster_Screen_Click).Enabled = YB_FmMain_Get_YBScreen_From_Clipboard() != null;
+            contentmenu.Items.Add(GobalData.allcatalog.GetString("Delete Screen"), null, FmMain_Delete_Screen_Click);
             g_YB_Program_TreeView.ContextMenuStrip = contentmenu;
         }
 
@@ -96,6 +109,14 @@ namespace ValneFen
             {
                 TreeNode node = g_YB_Program_TreeView.SelectedNode;
                 YBProgram.YBScreen yb_screen_tag = (YBProgram.YBScreen)node.Tag;
+                FmRename fmrename = new FmRename(yb_screen_tag.soft_name);
+                fmrename.Owner = this;
+                if (fmrename.ShowDialog() == DialogResult.OK)
+                {
+                    yb_screen_tag.soft_name = fmrename.YB_Name;
+                    node.Text = yb_screen_tag.soft_name;
+                    g_yb_program_saved = false;
+                }
             }
             catch (Exception ex)
             {

@@ -420,15 +420,15 @@ namespace ValneFen
         /// no clamp occurred.
         /// </summary>
         private void YB_FmMain_Refresh_CountDownPanel(ref ValneFen.YBProgram.YBCountDownPanel yb_countdownpanel,
-                        YBUIDesignControl_v2.YBDesignCountDownPanel yb_ctrl_countdownpanel, int firstadd)
+                        YBUIDesignControl_v2.YBDesignCountDownPanel yb_ctrl_countdownpanel, int refresh_style)
         {
             YBLedPreivewMethod yb_preview_style = new YBLedPreivewMethod();
-            System.Drawing.Bitmap img = yb_preview_style.YB_Preview_CountDownPanel(ref yb_countdownpanel, firstadd);
+            System.Drawing.Bitmap img = yb_preview_style.YB_Preview_CountDownPanel(ref yb_countdownpanel, refresh_style);
 
             if ((yb_ctrl_countdownpanel != null) && (img != null))
             {
                 // The width clamp applies on every refresh, but the height clamp only when
-                // firstadd is 1. Example: with Maximum 128, x 100 and w 64, w becomes 28 and the
+                // refresh_style is 1. Example: with Maximum 128, x 100 and w 64, w becomes 28 and the
                 // control width becomes 28 times the zoom factor.
                 if ((yb_countdownpanel.w + yb_countdownpanel.x) > (int)this.numUpDown_Countdown_Width.Maximum)
                 {
@@ -439,7 +439,7 @@ namespace ValneFen
 
                 // The height clamp is limited to the first add. On later refreshes the stored h is
                 // used as it is.
-                if ((firstadd == 1) && (yb_countdownpanel.h + yb_countdownpanel.y) > (int)this.numUpDown_Countdown_Height.Maximum)
+                if ((refresh_style == 1) && (yb_countdownpanel.h + yb_countdownpanel.y) > (int)this.numUpDown_Countdown_Height.Maximum)
                 {
                     yb_countdownpanel.h = (int)(this.numUpDown_Countdown_Height.Maximum - yb_countdownpanel.y);
                 }

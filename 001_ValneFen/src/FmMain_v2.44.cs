@@ -90,7 +90,7 @@ namespace ValneFen
                 // The tree is read from the copied XML before any path is changed. The rewrite
                 // below edits the Tag objects of these same nodes, and those edited nodes are what
                 // get saved and shown.
-                TreeNode[] yb_nodes = GetGroupOjbects.YB_Get_TreeNode_By_Group_Program_GroupInfo_Soft_XML(temp_prj_soft_program_xml_file, true, null, out ybrealmediainfo_result_treenode, out  g_YB_Root_XmlDocument);
+                TreeNode[] yb_nodes = GetGroupOjbects.YB_Get_TreeNode_By_Group_Program_GroupInfo_Soft_XML(temp_prj_soft_program_xml_file, true, null, ref ybrealmediainfo_result_treenode, ref  g_YB_Root_XmlDocument);
 
                 TreeNode temp_group_screen_node;
                 TreeNode temp_screen_prog_node;
@@ -330,7 +330,7 @@ namespace ValneFen
                 TreeNode ybrealmediainfo_result_treenode = null;
                 XmlDocument g_YB_Root_XmlDocument = new XmlDocument();
                 // The nodes are loaded from the copy in yb_import_path; yb_xml_file is not used.
-                TreeNode[] yb_nodes = GetGroupOjbects.YB_Get_TreeNode_By_Group_Program_GroupInfo_Soft_XML(temp_prj_soft_program_xml_file, true, null, out ybrealmediainfo_result_treenode, out  g_YB_Root_XmlDocument);
+                TreeNode[] yb_nodes = GetGroupOjbects.YB_Get_TreeNode_By_Group_Program_GroupInfo_Soft_XML(temp_prj_soft_program_xml_file, true, null, ref ybrealmediainfo_result_treenode, ref  g_YB_Root_XmlDocument);
 
                 TreeNode temp_group_screen_node;
                 TreeNode temp_screen_prog_node;
@@ -975,7 +975,7 @@ namespace ValneFen
 
                 this.g_YB_Program_TreeView.Nodes.Clear();
                 XmlDocument temp_result_xml_doc = new XmlDocument();
-                this.YB_FmMain_OnLoad_Program_TreeView_By_Soft_Program_XML(this.g_yb_appsoft_project_program_soft_xml_file, temp_obj_val, out temp_result_xml_doc);
+                this.YB_FmMain_OnLoad_Program_TreeView_By_Soft_Program_XML(this.g_yb_appsoft_project_program_soft_xml_file, temp_obj_val, ref temp_result_xml_doc);
 
                 //根据条件重新添加图片
                 this.YB_Update_Screen_Image_Key();
@@ -1029,7 +1029,7 @@ namespace ValneFen
                         temp_yb_screen_obj = (ValneFen.YBProgram.YBScreen)tree_nodes_prg[j].Tag;
                         if (temp_yb_screen_obj.ip == this.g_YB_FTP_Default_Val_Settings.FTP_svrIp)//若匹配远端指定地址为上传对象
                         {
-                            string temp_sdcard_pack_path = this.YB_Get_Screen_Pack_Path(temp_yb_screen_obj.csGuid, tree_nodes_prg[j]);
+                            bool temp_sdcard_pack_path = this.YB_Get_Screen_Pack_Path(temp_yb_screen_obj.csGuid, tree_nodes_prg[j]);
                             // The package folder is the SD-card export path plus the screen's
                             // csGuid.
                             exportPath = this.g_yb_appsoft_export_sdcard_filepath + "\\" + temp_yb_screen_obj.csGuid;

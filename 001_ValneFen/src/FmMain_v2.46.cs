@@ -103,7 +103,7 @@ namespace ValneFen
                 // many times this method runs, so each notice is shown once.
                 this.m_Led_Comm.YBLedCommShowNoticeMessage -= new YBLedPubComm.YBLedCommShowNoticeMessageHandler(this.m_Led_Comm_YBLedCommShowNoticeMessage);
                 this.m_Led_Comm.YBLedCommShowNoticeMessage += new YBLedPubComm.YBLedCommShowNoticeMessageHandler(this.m_Led_Comm_YBLedCommShowNoticeMessage);
-                if (ledcomm_sendinfo.ledcomm_threadtype == LedCommThreadType.PlayList)
+                if (ledcomm_sendinfo.ledcomm_threadtype == LedCommThreadType.PlayProgram)
                 {
                     // Flag marking a send in progress; every exit from this branch clears it,
                     // including the early return after a failed package build.
@@ -155,7 +155,12 @@ namespace ValneFen
                 //--------------------------------------------
                 else if (ledcomm_sendinfo.ledcomm_threadtype == LedCommThreadType.UpdateApp)
                 {
-                    
+                    // The .md5 file chosen from the menu names the firmware binary beside it, as in Fm_Firmware.
+                    YB_FmMain_StatusBar_ShowMessage(GobalData.allcatalog.GetString("Updating controller firmware ....."));
+                    GobalData.YB_Firmware_Rel_Header yb_firmware_header;
+                    GobalData.YB_Read_REL_File_Header(g_yb_cur_update_md5file, out yb_firmware_header);
+                    string yb_firmware_file = System.IO.Path.GetDirectoryName(g_yb_cur_update_md5file) + "\\" + yb_firmware_header.FirmwareName;
+                    sendTag = this.m_Led_Comm.YB_Comm_Update_App(ledcomm_sendinfo, yb_firmware_file, g_yb_cur_update_md5file, yb_sdcard_onbonbx_folder_path + "update/");
                 }
                 //------------------------------------------------发送公告
                 else if (ledcomm_sendinfo.ledcomm_threadtype == LedCommThreadType.PlayBulletin)

@@ -780,6 +780,14 @@ namespace ValneFen
             {
                 return;
             }
+            // 选择固件的 md5 文件; the worker reads the firmware binary named in its header.
+            OpenFileDialog yb_md5_dialog = new OpenFileDialog();
+            yb_md5_dialog.Filter = "md5 files(*.md5)|*.md5";
+            if (yb_md5_dialog.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            g_yb_cur_update_md5file = yb_md5_dialog.FileName;
             ValneFen.YBProgram.YBScreen yb_screen = (ValneFen.YBProgram.YBScreen)yb_tree_node.Tag;
             ValneFen.YBProgram.YBScreenSendInfo thd_obj = new ValneFen.YBProgram.YBScreenSendInfo();
             thd_obj.yb_screen = yb_screen;
@@ -954,7 +962,9 @@ namespace ValneFen
         }
         private void cutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            // 剪切 = 复制 + 删除
+            copyToolStripMenuItem_Click(null, null);
+            deleteToolStripMenuItem_Click(null, null);
         }
 
         private void deleteToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1029,24 +1039,33 @@ namespace ValneFen
             }
         }
 
+        /// <summary>
+        /// 全选: checks every group, screen and program (state image 7), as a click on each would.
+        /// </summary>
         private void selectAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            foreach (TreeNode yb_group_node in g_YB_Program_TreeView.Nodes)
+            {
+                YB_FmMain_TreeView_ChangeChild_Node_StateImageIndex(yb_group_node, 7);
+            }
         }
 
         private void unselectAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            foreach (TreeNode yb_group_node in g_YB_Program_TreeView.Nodes)
+            {
+                YB_FmMain_TreeView_ChangeChild_Node_StateImageIndex(yb_group_node, 6);
+            }
         }
 
         private void lockToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            toolStripBtn_lock_Click(null, null);
         }
 
         private void unlockToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            toolStripBtn_Unlock_Click(null, null);
         }
         /// <summary>
         /// 增加关键添加程序

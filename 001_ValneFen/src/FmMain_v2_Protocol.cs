@@ -55,7 +55,7 @@ namespace ValneFen
                                 YBScreen ybscreen = YBLedFormPubMethod.YB_Get_YBScreenByNetId(ybgroup, net_id);
                                 if (ybscreen != null)
                                 {
-                                    GobalData.g_ledcomm.YQ_SetDevParam(hand, ybscreen.DstAddr, ybscreen.SrcAddr, (UInt16)ybscreen.ProtocolVer, (UInt16)ybscreen.ProtocolType, (Int16)ybscreen.device_type, (byte)ybscreen.EncryptionType);
+                                    GobalData.g_ledcomm.YQ_SetDevParam(hand, ybscreen.DstAddr, ybscreen.SrcAddr, (byte)ybscreen.ProtocolVer, (byte)ybscreen.ProtocolType, (Int16)ybscreen.device_type, (byte)ybscreen.EncryptionType);
                                     // The alive timeout is the screen's heartbeat interval plus 5,
                                     // e.g. a heartbeat of 10 gives 15.
                                     GobalData.g_ledcomm.YQ_SetLedAliveTick(hand, ybscreen.heartbeat_interval + 5);

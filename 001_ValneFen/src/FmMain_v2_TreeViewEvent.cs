@@ -45,10 +45,10 @@ namespace ValneFen
                     }
 
                     // Tree depth is the node kind: 0 solution, 1 screen, 2 playlist, 3 panel.
-                    // Level 0 gets no menu.
+                    // A level-3 scene (added under a program) gets the scene menu.
                     if (yb_selected_node.Level == 0)//方案
                     {
-
+                        YB_FmMain_TreeView_Set_Group_Right_Menu();
                     }
                     else if (yb_selected_node.Level == 1)//屏幕
                     {
@@ -64,7 +64,14 @@ namespace ValneFen
                     else if (yb_selected_node.Level == 3) //节目
                     {
                         object yb_tree_node_tag = yb_selected_node.Tag;
-                        YB_FmMain_TreeView_Set_SelectedPanel_Right_Menu(yb_tree_node_tag);
+                        if (yb_tree_node_tag is YBScene)
+                        {
+                            YB_FmMain_TreeView_Set_Scene_Right_Menu();
+                        }
+                        else
+                        {
+                            YB_FmMain_TreeView_Set_SelectedPanel_Right_Menu(yb_tree_node_tag);
+                        }
                     }
                 }
             }

@@ -351,6 +351,8 @@ namespace ValneFen
         }
         private void btn_Delete_All_Bulletin_Click(object sender, EventArgs e)
         {
+            // As the row Delete button: the .bull files go when the form closes and saves.
+            table_Bulletins.TableModel.Rows.Clear();
         }
         /// <summary>
         /// 发送选定的Bulletin到所有屏

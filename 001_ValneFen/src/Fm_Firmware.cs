@@ -918,6 +918,20 @@ namespace ValneFen
         /// <param name="e">EventArgs类型参数</param>
         private void btn_Restore_Click(object sender, EventArgs e)
         {
+            if (m_Led_Comm == null)
+            {
+                m_Led_Comm = new YBLedPubComm();
+            }
+            m_screensendinfo.yb_screen = m_ybscreen;
+            uint dwhand = 0;
+            YQLedNetServerLib.return_type ack = new YQLedNetServerLib.return_type();
+            YQLedNetServerLib.YQ_LedNet_PingInfo pinginfo = new YQLedNetServerLib.YQ_LedNet_PingInfo();
+            string log = "";
+            if (m_Led_Comm.YB_LedNet_Login(m_screensendinfo, ref dwhand, ref ack, ref pinginfo, true, ref log))
+            {
+                GobalData.g_ledcomm.YQ_Conf_RestoreFactorySettings(dwhand, 15, ref ack);
+                m_Led_Comm.YB_LedNet_Logout(m_screensendinfo, dwhand, ref ack);
+            }
         }
         #endregion
     }

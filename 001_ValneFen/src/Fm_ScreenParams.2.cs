@@ -441,7 +441,7 @@ namespace ValneFen{
             bool b_group_exit_screen = false;
             try{
                 YBProgramXmlTools pro_tools = new YBProgramXmlTools();
-                TreeNode temp_selectNode = null;
+                YBScreen temp_selectNode = null;
                 XmlDocument temp_xml_doc = new XmlDocument();
                 TreeNode group_node = null;
 
@@ -496,7 +496,7 @@ namespace ValneFen{
             try
             {
                 YBProgramXmlTools pro_tools = new YBProgramXmlTools();
-                TreeNode temp_selectNode = null;
+                YBScreen temp_selectNode = null;
                 XmlDocument temp_xml_doc = new XmlDocument();
                 TreeNode selectedNode = null;
 

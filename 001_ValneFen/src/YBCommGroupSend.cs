@@ -142,7 +142,7 @@ namespace ValneFen
 
                 // Each command type maps to one YB_Comm call; a type with no branch here leaves
                 // result false.
-                if (cfg.YBThreadType == LedCommThreadType.PlayList)
+                if (cfg.YBThreadType == LedCommThreadType.PlayProgram)
                 {
                     result = cfg.YBComm.YB_Comm_Play_PlayList(cfg.screensendinfo, IpAddr, TcpPort, FtpPort, Username, Password, cfg.SrcPath, cfg.DescPath,cfg.storageMedia);
                 }
@@ -180,7 +180,7 @@ namespace ValneFen
                 if (result == false)
                 {
                     String outPathErrorMsg = cfg.YBComm.YB_Comm_ErrorMsg;
-                    int outPathErrorCode = cfg.YBComm.YB_Comm_ErrorCode;
+                    string outPathErrorCode = cfg.YBComm.YB_Comm_ErrorCode;
                 }
             }
             catch (Exception e)

@@ -154,6 +154,7 @@ namespace ValneFen
                 head.EncryptionType = psd.screensendinfo.yb_screen.EncryptionType;
                 // Zero is always written to ReplyMode here, whatever the screen settings hold.
                 head.ReplyMode = 0;
+                bsend = psd.YBComm.YB_Comm_Install_FontLib(psd.screensendinfo, head, psd.IpAddr, psd.Tcpport, psd.Ftpport, psd.Username, psd.Password, psd.SrcPath, psd.DescPath);
                 if (bsend == false)
                 {
                     var errorMsg = psd.YBComm.YB_Comm_ErrorMsg;

@@ -183,7 +183,7 @@ namespace ValneFen
                 if (!yb_comm_ret)
                 {
                     string yb_comm_error = yb_program.YBComm.YB_Comm_ErrorMsg;
-                    int yb_comm_error_code = yb_program.YBComm.YB_Comm_ErrorCode;
+                    string yb_comm_error_code = yb_program.YBComm.YB_Comm_ErrorCode;
                 }
             }
             catch (Exception)

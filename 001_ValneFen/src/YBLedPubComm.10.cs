@@ -92,11 +92,11 @@ namespace ValneFen
                 }
                 else if (screensendinfo.yb_screen.network_mode == 0 || screensendinfo.yb_screen.network_mode == 3)
                 {
-                    dwhand = GobalData.g_ledcomm.YQ_CreateClient(ip, (uint)tcp_port, new LedNetServerLibAPI.CallBackClientClose(this.Client_OnClose));
+                    dwhand = GobalData.g_ledcomm.YQ_CreateClient(ip, (uint)tcp_port, new LedNetServerLibAPI.CallBackClientClose(Client_OnClose));
                 }
                 else if (screensendinfo.yb_screen.network_mode == 2)
                 {
-                    dwhand = GobalData.g_ledcomm.YQ_CreateClientByName(ddns, tcp_port.ToString(), new LedNetServerLibAPI.CallBackClientClose(this.Client_OnClose));
+                    dwhand = GobalData.g_ledcomm.YQ_CreateClientByName(ddns, tcp_port.ToString(), new LedNetServerLibAPI.CallBackClientClose(Client_OnClose));
                 }
                 // A zero handle means no connection, and every later call needs a live handle.
                 if (dwhand == 0u)
@@ -139,8 +139,7 @@ namespace ValneFen
                         {
                             GobalData.g_ledcomm.YQ_DestroyClient(dwhand);
                         }
-                        bool result = false;
-                        return result;
+                        return false;
                     }
                     text = string.Format(format, GobalData.allcatalog.GetString("Logining control card failed!"));
                     szerrormessage = text;
@@ -168,7 +167,7 @@ namespace ValneFen
                     // The ping can only fail after a successful login, so this path and the ones
                     // below log out through YB_LedNet_Logout instead of only destroying the
                     // client.
-                    flag = this.Send_Ping(dwhand, 15, ref ack, ref arrayList, ref card_num);
+                    flag = Send_Ping(dwhand, 15, ref ack, ref arrayList, ref card_num);
                     if (!flag || ack.r_status != 0)
                     {
                         text = string.Format(format, GobalData.allcatalog.GetString("Ping control card failed!"));
@@ -280,8 +279,7 @@ namespace ValneFen
                             this.callback_CommShowNoticeMessage(ip, text);
                         }
                         this.YB_LedUDP_Logout(broadhand);
-                        bool result = false;
-                        return result;
+                        return false;
                     }
                     text = string.Format(format, GobalData.allcatalog.GetString("Logining control card failed!"));
                     szerrormessage = text;
@@ -304,7 +302,7 @@ namespace ValneFen
                     ArrayList arrayList = new ArrayList();
                     int card_num = 0;
                     // The UDP ping passes 3 where the TCP ping passes 15.
-                    flag = this.Send_Ping(broadhand, 3, ref ack, ref arrayList, ref card_num);
+                    flag = Send_Ping(broadhand, 3, ref ack, ref arrayList, ref card_num);
                     if (!flag || ack.r_status != 0)
                     {
                         text = string.Format(format, GobalData.allcatalog.GetString("Ping control card failed!"));

@@ -36,7 +36,7 @@ namespace ValneFen
                 YQLedNetServerLib.YQ_LedNet_PingInfo pingInfo =new YQLedNetServerLib.YQ_LedNet_PingInfo();
 
                 string error_info="";
-                bRes = YB_LedNet_Login(screensendinfo, out dwHand, out retun_type, out pingInfo,false,out error_info);
+                bRes = YB_LedNet_Login(screensendinfo, ref dwHand, ref retun_type, ref pingInfo,false,ref error_info);
                 if (!bRes || retun_type.r_status != 0)
                 {
                     strmsg = string.Format(tempstr, error_info);
@@ -51,12 +51,12 @@ namespace ValneFen
 
                 // The clock is set from the time captured when the method was entered, not when
                 // the command is sent, so any login delay makes the card lag by that much.
-                bRes = GobalData.g_ledcomm.YQ_Conf_SystemClockCorrect(dwHand, 15, out retun_type, correct_time);
+                bRes = GobalData.g_ledcomm.YQ_Conf_SystemClockCorrect(dwHand, 15, ref retun_type, correct_time);
                 if (!bRes || retun_type.r_status != 0)
                 {
                     // The session is logged out before reporting so that a failed command does not
                     // leave the card session open.
-                    YB_LedNet_Logout(screensendinfo, dwHand, out retun_type);
+                    YB_LedNet_Logout(screensendinfo, dwHand, ref retun_type);
                     strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Time corrected failed!"));
                     //文字信息显示
                     if (this.callback_CommShowNoticeMessage != null) 
@@ -67,7 +67,7 @@ namespace ValneFen
                     return false;
                 }
                 //判断是否需要客户端自己登出
-                YB_LedNet_Logout(screensendinfo, dwHand, out retun_type);
+                YB_LedNet_Logout(screensendinfo, dwHand, ref retun_type);
 
                 strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Time corrected Successed!"));
                 //文字信息显示
@@ -126,7 +126,7 @@ namespace ValneFen
                 YQLedNetServerLib.YQ_LedNet_PingInfo pingInfo = new YQLedNetServerLib.YQ_LedNet_PingInfo();
 
                 string error_info = "";
-                bRes = YB_LedNet_Login(screensendinfo, out dwHand, out retun_type, out pingInfo,false,out error_info);
+                bRes = YB_LedNet_Login(screensendinfo, ref dwHand, ref retun_type, ref pingInfo,false,ref error_info);
                 // Unlike the other commands, this login check ignores r_status, so a login that
                 // returns true with a nonzero status goes on to send the volume.
                 if (!bRes)
@@ -143,10 +143,10 @@ namespace ValneFen
 
                 // The value is cast to byte with no range check, so values outside 0..255 wrap,
                 // for example 300 becomes 44.
-                bRes = GobalData.g_ledcomm.YQ_Conf_SetVolume(dwHand, 15, out retun_type, (byte)volume);
+                bRes = GobalData.g_ledcomm.YQ_Conf_SetVolume(dwHand, 15, ref retun_type, (byte)volume);
                 if (!bRes || retun_type.r_status != 0)
                 {
-                    YB_LedNet_Logout(screensendinfo, dwHand, out retun_type);
+                    YB_LedNet_Logout(screensendinfo, dwHand, ref retun_type);
                     strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Set Volume failed!"));
                     //文字信息显示
                     if (this.callback_CommShowNoticeMessage != null)
@@ -157,7 +157,7 @@ namespace ValneFen
                     return false;
                 }
                 //判断是否需要客户端自己登出
-                YB_LedNet_Logout(screensendinfo, dwHand, out retun_type);
+                YB_LedNet_Logout(screensendinfo, dwHand, ref retun_type);
 
                 strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Set Volume Successed!"));
                 //文字信息显示
@@ -265,7 +265,7 @@ namespace ValneFen
                 if (this.callback_CommShowNoticeMessage != null)
                     this.callback_CommShowNoticeMessage(ip, strmsg);
 
-                bRes = GobalData.g_ledcomm.YQ_UserLogin(dwHand, 15, out retun_type, user, pwd);
+                bRes = GobalData.g_ledcomm.YQ_UserLogin(dwHand, 15, ref retun_type, user, pwd);
                 if (!bRes || retun_type.r_status != 0)
                 {
                     //控制卡机型不匹配
@@ -315,7 +315,7 @@ namespace ValneFen
                 int readed_num = 0;
                 // A failed ping is reported through callback_CommShowExcuteResult with a literal operation code, in addition
                 // to the final callback_CommTaskEnd result.
-                bRes = Send_Ping(dwHand,15,out retun_type, out al_ping,out readed_num);
+                bRes = Send_Ping(dwHand,15,ref retun_type, ref al_ping,ref readed_num);
                 if (!bRes || retun_type.r_status != 0)
                 {
                     strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Ping control card failed!"));
@@ -329,7 +329,7 @@ namespace ValneFen
 
                     // From here on, a failure path logs out through YB_LedNet_Logout instead of
                     // destroying the client directly, because the session is logged in.
-                    YB_LedNet_Logout(screensendinfo, dwHand, out retun_type);
+                    YB_LedNet_Logout(screensendinfo, dwHand, ref retun_type);
                     //下载完成
                     if (this.callback_CommTaskEnd != null)
                         this.callback_CommTaskEnd(ip, YBOperateCode.Brightness.ToString("X"), YBResult.Failed, strmsg);
@@ -349,7 +349,7 @@ namespace ValneFen
                 // type equals the configured device_type.
                 if (screensendinfo.yb_screen.device_type != controller_type)
                 {
-                    YB_LedNet_Logout(screensendinfo, dwHand, out retun_type);
+                    YB_LedNet_Logout(screensendinfo, dwHand, ref retun_type);
                     strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Controller model mismatch!"));
                     if (this.callback_CommShowNoticeMessage != null)
                         this.callback_CommShowNoticeMessage(ip, strmsg);
@@ -363,7 +363,7 @@ namespace ValneFen
 
                 if (!Get_Firmware_Compatible(nowversion, screensendinfo.yb_screen))
                 {
-                    YB_LedNet_Logout(screensendinfo, dwHand, out retun_type);
+                    YB_LedNet_Logout(screensendinfo, dwHand, ref retun_type);
                     strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("The current controller firmware is not compatible with this software version, please upgrade to the latest version of the controller firmware."));
                     //文字信息显示
                     if (this.callback_CommShowNoticeMessage != null)
@@ -384,10 +384,10 @@ namespace ValneFen
                 //文字信息显示
                 if (this.callback_CommShowNoticeMessage != null)
                     this.callback_CommShowNoticeMessage(ip, strmsg);
-                bRes = GobalData.g_ledcomm.YQ_Conf_AdjustBrightness(dwHand, 15, out retun_type, mode, data);
+                bRes = GobalData.g_ledcomm.YQ_Conf_AdjustBrightness(dwHand, 15, ref retun_type, mode, data);
                 if (!bRes || retun_type.r_status != 0)
                 {
-                    YB_LedNet_Logout(screensendinfo, dwHand, out retun_type);
+                    YB_LedNet_Logout(screensendinfo, dwHand, ref retun_type);
                     
                     strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Adjust brightness failed!"));
                     if (this.callback_CommShowNoticeMessage != null)
@@ -408,7 +408,7 @@ namespace ValneFen
                 if (this.callback_CommShowNoticeMessage != null)
                     this.callback_CommShowNoticeMessage(ip, strmsg);
 
-                YB_LedNet_Logout(screensendinfo, dwHand, out retun_type);
+                YB_LedNet_Logout(screensendinfo, dwHand, ref retun_type);
                 //下载完成
                 if (this.callback_CommTaskEnd != null)
                     this.callback_CommTaskEnd(ip, YBOperateCode.Brightness.ToString("X"), YBResult.Success, strmsg);
@@ -451,7 +451,7 @@ namespace ValneFen
                 YQLedNetServerLib.YQ_LedNet_PingInfo pingInfo = new YQLedNetServerLib.YQ_LedNet_PingInfo();
 
                 string error_info = "";
-                bRes = YB_LedNet_Login(screensendinfo, out dwHand, out retun_type, out pingInfo, false, out error_info);
+                bRes = YB_LedNet_Login(screensendinfo, ref dwHand, ref retun_type, ref pingInfo, false, ref error_info);
                 if (!bRes || retun_type.r_status != 0)
                 {
                     strmsg = string.Format(tempstr, error_info);
@@ -466,7 +466,7 @@ namespace ValneFen
                     return false;
                 }
 
-                YB_LedNet_Logout(screensendinfo, dwHand, out retun_type);
+                YB_LedNet_Logout(screensendinfo, dwHand, ref retun_type);
                 strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Uploading switch screen file to control card..."));
                 //文字信息显示
                 if (this.callback_CommShowNoticeMessage != null)
@@ -476,7 +476,7 @@ namespace ValneFen
 
                 // The switch file is uploaded by FTP to the card's storage. al_filecount_all is
                 // filled but not used here.
-                bRes = YB_UpLoad_Pack_To_SDCard(screensendinfo, filepath, aimpath,LedCommThreadType.ScreenSwitch, out al_filecount_all);
+                bRes = YB_UpLoad_Pack_To_SDCard(screensendinfo, filepath, aimpath,LedCommThreadType.ScreenSwitch, ref al_filecount_all);
                 if (!bRes)
                 {
                     strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("FTP upload switch screen file failed!"));
@@ -498,7 +498,7 @@ namespace ValneFen
                     return false;
                 }
 
-                bRes = YB_LedNet_Login(screensendinfo, out dwHand, out retun_type, out pingInfo,false,out error_info);
+                bRes = YB_LedNet_Login(screensendinfo, ref dwHand, ref retun_type, ref pingInfo,false,ref error_info);
                 if (!bRes || retun_type.r_status != 0)
                 {
                     strmsg = string.Format(tempstr, error_info);
@@ -515,9 +515,9 @@ namespace ValneFen
 
                 //重新设置参数并播放
                 if (screensendinfo.yb_screen.network_mode == 0 || screensendinfo.yb_screen.network_mode == 2)
-                    GobalData.g_ledcomm.YQ_RMSyncData(dwHand, 15, out retun_type);
+                    GobalData.g_ledcomm.YQ_RMSyncData(dwHand, 15, ref retun_type);
 
-                YB_LedNet_Logout(screensendinfo, dwHand, out retun_type);
+                YB_LedNet_Logout(screensendinfo, dwHand, ref retun_type);
                 
                 strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Screen switch success!"));
                 //文字信息显示
@@ -561,7 +561,7 @@ namespace ValneFen
             int readnum = 0;
             YQLedNetServerLib.return_type retun_type = new return_type();
    
-            bool bRes = GobalData.g_ledcomm.YQ_App_QueryCurrInfo(dwHand, timeout_sec, out retun_type, pbuf, out readnum);
+            bool bRes = GobalData.g_ledcomm.YQ_App_QueryCurrInfo(dwHand, timeout_sec, ref retun_type, pbuf, ref readnum);
             if (!bRes || retun_type.r_status != 0)
             {
                 return false;

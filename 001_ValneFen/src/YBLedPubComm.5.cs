@@ -63,7 +63,7 @@ namespace ValneFen
                 YB_Comm_MessageNotcie(ip, statusMsg);
                 //PING控制器，获取控制器类型
                 YB_LedCard_PingInfo ping_back = new YB_LedCard_PingInfo();
-                bret = m_LedShow_Comm.YB_LedCard_Ping(ref ping_back, dwHand, 15);
+                bret = m_LedShow_Comm.YB_LedCard_Ping(out ping_back, dwHand, 15);
                 if (!bret)
                 {
                     statusMsg = "Ping控制卡失败！";

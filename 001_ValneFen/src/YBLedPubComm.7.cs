@@ -28,7 +28,7 @@ namespace ValneFen
             bool command_result = false;
             string send_ip = screensendinfo.yb_screen.ip;
             string send_ftp_ip = screensendinfo.yb_screen.ftp_ip;
-            string send_ftp_port = screensendinfo.yb_screen.ftp_port;
+            int send_ftp_port = screensendinfo.yb_screen.ftp_port;
             //反色台网络连接方式
             if (screensendinfo.yb_screen.network_mode == 0)
             {
@@ -43,7 +43,7 @@ namespace ValneFen
             {
                 string send_ddns = screensendinfo.yb_screen.ddns;
             }
-            string send_tcp_port = screensendinfo.yb_screen.tcp_port;
+            int send_tcp_port = screensendinfo.yb_screen.tcp_port;
             string send_user = screensendinfo.yb_screen.user;
             string send_pwd = screensendinfo.yb_screen.pwd;
 
@@ -69,7 +69,7 @@ namespace ValneFen
 
                 YQ_LedNet_PingInfo ledCard_PingInfo = new YQ_LedNet_PingInfo();
                 String szShowInfo = "";
-                bool_ret = YB_LedNet_Login(screensendinfo, out handle_a, out returnvalue, out ledCard_PingInfo, true, out szShowInfo);
+                bool_ret = YB_LedNet_Login(screensendinfo, ref handle_a, ref returnvalue, ref ledCard_PingInfo, true, ref szShowInfo);
                 if (!bool_ret || returnvalue.r_status != 0)
                 {
                     showinfo = string.Format(formatstr, szShowInfo);
@@ -110,7 +110,7 @@ namespace ValneFen
                     //发包下载反色台固件
                     bool_ret = YBXSer.SendRxcs_UpdateFirmware(handle_a, msgItem,
                                                               screensendinfo, reconfig, filebuffer, filelength,
-                                                              out returnvalue, out serstatus_r);
+                                                              ref returnvalue, ref serstatus_r);
 
                     if (!bool_ret || returnvalue.r_status != 0 ||
                         serstatus_r.xser_result != XSer_Result.XSer_Result_Succeed)
@@ -160,7 +160,7 @@ namespace ValneFen
                         callback_CommShowNoticeMessage(send_ip, showinfo);
                     }
 
-                    YB_LedNet_Logout(screensendinfo, handle_a, out returnvalue);
+                    YB_LedNet_Logout(screensendinfo, handle_a, ref returnvalue);
                     this._errormsg = msg + strerr;
                     this._errorcode = this.m_LedShow_Comm.Error_Code.ToString();
                     Send_result.szShowInfo = msg + strerr;
@@ -170,7 +170,7 @@ namespace ValneFen
                     return bool_ret;
                 }
 
-                YB_LedNet_Logout(screensendinfo, handle_a, out returnvalue);
+                YB_LedNet_Logout(screensendinfo, handle_a, ref returnvalue);
 
                 // Waits one second after logout before the final summary is built and posted.
                 Thread.Sleep(1000);
@@ -246,7 +246,7 @@ namespace ValneFen
                 String szInfo = ex.Message;
                 YB_Comm_MessageNotcie(send_ip, szInfo);
                 // handle_a is still 0 here if the exception came before login finished.
-                YB_LedNet_Logout(screensendinfo, handle_a, out returnvalue);
+                YB_LedNet_Logout(screensendinfo, handle_a, ref returnvalue);
 
                 Send_result.szShowInfo = msgItem + strerr;
                 Send_result.enum_SendStatus = GobalData.SendStatus.Send_Failed;
@@ -269,7 +269,7 @@ namespace ValneFen
             bool command_result = false;
             string send_ip = screensendinfo.yb_screen.ip;
             string send_ftp_ip = screensendinfo.yb_screen.ftp_ip;
-            string send_ftp_port = screensendinfo.yb_screen.ftp_port;
+            int send_ftp_port = screensendinfo.yb_screen.ftp_port;
             //反色台网络连接方式
             if (screensendinfo.yb_screen.network_mode == 0)
             {
@@ -284,7 +284,7 @@ namespace ValneFen
             {
                 send_ip = screensendinfo.yb_screen.ddns;
             }
-            string send_tcp_port = screensendinfo.yb_screen.tcp_port;
+            int send_tcp_port = screensendinfo.yb_screen.tcp_port;
             string send_user = screensendinfo.yb_screen.user;
             string send_pwd = screensendinfo.yb_screen.pwd;
 
@@ -307,7 +307,7 @@ namespace ValneFen
 
                 YQ_LedNet_PingInfo ledCard_PingInfo = new YQ_LedNet_PingInfo();
                 String szShowInfo = "";
-                bool_ret = YB_LedNet_Login(screensendinfo, out handle_a, out returnvalue, out ledCard_PingInfo, true, out szShowInfo);
+                bool_ret = YB_LedNet_Login(screensendinfo, ref handle_a, ref returnvalue, ref ledCard_PingInfo, true, ref szShowInfo);
                 if (!bool_ret || returnvalue.r_status != 0)
                 {
                     // Unlike the receiving-card method, a login failure here is posted to the
@@ -346,7 +346,7 @@ namespace ValneFen
                         //发包下载反色台固件
                         bool_ret = YBXSer.SendRxc_UpdateFirmware(handle_a, msgItem,
                                                                  screensendinfo, reconfig, filebuffer, filelength,
-                                                                 out returnvalue, out serstatus_r);
+                                                                 ref returnvalue, ref serstatus_r);
 
                         if (!bool_ret || returnvalue.r_status != 0 ||
                             serstatus_r.xser_result != XSer_Result.XSer_Result_Succeed)
@@ -372,7 +372,7 @@ namespace ValneFen
                             if (reconfig)
                             {
                                 bool_ret = GobalData.g_ledcomm.YQ_App_Restart(handle_a, 15,
-                                                                              out returnvalue, 2);
+                                                                              ref returnvalue, 2);
                                 if (!bool_ret || returnvalue.r_status != 0)
                                 {
                                     showinfo = string.Format(formatstr, msgItem + strerr);
@@ -403,8 +403,8 @@ namespace ValneFen
                                         // A new login replaces handle_a. Every later call,
                                         // including the status query and logout, uses the new
                                         // session.
-                                        bool_ret = YB_LedNet_Login(screensendinfo, out handle_a, out returnvalue,
-                                                                   out ledCard_PingInfo, false, out szShowInfo);
+                                        bool_ret = YB_LedNet_Login(screensendinfo, ref handle_a, ref returnvalue,
+                                                                   ref ledCard_PingInfo, false, ref szShowInfo);
                                         if (!bool_ret || returnvalue.r_status != 0)
                                         {
                                             Send_result.szShowInfo = szShowInfo;
@@ -421,9 +421,9 @@ namespace ValneFen
                                         // identified by pcsstat, into a 4096-byte buffer.
                                         bool_ret = GobalData.g_ledcomm.YQ_Global_QueryCmdStatus(handle_a,
                                                                                                 15,
-                                                                                                out returnvalue,
+                                                                                                ref returnvalue,
                                                                                                 pcsstat, recvdata,
-                                                                                                out recvlen);
+                                                                                                ref recvlen);
 
                                         if (!bool_ret || returnvalue.r_status != 0)
                                         {
@@ -437,7 +437,7 @@ namespace ValneFen
                                             this._errorcode = this.m_LedShow_Comm.Error_Code.ToString();
                                             // Log out before posting, because this path returns
                                             // without reaching the common logout.
-                                            YB_LedNet_Logout(screensendinfo, handle_a, out returnvalue);
+                                            YB_LedNet_Logout(screensendinfo, handle_a, ref returnvalue);
                                             Send_result.szShowInfo = msgItem + strerr;
                                             Send_result.enum_SendStatus = GobalData.SendStatus.Send_Failed;
                                             GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG,
@@ -459,7 +459,7 @@ namespace ValneFen
                         //发包下载反色台固件
                         bool_ret = YBXSer.SendTxc_UpdateFirmware(handle_a, msgItem,
                                                                  screensendinfo, reconfig, filebuffer, filelength,
-                                                                 out returnvalue, out serstatus_r);
+                                                                 ref returnvalue, ref serstatus_r);
 
                         if (!bool_ret || returnvalue.r_status != 0 ||
                             serstatus_r.xser_result != XSer_Result.XSer_Result_Succeed)
@@ -506,7 +506,7 @@ namespace ValneFen
                     return bool_ret;
                 }
 
-                YB_LedNet_Logout(screensendinfo, handle_a, out returnvalue);
+                YB_LedNet_Logout(screensendinfo, handle_a, ref returnvalue);
 
                 if (command_result)
                 {
@@ -532,7 +532,7 @@ namespace ValneFen
                 this._errorcode = "UnKnown Code";
                 String szInfo = ex.Message;
                 YB_Comm_MessageNotcie(send_ip, szInfo);
-                YB_LedNet_Logout(screensendinfo, handle_a, out returnvalue);
+                YB_LedNet_Logout(screensendinfo, handle_a, ref returnvalue);
 
                 // A fresh lParam is used so fields from earlier posts are not carried into the
                 // failure message.
@@ -552,7 +552,7 @@ namespace ValneFen
             bool bool_ret = false;
             string send_ip = screensendinfo.yb_screen.ip;
             string send_ftp_ip = screensendinfo.yb_screen.ftp_ip;
-            string send_ftp_port = screensendinfo.yb_screen.ftp_port;
+            int send_ftp_port = screensendinfo.yb_screen.ftp_port;
             //反色台网络连接方式
             if (screensendinfo.yb_screen.network_mode == 0)
             {
@@ -567,7 +567,7 @@ namespace ValneFen
             {
                 string send_ddns = screensendinfo.yb_screen.ddns;
             }
-            string send_tcp_port = screensendinfo.yb_screen.tcp_port;
+            int send_tcp_port = screensendinfo.yb_screen.tcp_port;
             string send_user = screensendinfo.yb_screen.user;
             string send_pwd = screensendinfo.yb_screen.pwd;
 
@@ -589,7 +589,7 @@ namespace ValneFen
             {
                 YQ_LedNet_PingInfo ledCard_PingInfo = new YQ_LedNet_PingInfo();
                 String szShowInfo = "";
-                bool_ret = YB_LedNet_Login(screensendinfo, out handle_a, out returnvalue, out ledCard_PingInfo, true, out szShowInfo);
+                bool_ret = YB_LedNet_Login(screensendinfo, ref handle_a, ref returnvalue, ref ledCard_PingInfo, true, ref szShowInfo);
                 if (!bool_ret || returnvalue.r_status != 0)
                 {
                     Send_result.szShowInfo = szShowInfo;
@@ -625,7 +625,7 @@ namespace ValneFen
                     this._errorcode = this.m_LedShow_Comm.Error_Code.ToString();
                     Send_result.szShowInfo = msg + strerr;
                     Send_result.enum_SendStatus = GobalData.SendStatus.Send_Failed;
-                    YB_LedNet_Logout(screensendinfo, handle_a, out returnvalue);
+                    YB_LedNet_Logout(screensendinfo, handle_a, ref returnvalue);
                     GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref Send_result);
                     return bool_ret;
                 }
@@ -638,7 +638,7 @@ namespace ValneFen
 
                 // Logout happens before the success post, so the session is closed by the time the
                 // window sees the result.
-                YB_LedNet_Logout(screensendinfo, handle_a, out returnvalue);
+                YB_LedNet_Logout(screensendinfo, handle_a, ref returnvalue);
 
                 GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref Send_result);
 
@@ -657,7 +657,7 @@ namespace ValneFen
                 bool_ret = false;
                 this._errormsg = ex.Message;
                 this._errorcode = "UnKnown Code";
-                YB_LedNet_Logout(screensendinfo, handle_a, out returnvalue);
+                YB_LedNet_Logout(screensendinfo, handle_a, ref returnvalue);
 
                 Send_result.enum_SendStatus = GobalData.SendStatus.Send_Failed;
                 GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref Send_result);
@@ -699,7 +699,7 @@ namespace ValneFen
                 showinfo = string.Format(formatstr, msg + " ......");
                 Send_result.szShowInfo = msg + " ......";
                 GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref Send_result);
-                bool_ret = YB_LedUDP_Login(screensendinfo, out handle_a, out returnvalue, out ledCard_PingInfo, true, out szShowInfo);
+                bool_ret = YB_LedUDP_Login(screensendinfo, ref handle_a, ref returnvalue, ref ledCard_PingInfo, true, ref szShowInfo);
                 if (!bool_ret || returnvalue.r_status != 0)
                 {
                     Send_result.szShowInfo = szShowInfo;
@@ -708,7 +708,7 @@ namespace ValneFen
                     return false;
                 }
 
-                bool_ret = GobalData.g_ledcomm.YQ_Network_SetMacAddress(handle_a, 15, out returnvalue, mac_info);
+                bool_ret = GobalData.g_ledcomm.YQ_Network_SetMacAddress(handle_a, 15, ref returnvalue, mac_info);
                 if (!bool_ret || returnvalue.r_status != 0)
                 {
                     showinfo = string.Format(formatstr, msg + strerr);
@@ -727,7 +727,7 @@ namespace ValneFen
                 }
                 // The restart follows the MAC write. Mode 0 is passed here, unlike mode 2 in the
                 // FPGA update.
-                bool_ret = GobalData.g_ledcomm.YQ_App_Restart(handle_a, 15, out returnvalue, 0);
+                bool_ret = GobalData.g_ledcomm.YQ_App_Restart(handle_a, 15, ref returnvalue, 0);
                 if (!bool_ret || returnvalue.r_status != 0)
                 {
                     showinfo = string.Format(formatstr, msg + strerr);
@@ -811,7 +811,7 @@ namespace ValneFen
                 
                 GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref Send_result);
 
-                bool_ret = YB_LedUDP_Login(screensendinfo, out handle_a, out returnvalue, out ledCard_PingInfo, true, out szShowInfo);
+                bool_ret = YB_LedUDP_Login(screensendinfo, ref handle_a, ref returnvalue, ref ledCard_PingInfo, true, ref szShowInfo);
                 if (!bool_ret || returnvalue.r_status != 0)
                 {
                     Send_result.szShowInfo = szShowInfo;
@@ -823,7 +823,7 @@ namespace ValneFen
                 YQ_LedNet_Property_Info queryInfo = new YQ_LedNet_Property_Info();
                 // The property name "MAC" is passed as a literal. The answer comes back in
                 // queryInfo.propertyVal.
-                bool_ret = GobalData.g_ledcomm.YQ_Conf_QueryProperty(handle_a, 15, out returnvalue, "MAC", ref  queryInfo);
+                bool_ret = GobalData.g_ledcomm.YQ_Conf_QueryProperty(handle_a, 15, ref returnvalue, "MAC", ref  queryInfo);
                 if (!bool_ret || returnvalue.r_status != 0)
                 {
                     showinfo = string.Format(formatstr, msg + strerr);

@@ -271,7 +271,7 @@ namespace ValneFen
                     callback_CommShowNoticeMessage(IpAddr, showmsg);
                 }
                 YB_LedCard_PingInfo info = new YB_LedCard_PingInfo();
-                ret = m_LedShow_Comm.YB_LedCard_Ping(ref info, dwhand, 15);
+                ret = m_LedShow_Comm.YB_LedCard_Ping(out info, dwhand, 15);
                 if (!ret)
                 {
                     showmsg = string.Format(showmsgformat, "检测控制卡状态失败！");

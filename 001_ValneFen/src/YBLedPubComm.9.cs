@@ -206,7 +206,7 @@ namespace ValneFen
                 //Ping控制器
                 int ControllerType = 0;
                 YBLedShowCommCSharp.YB_LedCard_PingInfo card_info = new YBLedShowCommCSharp.YB_LedCard_PingInfo();
-                breturn = m_LedShow_Comm.YB_LedCard_Ping(ref card_info, clientfd, 15);
+                breturn = m_LedShow_Comm.YB_LedCard_Ping(out card_info, clientfd, 15);
                 if (!breturn)
                 {
                     error = GobalData.allcatalog.GetString("Ping control card failed!");
@@ -225,7 +225,7 @@ namespace ValneFen
                 }
 
                 YBLedShowCommCSharp.YB_Resource_DiskList disklistinfo = new YBLedShowCommCSharp.YB_Resource_DiskList();
-                breturn = m_LedShow_Comm.YB_Resource_QueryDiskList(ref disklistinfo, clientfd, 15);                
+                breturn = m_LedShow_Comm.YB_Resource_QueryDiskList(out disklistinfo, clientfd, 15);                
                 // A failed disk query returns false with error left empty.
                 if (!breturn)
                 {
@@ -444,7 +444,7 @@ namespace ValneFen
                 //Ping控制器
                 int ControllerType = 0;
                 YBLedShowCommCSharp.YB_LedCard_PingInfo card_info = new YBLedShowCommCSharp.YB_LedCard_PingInfo();
-                breturn = m_LedShow_Comm.YB_LedCard_Ping(ref card_info, clientfd, 15);
+                breturn = m_LedShow_Comm.YB_LedCard_Ping(out card_info, clientfd, 15);
                 if (!breturn)
                 {
                     error = GobalData.allcatalog.GetString("Ping control card failed!");
@@ -460,7 +460,7 @@ namespace ValneFen
                     return false;
                 }
                 
-                breturn = m_LedShow_Comm.YB_LedCard_QueryProperty(propertyname, clientfd, 15, ref propertyinfo);
+                breturn = m_LedShow_Comm.YB_LedCard_QueryProperty(propertyname, clientfd, 15, out propertyinfo);
                 if (!breturn)
                 {
                     error = GobalData.allcatalog.GetString("Check controller Attribute failed!");

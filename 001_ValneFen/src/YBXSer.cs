@@ -2465,7 +2465,7 @@ namespace ValneFen
             ushort acc_index = 0;
             int rxc_index = 0;
             //对应端口接收卡信息排列方式
-            if (txcportinfo.Connect == ValneFen.YBProgram.TRxc_Connect.Cool_Light_Connect) 
+            if (txcportinfo.Connect == ValneFen.YBProgram.TRxc_Connect.Standed_Connect) 
             { 
                 //循环行
                 for (ushort i = 1; i <= txcportinfo.RowCount; i++)

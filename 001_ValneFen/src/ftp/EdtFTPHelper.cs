@@ -2173,7 +2173,7 @@ namespace ValneFen.ftp
                 // Each control-card-type upload aborts any upload thread this instance is still
                 // running before starting a new one. The bulletin branch does not abort and
                 // overwrites the reference.
-                if (threadtype == LedCommThreadType.ControlCard) //控制卡类型
+                if (threadtype == LedCommThreadType.PlayProgram) //控制卡类型
                 {
                     if (_upload_Thread != null)
                     {
