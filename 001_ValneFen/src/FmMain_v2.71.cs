@@ -671,6 +671,7 @@ namespace ValneFen
             this.numUpDown_Clockpanel_hour_attri.Name = "numUpDown_Clockpanel_hour_attri";
             this.numUpDown_Clockpanel_hour_attri.Size = new System.Drawing.Size(30, 21);
             this.numUpDown_Clockpanel_hour_attri.TabIndex = 2;
+            this.numUpDown_Clockpanel_hour_attri.TextChanged += new System.EventHandler(this.numUpDown_Clockpanel_hour_attri_TextChanged);
             this.numUpDown_Clockpanel_hour_attri.ValueChanged += new System.EventHandler(this.numUpDown_Clockpanel_hour_attri_ValueChanged);
             this.numUpDown_Clockpanel_minute_attri.Location = new System.Drawing.Point(298, 114);
             this.numUpDown_Clockpanel_minute_attri.Maximum = new decimal(new int[] { 50, 0, 0, 0 });

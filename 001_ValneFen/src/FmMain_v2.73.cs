@@ -124,7 +124,7 @@ namespace ValneFen
                 YB_FmMain_Update_ProgramNode_Tag_Add_Panel(yb_scene_node.Parent, (YBScene)yb_scene_node.Tag, yb_audio);
                 g_YB_Program_TreeView.SelectedNode = yb_audio_node;
                 g_yb_program_saved = false;
-                YB_Update_Program_Changed(yb_audio_node);
+                YB_Update_Program_Changed_1(yb_audio_node);
             }
             catch (System.Exception ex)
             {

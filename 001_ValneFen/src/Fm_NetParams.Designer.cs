@@ -418,6 +418,7 @@ namespace ValneFen
             this.txtbox_ServerIP.Size = new System.Drawing.Size(128, 21);
             this.txtbox_ServerIP.TabIndex = 10;
             this.txtbox_ServerIP.Text = "192.168.2.100";
+            this.txtbox_ServerIP.Leave += new System.EventHandler(this.txtbox_ServerIP_Leave);
             // 
             // lbl_ServerPort
             // 
