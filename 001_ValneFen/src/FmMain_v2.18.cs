@@ -553,7 +553,7 @@ namespace ValneFen
                 g_Screen.soft_checked = 1;
                 g_Screen.soft_locked = 0;
 
-                g_Screen.soft_backcolor = g_YB_AppSoft_DesignForm_Param_Settins.YB_DesignForm_Param.YB_DesignForm_BackColor;
+                g_Screen.soft_backcolor = YBLedFormPubMethod.YB_Convert_Color_To_HexString(System.Drawing.Color.FromName(g_YB_AppSoft_DesignForm_Param_Settins.YB_DesignForm_Param.YB_DesignForm_BackColor));
                 g_Screen.soft_backimage_visable = g_YB_AppSoft_DesignForm_Param_Settins.YB_DesignForm_Param.YB_DesignForm_BackgroudImage_Visible;
 
                 g_Screen.soft_grid_color = g_YB_AppSoft_DesignForm_Param_Settins.YB_DesignForm_Param.YB_DesignForm_Grid_Color;

@@ -622,7 +622,7 @@ namespace ValneFen
             comboBox_Clockpanel_clockstyle.Items.Clear();
             imageList_ClockStyle.Images.Clear();
 
-            string img_path = AppDomain.CurrentDomain.BaseDirectory + @"image\clock\";
+            string img_path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "image", "clock") + Path.DirectorySeparatorChar;
             DirectoryInfo dir = new DirectoryInfo(img_path);
 
             // The loop count comes from the number of png files here, but names are built from the

@@ -360,6 +360,8 @@ namespace ValneFen
             // 
             this.imageList_lockico.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList_lockico.ImageStream")));
             this.imageList_lockico.TransparentColor = System.Drawing.Color.Magenta;
+            // FmMain_v2.resx carries no ImageStream (Mono cannot write one): 23 blank tree icons stand in.
+            for (int i = 0; i < 23; i++) this.imageList_lockico.Images.Add(new System.Drawing.Bitmap(16, 16));
             this.imageList_lockico.Images.SetKeyName(0, "1.bmp");
             this.imageList_lockico.Images.SetKeyName(1, "1.bmp");
             this.imageList_lockico.Images.SetKeyName(2, "61.png");

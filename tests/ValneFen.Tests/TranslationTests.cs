@@ -15,7 +15,7 @@ namespace ValneFen.Tests
         [Fact]
         public void MessagesComeFromTheCatalogOfTheUICulture()
         {
-            GettextResourceManager catalog = new GettextResourceManager();
+            GettextResourceManager catalog = GobalData.allcatalog;
             CultureInfo saved = Thread.CurrentThread.CurrentUICulture;
             try
             {
@@ -42,7 +42,7 @@ namespace ValneFen.Tests
         [Fact]
         public void LocalizeTranslatesAFormWithItsMenuAndRevertPutsItBack()
         {
-            GettextResourceManager catalog = new GettextResourceManager();
+            GettextResourceManager catalog = GobalData.allcatalog;
             ObjectPropertiesStore store = new ObjectPropertiesStore();
             CultureInfo saved = Thread.CurrentThread.CurrentUICulture;
             using (Form form = new Form { Text = "Connect" })
