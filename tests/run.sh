@@ -17,8 +17,10 @@ if [ -z "${DISPLAY:-}" ]; then
 fi
 bash "$root/tests/ftp-server.sh" "$LED_CARD_DIR" >"$out/ftp.log" 2>&1 & pids+=($!)
 sleep 1
-runner=$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
-mono "$runner" "$out/ValneFen.Tests.dll" -noshadow -xml "$out/results.xml" 2>&1 | tee "$out/results.txt"
+# The runner runs from the test output, so that the program's Application.StartupPath (where it
+# keeps its project, temp and log folders) is that folder.
+cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/* "$out/"
+mono "$out/xunit.console.exe" "$out/ValneFen.Tests.dll" -noshadow -xml "$out/results.xml" 2>&1 | tee "$out/results.txt"
 rc=${PIPESTATUS[0]}
 for p in "${pids[@]}"; do kill "$p" 2>/dev/null; done
 python3 - "$out/results.xml" <<'PY'
