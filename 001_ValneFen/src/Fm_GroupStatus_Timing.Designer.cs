@@ -87,6 +87,8 @@ namespace ValneFen
 			this.toolStripButton_Send_All_Faild.TextImageRelation = TextImageRelation.ImageAboveText;
 			this.toolStripButton_Send_All_Faild.Click += new EventHandler(this.toolStripButton_Send_All_Faild_Click);
 			this.imageList1.ImageStream = (ImageListStreamer)componentResourceManager.GetObject("imageList1.ImageStream");
+			// The .resx carries no ImageStream (Mono cannot write one): blank icons stand in.
+			for (int i = 0; i < 4; i++) this.imageList1.Images.Add(new System.Drawing.Bitmap(16, 16));
 			this.imageList1.TransparentColor = Color.Transparent;
 			this.imageList1.Images.SetKeyName(0, "16.bmp");
 			this.imageList1.Images.SetKeyName(1, "8.bmp");

@@ -99,6 +99,8 @@ namespace ValneFen
             // imageList1
             // 
             this.imageList1.ImageStream = (ImageListStreamer)resources.GetObject("imageList1.ImageStream");
+            // The .resx carries no ImageStream (Mono cannot write one): blank icons stand in.
+            for (int i = 0; i < 4; i++) this.imageList1.Images.Add(new System.Drawing.Bitmap(16, 16));
             this.imageList1.TransparentColor = Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "Group.png");
             this.imageList1.Images.SetKeyName(1, "Screen.bmp");

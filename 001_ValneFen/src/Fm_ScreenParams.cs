@@ -323,6 +323,8 @@ namespace ValneFen
             // imageList_lockico
             // 
             this.imageList_lockico.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList_lockico.ImageStream")));
+            // The .resx carries no ImageStream (Mono cannot write one): blank icons stand in.
+            for (int i = 0; i < 14; i++) this.imageList_lockico.Images.Add(new System.Drawing.Bitmap(16, 16));
             this.imageList_lockico.TransparentColor = System.Drawing.Color.Magenta;
             this.imageList_lockico.Images.SetKeyName(0, "Group.bmp");
             this.imageList_lockico.Images.SetKeyName(1, "Screen.bmp");

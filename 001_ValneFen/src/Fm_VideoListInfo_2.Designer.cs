@@ -76,6 +76,8 @@ namespace ValneFen
 			// imageList1
 			// 
 			this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+			// The .resx carries no ImageStream (Mono cannot write one): blank icons stand in.
+			for (int i = 0; i < 4; i++) this.imageList1.Images.Add(new System.Drawing.Bitmap(16, 16));
 			this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
 			this.imageList1.Images.SetKeyName(0, "16.bmp");
 			this.imageList1.Images.SetKeyName(1, "8.bmp");
