@@ -70,9 +70,9 @@ namespace ValneFen
             if (screen_xml_path != "")
             {
                 // Keeps the directory part: "C:\p\s.xml" gives "C:\p". With an empty string, no
-                // backslash, or a backslash only at index 0, the result is "" and the bulletin
+                // separator, or a separator only at index 0, the result is "" and the bulletin
                 // paths start at "\resource\...".
-                int index_ybpro = screen_xml_path.LastIndexOf('\\');
+                int index_ybpro = screen_xml_path.LastIndexOf(Path.DirectorySeparatorChar);
                 if (index_ybpro > 0)
                 {
                     str_Path = screen_xml_path.Substring(0, index_ybpro);
@@ -515,7 +515,7 @@ namespace ValneFen
                 FileInfo[] file_bulletins = dinfo.GetFiles("*.bull");
                 for (int i = 0; i < file_bulletins.Length; i++)
                 {
-                    if (!htNames.ContainsValue(file_bulletins[i].FullName))
+                    if (!htNames.ContainsKey(Path.GetFileNameWithoutExtension(file_bulletins[i].Name)))
                     {
                         file_bulletins[i].Delete();
                     }

@@ -84,8 +84,12 @@ namespace EnterpriseDT.Net.Ftp
 
         public bool Exists(string remoteFile) { return _client.FileExists(remoteFile); }
 
-        /// <summary>The names the server lists in remoteDirectory (NLST).</summary>
-        public string[] Dir(string remoteDirectory) { return _client.GetNameListing(remoteDirectory); }
+        /// <summary>The entries of remoteDirectory (NLST), each as a path under it, as the card's server answers (callers compare and delete them as paths).</summary>
+        public string[] Dir(string remoteDirectory)
+        {
+            string prefix = remoteDirectory == "" ? "" : remoteDirectory.TrimEnd('/') + "/";
+            return Array.ConvertAll(_client.GetNameListing(remoteDirectory), name => name.Contains("/") ? name : prefix + name);
+        }
 
         public FTPFile[] DirDetails(string remoteDirectory)
         {

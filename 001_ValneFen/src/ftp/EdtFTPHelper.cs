@@ -1558,6 +1558,7 @@ namespace ValneFen.ftp
                         string outputstr = ex.Message;
                         if (YBFTPUploadFileMessageNoticed != null) { YBFTPUploadFileMessageNoticed(_ftp_ip, outputstr); }
                     }
+                    YB_FTP_OverTag = true;
                     g_edtFtp.Quit();
                 }
                 else
@@ -2547,11 +2548,7 @@ namespace ValneFen.ftp
             {
                 try
                 {
-                    int start = path.LastIndexOf('/');
-                    string substr = path.Substring(start, path.Length - start);
-                    // substr is the last segment with its leading slash, so this test checks a
-                    // root-level folder of that name before creating the full path.
-                    if (!FTP_FolderExists(substr + '/', ftp))
+                    if (!FTP_FolderExists(path + '/', ftp))
                     {
                         ftp.MkDir(path + '/');
                     }
