@@ -36,10 +36,10 @@ namespace ValneFen.YBProgram
                 // held no groups.
                 return null;
             }
-            // The project folder is everything before the last backslash of the XML path. For
-            // example, "D:\\proj\\YBGroupInfo.Soft.Xml" gives "D:\\proj". A path with no backslash
+            // The project folder is everything before the last separator of the XML path. For
+            // example, "D:\\proj\\YBGroupInfo.Soft.Xml" gives "D:\\proj". A path with no separator
             // gives -1 here, and Substring then throws.
-            int index = yb_group_xml_path.LastIndexOf('\\');
+            int index = yb_group_xml_path.LastIndexOfAny(new char[] { '\\', '/' });
             string program_path = yb_group_xml_path.Substring(0,index);
 
             // The caller's document is filled in place through the ref parameter, so after this
@@ -666,6 +666,8 @@ namespace ValneFen.YBProgram
                                     tp[0].play_time = (uint)GobalData.gdata_YB_Program_Default_Value_Settings.play_time;
                                     tp[0].period_ontime = GobalData.gdata_YB_Program_Default_Value_Settings.period_ontime;
                                     tp[0].period_offtime = GobalData.gdata_YB_Program_Default_Value_Settings.period_offtime;
+                                    tp[0].aging_start_time = "";
+                                    tp[0].aging_stop_time = "";
                                     tn[0].Tag = tp[0];
                                     tn[0].Text = tp[0].soft_name;
                                     tn[0].ImageIndex = 2;
