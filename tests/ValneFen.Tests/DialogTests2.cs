@@ -1,0 +1,344 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using ValneFen.YBProgram;
+using Xunit;
+
+namespace ValneFen.Tests
+{
+    // The settings, FTP, user and video dialogs, each opened by the handler its menu item or button
+    // calls, answered the way a user would, with one mistake the dialog's code turns away.
+    [Collection("FmMain_v2")]
+    public class DialogTests2
+    {
+        private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+        private static T Get<T>(object form, string field)
+        {
+            return (T)form.GetType().GetField(field, Any).GetValue(form);
+        }
+
+        private static void Call(object target, string handler)
+        {
+            target.GetType().GetMethod(handler, Any).Invoke(target, new object[] { null, EventArgs.Empty });
+        }
+
+        private static void Click(Form form, string button)
+        {
+            Get<Button>(form, button).PerformClick();
+        }
+
+        private static Tuple<Type, Action<Form>> On<T>(Action<T> act) where T : Form
+        {
+            return Tuple.Create<Type, Action<Form>>(typeof(T), f => act((T)f));
+        }
+
+        // Runs open() while a timer answers each modal dialog that shows with the first act of its
+        // type (posted, so the dialog's own message boxes and nested dialogs are answered meanwhile;
+        // a dialog its act leaves open is closed); any other modal box is closed and its text kept.
+        // The dialogs are disposed here, while their owners live: Mono's finalizer of an owned form
+        // left to the end of the run lays out its disposed owner and fails.
+        private static List<string> Run(Action open, params Tuple<Type, Action<Form>>[] acts)
+        {
+            List<string> messages = new List<string>();
+            HashSet<Form> answered = new HashSet<Form>();
+            Exception error = null;
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !answered.Contains(f)).ToList())
+                    {
+                        answered.Add(f);
+                        Tuple<Type, Action<Form>> act = acts.FirstOrDefault(a => a.Item1.IsInstanceOfType(f));
+                        if (act == null)
+                        {
+                            FieldInfo text = f.GetType().GetField("msgbox_text", Any);
+                            messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                            f.Close();
+                            continue;
+                        }
+                        f.BeginInvoke((MethodInvoker)(() =>
+                        {
+                            try
+                            {
+                                act.Item2(f);
+                            }
+                            catch (Exception ex)
+                            {
+                                error = error ?? ex;
+                            }
+                            if (f.Visible && f.DialogResult == DialogResult.None)
+                            {
+                                f.Close();
+                            }
+                        }));
+                    }
+                };
+                timer.Start();
+                open();
+            }
+            foreach (Form f in answered)
+            {
+                f.Dispose();
+            }
+            if (error != null)
+            {
+                ExceptionDispatchInfo.Capture(error).Throw();
+            }
+            return messages;
+        }
+
+        private static void WaitFor(Func<bool> done)
+        {
+            for (int i = 0; i < 2000 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        // The main window on a fresh project, its screen pointed at the card on 127.0.0.1.
+        private static FmMain_v2 Open()
+        {
+            FmMain_v2 main = ProgramHost.OpenMainWindow();
+            ((YBScreen)ProgramHost.FindTree(main).Nodes[0].Nodes[0].Tag).ip = "127.0.0.1";
+            return main;
+        }
+
+        // Ticks given to the dialog land in the config and its file; OK with no tick changed saves
+        // nothing (the file, removed meanwhile, is not written again).
+        [Fact]
+        public void SensorSettingsSaveAChangedTickOnly()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = Open();
+                string config_file = GobalData.gdata_yb_appsoft_config_setting_xml_path;
+                bool before = GobalData.gdata_YB_AppSoft_Config_Settings.Sensor_Humidity;
+                Run(() => Call(main, "sensorsConfigurationToolStripMenuItem_Click"), On<Fm_SensorSettings>(f =>
+                {
+                    CheckBox humidity = Get<CheckBox>(f, "chkBox_humidity");
+                    humidity.Checked = !humidity.Checked;
+                    Click(f, "btn_ok");
+                }));
+                Assert.Equal(!before, GobalData.gdata_YB_AppSoft_Config_Settings.Sensor_Humidity);
+                Assert.Contains("<Sensor_Humidity>" + (!before).ToString().ToLower() + "</Sensor_Humidity>", File.ReadAllText(config_file));
+
+                File.Delete(config_file);
+                Fm_SensorSettings dialog = null;
+                Run(() => Call(main, "sensorsConfigurationToolStripMenuItem_Click"), On<Fm_SensorSettings>(f =>
+                {
+                    dialog = f;
+                    Click(f, "btn_ok");
+                }));
+                Assert.False(dialog.SensorStateChanged);
+                Assert.False(File.Exists(config_file));
+                main.Dispose();
+            });
+        }
+
+        // The FTP/TCP defaults typed in land in GobalData's FTP settings; an address that is no
+        // IPv4 address is refused with a message and the dialog stays for another.
+        [Fact]
+        public void LocalSettingsTakeTheTypedDefaultsAndRefuseABadAddress()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = Open();
+                DialogResult after_bad = DialogResult.OK;
+                List<string> messages = Run(() => Call(main, "localSettingsToolStripMenuItem_Click"), On<FmIPSet>(f =>
+                {
+                    Get<TextBox>(f, "txtBox_ip").Text = "abc";
+                    Click(f, "btn_ok");
+                    after_bad = f.DialogResult;
+                    Get<TextBox>(f, "txtBox_ip").Text = "127.0.0.1";
+                    Get<NumericUpDown>(f, "numUpDown_tcp_port").Value = 5006;
+                    Get<TextBox>(f, "txtBox_username").Text = "t14b";
+                    Click(f, "btn_ok");
+                }));
+                Assert.Equal(DialogResult.None, after_bad);
+                Assert.Equal(new[] { GobalData.allcatalog.GetString("The IP address information is invalid, please re-enter!") }, messages);
+                Assert.Equal("127.0.0.1", GobalData.gdata_YB_FTP_Default_Value_Settings.FTP_svrIp);
+                Assert.Equal(5006, GobalData.gdata_YB_FTP_Default_Value_Settings.TCP_port);
+                Assert.Equal("t14b", GobalData.gdata_YB_FTP_Default_Value_Settings.FTP_user);
+                main.Dispose();
+            });
+        }
+
+        // Send › FTP tool › settings: an empty address is refused ("IP can't be null!"); the values
+        // given are what the FTP tool then uses, kept in GobalData's FTP settings and their file.
+        [Fact]
+        public void FtpToolSettingsAreUsedAndSavedAndAnEmptyAddressIsRefused()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = Open();
+                string ftp_ip = null;
+                DialogResult after_empty = DialogResult.OK;
+                List<string> messages = Run(() => Call(main, "toolStripBtn_send_Click"),
+                    On<Fm_edtFtp>(f =>
+                    {
+                        Call(f, "ToolMenuItem_ftp_set_Click");
+                        ftp_ip = Get<string>(f, "_ftp_ip");
+                    }),
+                    On<Fm_Ftp_Settings>(f =>
+                    {
+                        f.Ftp_SvrIp = "";
+                        Click(f, "btn_ok");
+                        after_empty = f.DialogResult;
+                        f.Ftp_SvrIp = "127.0.0.2";
+                        f.Ftp_UserName = "t14b";
+                        Click(f, "btn_ok");
+                    }));
+                Assert.Equal(DialogResult.None, after_empty);
+                Assert.Equal(new[] { GobalData.allcatalog.GetString("IP can't be null!") }, messages);
+                Assert.Equal("127.0.0.2", ftp_ip);
+                Assert.Equal("t14b", GobalData.gdata_YB_FTP_Default_Value_Settings.FTP_user);
+                Assert.Contains("127.0.0.2", File.ReadAllText(GobalData.gdata_yb_appsoft_ftp_settings_xml_path));
+                main.Dispose();
+            });
+        }
+
+        // The FTP tool's download lists the card's FTP root and fetches the chosen file into the
+        // save folder; Download with nothing chosen only asks for a file.
+        [Fact]
+        public void FtpDownloadFetchesTheChosenCardFile()
+        {
+            string card = Environment.GetEnvironmentVariable("LED_CARD_DIR");
+            string name = "t14b_" + Guid.NewGuid().ToString("N") + ".txt";
+            File.WriteAllText(Path.Combine(card, name), "card file");
+            string save = Path.Combine(Path.GetTempPath(), "t14b_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(save);
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = Open();
+                List<string> messages = Run(() => Call(main, "toolStripBtn_send_Click"),
+                    On<Fm_edtFtp>(f => Call(f, "btn_download_Click")),
+                    On<Fm_FtpDownLoad>(f =>
+                    {
+                        Click(f, "btn_download");
+                        Get<TextBox>(f, "txtBox_save_path").Text = save;
+                        Get<ListBox>(f, "listBox_files").SelectedItem = name;
+                        Click(f, "btn_download");
+                    }));
+                Assert.Equal(new[] { GobalData.allcatalog.GetString("Please select an item!") }, messages);
+                Assert.Equal("card file", File.ReadAllText(Path.Combine(save, name)));
+                main.Dispose();
+            });
+        }
+
+        // Behind the password gate (the program's guest password), the VAN server address and port
+        // are saved in the config and its file; an address of two parts is refused.
+        [Fact]
+        public void VanServerConfigSavesAddressAndPortAndRefusesAShortAddress()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = Open();
+                List<string> messages = Run(() => Call(main, "vANSvrConfigurationToolStripMenuItem_Click"),
+                    On<Fm_Password>(f =>
+                    {
+                        Get<TextBox>(f, "txtbox_Password").Text = GobalData.USER_PASSWORD_GUEST;
+                        Click(f, "btn_OK");
+                    }),
+                    On<Fm_VanServerConfig>(f =>
+                    {
+                        Get<TextBox>(f, "txtBox_ip").Text = "1.2";
+                        Click(f, "btn_ok");
+                        Assert.Equal(DialogResult.None, f.DialogResult);
+                        Get<TextBox>(f, "txtBox_ip").Text = "127.0.0.1";
+                        Get<NumericUpDown>(f, "numUpDown_port").Value = 9000;
+                        Click(f, "btn_ok");
+                    }));
+                Assert.Equal(new[] { GobalData.allcatalog.GetString("The IP address information is invalid, please re-enter!") }, messages);
+                Assert.Equal("127.0.0.1", GobalData.gdata_YB_AppSoft_Config_Settings.Server_IP);
+                Assert.Equal(9000, GobalData.gdata_YB_AppSoft_Config_Settings.Server_Port);
+                Assert.Contains("<Server_Port>9000</Server_Port>", File.ReadAllText(GobalData.gdata_yb_appsoft_config_setting_xml_path));
+                main.Dispose();
+            });
+        }
+
+        // User management adds a user (a second password that differs is refused first), OK writes
+        // the user file, and the login then lets that user in with that password.
+        [Fact]
+        public void UserAddedInUserManagementCanLogIn()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = Open();
+                List<string> messages = Run(() => Call(main, "userManageToolStripMenuItem_Click"), On<Fm_SuperUser>(f =>
+                {
+                    Get<TextBox>(f, "txtBox_username").Text = "t14b";
+                    Get<TextBox>(f, "txtBox_password").Text = "pw1";
+                    Get<TextBox>(f, "txtBox_repassword").Text = "pw2";
+                    Click(f, "btn_add");
+                    Assert.Empty(Get<ListBox>(f, "listBox_users").Items);
+                    Get<TextBox>(f, "txtBox_repassword").Text = "pw1";
+                    Click(f, "btn_add");
+                    Click(f, "btn_ok");
+                }));
+                Assert.Equal(new[] { GobalData.allcatalog.GetString("The password is not the same!") }, messages);
+                string line = Assert.Single(File.ReadAllLines(GobalData.gdata_yb_appsoft_userinfo_file_path));
+                Assert.StartsWith("t14b=", line);
+                Assert.DoesNotContain("pw1", line);
+
+                DialogResult login_result = DialogResult.None;
+                Run(() => login_result = new Fm_Login(GobalData.gdata_yb_appsoft_userinfo_file_path).ShowDialog(), On<Fm_Login>(f =>
+                {
+                    Get<TextBox>(f, "txtBox_username").Text = "t14b";
+                    Get<TextBox>(f, "txtBox_password").Text = "pw1";
+                    Click(f, "btn_login");
+                }));
+                Assert.Equal(DialogResult.OK, login_result);
+                main.Dispose();
+            });
+        }
+
+        // Both video converters write the output through the encoder and count up to 100; Start
+        // with no source file only asks for one.
+        [Fact]
+        public void VideoConvertersWriteTheOutputAndAskForAMissingSource()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "t14b_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string src = Path.Combine(dir, "clip.avi");
+            File.WriteAllBytes(src, Enumerable.Range(0, 300000).Select(i => (byte)i).ToArray());
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = Open();
+                int simple_progress = 0;
+                List<string> messages = Run(() => Call(main, "simpleVideoConvertToolStripMenuItem_Click"), On<Fm_SimpleVideoConvert>(f =>
+                {
+                    Click(f, "btn_start_convert");
+                    Get<TextBox>(f, "txtBox_src").Text = src;
+                    Click(f, "btn_start_convert");
+                    WaitFor(() => Get<ProgressBar>(f, "progressBar_convert").Value == 100);
+                    simple_progress = Get<ProgressBar>(f, "progressBar_convert").Value;
+                }));
+                Assert.Equal(new[] { GobalData.allcatalog.GetString("Please select a video file!") }, messages);
+                Assert.Equal(100, simple_progress);
+                Assert.Equal(File.ReadAllBytes(src), File.ReadAllBytes(Path.Combine(dir, "clip_Convert.mp4")));
+
+                string dst = Path.Combine(dir, "clip_pro.mp4");
+                int progress = 0;
+                Run(() => Call(main, "videoConvertToolStripMenuItem_Click"), On<Fm_VideoConvert>(f =>
+                {
+                    Get<TextBox>(f, "txtBox_src").Text = src;
+                    Get<TextBox>(f, "txtBox_dst").Text = dst;
+                    Click(f, "btn_start_convert");
+                    WaitFor(() => Get<ProgressBar>(f, "progressBar_convert").Value == 100);
+                    progress = Get<ProgressBar>(f, "progressBar_convert").Value;
+                }));
+                Assert.Equal(100, progress);
+                Assert.Equal(File.ReadAllBytes(src), File.ReadAllBytes(dst));
+                main.Dispose();
+            });
+        }
+    }
+}
