@@ -1,0 +1,428 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using ValneFen.YBProgram;
+using Xunit;
+
+namespace ValneFen.Tests
+{
+    // The password, rename, please-wait, brightness, volume, logo, group and about dialogs, each
+    // opened by the handler its menu item or button calls on the default project (Screen-1 pointed
+    // at the card on 127.0.0.1), answered as a user would, with a mistake the dialog turns away.
+    [Collection("FmMain_v2")]
+    public class DialogTests
+    {
+        private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+        private static readonly string Card = Environment.GetEnvironmentVariable("LED_CARD_DIR") ?? "card";
+
+        private static T Get<T>(object form, string field)
+        {
+            return (T)form.GetType().GetField(field, Any).GetValue(form);
+        }
+
+        private static void Call(object target, string handler)
+        {
+            target.GetType().GetMethod(handler, Any).Invoke(target, new object[] { null, EventArgs.Empty });
+        }
+
+        private static void Click(Form form, string button)
+        {
+            Get<Button>(form, button).PerformClick();
+        }
+
+        private static Tuple<Type, Action<Form>> On<T>(Action<T> act) where T : Form
+        {
+            return Tuple.Create<Type, Action<Form>>(typeof(T), f => act((T)f));
+        }
+
+        // The framework's file dialog (its form's owner is the OpenFileDialog), answered with path.
+        private static readonly Tuple<Type, Action<Form>> FileAnswer = Tuple.Create<Type, Action<Form>>(
+            typeof(FileDialog).GetField("form", Any).FieldType, f =>
+            {
+                FileDialog dialog = (FileDialog)typeof(FileDialog).GetField("form", Any).FieldType.GetField("owner", Any).GetValue(f);
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = (string)f.Tag;
+                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(dialog, new object[] { null, EventArgs.Empty });
+            });
+
+        // Opens the main window with Screen-1 at 127.0.0.1, saved so the group dialogs read it from the
+        // project file, and selected; act gets the window and its tree.
+        private static void OnMain(Action<FmMain_v2, TreeView> act)
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = ProgramHost.OpenMainWindow();
+                TreeView tree = ProgramHost.FindTree(main);
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                YBScreen screen = (YBScreen)tree.SelectedNode.Tag;
+                screen.ip = screen.ftp_ip = screen.server_ip = "127.0.0.1";
+                main.GetType().GetMethod("FmMain_Save_Group_Node_Info", Any, null, Type.EmptyTypes, null).Invoke(main, null);
+                try
+                {
+                    act(main, tree);
+                }
+                finally
+                {
+                    main.Dispose();
+                }
+            });
+        }
+
+        // Runs open() while a timer answers each modal dialog that shows with the first act of its
+        // type (posted, so message boxes and nested dialogs are answered meanwhile; a dialog its act
+        // leaves open is closed); any other modal box is closed and its text kept. file is given to
+        // the file dialog. The dialogs are disposed afterwards.
+        private static List<string> Run(Action open, string file, params Tuple<Type, Action<Form>>[] acts)
+        {
+            List<string> messages = new List<string>();
+            HashSet<Form> answered = new HashSet<Form>();
+            Exception error = null;
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !answered.Contains(f)).ToList())
+                    {
+                        answered.Add(f);
+                        Tuple<Type, Action<Form>> act = acts.Concat(new[] { FileAnswer }).FirstOrDefault(a => a.Item1.IsInstanceOfType(f));
+                        if (act == null)
+                        {
+                            FieldInfo text = f.GetType().GetField("msgbox_text", Any);
+                            messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                            f.Close();
+                            continue;
+                        }
+                        f.Tag = f.Tag ?? file;
+                        f.BeginInvoke((MethodInvoker)(() =>
+                        {
+                            try
+                            {
+                                act.Item2(f);
+                            }
+                            catch (Exception ex)
+                            {
+                                error = error ?? ex;
+                            }
+                            if (f.Visible && f.DialogResult == DialogResult.None)
+                            {
+                                f.Close();
+                            }
+                        }));
+                    }
+                };
+                timer.Start();
+                open();
+            }
+            // Mono's finalizer of an undisposed dialog fails once its owner is gone.
+            foreach (Form f in answered)
+            {
+                f.Dispose();
+            }
+            if (error != null)
+            {
+                ExceptionDispatchInfo.Capture(error).Throw();
+            }
+            return messages;
+        }
+
+        private static bool WaitFor(Func<bool> done)
+        {
+            for (int i = 0; i < 2000 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return done();
+        }
+
+        private static string CardState(string key)
+        {
+            string path = Path.Combine(Card, ".state", key);
+            return File.Exists(path) ? File.ReadAllText(path).Trim('\0', '\n') : null;
+        }
+
+        // Drops a card setting, so that only this test's send can set it again.
+        private static void Forget(string key)
+        {
+            File.Delete(Path.Combine(Card, ".state", key));
+        }
+
+        // The group send's status window: left open until the card shows the result.
+        private static Tuple<Type, Action<Form>> StatusUntil(Func<bool> done)
+        {
+            return On<Fm_GroupStatus>(f => WaitFor(done));
+        }
+
+        // Setup › Display Screen: a wrong password is refused with a message, the gate stays open and
+        // its Cancel opens nothing; the admin password opens the screen settings in advanced mode
+        // (1), the guest password in plain mode (0).
+        [Fact]
+        public void PasswordGateOpensScreenSettingsAtTheLevelOfThePassword()
+        {
+            OnMain((main, tree) =>
+            {
+                bool stayed = false;
+                int opened = 0;
+                List<string> messages = Run(() => Call(main, "deviceToolStripMenuItem_Click"), null, On<Fm_Password>(p =>
+                {
+                    Get<TextBox>(p, "txtbox_Password").Text = "123";
+                    Click(p, "btn_OK");
+                    stayed = p.Visible;
+                    Click(p, "btn_Cancel");
+                }), On<Fm_ScreenParams>(d => opened++));
+                Assert.True(stayed);
+                Assert.Single(messages);
+                Assert.Equal(0, opened);
+
+                foreach (var level in new[] { Tuple.Create(GobalData.USER_PASSWORD_ADMIN, 1), Tuple.Create(GobalData.USER_PASSWORD_GUEST, 0) })
+                {
+                    int advance = -1;
+                    Run(() => Call(main, "deviceToolStripMenuItem_Click"), null, On<Fm_Password>(p =>
+                    {
+                        Get<TextBox>(p, "txtbox_Password").Text = level.Item1;
+                        Click(p, "btn_OK");
+                    }), On<Fm_ScreenParams>(d => advance = Get<int>(d, "m_nAdvance")));
+                    Assert.Equal(level.Item2, advance);
+                }
+            });
+        }
+
+        // Program › Rename: an empty name is refused with a message and the dialog stays; the name
+        // typed next becomes the program's name and its node's text.
+        [Fact]
+        public void RenameGivesTheProgramTheNewNameAndRefusesAnEmptyOne()
+        {
+            OnMain((main, tree) =>
+            {
+                TreeNode node = tree.Nodes[0].Nodes[0].Nodes[0];
+                tree.SelectedNode = node;
+                ValneFen.YBProgram.YBProgram program = (ValneFen.YBProgram.YBProgram)node.Tag;
+                string old_name = program.soft_name;
+                string name_after_empty = null;
+                List<string> messages = Run(() => Call(main, "FmMain_Rename_Program_Click"), null, On<FmRename>(f =>
+                {
+                    Get<TextBox>(f, "txtbox_Name").Text = " ";
+                    Click(f, "btn_OK");
+                    name_after_empty = f.Visible ? f.YB_Name : null;
+                    Get<TextBox>(f, "txtbox_Name").Text = "Morning";
+                    Click(f, "btn_OK");
+                }));
+                Assert.Single(messages);
+                Assert.Equal(old_name, name_after_empty);
+                Assert.Equal("Morning", program.soft_name);
+                Assert.Equal("Morning", node.Text);
+            });
+        }
+
+        // Audio area › Add audio: the file chosen is imported while the please-wait box shows over the
+        // disabled main window, which the handler closes and re-enables afterwards.
+        [Fact]
+        public void AudioImportShowsThePleaseWaitBoxUntilTheFileIsAdded()
+        {
+            OnMain((main, tree) =>
+            {
+                // An audio area of the program, as a project file brings it (the area menus add
+                // audio to scenes only).
+                TreeNode program_node = tree.Nodes[0].Nodes[0].Nodes[0];
+                YBAudio audio = new YBAudio { soft_name = "Audio-1", csGuid = Guid.NewGuid().ToString("N") };
+                TreeNode audio_node = new TreeNode(audio.soft_name) { Tag = audio };
+                program_node.Nodes.Add(audio_node);
+                main.GetType().GetMethod("YB_FmMain_Update_ProgramNode_Tag_Add_Panel", Any, null, new[] { typeof(TreeNode), typeof(object) }, null)
+                    .Invoke(main, new object[] { program_node, audio });
+                tree.SelectedNode = audio_node;
+                string file = Path.Combine(Path.GetTempPath(), "t14a_" + Guid.NewGuid().ToString("N") + ".mp3");
+                File.WriteAllBytes(file, new byte[64]);
+
+                bool box_during_import = false;
+                ListBox list = Get<ListBox>(main, "g_YB_FileList_ListBox_Audio");
+                list.SelectedIndexChanged += (s, e) => box_during_import |= !main.Enabled && Application.OpenForms.OfType<FmProgress>().Any(f => f.Visible);
+                Run(() => Call(main, "FmMain_ListBox_Audio_File_Add_Click"), file);
+
+                Assert.True(box_during_import);
+                Assert.Empty(Application.OpenForms.OfType<FmProgress>());
+                Assert.True(main.Enabled);
+                Assert.Equal(file, Assert.Single(audio.audio_unit).file);
+            });
+        }
+
+        // Toolbar Brightness: a manual level set up in the dialog is stored on the screen and sent to
+        // the card.
+        [Fact]
+        public void BrightnessDialogSendsTheManualLevelToTheCard()
+        {
+            OnMain((main, tree) =>
+            {
+                Forget("brightness");
+                YBScreen screen = (YBScreen)tree.SelectedNode.Tag;
+                Run(() => Call(main, "toolStripButton_Adjust_Brightness_Click"), null, On<Fm_BrightnessSingle>(f =>
+                {
+                    Get<RadioButton>(f, "radioButton_manual").Checked = true;
+                    Get<NumericUpDown>(f, "num_light_manual").Value = 9;
+                    Click(f, "btn_Setup");
+                }));
+                Assert.Equal(9, screen.light_manual);
+                Assert.True(WaitFor(() => CardState("brightness") == "9"), "brightness " + CardState("brightness"));
+            });
+        }
+
+        // Toolbar Volume: the volume window stays open beside the main window; Setup sends its volume
+        // to the card and a second click on the button closes it.
+        [Fact]
+        public void VolumeWindowSendsItsVolumeToTheCard()
+        {
+            OnMain((main, tree) =>
+            {
+                Forget("volume");
+                Call(main, "toolStripButton_Volume_Click");
+                Fm_SetVolume f = Application.OpenForms.OfType<Fm_SetVolume>().Single();
+                Get<TrackBar>(f, "trackBar_Volume").Value = 23;
+                Click(f, "btn_Setup");
+                Assert.True(WaitFor(() => CardState("volume") == "23"), "volume " + CardState("volume"));
+                Assert.Equal(23, ((YBScreen)tree.SelectedNode.Tag).volume);
+                Call(main, "toolStripButton_Volume_Click");
+                Assert.Empty(Application.OpenForms.OfType<Fm_SetVolume>());
+            });
+        }
+
+        // Settings › Logo: Settings with no picture chosen says so and sends nothing; with a picture
+        // chosen it writes logo.bon into the screen's share folder and uploads it to the card.
+        [Fact]
+        public void LogoSettingsWriteTheLogoFileAndSendIt()
+        {
+            OnMain((main, tree) =>
+            {
+                YBScreen screen = (YBScreen)tree.SelectedNode.Tag;
+                string picture = Path.Combine(Path.GetTempPath(), "t14a_" + Guid.NewGuid().ToString("N") + ".png");
+                using (Bitmap bmp = new Bitmap(16, 8))
+                {
+                    bmp.Save(picture);
+                }
+                string local = Path.Combine(Application.StartupPath, "temp", "sdproject", screen.csGuid, "onbonbx", "share", "logo.bon");
+                bool sent_without_file = true;
+                bool sent = false;
+                List<string> messages = Run(() => Call(main, "logoSettingsToolStripMenuItem_Click"), picture, On<Fm_Logo>(f =>
+                {
+                    Click(f, "btn_Settings");
+                    sent_without_file = File.Exists(local) || !Get<Button>(f, "btn_Settings").Enabled;
+                    Click(f, "btn_SelectFile");
+                    Click(f, "btn_Settings");
+                    sent = WaitFor(() => Get<Button>(f, "btn_Settings").Enabled);
+                }));
+                Assert.Single(messages);
+                Assert.False(sent_without_file);
+                Assert.True(sent);
+                Assert.Equal(File.ReadAllBytes(picture), File.ReadAllBytes(local));
+                Assert.Contains(Directory.GetFiles(Card, "logo.bon", SearchOption.AllDirectories),
+                    p => File.GetLastWriteTimeUtc(p) >= File.GetLastWriteTimeUtc(local).AddSeconds(-1));
+            });
+        }
+
+        // Group › Volume: Cancel sends nothing; OK takes the volume, the screens ticked in the screen
+        // list get it through the group status window.
+        [Fact]
+        public void GroupVolumeGoesToTheTickedScreens()
+        {
+            OnMain((main, tree) =>
+            {
+                Forget("volume");
+                bool asked_screens = false;
+                Run(() => Call(main, "groupVolumeToolStripMenuItem_Click"), null,
+                    On<Fm_Group_SetVolume>(f => Click(f, "btn_Cancel")), On<Fm_Screen>(f => asked_screens = true));
+                Assert.False(asked_screens);
+
+                Run(() => Call(main, "groupVolumeToolStripMenuItem_Click"), null, On<Fm_Group_SetVolume>(f =>
+                {
+                    Get<TrackBar>(f, "trackBar_Volume").Value = 37;
+                    Click(f, "btn_OK");
+                }), On<Fm_Screen>(f =>
+                {
+                    Get<TreeView>(f, "treeView_group_screen").Nodes[0].Nodes[0].StateImageIndex = 2;
+                    Click(f, "btn_Enter");
+                }), StatusUntil(() => CardState("volume") == "37"));
+                Assert.Equal("37", CardState("volume"));
+            });
+        }
+
+        // Group › Brightness: Setup with no screen ticked says so; with Screen-1 ticked the level set
+        // up in the brightness dialog reaches the card through the group status window.
+        [Fact]
+        public void GroupBrightnessGoesToTheTickedScreens()
+        {
+            OnMain((main, tree) =>
+            {
+                Forget("brightness");
+                List<string> messages = Run(() => Call(main, "brightnessToolStripMenuItem_Click"), null, On<Fm_Setup_Bright>(f =>
+                {
+                    Click(f, "btn_Setup");
+                    Get<ListView>(f, "listView_Screen").Items[0].Checked = true;
+                    Click(f, "btn_Setup");
+                }), On<Fm_BrightnessSingle>(f =>
+                {
+                    Get<RadioButton>(f, "radioButton_manual").Checked = true;
+                    Get<NumericUpDown>(f, "num_light_manual").Value = 11;
+                    Click(f, "btn_Setup");
+                }), StatusUntil(() => CardState("brightness") == "11"));
+                Assert.Single(messages);
+                Assert.Equal("11", CardState("brightness"));
+            });
+        }
+
+        // Group › Screen switch: Setup with no screen ticked says so; with Screen-1 ticked the on/off
+        // window set up is stored on the screen in the project file, written to screen_switch.sch
+        // and uploaded to the card.
+        [Fact]
+        public void GroupScreenSwitchStoresTheScheduleAndSendsIt()
+        {
+            OnMain((main, tree) =>
+            {
+                string project = Path.Combine(Application.StartupPath, "project", GobalData.gdata_YB_AppSoft_Config_Settings.ProjectName);
+                string schedule = Path.Combine(project, "resource", "schedules", "screen_switch.sch");
+                Func<string[]> on_card = () => Directory.GetFiles(Card, "screen_switch.sch", SearchOption.AllDirectories);
+                DateTime start = DateTime.UtcNow.AddSeconds(-1);
+                List<string> messages = Run(() => Call(main, "screenSwitchToolStripMenuItem_Click"), null, On<Fm_Setup_Display>(f =>
+                {
+                    Click(f, "btn_Setup");
+                    Get<ListView>(f, "listView_Screen").Items[0].Checked = true;
+                    Click(f, "btn_Setup");
+                }), On<Fm_DisplaySingle>(f =>
+                {
+                    Get<RadioButton>(f, "radioButton_setup").Checked = true;
+                    Get<CheckBox>(f, "chkBox_time_1").Checked = true;
+                    Get<DateTimePicker>(f, "dateTimePicker_time_1_start").Value = DateTime.Today.AddHours(7);
+                    Get<DateTimePicker>(f, "dateTimePicker_time_1_end").Value = DateTime.Today.AddHours(21);
+                    Click(f, "btn_light_timing_setup");
+                }), StatusUntil(() => on_card().Any(p => File.GetLastWriteTimeUtc(p) >= start)));
+                Assert.Single(messages);
+                string xml = File.ReadAllText(Path.Combine(project, "soft_program.xml"));
+                Assert.Contains("\"07:00:00\"", xml);
+                Assert.Contains("\"21:00:00\"", xml);
+                Assert.Contains("07:00:00", File.ReadAllText(schedule));
+                Assert.Contains(on_card(), p => File.GetLastWriteTimeUtc(p) >= start);
+                Assert.True(((YBScreen)tree.SelectedNode.Tag).display_enable_time_1);
+            });
+        }
+
+        // Help › About: the box shows the program's name and version.
+        [Fact]
+        public void AboutBoxShowsTheNameAndVersion()
+        {
+            OnMain((main, tree) =>
+            {
+                string name = null, version = null;
+                Run(() => Call(main, "aboutToolStripMenuItem_Click"), null, On<Fm_AboutBox>(f =>
+                {
+                    name = Get<Label>(f, "lab_ProductName").Text;
+                    version = Get<Label>(f, "lab_Version").Text;
+                }));
+                AssemblyName program = typeof(FmMain_v2).Assembly.GetName();
+                Assert.Equal(program.Name, name);
+                Assert.Contains(program.Version.ToString(), version);
+            });
+        }
+    }
+}
