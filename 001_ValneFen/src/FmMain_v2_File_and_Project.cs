@@ -108,15 +108,15 @@ namespace ValneFen
                     // Takes the folder holding the chosen xml as the project name, e.g.
                     // C:\app\project\demo\soft_program.xml gives "demo" and the path
                     // C:\app\project\.
-                    int index1 = file.LastIndexOf('\\');
-                    // A path with only one backslash makes index1 - 1 point before it and then the
+                    int index1 = file.LastIndexOf(Path.DirectorySeparatorChar);
+                    // A path with only one separator makes index1 - 1 point before it and then the
                     // search fails, which lands in the catch below.
-                    int index2 = file.LastIndexOf('\\', index1 - 1);
+                    int index2 = file.LastIndexOf(Path.DirectorySeparatorChar, index1 - 1);
                     String projectname = openfiledialog.FileName.Substring(index2 + 1, index1 - index2 - 1);
                     String pathname = openfiledialog.FileName.Substring(0, index2 + 1);
                     // Projects open only from folders that sit directly in the project directory,
-                    // compared by exact string including the trailing backslash.
-                    if (pathname == g_yb_appsoft_project_path)
+                    // compared as strings (either separator) including the trailing one.
+                    if (pathname.Replace('\\', '/') == g_yb_appsoft_project_path.Replace('\\', '/'))
                     {
                         if (File.Exists(file))
                         {
@@ -252,7 +252,7 @@ namespace ValneFen
                 {
                     YB_Clear_Preview_CsGuid();
                     String file = f.SelectedPath;
-                    int index = file.LastIndexOf('\\');
+                    int index = file.LastIndexOf(Path.DirectorySeparatorChar);
                     String selectfolder = file.Substring(index + 1);
 
                     String projectxmlpath = file + "\\soft_program.xml";

@@ -458,7 +458,7 @@ namespace ValneFen.YBProgram
         public static string YB_Soft_Screen_Y = "Screen_Y";
         public static string YB_Soft_Screen_ZoomTimes = "Screen_ZoomTimes";
         public static string YB_Soft_TimePanel_CsGuid = "TimePanel_CsGuid";
-        public static string YB_Soft_TimePanel_Name = "TimePanel_Name";
+        public static string YB_Soft_TimePanel_Name = "name";
         public static string YB_Soft_Video_CsGuid = "Video_CsGuid";
         public static string YB_Soft_Video_Name = "Video_Name";
         public static string YB_Soft_Video_Unit_CsGuid = "Video_Unit_CsGuid";

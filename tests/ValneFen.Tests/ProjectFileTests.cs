@@ -1,0 +1,342 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ValneFen.YBProgram;
+using Xunit;
+
+namespace ValneFen.Tests
+{
+    // The File/project jobs (new, open, save, save as, "Create…" package, import/export of the
+    // project and of the screen parameters, the toolbar "New" play file), each from the handler its
+    // menu item or button calls. File > Quit is not run: it ends the process (Process.Kill).
+    [Collection("FmMain_v2")]
+    public class ProjectFileTests
+    {
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        private static void Call(object target, string handler)
+        {
+            target.GetType().GetMethod(handler, Private).Invoke(target, new object[] { null, EventArgs.Empty });
+        }
+
+        private static bool WaitFor(Func<bool> done)
+        {
+            for (int i = 0; i < 2000 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return done();
+        }
+
+        private static string Unique(string name)
+        {
+            return Path.Combine(Path.GetTempPath(), "tB_" + name + "_" + Guid.NewGuid().ToString("N"));
+        }
+
+        // Answers the next file or folder dialog with path (Mono shows them as CommonDialog's form)
+        // and every message box with its first button (Yes / OK), keeping the boxes' text (Mono's
+        // message box draws it, so it is read from its field). A file dialog is answered a few
+        // ticks late: Mono's thumbnail thread for the images of the shown folder deadlocks the
+        // dialog's close while it runs, so it is stopped first.
+        private static System.Windows.Forms.Timer Answer(string path, List<string> messages)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            HashSet<Form> done = new HashSet<Form>();
+            Dictionary<Form, int> ticks = new Dictionary<Form, int>();
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !done.Contains(f)).ToList())
+                {
+                    FieldInfo owner_field = f.GetType().GetField("owner", Private);
+                    object owner = owner_field == null ? null : owner_field.GetValue(f);
+                    if (owner is FolderBrowserDialog)
+                    {
+                        done.Add(f);
+                        ((FolderBrowserDialog)owner).SelectedPath = path;
+                        f.DialogResult = DialogResult.OK;
+                    }
+                    else if (owner is FileDialog)
+                    {
+                        object view = typeof(FileDialog).GetField("mwfFileView", Private).GetValue(owner);
+                        object thumbs = view.GetType().GetField("thumbCreator", Private).GetValue(view);
+                        if (thumbs != null)
+                        {
+                            thumbs.GetType().GetField("stopped", Private).SetValue(thumbs, true);
+                        }
+                        ticks[f] = ticks.ContainsKey(f) ? ticks[f] + 1 : 1;
+                        if (ticks[f] > 3)
+                        {
+                            done.Add(f);
+                            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(owner)).Text = path;
+                            Button ok = (Button)typeof(FileDialog).GetField("openSaveButton", Private).GetValue(owner);
+                            f.BeginInvoke(new MethodInvoker(ok.PerformClick));
+                        }
+                    }
+                    else if (!(f is FmMain_v2))
+                    {
+                        done.Add(f);
+                        FieldInfo text = f.GetType().GetField("msgbox_text", Private);
+                        messages.Add(text != null ? (string)text.GetValue(f) : string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
+                        Button first = f.Controls.OfType<Button>().OrderBy(b => b.Left).FirstOrDefault();
+                        if (first != null)
+                        {
+                            f.BeginInvoke(new MethodInvoker(first.PerformClick));
+                        }
+                        else
+                        {
+                            f.Close();
+                        }
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        private static FmMain_v2 Open(out TreeView tree)
+        {
+            FmMain_v2 main = ProgramHost.OpenMainWindow();
+            tree = ProgramHost.FindTree(main);
+            tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0];
+            return main;
+        }
+
+        // The text of every XML file of a project folder (soft_program.xml and programlist/*.xml).
+        private static string Xml(string folder)
+        {
+            return string.Concat(Directory.GetFiles(folder, "*.xml", SearchOption.AllDirectories).Select(File.ReadAllText));
+        }
+
+        private static string ProjectPath()
+        {
+            return Path.Combine(Application.StartupPath, "project", GobalData.gdata_YB_AppSoft_Config_Settings.ProjectName);
+        }
+
+        // Save writes the added area into soft_program.xml; Save As copies the project into a new
+        // folder of the project directory; File > Open of that copy in a fresh window brings the
+        // area back into the tree.
+        [Fact]
+        public void SavedAreaComesBackWhenTheSavedAsProjectIsOpenedInAFreshWindow()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                TreeView tree;
+                FmMain_v2 main = Open(out tree);
+                TreeNode program = tree.SelectedNode;
+                Call(main, "FmMain_Add_TimePanel_Click");
+                string area = ((YBTimePanel)program.Nodes[0].Tag).csGuid;
+                Call(main, "toolStripButton_Save_Click");
+                Assert.Contains(area, Xml(ProjectPath()));
+
+                string copy = Path.Combine(Application.StartupPath, "project", "tB" + Guid.NewGuid().ToString("N"));
+
+                var messages = new List<string>();
+                using (Answer(copy, messages))
+                {
+                    Call(main, "programFileSaveAsToolStripMenuItem_Click");
+                }
+                Assert.True(Directory.Exists(copy), string.Join("|", messages));
+                Assert.Contains(area, Xml(copy));
+                main.Dispose();
+
+                main = Open(out tree);
+                using (Answer(Path.Combine(copy, "soft_program.xml"), messages))
+                {
+                    Call(main, "openProgramFileToolStripMenuItem_Click");
+                }
+                tree = ProgramHost.FindTree(main);
+                Assert.True(tree != null, string.Join("|", messages));
+                Assert.Equal(area, ((YBTimePanel)tree.Nodes[0].Nodes[0].Nodes[0].Nodes[0].Tag).csGuid);
+                main.Dispose();
+                Directory.Delete(copy, true);
+            });
+        }
+
+        // File > Open refuses a project file that does not sit in a folder of the project
+        // directory: it says so and reloads the current project, the area included.
+        [Fact]
+        public void OpenRefusesAProjectOutsideTheProjectDirectoryAndKeepsTheCurrentOne()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                TreeView tree;
+                FmMain_v2 main = Open(out tree);
+                TreeNode program = tree.SelectedNode;
+                Call(main, "FmMain_Add_TimePanel_Click");
+                string area = ((YBTimePanel)program.Nodes[0].Tag).csGuid;
+                Call(main, "saveToolStripMenuItem_Click");
+                string outside = Unique("outside");
+                Directory.CreateDirectory(outside);
+                File.Copy(Path.Combine(ProjectPath(), "soft_program.xml"), Path.Combine(outside, "soft_program.xml"));
+                var messages = new List<string>();
+                using (Answer(Path.Combine(outside, "soft_program.xml"), messages))
+                {
+                    Call(main, "toolStripButton_Open_Click");
+                }
+                Assert.Contains(messages, m => m.Contains(Path.Combine(Application.StartupPath, "project")));
+                Assert.Equal(area, ((YBTimePanel)tree.Nodes[0].Nodes[0].Nodes[0].Nodes[0].Tag).csGuid);
+                main.Dispose();
+            });
+        }
+
+        // File > New Program file, answered Yes: the project is saved with its area, the tree holds
+        // only a new empty group and the new project's folder (prj_<n+1>) is made.
+        [Fact]
+        public void NewProjectSavesTheOldOneAndStartsAnEmptyGroup()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                TreeView tree;
+                FmMain_v2 main = Open(out tree);
+                TreeNode program = tree.SelectedNode;
+                Call(main, "FmMain_Add_TimePanel_Click");
+                string area = ((YBTimePanel)program.Nodes[0].Tag).csGuid;
+                string old_project = ProjectPath();
+                string new_project = Path.Combine(Application.StartupPath, "project", "prj_" + (Directory.GetDirectories(Path.Combine(Application.StartupPath, "project"), "prj_*").Length + 1));
+                var messages = new List<string>();
+                using (Answer(null, messages))
+                {
+                    Call(main, "newToolStripMenuItem_Click");
+                }
+                Assert.Contains(area, Xml(old_project));
+                TreeNode group = Assert.Single(tree.Nodes.Cast<TreeNode>());
+                Assert.IsType<YBGroup>(group.Tag);
+                Assert.Empty(group.Nodes);
+                Assert.True(Directory.Exists(Path.Combine(new_project, "programlist")), string.Join("|", messages));
+                main.Dispose();
+                Directory.Delete(new_project, true);
+            });
+        }
+
+        // File > Create…: after a save, the package folder holds onbonbx/lists/playlist_1.xml
+        // naming the program's program.xml, the program's folders and the md5 list. (The handler
+        // writes no program.xml itself.)
+        [Fact]
+        public void CreateWritesThePlayPackageOfTheSavedProject()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                TreeView tree;
+                FmMain_v2 main = Open(out tree);
+                TreeNode program = tree.SelectedNode;
+                Call(main, "FmMain_Add_TimePanel_Click");
+                Call(main, "saveToolStripMenuItem_Click");
+                string package = Unique("pkg");
+                var messages = new List<string>();
+                using (Answer(package, messages))
+                {
+                    Call(main, "createToolStripMenuItem_Click");
+                }
+                string onbonbx = Path.Combine(package, "onbonbx");
+                Assert.True(File.Exists(Path.Combine(onbonbx, "lists", "playlist_1.xml")), string.Join("|", messages));
+                Assert.Contains("/programs/program_0/program.xml", File.ReadAllText(Path.Combine(onbonbx, "lists", "playlist_1.xml")));
+                Assert.True(Directory.Exists(Path.Combine(onbonbx, "programs", "program_0", "pics")));
+                Assert.True(File.Exists(Path.Combine(onbonbx, "programs", "md5checklist.txt")));
+                main.Dispose();
+            });
+        }
+
+        // File > Export project file writes the project (with its area) into the chosen folder on
+        // the worker; File > Import project file of that folder, in a fresh window, copies it into
+        // the project directory under the folder's name and shows it in the tree.
+        [Fact]
+        public void ExportedProjectImportsBackIntoAFreshWindow()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                TreeView tree;
+                FmMain_v2 main = Open(out tree);
+                TreeNode program = tree.SelectedNode;
+                Call(main, "FmMain_Add_TimePanel_Click");
+                string area = ((YBTimePanel)program.Nodes[0].Tag).csGuid;
+                string export = Unique("export");
+                var messages = new List<string>();
+                using (Answer(export, messages))
+                {
+                    Call(main, "exportToolStripMenuItem_Click");
+                    Assert.True(WaitFor(() => Directory.Exists(export) && Xml(export).Contains(area)), string.Join("|", messages));
+                }
+                main.Dispose();
+
+                main = Open(out tree);
+                using (Answer(export, messages))
+                {
+                    Call(main, "importToolStripMenuItem_Click");
+                    Assert.True(WaitFor(() => tree.Nodes.Count > 0 && tree.Nodes[0].Nodes.Count > 0 && tree.Nodes[0].Nodes[0].Nodes.Count > 0
+                        && tree.Nodes[0].Nodes[0].Nodes[0].Nodes.Count > 0), string.Join("|", messages));
+                }
+                Assert.Equal(area, ((YBTimePanel)tree.Nodes[0].Nodes[0].Nodes[0].Nodes[0].Tag).csGuid);
+                string imported = Path.Combine(Application.StartupPath, "project", Path.GetFileName(export));
+                Assert.Contains(area, Xml(imported));
+                main.Dispose();
+                Directory.Delete(imported, true);
+            });
+        }
+
+        // File > Export screen parameter writes the saved screens (no programs) into the chosen
+        // folder; File > Import screen parameter of it replaces the project: the same screen
+        // comes back, its program and area gone (the tree gives it a new empty program).
+        [Fact]
+        public void ScreenParametersExportAndImportBackTheScreenWithoutItsPrograms()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                TreeView tree;
+                FmMain_v2 main = Open(out tree);
+                TreeNode program = tree.SelectedNode;
+                string screen = ((YBScreen)program.Parent.Tag).csGuid;
+                string old_program = ((ValneFen.YBProgram.YBProgram)program.Tag).csGuid;
+                Call(main, "FmMain_Add_TimePanel_Click");
+                Call(main, "saveToolStripMenuItem_Click");
+                string export = Unique("params");
+                var messages = new List<string>();
+                using (Answer(export, messages))
+                {
+                    Call(main, "exportingScreenParameterToolStripMenuItem_Click");
+                    Assert.True(WaitFor(() => File.Exists(Path.Combine(export, "soft_program.xml"))), string.Join("|", messages));
+                }
+                Assert.Contains(screen, File.ReadAllText(Path.Combine(export, "soft_program.xml")));
+
+                using (Answer(export, messages))
+                {
+                    Call(main, "importingScreenParameterToolStripMenuItem_Click");
+                    Assert.True(WaitFor(() => tree.Nodes.Count == 1 && tree.Nodes[0].Nodes.Count == 1 && tree.Nodes[0].Nodes[0].Nodes.Count == 1
+                        && ((ValneFen.YBProgram.YBProgram)tree.Nodes[0].Nodes[0].Nodes[0].Tag).csGuid != old_program), string.Join("|", messages));
+                }
+                Assert.Equal(screen, ((YBScreen)tree.Nodes[0].Nodes[0].Tag).csGuid);
+                Assert.Empty(tree.Nodes[0].Nodes[0].Nodes[0].Nodes);
+                main.Dispose();
+            });
+        }
+
+        // Toolbar "New" on a program node, confirmed: the screen's programs are deleted and one new
+        // empty program takes their place.
+        [Fact]
+        public void RecreatePlayFileLeavesOneNewEmptyProgram()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                TreeView tree;
+                FmMain_v2 main = Open(out tree);
+                TreeNode screen = tree.SelectedNode.Parent;
+                string old_program = ((ValneFen.YBProgram.YBProgram)tree.SelectedNode.Tag).csGuid;
+                Call(main, "FmMain_Add_TimePanel_Click");
+                var messages = new List<string>();
+                tree.SelectedNode = screen.Nodes[0];
+                using (Answer(null, messages))
+                {
+                    Call(main, "toolStripButton_Create_Click");
+                }
+                TreeNode program = Assert.Single(screen.Nodes.Cast<TreeNode>());
+                Assert.NotEqual(old_program, Assert.IsType<ValneFen.YBProgram.YBProgram>(program.Tag).csGuid);
+                Assert.Empty(program.Nodes);
+                main.Dispose();
+            });
+        }
+    }
+}
