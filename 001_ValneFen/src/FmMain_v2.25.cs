@@ -514,7 +514,7 @@ namespace ValneFen
             string yb_project_name = "";
             if (g_yb_appsoft_project_program_path != "")
             {
-                int yb_last = g_yb_appsoft_project_program_path.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
+                int yb_last = g_yb_appsoft_project_program_path.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
                 yb_project_name = g_yb_appsoft_project_program_path.Substring(yb_last + 1);
             }           
             return yb_project_name;
@@ -734,7 +734,7 @@ namespace ValneFen
             TreeNode selectnode = g_YB_Program_TreeView.SelectedNode;
             if (selectnode != null)
             {
-                g_YB_Program_TreeView.Nodes.Remove(selectnode);
+                selectnode.Remove();
                 YBGroup group = (YBGroup)selectnode.Tag;
 
                 if (g_YB_Program_TreeView.Nodes.Count == 0) //判断 有没有group 没有的话 进行显示 
@@ -762,7 +762,7 @@ namespace ValneFen
                 screen.soft_checked = 0;
                 screen.soft_locked = 0;
 
-                screen.soft_backcolor = this.g_YB_AppSoft_DesignForm_Param_Settins.YB_DesignForm_Param.YB_DesignForm_BackColor;
+                screen.soft_backcolor = YBLedFormPubMethod.YB_Convert_Color_To_HexString(System.Drawing.Color.FromName(this.g_YB_AppSoft_DesignForm_Param_Settins.YB_DesignForm_Param.YB_DesignForm_BackColor));
                 screen.soft_backimage_visable = this.g_YB_AppSoft_DesignForm_Param_Settins.YB_DesignForm_Param.YB_DesignForm_BackgroudImage_Visible;
                 screen.soft_grid_color = this.g_YB_AppSoft_DesignForm_Param_Settins.YB_DesignForm_Param.YB_DesignForm_Grid_Color;
                 screen.soft_grid_visable = this.g_YB_AppSoft_DesignForm_Param_Settins.YB_DesignForm_Param.YB_DesignForm_Grid_Visable;
@@ -847,18 +847,18 @@ namespace ValneFen
             Hashtable ht = new Hashtable();
             for (int i = 0; i < count; i++)
             {
-                suffix = yb_screen_parent_node.Nodes[i].Text.Split('_')[1];
+                suffix = yb_screen_parent_node.Nodes[i].Text.Split('-')[1];
                 ht.Add(i, suffix);
             }
             for (int i = 0; i < count; i++)
             {
                 if (!ht.ContainsValue((i + 1).ToString()))
                 {
-                    name = GobalData.allcatalog.GetString("Screen") + "_" + (i + 1).ToString();
+                    name = GobalData.allcatalog.GetString("Screen") + "-" + (i + 1).ToString();
                     return name;
                 }
             }
-            name = GobalData.allcatalog.GetString("Screen") + "_" + (count + 1).ToString();
+            name = GobalData.allcatalog.GetString("Screen") + "-" + (count + 1).ToString();
             return name;
         }    
         #endregion

@@ -187,7 +187,7 @@ namespace ValneFen
             {
                 TreeNode node = g_YB_Program_TreeView.SelectedNode;
 
-                g_YB_Program_TreeView.Nodes.Remove(node);
+                node.Remove();
                 g_yb_program_saved = false;
             }
             catch (Exception ex)
@@ -209,7 +209,7 @@ namespace ValneFen
                     for (i = program_count - 1; i >= 0; i--)
                     {
                         TreeNode progradmNode = screenNode.Nodes[i];
-                        g_YB_Program_TreeView.Nodes.Remove(progradmNode);
+                        progradmNode.Remove();
                         yb_program = (YBProgram.YBProgram)progradmNode.Tag;
                         YB_FmMain_Delete_ScenePic(yb_program.csGuid);
                     }
@@ -235,7 +235,7 @@ namespace ValneFen
                         TreeNode progradmNode = screenNode.Nodes[i];
                         if (progradmNode.StateImageIndex == (int)TreeView_StateImageIndex_Constant.Selected)
                         {
-                            g_YB_Program_TreeView.Nodes.Remove(progradmNode);
+                            progradmNode.Remove();
                             int scene_count = progradmNode.Nodes.Count;
                             if (scene_count > 0)
                             {

@@ -286,7 +286,7 @@ namespace ValneFen
                 if (yb_enable)//状态解鎖
                 {
                     g_YB_Current_DesignForm.Enabled = true;
-                    g_YB_PropertyGrid.Enabled = true;
+                    if (g_YB_PropertyGrid != null) { g_YB_PropertyGrid.Enabled = true; }
                     g_YB_Program_TreeView.Enabled = true;
 
                     // The zoom, z-order and preview buttons follow the same lock so that a locked
@@ -322,7 +322,7 @@ namespace ValneFen
                 else //状态锁定
                 {
                     g_YB_Current_DesignForm.Enabled = false;
-                    g_YB_PropertyGrid.Enabled = false;
+                    if (g_YB_PropertyGrid != null) { g_YB_PropertyGrid.Enabled = false; }
                     g_YB_Program_TreeView.Enabled = false;
 
                     toolStripButton_zoom_fix_window.Enabled = false;
@@ -383,7 +383,7 @@ namespace ValneFen
             ValneFen.YBProgram.YBProgram del_yb_program= (ValneFen.YBProgram.YBProgram)SelectedNode.Tag;
             // The node leaves the tree before the picture is deleted. If the picture deletion
             // throws, the tree change stays and only the log records the failure.
-            g_YB_Program_TreeView.Nodes.Remove(SelectedNode);
+            SelectedNode.Remove();
             g_yb_program_saved = false;
 
             YB_FmMain_Delete_ScenePic(del_yb_program.csGuid);
@@ -404,7 +404,7 @@ namespace ValneFen
                 TreeNode SelectedNode = g_YB_Program_TreeView.SelectedNode;
                 // A removed TreeNode keeps its own Nodes collection, so its children can still be
                 // walked after removal.
-                g_YB_Program_TreeView.Nodes.Remove(SelectedNode);
+                SelectedNode.Remove();
                 g_yb_program_saved = false;
 
                 int nChildNodeNum = SelectedNode.Nodes.Count;   //它所包含的子节点数

@@ -46,7 +46,7 @@ namespace ValneFen
             {
                 TreeNode scene_node = g_YB_Program_TreeView.SelectedNode;
                 TreeNode program_node = scene_node.Parent;
-                g_YB_Program_TreeView.Nodes.Remove(scene_node);
+                scene_node.Remove();
                 YBProgram.YBScene yb_scene = (YBProgram.YBScene)scene_node.Tag;
                 YB_FmMain_Update_ProgramNode_Tag_Delete_Scene(program_node, yb_scene);
                 g_yb_program_saved = false;
@@ -329,6 +329,7 @@ namespace ValneFen
             System.IO.MemoryStream sm = Clipboard.GetAudioStream() as System.IO.MemoryStream;
             if (sm != null)
             {
+                sm.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 new_yb_scene = bf.Deserialize(sm) as YBProgram.YBScene;
             }

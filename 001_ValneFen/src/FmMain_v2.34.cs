@@ -201,7 +201,7 @@ namespace ValneFen
 
                 YB_FmMain_Delete_CustomerCtrl_Panel(temp_sensorpanel.csGuid);
 
-                this.g_YB_Program_TreeView.Nodes.Remove(selectTreeNode);
+                selectTreeNode.Remove();
 
                 selectTreeNode = this.g_YB_Program_TreeView.SelectedNode;
 
@@ -261,7 +261,7 @@ namespace ValneFen
 
                 YB_FmMain_Delete_CustomerCtrl_Panel(temp_picture.csGuid);
 
-                this.g_YB_Program_TreeView.Nodes.Remove(selectTreeNode);
+                selectTreeNode.Remove();
 
                 selectTreeNode = this.g_YB_Program_TreeView.SelectedNode;
 
@@ -294,7 +294,7 @@ namespace ValneFen
                 YB_Delete_Txs_Txf_File(temp_picture);
                 YB_FmMain_Delete_CustomerCtrl_Panel(temp_picture.csGuid);
 
-                this.g_YB_Program_TreeView.Nodes.Remove(selectTreeNode);
+                selectTreeNode.Remove();
 
                 selectTreeNode = this.g_YB_Program_TreeView.SelectedNode;
 

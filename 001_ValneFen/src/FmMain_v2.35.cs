@@ -156,6 +156,7 @@ namespace ValneFen
             MemoryStream ms = Clipboard.GetAudioStream() as MemoryStream;
             if (ms != null)
             {
+                ms.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 BinaryFormatter bf = new BinaryFormatter();
                 yb_picture = bf.Deserialize(ms) as ValneFen.YBProgram.YBPicture;
             }
@@ -170,7 +171,7 @@ namespace ValneFen
                 ValneFen.YBProgram.YBProgram temp_parent_program = (ValneFen.YBProgram.YBProgram)(temp_parent_treenode.Tag);
                 ValneFen.YBProgram.YBVideo temp_ybvideo = (ValneFen.YBProgram.YBVideo)(temp_delete_treenode.Tag);
                 YB_FmMain_Delete_CustomerCtrl_Panel(temp_ybvideo.csGuid);//从工作区删除
-                this.g_YB_Program_TreeView.Nodes.Remove(temp_delete_treenode);//从树形控件删除该节点
+                temp_delete_treenode.Remove();//从树形控件删除该节点
                 temp_delete_treenode = this.g_YB_Program_TreeView.SelectedNode;
                 if (temp_delete_treenode != null)
                 {
@@ -197,7 +198,7 @@ namespace ValneFen
                 ValneFen.YBProgram.YBScene temp_parent_scene = (ValneFen.YBProgram.YBScene)temp_parent_treenode.Tag;
                 ValneFen.YBProgram.YBVideo temp_ybvideo = (ValneFen.YBProgram.YBVideo)(temp_delete_treenode.Tag);
                 YB_FmMain_Delete_CustomerCtrl_Panel(temp_ybvideo.csGuid);//从工作区删除
-                this.g_YB_Program_TreeView.Nodes.Remove(temp_delete_treenode);//从树形控件删除该节点
+                temp_delete_treenode.Remove();//从树形控件删除该节点
                 temp_delete_treenode = this.g_YB_Program_TreeView.SelectedNode;
                 if (temp_delete_treenode != null)
                 {
@@ -470,6 +471,7 @@ namespace ValneFen
             MemoryStream ms = Clipboard.GetAudioStream() as MemoryStream;
             if (ms != null)
             {
+                ms.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 BinaryFormatter bf = new BinaryFormatter();
                 yb_video = bf.Deserialize(ms) as ValneFen.YBProgram.YBVideo;
             }
@@ -484,7 +486,7 @@ namespace ValneFen
                 TreeNode temp_parent_treenode = temp_delete_treenode.Parent;
                 ValneFen.YBProgram.YBProgram temp_parent_program = (ValneFen.YBProgram.YBProgram)(temp_parent_treenode.Tag);
                 ValneFen.YBProgram.YBAudio temp_ybAudio = (ValneFen.YBProgram.YBAudio)(temp_delete_treenode.Tag);
-                this.g_YB_Program_TreeView.Nodes.Remove(temp_delete_treenode);//从树形控件删除该节点
+                temp_delete_treenode.Remove();//从树形控件删除该节点
                 YB_FmMain_Update_ProgramNode_Tag_Delete_Panel(temp_parent_treenode, temp_ybAudio);//删除音频
                 this.g_yb_program_saved = false;
                 YB_Update_Program_Changed(temp_parent_treenode);
@@ -502,7 +504,7 @@ namespace ValneFen
                 TreeNode temp_parent_treenode = temp_delete_treenode.Parent;
                 ValneFen.YBProgram.YBScene temp_parent_scene = (ValneFen.YBProgram.YBScene)(temp_parent_treenode.Tag);
                 ValneFen.YBProgram.YBAudio temp_ybAudio = (ValneFen.YBProgram.YBAudio)(temp_delete_treenode.Tag);
-                this.g_YB_Program_TreeView.Nodes.Remove(temp_delete_treenode);//从树形控件删除该节点
+                temp_delete_treenode.Remove();//从树形控件删除该节点
                 YB_FmMain_Update_ProgramNode_Tag_Delete_Panel(temp_parent_treenode.Parent, temp_parent_scene, temp_ybAudio);//删除音频
                 this.g_yb_program_saved = false;
                 YB_Update_Program_Changed(temp_parent_treenode);
@@ -644,6 +646,7 @@ namespace ValneFen
             MemoryStream ms = Clipboard.GetAudioStream() as MemoryStream;
             if (ms != null)
             {
+                ms.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 BinaryFormatter bf = new BinaryFormatter();
                 yb_audio = bf.Deserialize(ms) as ValneFen.YBProgram.YBAudio;
             }
@@ -659,7 +662,7 @@ namespace ValneFen
                 ValneFen.YBProgram.YBProgram temp_parent_program = (ValneFen.YBProgram.YBProgram)(temp_parent_treenode.Tag);
                 ValneFen.YBProgram.YBClockPanel temp_clock_panel = (ValneFen.YBProgram.YBClockPanel)(temp_delete_treenode.Tag);
                 YB_FmMain_Delete_CustomerCtrl_Panel(temp_clock_panel.csGuid);//从工作区删除
-                this.g_YB_Program_TreeView.Nodes.Remove(temp_delete_treenode);//从树形控件删除该节点
+                temp_delete_treenode.Remove();//从树形控件删除该节点
                 temp_delete_treenode = this.g_YB_Program_TreeView.SelectedNode;
                 if (temp_delete_treenode != null)
                 {
@@ -686,7 +689,7 @@ namespace ValneFen
                 ValneFen.YBProgram.YBScene temp_parent_scene = (ValneFen.YBProgram.YBScene)temp_parent_treenode.Tag;
                 ValneFen.YBProgram.YBClockPanel temp_clock_panel = (ValneFen.YBProgram.YBClockPanel)(temp_delete_treenode.Tag);
                 YB_FmMain_Delete_CustomerCtrl_Panel(temp_clock_panel.csGuid);//从工作区删除
-                this.g_YB_Program_TreeView.Nodes.Remove(temp_delete_treenode);//从树形控件删除该节点
+                temp_delete_treenode.Remove();//从树形控件删除该节点
                 temp_delete_treenode = this.g_YB_Program_TreeView.SelectedNode;
                 if (temp_delete_treenode != null)
                 {

@@ -239,6 +239,7 @@ namespace ValneFen
             MemoryStream ms = Clipboard.GetAudioStream() as MemoryStream;
             if (ms != null)
             {
+                ms.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter deserializer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 ybclockpanel = deserializer.Deserialize(ms) as YBClockPanel;
             }
@@ -272,7 +273,7 @@ namespace ValneFen
                 YBProgram.YBProgram tr_program = (YBProgram.YBProgram)screen_tn.Tag;
                 YBLuarPanel tr_LuarPanel = (YBLuarPanel)program_tn.Tag;
                 YB_FmMain_Delete_CustomerCtrl_Panel(tr_LuarPanel.csGuid);
-                g_YB_Program_TreeView.Nodes.Remove(program_tn);
+                program_tn.Remove();
                 program_tn = g_YB_Program_TreeView.SelectedNode;
                 if (program_tn != null && program_tn.Parent.Tag is YBProgram.YBProgram)
                 {
@@ -415,6 +416,7 @@ namespace ValneFen
             MemoryStream ms = Clipboard.GetAudioStream() as MemoryStream;
             if (ms != null)
             {
+                ms.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter deserializer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 ybluarpanel = deserializer.Deserialize(ms) as YBLuarPanel;
             }
@@ -449,7 +451,7 @@ namespace ValneFen
                 YBProgram.YBProgram tr_program = (YBProgram.YBProgram)screen_tn.Tag;
                 YBTimePanel tr_TimePanel = (YBTimePanel)program_tn.Tag;
                 YB_FmMain_Delete_CustomerCtrl_Panel(tr_TimePanel.csGuid);
-                g_YB_Program_TreeView.Nodes.Remove(program_tn);
+                program_tn.Remove();
                 program_tn = g_YB_Program_TreeView.SelectedNode;
                 if (program_tn != null && program_tn.Parent.Tag is YBProgram.YBProgram)
                 {
@@ -476,7 +478,7 @@ namespace ValneFen
                 YBScene tr_scene = (YBScene)scene_tn.Tag;
                 YBTimePanel tr_TimePanel = (YBTimePanel)program_tn.Tag;
                 YB_FmMain_Delete_CustomerCtrl_Panel(tr_TimePanel.csGuid);
-                g_YB_Program_TreeView.Nodes.Remove(program_tn);
+                program_tn.Remove();
                 program_tn = g_YB_Program_TreeView.SelectedNode;
                 if (program_tn != null && program_tn.Parent.Tag is YBScene)
                 {
@@ -710,6 +712,7 @@ namespace ValneFen
             MemoryStream ms = Clipboard.GetAudioStream() as MemoryStream;
             if (ms != null)
             {
+                ms.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter deserializer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 ybtimepanel = deserializer.Deserialize(ms) as YBTimePanel;
             }

@@ -39,7 +39,7 @@ namespace ValneFen
                 YBProgram.YBCountDownPanel tmp_panel = (YBProgram.YBCountDownPanel)treenode.Tag;
 
                 YB_FmMain_Delete_CustomerCtrl_Panel(tmp_panel.csGuid);
-                g_YB_Program_TreeView.Nodes.Remove(treenode);
+                treenode.Remove();
 
                 treenode = g_YB_Program_TreeView.SelectedNode;
                 if (treenode != null)
@@ -74,7 +74,7 @@ namespace ValneFen
                 YBProgram.YBCountDownPanel tmp_panel = (YBProgram.YBCountDownPanel)treenode.Tag;
 
                 YB_FmMain_Delete_CustomerCtrl_Panel(tmp_panel.csGuid);
-                g_YB_Program_TreeView.Nodes.Remove(treenode);
+                treenode.Remove();
 
                 treenode = g_YB_Program_TreeView.SelectedNode;
                 if (treenode != null)
@@ -354,6 +354,7 @@ namespace ValneFen
             MemoryStream streammap = Clipboard.GetAudioStream() as MemoryStream;
             if (streammap != null)
             {
+                streammap.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 BinaryFormatter bf = new BinaryFormatter();
                 tmp_panel = bf.Deserialize(streammap) as YBProgram.YBCountDownPanel;
 
@@ -379,7 +380,7 @@ namespace ValneFen
                 YBProgram.YBFontPanel tmp_panel = (YBProgram.YBFontPanel)treenode.Tag;
 
                 YB_FmMain_Delete_CustomerCtrl_Panel(tmp_panel.csGuid);
-                g_YB_Program_TreeView.Nodes.Remove(treenode);
+                treenode.Remove();
 
                 treenode = g_YB_Program_TreeView.SelectedNode;
                 if (treenode != null)
