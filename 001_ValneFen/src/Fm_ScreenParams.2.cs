@@ -416,7 +416,8 @@ namespace ValneFen{
                             DeleteScreenProgramInfo(g_ybScreen, true, true);
                             YBScreenXmlTools.Delete_XmlElement_Screen(ref m_group_screen_xml, g_ybScreen);
                             YBScreenXmlTools.Save_Xml_SaveFile(m_group_screen_xml, g_yb_project_group_screen_xml_path);
-                            treeview_ScreenList.Nodes.Remove(tmp_node);
+                            // Removed from its group: Mono's top-level collection removes only its own nodes.
+                            tmp_node.Remove();
                         }
                     }
                     else
@@ -718,7 +719,7 @@ namespace ValneFen{
                 ybScreen.csGuid = YBLedFormPubMethod.YB_Create_New_Guid();
                 ybScreen.soft_checked = 1;
                 ybScreen.soft_locked = 0;
-                ybScreen.soft_backcolor = g_YB_AppSoft_DesignForm_Param_Settins.YB_DesignForm_Param.YB_DesignForm_BackColor;
+                ybScreen.soft_backcolor = YBLedFormPubMethod.YB_Convert_Color_To_HexString(Color.FromName(g_YB_AppSoft_DesignForm_Param_Settins.YB_DesignForm_Param.YB_DesignForm_BackColor));
                 ybScreen.soft_backimage_visable = g_YB_AppSoft_DesignForm_Param_Settins.YB_DesignForm_Param.YB_DesignForm_BackgroudImage_Visible;
                 ybScreen.soft_grid_color = g_YB_AppSoft_DesignForm_Param_Settins.YB_DesignForm_Param.YB_DesignForm_Grid_Color;
                 ybScreen.soft_grid_visable = g_YB_AppSoft_DesignForm_Param_Settins.YB_DesignForm_Param.YB_DesignForm_Grid_Visable;

@@ -442,7 +442,16 @@ int Conf_ForceSwitchScreen(unsigned h, int timeout_sec, return_type *ack, unsign
     return 1;
 }
 
-PLAIN(Conf_SystemReboot) PLAIN(Conf_SetBootLogo) PLAIN(Conf_SetBootPara) PLAIN(Conf_ReadControllerID)
+/* The screen's size becomes what a ping reports; the LCD size is not kept. */
+int Conf_SetBootPara(unsigned h, int timeout_sec, return_type *ack, short w, short hgt, short lcd_w, short lcd_h)
+{
+    BEGIN(h);
+    card_set_int("screen_width", w);
+    card_set_int("screen_height", hgt);
+    return 1;
+}
+
+PLAIN(Conf_SystemReboot) PLAIN(Conf_SetBootLogo) PLAIN(Conf_ReadControllerID)
 PLAIN(Conf_ReadCopyrightInfo) PLAIN(Conf_SetDispOptimizationOption) PLAIN(Conf_QueryControllerStatus)
 PLAIN(Conf_SetRelayStatus) PLAIN(Conf_QueryRelayStatus) PLAIN(Conf_ScreenCapture)
 PLAIN(Conf_RestoreFactorySettings) PLAIN(Conf_LockScreen) PLAIN(Conf_QuerySysVersionInfo)

@@ -13,7 +13,8 @@ namespace ValneFen.Settings
         public string ProjectName = "prj_1";
         public string SDCard_Root = "";
         public string Server_IP = "";
-        public int Server_Port = 0;
+        // The screens' default server port; Fm_NetServerConfig's port box takes 100-9999 only.
+        public int Server_Port = 8000;
         public int UDisk_Mode = 0;
         public bool LockState = false;
         public bool Sensor_Temperature = false;
