@@ -95,7 +95,7 @@ namespace ValneFen
         private string g_yb_appsoft_program_soft_xml_path = Application.StartupPath + "\\soft_program.xml";
         private string g_yb_appsoft_program_sdcard_xml_path = Application.StartupPath + "\\sdcard_program.xml";
         private string g_yb_appsoft_program_preview_pic_path = Application.StartupPath + "\\preview_pic\\";
-        private string g_yb_appsoft_project_path = Application.StartupPath + "\\project\\";
+        private string g_yb_appsoft_project_path = System.IO.Path.Combine(Application.StartupPath, "project") + System.IO.Path.DirectorySeparatorChar;
         private string g_yb_appsoft_project_program_path = "";
         private string g_yb_appsoft_project_program_play_list_xml_path = "";
         private string g_yb_appsoft_project_program_soft_xml_file = "";

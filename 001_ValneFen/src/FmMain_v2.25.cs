@@ -711,6 +711,7 @@ namespace ValneFen
             MemoryStream stream = Clipboard.GetAudioStream() as MemoryStream;//如果剪贴板中存放的不是 xptable7 中指定的has_table对象的话 则会出错
             if (stream != null)
             {
+                stream.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 BinaryFormatter formatter = new BinaryFormatter();
                 yb_group = formatter.Deserialize(stream) as YBGroup;
             }

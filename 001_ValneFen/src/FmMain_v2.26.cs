@@ -175,6 +175,7 @@ namespace ValneFen
             if (ob != null)
             {
                 MemoryStream stream = (MemoryStream)ob;
+                stream.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 BinaryFormatter formatter = new BinaryFormatter();
                 yb_screen = formatter.Deserialize(stream) as YBProgram.YBScreen;
             }

@@ -238,6 +238,7 @@ namespace ValneFen
             MemoryStream ms = Clipboard.GetAudioStream() as MemoryStream;
             if (ms != null)
             {
+                ms.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 BinaryFormatter formatter = new BinaryFormatter();
 
                 temp_sensorpanel = formatter.Deserialize(ms) as YBSensorPanel;

@@ -470,6 +470,7 @@ namespace ValneFen
             MemoryStream streammap = Clipboard.GetAudioStream() as MemoryStream;
             if (streammap != null)
             {
+                streammap.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 BinaryFormatter bf = new BinaryFormatter();
                 tmp_panel = bf.Deserialize(streammap) as YBProgram.YBFontPanel;
 

@@ -879,7 +879,7 @@ namespace ValneFen
         System.Drawing.Bitmap YB_FmMain_Get_Preview_Pic_By_CsGuid(string yb_csguid)
         {
             Bitmap yb_bitmap = null;
-            string str_preview_path = this.g_yb_appsoft_project_preview_pic_path + "\\" + yb_csguid+".bmp";
+            string str_preview_path = Path.Combine(this.g_yb_appsoft_project_preview_pic_path, yb_csguid + ".bmp");
             if (File.Exists(str_preview_path))
             {
                 // Image.FromFile keeps the preview file locked while the bitmap is alive, and the

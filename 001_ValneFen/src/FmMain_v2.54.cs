@@ -94,9 +94,9 @@ namespace ValneFen
         }
         private YBProgram.YBPicture YB_listBox_pic_Add_Picture_File(string yb_pic_file, YBProgram.YBPicture yb_picture)
         {
-            // Only the part after the last backslash is shown in the list box; a path with no
-            // backslash gives -1 here, and then the whole string is used.
-            int SplitFileStart = yb_pic_file.LastIndexOf('\\');
+            // Only the part after the last separator is shown in the list box; a path with no
+            // separator gives -1 here, and then the whole string is used.
+            int SplitFileStart = yb_pic_file.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
             string picShortFileName = yb_pic_file.Substring(SplitFileStart + 1);
             YBProgram.YBPicture _current_picture = yb_picture;
             if (_current_picture != null)

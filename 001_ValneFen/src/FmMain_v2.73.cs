@@ -54,7 +54,7 @@ namespace ValneFen
             YBObjectPreview.YBObjPreview.YB_Get_Object_Preview_Bitmap(yb_file, yb_width, yb_height, out yb_bmp, out yb_picinfo, false);
             if (yb_bmp != null)
             {
-                yb_bmp.Save(this.g_yb_appsoft_project_preview_pic_path + "\\" + yb_csGuid + ".bmp", ImageFormat.Bmp);
+                yb_bmp.Save(System.IO.Path.Combine(this.g_yb_appsoft_project_preview_pic_path, yb_csGuid + ".bmp"), ImageFormat.Bmp);
                 yb_bmp.Dispose();
             }
         }

@@ -81,6 +81,7 @@ namespace ValneFen
             MemoryStream t_ms = Clipboard.GetAudioStream() as MemoryStream;
             if (t_ms != null)
             {
+                t_ms.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 BinaryFormatter t_bf = new BinaryFormatter();
                 yb_program = t_bf.Deserialize(t_ms) as YBProgram.YBProgram;
             }

@@ -253,7 +253,7 @@ namespace ValneFen
 
             string tempstr = YB_Get_Video_Convert_Quality();
 
-            add_str = Path.GetDirectoryName(s) + "\\" + Path.GetFileNameWithoutExtension(s) + "_Convert_" + tempstr + extstr;
+            add_str = Path.Combine(Path.GetDirectoryName(s), Path.GetFileNameWithoutExtension(s) + "_Convert_" + tempstr + extstr);
             return add_str;
         }
 
