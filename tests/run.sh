@@ -17,13 +17,18 @@ if [ -z "${DISPLAY:-}" ]; then
 fi
 bash "$root/tests/ftp-server.sh" "$LED_CARD_DIR" >"$out/ftp.log" 2>&1 & pids+=($!)
 sleep 1
-# The runner runs from the test output, so that the program's Application.StartupPath (where it
-# keeps its project, temp and log folders) is that folder.
-cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/* "$out/"
-mono "$out/xunit.console.exe" "$out/ValneFen.Tests.dll" -noshadow -xml "$out/results.xml" 2>&1 | tee "$out/results.txt"
-rc=${PIPESTATUS[0]}
+# The tests run from a copy of the test output in a fresh folder, with the runner beside them, so
+# that the program's Application.StartupPath (its project, temp and log folders) is that folder;
+# its path has no '.', since the program refuses folder names with one.
+run=$(mktemp -d /tmp/valnefen_tests_XXXXXX)
+cp -r "$out/." "$run/"
+find "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/ -maxdepth 1 -type f -exec cp {} "$run/" \;
+# Mono's file dialog opens on ~/Desktop first and stops on a message box where it is missing.
+mkdir -p "$HOME/Desktop"
+# -noappdomain: the results are written before Mono finalises the forms the tests leave open.
+timeout 3000 mono "$run/xunit.console.exe" "$run/ValneFen.Tests.dll" -noshadow -noappdomain -xml "$run/results.xml" 2>&1 | tee "$run/results.txt"
 for p in "${pids[@]}"; do kill "$p" 2>/dev/null; done
-python3 - "$out/results.xml" <<'PY'
+python3 - "$run/results.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET
 try:
     a = ET.parse(sys.argv[1]).getroot().findall('assembly')
@@ -31,6 +36,5 @@ try:
 except Exception:
     p, f = 0, 1
 print(f"Tests: {p} passed, {f} failed")
-sys.exit(1 if f else 0)
+sys.exit(1 if f or not p else 0)
 PY
-[ $? -eq 0 ] && [ $rc -eq 0 ]

@@ -53,6 +53,8 @@ namespace ValneFen.Tests
                 ProgramHost.StartUpToLogin("<YBAppSoftConfigSettings><CertificationUser>true</CertificationUser></YBAppSoftConfigSettings>");
                 Assert.True(GobalData.gdata_YB_AppSoft_Config_Settings.CertificationUser);
 
+                // Main windows of earlier tests in this process may still be open: none may be added.
+                int mains_before = Application.OpenForms.OfType<FmMain_v2>().Count();
                 bool main_open = true;
                 bool message_shown = false;
                 DialogResult after_login = DialogResult.OK;
@@ -70,7 +72,7 @@ namespace ValneFen.Tests
                     };
                     login.Shown += (s, e) =>
                     {
-                        main_open = Application.OpenForms.OfType<FmMain_v2>().Any();
+                        main_open = Application.OpenForms.OfType<FmMain_v2>().Count() > mains_before;
                         login.Controls.Find("txtBox_username", true)[0].Text = "admin";
                         login.Controls.Find("txtBox_password", true)[0].Text = "admin";
                         closer.Start();
