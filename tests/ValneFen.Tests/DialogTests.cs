@@ -407,7 +407,8 @@ namespace ValneFen.Tests
             });
         }
 
-        // Help › About: the box shows the program's name and version.
+        // Help › About: the box shows the running application's name and version (ValneFen.exe's when
+        // the program runs; here the test runner is the application).
         [Fact]
         public void AboutBoxShowsTheNameAndVersion()
         {
@@ -419,9 +420,8 @@ namespace ValneFen.Tests
                     name = Get<Label>(f, "lab_ProductName").Text;
                     version = Get<Label>(f, "lab_Version").Text;
                 }));
-                AssemblyName program = typeof(FmMain_v2).Assembly.GetName();
-                Assert.Equal(program.Name, name);
-                Assert.Contains(program.Version.ToString(), version);
+                Assert.Equal(Application.ProductName, name);
+                Assert.EndsWith(" " + Application.ProductVersion, version);
             });
         }
     }
