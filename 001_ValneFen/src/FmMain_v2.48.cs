@@ -177,6 +177,8 @@ namespace ValneFen
                 ValneFen.YBProgram.YBScreenSendInfo v_screen_sendinfo = new ValneFen.YBProgram.YBScreenSendInfo();                
                 v_screen_sendinfo.yb_screen = cur_screen_tag;
                 v_screen_sendinfo.ledcomm_threadtype = LedCommThreadType.SaveToUSB;
+                // Stop closes the connection with this screen's info before it aborts the thread.
+                g_yb_cur_screenSendInfo = v_screen_sendinfo;
                 YB_FmMain_Create_LedComm_Thread(v_screen_sendinfo);
             }            
         }
@@ -274,6 +276,8 @@ namespace ValneFen
                 new ValneFen.YBProgram.YBScreenSendInfo();
             yb_screen_sendinfo.yb_screen = cur_screen_tag;
             yb_screen_sendinfo.ledcomm_threadtype = LedCommThreadType.PlayBulletin;
+            // The wait form's stop and close paths log out with this screen's info.
+            g_yb_cur_screenSendInfo = yb_screen_sendinfo;
 
 
 

@@ -35,7 +35,44 @@ namespace ValneFen
         /// in step with whatever handles SEND_STATUS_MSG.
         /// </summary>
         [DllImport("User32.dll", EntryPoint = "SendMessage")]
-        public static extern int SendMessage(IntPtr hWnd, int Msg, string wParam, ref My_lParam lParam);
+        private static extern int User32_SendMessage(IntPtr hWnd, int Msg, string wParam, ref My_lParam lParam);
+
+        /// <summary>
+        /// User32's SendMessage; Mono has no User32, so there the message goes to the window's
+        /// DefWndProc on the window's thread, with wParam and lParam marshalled as User32 does.
+        /// </summary>
+        public static int SendMessage(IntPtr hWnd, int Msg, string wParam, ref My_lParam lParam)
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                return User32_SendMessage(hWnd, Msg, wParam, ref lParam);
+            }
+            Control window = Control.FromHandle(hWnd);
+            if (window == null || window.IsDisposed)
+            {
+                return 0;
+            }
+            IntPtr w = Marshal.StringToHGlobalAnsi(wParam);
+            IntPtr l = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(My_lParam)));
+            Marshal.StructureToPtr(lParam, l, false);
+            object[] message = { Message.Create(hWnd, Msg, w, l) };
+            System.Reflection.MethodInfo def_wnd_proc = typeof(Control).GetMethod("DefWndProc",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            try
+            {
+                window.Invoke(new MethodInvoker(() => def_wnd_proc.Invoke(window, message)));
+            }
+            catch (Exception)
+            {
+                // As with User32, a fault in the window's handler stays with the window.
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(w);
+                Marshal.FreeHGlobal(l);
+            }
+            return 0;
+        }
 
         /// <summary>
         /// Window message ids are built as offsets from these bases. Changing a base moves every

@@ -1,0 +1,272 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ValneFen.YBProgram;
+using Xunit;
+
+namespace ValneFen.Tests
+{
+    // Single-screen and group communication jobs (clock, on/off, schedule, SD/USB play, USB export,
+    // bulletin, stop, group status and timing): each starts from the handler its menu item
+    // or toolbar button calls, on the default screen set to 127.0.0.1, and is read back from the card.
+    [Collection("FmMain_v2")]
+    public class CommJobTests
+    {
+        private static readonly string Card = Environment.GetEnvironmentVariable("LED_CARD_DIR");
+
+        // Opens the main window, selects Screen-1 and points it at the card on loopback; the card
+        // is of the screen's model (344).
+        private static void OnScreen(Action<FmMain_v2, YBScreen> act)
+        {
+            SetState("controller_type", "344");
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = ProgramHost.OpenMainWindow();
+                TreeView tree = ProgramHost.FindTree(main);
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                YBScreen screen = (YBScreen)tree.SelectedNode.Tag;
+                screen.ip = screen.ftp_ip = "127.0.0.1";
+                try
+                {
+                    act(main, screen);
+                }
+                finally
+                {
+                    main.Dispose();
+                }
+            });
+        }
+
+        private static void Click(Form form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        // Pumps the UI until the card shows the result (the comm jobs run on worker threads).
+        private static bool Pump(Func<bool> done, int seconds = 20)
+        {
+            for (int i = 0; i < seconds * 20 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            return done();
+        }
+
+        // Pump, then on a time-out the main window's status line tells where the job stopped.
+        private static void WaitFor(Form main, Func<bool> done)
+        {
+            bool ok = Pump(done);
+            object status = main.GetType().GetField("StatusLabel_StatusInfo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            Assert.True(ok, ((ToolStripItem)status).Text);
+        }
+
+        private static void Press(Form form, string button)
+        {
+            ((Button)form.Controls.Find(button, true)[0]).PerformClick();
+        }
+
+        // Group menu route: saves the project (so the screen picker reads 127.0.0.1), answers the
+        // picker with its ticked screens, then acts on the status dialog T and closes it.
+        private static void PickScreensThen<T>(FmMain_v2 main, string handler, Action<T> act) where T : Form
+        {
+            Click(main, "saveToolStripMenuItem_Click");
+            System.Windows.Forms.Timer status = null;
+            System.Windows.Forms.Timer picker = null;
+            picker = ProgramHost.OnDialog<Fm_Screen>(f =>
+            {
+                picker.Stop();
+                Press(f, "btn_Enter");
+                status = ProgramHost.OnDialog<T>(s => { act(s); s.Close(); });
+            });
+            Click(main, handler);
+            picker.Dispose();
+            Assert.NotNull(status);
+            status.Dispose();
+        }
+
+        private static bool OnCard(string name, string content)
+        {
+            foreach (string f in Directory.GetFiles(Card, name, SearchOption.AllDirectories))
+            {
+                if (File.ReadAllText(f).Contains(content))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        private static string State(string key)
+        {
+            string path = Path.Combine(Card, ".state", key);
+            return File.Exists(path) ? File.ReadAllText(path).Trim() : null;
+        }
+
+        private static void SetState(string key, string value)
+        {
+            Directory.CreateDirectory(Path.Combine(Card, ".state"));
+            File.WriteAllText(Path.Combine(Card, ".state", key), value);
+        }
+
+        // G8: Correction time sets the card's clock (a day off) to the host's.
+        [Fact]
+        public void CorrectionTimeSetsTheCardClock()
+        {
+            OnScreen((main, screen) =>
+            {
+                SetState("clock_offset", "86400");
+                Click(main, "toolStripButton_SysTime_Correct_Click");
+                WaitFor(main, () => Math.Abs(long.Parse(State("clock_offset"))) < 60);
+            });
+        }
+
+        // G9: Turn Off then Turn On switch the card's screen.
+        [Fact]
+        public void TurnOffAndOnSwitchTheCardScreen()
+        {
+            OnScreen((main, screen) =>
+            {
+                SetState("screen_on", "1");
+                Click(main, "turnOffToolStripMenuItem_Click");
+                WaitFor(main, () => State("screen_on") == "0");
+                Click(main, "turnOnToolStripMenuItem_Click");
+                WaitFor(main, () => State("screen_on") == "1");
+            });
+        }
+
+        // G11: Playing USB then Playing SD move the card's work path.
+        [Fact]
+        public void PlayingUsbAndSdSetTheCardWorkPath()
+        {
+            OnScreen((main, screen) =>
+            {
+                SetState("work_path_at", "sd");
+                Click(main, "playingUSBToolStripMenuItem_Click");
+                WaitFor(main, () => State("work_path_at") == "usb1");
+                Click(main, "playingSDToolStripMenuItem_Click");
+                WaitFor(main, () => State("work_path_at") == "sd");
+            });
+        }
+
+        // G10: Time for switch with window 1 ticked uploads the .sch schedule to the card.
+        [Fact]
+        public void TimeForSwitchUploadsTheScheduleToTheCard()
+        {
+            OnScreen((main, screen) =>
+            {
+                screen.display_enable = screen.display_enable_time_1 = true;
+                screen.display_starttime_1 = "08:17:23";
+                screen.display_endtime_1 = "21:43:05";
+                using (ProgramHost.OnDialog<Fm_DisplaySingle>(f => { Press(f, "btn_light_timing_setup"); f.Close(); }))
+                {
+                    Click(main, "toolStripButton_ScreenSwitch_Click");
+                }
+                WaitFor(main, () => OnCard("screen_switch.sch", "sch_start_time=08:17:23"));
+                Assert.True(OnCard("screen_switch.sch", "sch_start_time=21:43:05"));
+            });
+        }
+
+        // USB export to a new folder standing for the USB drive, chosen in Fm_USB; returns the folder.
+        private static string SendToUsb(FmMain_v2 main)
+        {
+            string usb = Path.Combine(Path.GetTempPath(), "tG_usb_" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(usb);
+            using (ProgramHost.OnDialog<Fm_USB>(f =>
+            {
+                ComboBox drives = (ComboBox)f.Controls.Find("comboBox_Usb", true)[0];
+                drives.SelectedIndex = drives.Items.Add(usb);
+                Press(f, "btn_Save");
+            }))
+            {
+                Click(main, "toolStripButton_SendToUSB_Click");
+            }
+            return usb;
+        }
+
+        // G3: USB export writes the package with its play batch to the drive.
+        [Fact]
+        public void SendToUsbWritesThePackageToTheDrive()
+        {
+            OnScreen((main, screen) =>
+            {
+                string usb = SendToUsb(main);
+                WaitFor(main, () => Directory.Exists(usb + "onbonbx") && !Directory.Exists(usb + "onbonbx.temp"));
+                Assert.True(File.Exists(Path.Combine(usb, "onbonbx", "batchs", "systemInitialize.batch")));
+                Directory.Delete(usb, true);
+            });
+        }
+
+        // G5: Stop while the export is still in its temp folder ends it: the package never takes
+        // its final name on the drive.
+        [Fact]
+        public void StopDuringUsbExportEndsIt()
+        {
+            OnScreen((main, screen) =>
+            {
+                string usb = SendToUsb(main);
+                WaitFor(main, () => Directory.Exists(usb + "onbonbx.temp"));
+                Click(main, "toolStripBtn_Stop_Click");
+                Assert.False(Pump(() => Directory.Exists(usb + "onbonbx"), 5));
+                Directory.Delete(usb, true);
+            });
+        }
+
+        // G4: a bulletin for Screen-1 goes to the card by FTP and the card's bulletins are enabled.
+        [Fact]
+        public void BulletinIsUploadedAndEnabledOnTheCard()
+        {
+            OnScreen((main, screen) =>
+            {
+                string name = "tG" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                SetState("bulletins", "0");
+                using (ProgramHost.OnDialog<Fm_AddBulletin>(f =>
+                {
+                    f.Controls.Find("txtBox_BulletinName", true)[0].Text = name;
+                    f.Controls.Find("richTextBox_Context", true)[0].Text = "Notice " + name;
+                    Press(f, "btn_Enter");
+                }))
+                {
+                    Click(main, "toolStripButton_Bulletin_Click");
+                }
+                FmWaitForm wait = Application.OpenForms.OfType<FmWaitForm>().Single();
+                Press(wait, "btn_send");
+                WaitFor(main, () => State("bulletins") == "1" && OnCard(name + ".bull", name));
+                wait.Close();
+            });
+        }
+
+        // H6 and H4: Group turn off reaches the ticked screens through Fm_Screen and Fm_GroupStatus.
+        [Fact]
+        public void GroupTurnOffSwitchesTheTickedScreensOff()
+        {
+            OnScreen((main, screen) =>
+            {
+                SetState("screen_on", "1");
+                bool off = false;
+                PickScreensThen<Fm_GroupStatus>(main, "groupTurnOffToolStripMenuItem_Click", s => off = Pump(() => State("screen_on") == "0"));
+                Assert.True(off);
+            });
+        }
+
+        // H5: Setup › Timing sends the clock over LEDShowCommDLL from Fm_GroupStatus_Timing.
+        [Fact]
+        public void TimingCorrectsTheClockOfTheTickedScreens()
+        {
+            OnScreen((main, screen) =>
+            {
+                SetState("clock_offset", "-86400");
+                bool corrected = false;
+                PickScreensThen<Fm_GroupStatus_Timing>(main, "timingToolStripMenuItem_Click", s =>
+                {
+                    Click(s, "toolStripButton_Send_Click");
+                    corrected = Pump(() => Math.Abs(long.Parse(State("clock_offset"))) < 60);
+                });
+                Assert.True(corrected);
+            });
+        }
+    }
+}
