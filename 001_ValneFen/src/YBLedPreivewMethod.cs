@@ -31,6 +31,12 @@ namespace ValneFen
         //时钟面板转换成位图
         public void YB_Get_ClockPanel_Matrix_PNG(YBClockPanel yb_clockpanel, String bgpngfile, String matrixfile)
         {
+            // The library writes the background PNG to bgpngfile and the matrix to matrixfile.
+            YBObjPreview.YB_Led_Get_ClockPanel_Matrix_PNG(YB_Get_YBPClockInfo(yb_clockpanel, bgpngfile, matrixfile));
+        }
+        //时钟面板的库结构: 面板设置和输出文件路径
+        private YBPClockInfo YB_Get_YBPClockInfo(YBClockPanel yb_clockpanel, String bgpngfile, String matrixfile)
+        {
             // This is fixed at 0, so the checks below always take the first branch and copy the
             // label boxes from the panel.
             int isbordermode = 0;
@@ -162,9 +168,7 @@ namespace ValneFen
             // background colour is the one marked transparent. The other panels below do the same.
             clockpanel.transparent = 0x01;
             clockpanel.transparentcolor = clockpanel.bg_color;
-            // The library writes the background PNG to bgpngfile and the matrix to matrixfile.
-            // Both paths were copied into the structure just above.
-            YBObjPreview.YB_Led_Get_ClockPanel_Matrix_PNG(clockpanel);
+            return clockpanel;
         }
         //时间面板转换成位图
         public void YB_Get_TimePanel_Matrix_PNG(YBTimePanel yb_timepanel, String bgpngfile, String matrixfile)
@@ -524,139 +528,7 @@ namespace ValneFen
         //时钟面板预览; 库不给出单元布局, 单元为空
         public Bitmap YB_Preview_ClockPanel(ref YBClockPanel yb_clockpanel, int custext_center, out YBClockPanel_Unit[] yb_clock_units)
         {
-            // This is fixed at 0, so the checks below always take the first branch and copy the
-            // label boxes from the panel.
-            int isbordermode = 0;
-            YBPClockInfo clockpanel = new YBPClockInfo();
-            clockpanel.w = yb_clockpanel.w;
-            clockpanel.h = yb_clockpanel.h;
-            // A missing background picture is passed as an empty string, so the native side always
-            // gets a string pointer.
-            if (yb_clockpanel.bg_pic == null)
-            {
-                clockpanel.bg_pic = Marshal.StringToHGlobalUni("");
-            }
-            else
-            {
-                clockpanel.bg_pic = Marshal.StringToHGlobalUni(yb_clockpanel.bg_pic);
-            }
-            // Every colour is stored on the panel as a hex string and goes out as a signed ARGB
-            // integer from Color.ToArgb.
-            Color tempcolor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_clockpanel.bg_color);
-            clockpanel.bg_color = tempcolor.ToArgb();
-            // An empty font name becomes 宋体 through GetFontName. The text, date and week font
-            // names below are passed as they are.
-            clockpanel.font_name = Marshal.StringToHGlobalUni(GetFontName(yb_clockpanel.font_name));
-            clockpanel.font_size = yb_clockpanel.font_size;
-            // The bool-like flags go out as 0 or 1 integers through Convert.ToInt32.
-            clockpanel.font_bold = Convert.ToInt32(yb_clockpanel.font_bold);
-            clockpanel.font_italic = Convert.ToInt32(yb_clockpanel.font_italic);
-            clockpanel.font_underline = Convert.ToInt32(yb_clockpanel.font_underline);
-            clockpanel.rightangle_shape = yb_clockpanel.rightangle_shape;
-            clockpanel.rightangle_width = yb_clockpanel.rightangle_width;
-            tempcolor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_clockpanel.rightangle_color);
-            clockpanel.rightangle_color = tempcolor.ToArgb();
-            clockpanel.integral_shape = yb_clockpanel.integral_shape;
-            clockpanel.integral_width = yb_clockpanel.integral_width;
-            tempcolor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_clockpanel.integral_color);
-            clockpanel.integral_color = tempcolor.ToArgb();
-            clockpanel.minute_shape = yb_clockpanel.minute_shape;
-            clockpanel.minute_width = yb_clockpanel.minute_width;
-            tempcolor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_clockpanel.minute_color);
-            clockpanel.minute_color = tempcolor.ToArgb();
-            clockpanel.hourhand_length = yb_clockpanel.hourhand_length;
-            clockpanel.hourhand_width = yb_clockpanel.hourhand_width;
-            tempcolor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_clockpanel.hourhand_color);
-            clockpanel.hourhand_color = tempcolor.ToArgb();
-            clockpanel.minhand_length = yb_clockpanel.minhand_length;
-            clockpanel.minhand_width = yb_clockpanel.minhand_width;
-            tempcolor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_clockpanel.minhand_color);
-            clockpanel.minhand_color = tempcolor.ToArgb();
-            clockpanel.sechand_length = yb_clockpanel.secondhand_length;
-            clockpanel.sechand_width = yb_clockpanel.secondhand_width;
-            tempcolor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_clockpanel.secondhand_color);
-            clockpanel.sechand_color = tempcolor.ToArgb();
-            clockpanel.timediff_flag = Convert.ToInt32(yb_clockpanel.timediff_flag);
-            clockpanel.timediff_hour = yb_clockpanel.timediff_hour;
-            clockpanel.timediff_min = yb_clockpanel.timediff_min;
-            clockpanel.FBShowText = Convert.ToInt32(yb_clockpanel.custext_enable);
-            if (isbordermode == 0x00)
-            {
-                // The custom text X and Y are cast to int, while the other label values are
-                // assigned directly.
-                clockpanel.FTextLabelX = (int)yb_clockpanel.custext_x;
-                clockpanel.FTextLabelY = (int)yb_clockpanel.custext_y;
-                clockpanel.FTextLabelW = yb_clockpanel.custext_w;
-                clockpanel.FTextLabelH = yb_clockpanel.custext_h;
-            }
-            else
-            {
-                clockpanel.FTextLabelX = 0;
-                clockpanel.FTextLabelY = 0;
-                clockpanel.FTextLabelW = 0;
-                clockpanel.FTextLabelH = 0;
-            }
-            clockpanel.FTextFont_Name = Marshal.StringToHGlobalUni(yb_clockpanel.text_font_name);
-            clockpanel.FTextFont_Size = yb_clockpanel.text_font_size;
-            tempcolor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_clockpanel.custext_fontcolor);
-            clockpanel.FTextFont_Color = tempcolor.ToArgb();
-            clockpanel.FTextFont_bold = Convert.ToInt32(yb_clockpanel.text_font_bold);
-            clockpanel.FTextFont_italic = Convert.ToInt32(yb_clockpanel.text_font_italic);
-            clockpanel.FTextFont_underline = Convert.ToInt32(yb_clockpanel.text_font_underline);
-            clockpanel.FText = Marshal.StringToHGlobalUni(yb_clockpanel.custext_context);
-            clockpanel.FBShowDate = Convert.ToInt32(yb_clockpanel.ymd_enable);
-            if (isbordermode == 0x00)
-            {
-                clockpanel.FDateLabelX = yb_clockpanel.ymd_x;
-                clockpanel.FDateLabelY = yb_clockpanel.ymd_y;
-                clockpanel.FDateLabelW = yb_clockpanel.ymd_w;
-                clockpanel.FDateLabelH = yb_clockpanel.ymd_h;
-            }
-            else
-            {
-                clockpanel.FDateLabelX = 0;
-                clockpanel.FDateLabelY = 0;
-                clockpanel.FDateLabelW = 0;
-                clockpanel.FDateLabelH = 0;
-            }
-            clockpanel.FDateFont_Name = Marshal.StringToHGlobalUni(yb_clockpanel.ymd_font_name);
-            clockpanel.FDateFont_Size = yb_clockpanel.ymd_font_size;
-            tempcolor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_clockpanel.ymd_color);
-            clockpanel.FDateFont_Color = tempcolor.ToArgb();
-            clockpanel.FDateFont_bold = Convert.ToInt32(yb_clockpanel.ymd_font_bold);
-            clockpanel.FDateFont_italic = Convert.ToInt32(yb_clockpanel.ymd_font_italic);
-            clockpanel.FDateFont_underline = Convert.ToInt32(yb_clockpanel.ymd_font_underline);
-            clockpanel.FBDateStyle = yb_clockpanel.ymd_format_index;
-            clockpanel.FBShowWeek = Convert.ToInt32(yb_clockpanel.week_enable);
-            if (isbordermode == 0x00)
-            {
-                clockpanel.FWeekLabelX = yb_clockpanel.week_x;
-                clockpanel.FWeekLabelY = yb_clockpanel.week_y;
-                clockpanel.FWeekLabelW = yb_clockpanel.week_w;
-                clockpanel.FWeekLabelH = yb_clockpanel.week_h;
-            }
-            else
-            {
-                clockpanel.FWeekLabelX = 0;
-                clockpanel.FWeekLabelY = 0;
-                clockpanel.FWeekLabelW = 0;
-                clockpanel.FWeekLabelH = 0;
-            }
-            clockpanel.FWeekFont_Name = Marshal.StringToHGlobalUni(yb_clockpanel.week_font_name);
-            clockpanel.FWeekFont_Size = yb_clockpanel.week_font_size;
-            clockpanel.FWeekFont_Color = YBLedFormPubMethod.YB_Convert_HexString_To_Color(yb_clockpanel.week_color).ToArgb();
-            clockpanel.FWeekFont_bold = Convert.ToInt32(yb_clockpanel.week_font_bold);
-            clockpanel.FWeekFont_italic = Convert.ToInt32(yb_clockpanel.week_font_italic);
-            clockpanel.FWeekFont_underline = Convert.ToInt32(yb_clockpanel.week_font_underline);
-            clockpanel.FBWeekStyle = yb_clockpanel.week_format_index;
-            clockpanel.bg_picout = Marshal.StringToHGlobalUni("");
-            clockpanel.res_file = Marshal.StringToHGlobalUni("");
-            // Transparency is switched on and the key colour is the panel background, so the
-            // background colour is the one marked transparent. The other panels below do the same.
-            clockpanel.transparent = 0x01;
-            clockpanel.transparentcolor = clockpanel.bg_color;
-            // The library writes the background PNG to bgpngfile and the matrix to matrixfile.
-            // Both paths were copied into the structure just above.
+            YBPClockInfo clockpanel = YB_Get_YBPClockInfo(yb_clockpanel, "", "");
             Bitmap bmp;
             YBObjPreview.YB_Led_Preivew_ClockPanel(clockpanel, out bmp);
             yb_clock_units = new YBClockPanel_Unit[0];
