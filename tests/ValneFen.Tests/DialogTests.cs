@@ -51,9 +51,12 @@ namespace ValneFen.Tests
             });
 
         // Opens the main window with Screen-1 at 127.0.0.1, saved so the group dialogs read it from the
-        // project file, and selected; act gets the window and its tree.
+        // project file, and selected; act gets the window and its tree. The card is of the
+        // screen's model (344), whichever test ran before.
         private static void OnMain(Action<FmMain_v2, TreeView> act)
         {
+            Directory.CreateDirectory(Path.Combine(Card, ".state"));
+            File.WriteAllText(Path.Combine(Card, ".state", "controller_type"), "344");
             ProgramHost.RunOnSta(() =>
             {
                 FmMain_v2 main = ProgramHost.OpenMainWindow();
