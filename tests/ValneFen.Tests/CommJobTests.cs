@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using ValneFen.YBProgram;
 using Xunit;
+using static ValneFen.Tests.ProgramHost;
 
 namespace ValneFen.Tests
 {
@@ -15,34 +16,10 @@ namespace ValneFen.Tests
     [Collection("FmMain_v2")]
     public class CommJobTests
     {
-        private static readonly string Card = Environment.GetEnvironmentVariable("LED_CARD_DIR");
-
-        // Opens the main window, selects Screen-1 and points it at the card on loopback; the card
-        // is of the screen's model (344).
+        // OnMain's window and its Screen-1.
         private static void OnScreen(Action<FmMain_v2, YBScreen> act)
         {
-            SetState("controller_type", "344");
-            ProgramHost.RunOnSta(() =>
-            {
-                FmMain_v2 main = ProgramHost.OpenMainWindow();
-                TreeView tree = ProgramHost.FindTree(main);
-                tree.SelectedNode = tree.Nodes[0].Nodes[0];
-                YBScreen screen = (YBScreen)tree.SelectedNode.Tag;
-                screen.ip = screen.ftp_ip = "127.0.0.1";
-                try
-                {
-                    act(main, screen);
-                }
-                finally
-                {
-                    main.Dispose();
-                }
-            });
-        }
-
-        private static void Click(Form form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            OnMain((main, tree) => act(main, (YBScreen)tree.SelectedNode.Tag));
         }
 
         // Pumps the UI until the card shows the result (the comm jobs run on worker threads).
@@ -73,7 +50,7 @@ namespace ValneFen.Tests
         // picker with its ticked screens, then acts on the status dialog T and closes it.
         private static void PickScreensThen<T>(FmMain_v2 main, string handler, Action<T> act) where T : Form
         {
-            Click(main, "saveToolStripMenuItem_Click");
+            Call(main, "saveToolStripMenuItem_Click");
             System.Windows.Forms.Timer status = null;
             System.Windows.Forms.Timer picker = null;
             picker = ProgramHost.OnDialog<Fm_Screen>(f =>
@@ -82,7 +59,7 @@ namespace ValneFen.Tests
                 Press(f, "btn_Enter");
                 status = ProgramHost.OnDialog<T>(s => { act(s); s.Close(); });
             });
-            Click(main, handler);
+            Call(main, handler);
             picker.Dispose();
             Assert.NotNull(status);
             status.Dispose();
@@ -100,27 +77,15 @@ namespace ValneFen.Tests
             return false;
         }
 
-        private static string State(string key)
-        {
-            string path = Path.Combine(Card, ".state", key);
-            return File.Exists(path) ? File.ReadAllText(path).Trim() : null;
-        }
-
-        private static void SetState(string key, string value)
-        {
-            Directory.CreateDirectory(Path.Combine(Card, ".state"));
-            File.WriteAllText(Path.Combine(Card, ".state", key), value);
-        }
-
         // G8: Correction time sets the card's clock (a day off) to the host's.
         [Fact]
         public void CorrectionTimeSetsTheCardClock()
         {
             OnScreen((main, screen) =>
             {
-                SetState("clock_offset", "86400");
-                Click(main, "toolStripButton_SysTime_Correct_Click");
-                WaitFor(main, () => Math.Abs(long.Parse(State("clock_offset"))) < 60);
+                SetCard("clock_offset", "86400");
+                Call(main, "toolStripButton_SysTime_Correct_Click");
+                WaitFor(main, () => Math.Abs(long.Parse(CardState("clock_offset"))) < 60);
             });
         }
 
@@ -130,11 +95,11 @@ namespace ValneFen.Tests
         {
             OnScreen((main, screen) =>
             {
-                SetState("screen_on", "1");
-                Click(main, "turnOffToolStripMenuItem_Click");
-                WaitFor(main, () => State("screen_on") == "0");
-                Click(main, "turnOnToolStripMenuItem_Click");
-                WaitFor(main, () => State("screen_on") == "1");
+                SetCard("screen_on", "1");
+                Call(main, "turnOffToolStripMenuItem_Click");
+                WaitFor(main, () => CardState("screen_on") == "0");
+                Call(main, "turnOnToolStripMenuItem_Click");
+                WaitFor(main, () => CardState("screen_on") == "1");
             });
         }
 
@@ -144,11 +109,11 @@ namespace ValneFen.Tests
         {
             OnScreen((main, screen) =>
             {
-                SetState("work_path_at", "sd");
-                Click(main, "playingUSBToolStripMenuItem_Click");
-                WaitFor(main, () => State("work_path_at") == "usb1");
-                Click(main, "playingSDToolStripMenuItem_Click");
-                WaitFor(main, () => State("work_path_at") == "sd");
+                SetCard("work_path_at", "sd");
+                Call(main, "playingUSBToolStripMenuItem_Click");
+                WaitFor(main, () => CardState("work_path_at") == "usb1");
+                Call(main, "playingSDToolStripMenuItem_Click");
+                WaitFor(main, () => CardState("work_path_at") == "sd");
             });
         }
 
@@ -163,7 +128,7 @@ namespace ValneFen.Tests
                 screen.display_endtime_1 = "21:43:05";
                 using (ProgramHost.OnDialog<Fm_DisplaySingle>(f => { Press(f, "btn_light_timing_setup"); f.Close(); }))
                 {
-                    Click(main, "toolStripButton_ScreenSwitch_Click");
+                    Call(main, "toolStripButton_ScreenSwitch_Click");
                 }
                 WaitFor(main, () => OnCard("screen_switch.sch", "sch_start_time=08:17:23"));
                 Assert.True(OnCard("screen_switch.sch", "sch_start_time=21:43:05"));
@@ -182,7 +147,7 @@ namespace ValneFen.Tests
                 Press(f, "btn_Save");
             }))
             {
-                Click(main, "toolStripButton_SendToUSB_Click");
+                Call(main, "toolStripButton_SendToUSB_Click");
             }
             return usb;
         }
@@ -209,7 +174,7 @@ namespace ValneFen.Tests
             {
                 string usb = SendToUsb(main);
                 WaitFor(main, () => Directory.Exists(usb + "onbonbx.temp"));
-                Click(main, "toolStripBtn_Stop_Click");
+                Call(main, "toolStripBtn_Stop_Click");
                 Assert.False(Pump(() => Directory.Exists(usb + "onbonbx"), 5));
                 Directory.Delete(usb, true);
             });
@@ -222,7 +187,7 @@ namespace ValneFen.Tests
             OnScreen((main, screen) =>
             {
                 string name = "tG" + Guid.NewGuid().ToString("N").Substring(0, 8);
-                SetState("bulletins", "0");
+                SetCard("bulletins", "0");
                 using (ProgramHost.OnDialog<Fm_AddBulletin>(f =>
                 {
                     f.Controls.Find("txtBox_BulletinName", true)[0].Text = name;
@@ -230,11 +195,11 @@ namespace ValneFen.Tests
                     Press(f, "btn_Enter");
                 }))
                 {
-                    Click(main, "toolStripButton_Bulletin_Click");
+                    Call(main, "toolStripButton_Bulletin_Click");
                 }
                 FmWaitForm wait = Application.OpenForms.OfType<FmWaitForm>().Single();
                 Press(wait, "btn_send");
-                WaitFor(main, () => State("bulletins") == "1" && OnCard(name + ".bull", name));
+                WaitFor(main, () => CardState("bulletins") == "1" && OnCard(name + ".bull", name));
                 wait.Close();
             });
         }
@@ -245,9 +210,9 @@ namespace ValneFen.Tests
         {
             OnScreen((main, screen) =>
             {
-                SetState("screen_on", "1");
+                SetCard("screen_on", "1");
                 bool off = false;
-                PickScreensThen<Fm_GroupStatus>(main, "groupTurnOffToolStripMenuItem_Click", s => off = Pump(() => State("screen_on") == "0"));
+                PickScreensThen<Fm_GroupStatus>(main, "groupTurnOffToolStripMenuItem_Click", s => off = Pump(() => CardState("screen_on") == "0"));
                 Assert.True(off);
             });
         }
@@ -258,12 +223,12 @@ namespace ValneFen.Tests
         {
             OnScreen((main, screen) =>
             {
-                SetState("clock_offset", "-86400");
+                SetCard("clock_offset", "-86400");
                 bool corrected = false;
                 PickScreensThen<Fm_GroupStatus_Timing>(main, "timingToolStripMenuItem_Click", s =>
                 {
-                    Click(s, "toolStripButton_Send_Click");
-                    corrected = Pump(() => Math.Abs(long.Parse(State("clock_offset"))) < 60);
+                    Call(s, "toolStripButton_Send_Click");
+                    corrected = Pump(() => Math.Abs(long.Parse(CardState("clock_offset"))) < 60);
                 });
                 Assert.True(corrected);
             });

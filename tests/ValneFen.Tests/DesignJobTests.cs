@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using ValneFen.YBProgram;
 using Xunit;
+using static ValneFen.Tests.ProgramHost;
 
 namespace ValneFen.Tests
 {
@@ -20,11 +21,6 @@ namespace ValneFen.Tests
             typeof(FmMain_v2).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(main, new object[] { null, EventArgs.Empty });
             Application.DoEvents();
-        }
-
-        private static T Field<T>(FmMain_v2 main, string name)
-        {
-            return (T)typeof(FmMain_v2).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
         }
 
         // Selects a program of Screen-1 and clicks an add button; returns the node it adds.

@@ -7,6 +7,7 @@ using DynamicTypeDescriptor;
 using ValneFen.YBProgram;
 using YBUIDesignControl_v2;
 using Xunit;
+using static ValneFen.Tests.ProgramHost;
 
 namespace ValneFen.Tests
 {
@@ -19,11 +20,6 @@ namespace ValneFen.Tests
         private static object Call(FmMain_v2 main, string name, params object[] args)
         {
             return typeof(FmMain_v2).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, args);
-        }
-
-        private static T Field<T>(FmMain_v2 main, string name)
-        {
-            return (T)typeof(FmMain_v2).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
         }
 
         // Selects Program-1 and clicks the toolbar button of the given area; returns the new node.

@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
-using System.Threading;
 using System.Windows.Forms;
 using ValneFen.YBProgram;
 using Xunit;
+using static ValneFen.Tests.ProgramHost;
 
 namespace ValneFen.Tests
 {
@@ -18,137 +16,6 @@ namespace ValneFen.Tests
     [Collection("FmMain_v2")]
     public class DialogTests
     {
-        private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-        private static readonly string Card = Environment.GetEnvironmentVariable("LED_CARD_DIR") ?? "card";
-
-        private static T Get<T>(object form, string field)
-        {
-            return (T)form.GetType().GetField(field, Any).GetValue(form);
-        }
-
-        private static void Call(object target, string handler)
-        {
-            target.GetType().GetMethod(handler, Any).Invoke(target, new object[] { null, EventArgs.Empty });
-        }
-
-        private static void Click(Form form, string button)
-        {
-            Get<Button>(form, button).PerformClick();
-        }
-
-        private static Tuple<Type, Action<Form>> On<T>(Action<T> act) where T : Form
-        {
-            return Tuple.Create<Type, Action<Form>>(typeof(T), f => act((T)f));
-        }
-
-        // The framework's file dialog (its form's owner is the OpenFileDialog), answered with path.
-        private static readonly Tuple<Type, Action<Form>> FileAnswer = Tuple.Create<Type, Action<Form>>(
-            typeof(FileDialog).GetField("form", Any).FieldType, f =>
-            {
-                FileDialog dialog = (FileDialog)typeof(FileDialog).GetField("form", Any).FieldType.GetField("owner", Any).GetValue(f);
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = (string)f.Tag;
-                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(dialog, new object[] { null, EventArgs.Empty });
-            });
-
-        // Opens the main window with Screen-1 at 127.0.0.1, saved so the group dialogs read it from the
-        // project file, and selected; act gets the window and its tree. The card is of the
-        // screen's model (344), whichever test ran before.
-        private static void OnMain(Action<FmMain_v2, TreeView> act)
-        {
-            Directory.CreateDirectory(Path.Combine(Card, ".state"));
-            File.WriteAllText(Path.Combine(Card, ".state", "controller_type"), "344");
-            ProgramHost.RunOnSta(() =>
-            {
-                FmMain_v2 main = ProgramHost.OpenMainWindow();
-                TreeView tree = ProgramHost.FindTree(main);
-                tree.SelectedNode = tree.Nodes[0].Nodes[0];
-                YBScreen screen = (YBScreen)tree.SelectedNode.Tag;
-                screen.ip = screen.ftp_ip = screen.server_ip = "127.0.0.1";
-                main.GetType().GetMethod("FmMain_Save_Group_Node_Info", Any, null, Type.EmptyTypes, null).Invoke(main, null);
-                try
-                {
-                    act(main, tree);
-                }
-                finally
-                {
-                    main.Dispose();
-                }
-            });
-        }
-
-        // Runs open() while a timer answers each modal dialog that shows with the first act of its
-        // type (posted, so message boxes and nested dialogs are answered meanwhile; a dialog its act
-        // leaves open is closed); any other modal box is closed and its text kept. file is given to
-        // the file dialog. The dialogs are disposed afterwards.
-        private static List<string> Run(Action open, string file, params Tuple<Type, Action<Form>>[] acts)
-        {
-            List<string> messages = new List<string>();
-            HashSet<Form> answered = new HashSet<Form>();
-            Exception error = null;
-            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !answered.Contains(f)).ToList())
-                    {
-                        answered.Add(f);
-                        Tuple<Type, Action<Form>> act = acts.Concat(new[] { FileAnswer }).FirstOrDefault(a => a.Item1.IsInstanceOfType(f));
-                        if (act == null)
-                        {
-                            FieldInfo text = f.GetType().GetField("msgbox_text", Any);
-                            messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
-                            f.Close();
-                            continue;
-                        }
-                        f.Tag = f.Tag ?? file;
-                        f.BeginInvoke((MethodInvoker)(() =>
-                        {
-                            try
-                            {
-                                act.Item2(f);
-                            }
-                            catch (Exception ex)
-                            {
-                                error = error ?? ex;
-                            }
-                            if (f.Visible && f.DialogResult == DialogResult.None)
-                            {
-                                f.Close();
-                            }
-                        }));
-                    }
-                };
-                timer.Start();
-                open();
-            }
-            // Mono's finalizer of an undisposed dialog fails once its owner is gone.
-            foreach (Form f in answered)
-            {
-                f.Dispose();
-            }
-            if (error != null)
-            {
-                ExceptionDispatchInfo.Capture(error).Throw();
-            }
-            return messages;
-        }
-
-        private static bool WaitFor(Func<bool> done)
-        {
-            for (int i = 0; i < 2000 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            return done();
-        }
-
-        private static string CardState(string key)
-        {
-            string path = Path.Combine(Card, ".state", key);
-            return File.Exists(path) ? File.ReadAllText(path).Trim('\0', '\n') : null;
-        }
-
         // Drops a card setting, so that only this test's send can set it again.
         private static void Forget(string key)
         {
@@ -173,7 +40,7 @@ namespace ValneFen.Tests
                 int opened = 0;
                 List<string> messages = Run(() => Call(main, "deviceToolStripMenuItem_Click"), null, On<Fm_Password>(p =>
                 {
-                    Get<TextBox>(p, "txtbox_Password").Text = "123";
+                    Field<TextBox>(p, "txtbox_Password").Text = "123";
                     Click(p, "btn_OK");
                     stayed = p.Visible;
                     Click(p, "btn_Cancel");
@@ -187,9 +54,9 @@ namespace ValneFen.Tests
                     int advance = -1;
                     Run(() => Call(main, "deviceToolStripMenuItem_Click"), null, On<Fm_Password>(p =>
                     {
-                        Get<TextBox>(p, "txtbox_Password").Text = level.Item1;
+                        Field<TextBox>(p, "txtbox_Password").Text = level.Item1;
                         Click(p, "btn_OK");
-                    }), On<Fm_ScreenParams>(d => advance = Get<int>(d, "m_nAdvance")));
+                    }), On<Fm_ScreenParams>(d => advance = Field<int>(d, "m_nAdvance")));
                     Assert.Equal(level.Item2, advance);
                 }
             });
@@ -209,10 +76,10 @@ namespace ValneFen.Tests
                 string name_after_empty = null;
                 List<string> messages = Run(() => Call(main, "FmMain_Rename_Program_Click"), null, On<FmRename>(f =>
                 {
-                    Get<TextBox>(f, "txtbox_Name").Text = " ";
+                    Field<TextBox>(f, "txtbox_Name").Text = " ";
                     Click(f, "btn_OK");
                     name_after_empty = f.Visible ? f.YB_Name : null;
-                    Get<TextBox>(f, "txtbox_Name").Text = "Morning";
+                    Field<TextBox>(f, "txtbox_Name").Text = "Morning";
                     Click(f, "btn_OK");
                 }));
                 Assert.Single(messages);
@@ -242,7 +109,7 @@ namespace ValneFen.Tests
                 File.WriteAllBytes(file, new byte[64]);
 
                 bool box_during_import = false;
-                ListBox list = Get<ListBox>(main, "g_YB_FileList_ListBox_Audio");
+                ListBox list = Field<ListBox>(main, "g_YB_FileList_ListBox_Audio");
                 list.SelectedIndexChanged += (s, e) => box_during_import |= !main.Enabled && Application.OpenForms.OfType<FmProgress>().Any(f => f.Visible);
                 Run(() => Call(main, "FmMain_ListBox_Audio_File_Add_Click"), file);
 
@@ -264,8 +131,8 @@ namespace ValneFen.Tests
                 YBScreen screen = (YBScreen)tree.SelectedNode.Tag;
                 Run(() => Call(main, "toolStripButton_Adjust_Brightness_Click"), null, On<Fm_BrightnessSingle>(f =>
                 {
-                    Get<RadioButton>(f, "radioButton_manual").Checked = true;
-                    Get<NumericUpDown>(f, "num_light_manual").Value = 9;
+                    Field<RadioButton>(f, "radioButton_manual").Checked = true;
+                    Field<NumericUpDown>(f, "num_light_manual").Value = 9;
                     Click(f, "btn_Setup");
                 }));
                 Assert.Equal(9, screen.light_manual);
@@ -283,7 +150,7 @@ namespace ValneFen.Tests
                 Forget("volume");
                 Call(main, "toolStripButton_Volume_Click");
                 Fm_SetVolume f = Application.OpenForms.OfType<Fm_SetVolume>().Single();
-                Get<TrackBar>(f, "trackBar_Volume").Value = 23;
+                Field<TrackBar>(f, "trackBar_Volume").Value = 23;
                 Click(f, "btn_Setup");
                 Assert.True(WaitFor(() => CardState("volume") == "23"), "volume " + CardState("volume"));
                 Assert.Equal(23, ((YBScreen)tree.SelectedNode.Tag).volume);
@@ -311,10 +178,10 @@ namespace ValneFen.Tests
                 List<string> messages = Run(() => Call(main, "logoSettingsToolStripMenuItem_Click"), picture, On<Fm_Logo>(f =>
                 {
                     Click(f, "btn_Settings");
-                    sent_without_file = File.Exists(local) || !Get<Button>(f, "btn_Settings").Enabled;
+                    sent_without_file = File.Exists(local) || !Field<Button>(f, "btn_Settings").Enabled;
                     Click(f, "btn_SelectFile");
                     Click(f, "btn_Settings");
-                    sent = WaitFor(() => Get<Button>(f, "btn_Settings").Enabled);
+                    sent = WaitFor(() => Field<Button>(f, "btn_Settings").Enabled);
                 }));
                 Assert.Single(messages);
                 Assert.False(sent_without_file);
@@ -340,11 +207,11 @@ namespace ValneFen.Tests
 
                 Run(() => Call(main, "groupVolumeToolStripMenuItem_Click"), null, On<Fm_Group_SetVolume>(f =>
                 {
-                    Get<TrackBar>(f, "trackBar_Volume").Value = 37;
+                    Field<TrackBar>(f, "trackBar_Volume").Value = 37;
                     Click(f, "btn_OK");
                 }), On<Fm_Screen>(f =>
                 {
-                    Get<TreeView>(f, "treeView_group_screen").Nodes[0].Nodes[0].StateImageIndex = 2;
+                    Field<TreeView>(f, "treeView_group_screen").Nodes[0].Nodes[0].StateImageIndex = 2;
                     Click(f, "btn_Enter");
                 }), StatusUntil(() => CardState("volume") == "37"));
                 Assert.Equal("37", CardState("volume"));
@@ -362,12 +229,12 @@ namespace ValneFen.Tests
                 List<string> messages = Run(() => Call(main, "brightnessToolStripMenuItem_Click"), null, On<Fm_Setup_Bright>(f =>
                 {
                     Click(f, "btn_Setup");
-                    Get<ListView>(f, "listView_Screen").Items[0].Checked = true;
+                    Field<ListView>(f, "listView_Screen").Items[0].Checked = true;
                     Click(f, "btn_Setup");
                 }), On<Fm_BrightnessSingle>(f =>
                 {
-                    Get<RadioButton>(f, "radioButton_manual").Checked = true;
-                    Get<NumericUpDown>(f, "num_light_manual").Value = 11;
+                    Field<RadioButton>(f, "radioButton_manual").Checked = true;
+                    Field<NumericUpDown>(f, "num_light_manual").Value = 11;
                     Click(f, "btn_Setup");
                 }), StatusUntil(() => CardState("brightness") == "11"));
                 Assert.Single(messages);
@@ -390,14 +257,14 @@ namespace ValneFen.Tests
                 List<string> messages = Run(() => Call(main, "screenSwitchToolStripMenuItem_Click"), null, On<Fm_Setup_Display>(f =>
                 {
                     Click(f, "btn_Setup");
-                    Get<ListView>(f, "listView_Screen").Items[0].Checked = true;
+                    Field<ListView>(f, "listView_Screen").Items[0].Checked = true;
                     Click(f, "btn_Setup");
                 }), On<Fm_DisplaySingle>(f =>
                 {
-                    Get<RadioButton>(f, "radioButton_setup").Checked = true;
-                    Get<CheckBox>(f, "chkBox_time_1").Checked = true;
-                    Get<DateTimePicker>(f, "dateTimePicker_time_1_start").Value = DateTime.Today.AddHours(7);
-                    Get<DateTimePicker>(f, "dateTimePicker_time_1_end").Value = DateTime.Today.AddHours(21);
+                    Field<RadioButton>(f, "radioButton_setup").Checked = true;
+                    Field<CheckBox>(f, "chkBox_time_1").Checked = true;
+                    Field<DateTimePicker>(f, "dateTimePicker_time_1_start").Value = DateTime.Today.AddHours(7);
+                    Field<DateTimePicker>(f, "dateTimePicker_time_1_end").Value = DateTime.Today.AddHours(21);
                     Click(f, "btn_light_timing_setup");
                 }), StatusUntil(() => on_card().Any(p => File.GetLastWriteTimeUtc(p) >= start)));
                 Assert.Single(messages);
@@ -420,8 +287,8 @@ namespace ValneFen.Tests
                 string name = null, version = null;
                 Run(() => Call(main, "aboutToolStripMenuItem_Click"), null, On<Fm_AboutBox>(f =>
                 {
-                    name = Get<Label>(f, "lab_ProductName").Text;
-                    version = Get<Label>(f, "lab_Version").Text;
+                    name = Field<Label>(f, "lab_ProductName").Text;
+                    version = Field<Label>(f, "lab_Version").Text;
                 }));
                 Assert.Equal(Application.ProductName, name);
                 Assert.EndsWith(" " + Application.ProductVersion, version);

@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
-using System.Threading;
 using System.Windows.Forms;
 using ValneFen.YBProgram;
 using Xunit;
+using static ValneFen.Tests.ProgramHost;
 
 namespace ValneFen.Tests
 {
@@ -16,93 +14,6 @@ namespace ValneFen.Tests
     [Collection("FmMain_v2")]
     public class DialogTests2
     {
-        private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
-        private static T Get<T>(object form, string field)
-        {
-            return (T)form.GetType().GetField(field, Any).GetValue(form);
-        }
-
-        private static void Call(object target, string handler)
-        {
-            target.GetType().GetMethod(handler, Any).Invoke(target, new object[] { null, EventArgs.Empty });
-        }
-
-        private static void Click(Form form, string button)
-        {
-            Get<Button>(form, button).PerformClick();
-        }
-
-        private static Tuple<Type, Action<Form>> On<T>(Action<T> act) where T : Form
-        {
-            return Tuple.Create<Type, Action<Form>>(typeof(T), f => act((T)f));
-        }
-
-        // Runs open() while a timer answers each modal dialog that shows with the first act of its
-        // type (posted, so the dialog's own message boxes and nested dialogs are answered meanwhile;
-        // a dialog its act leaves open is closed); any other modal box is closed and its text kept.
-        // The dialogs are disposed here, while their owners live: Mono's finalizer of an owned form
-        // left to the end of the run lays out its disposed owner and fails.
-        private static List<string> Run(Action open, params Tuple<Type, Action<Form>>[] acts)
-        {
-            List<string> messages = new List<string>();
-            HashSet<Form> answered = new HashSet<Form>();
-            Exception error = null;
-            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !answered.Contains(f)).ToList())
-                    {
-                        answered.Add(f);
-                        Tuple<Type, Action<Form>> act = acts.FirstOrDefault(a => a.Item1.IsInstanceOfType(f));
-                        if (act == null)
-                        {
-                            FieldInfo text = f.GetType().GetField("msgbox_text", Any);
-                            messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
-                            f.Close();
-                            continue;
-                        }
-                        f.BeginInvoke((MethodInvoker)(() =>
-                        {
-                            try
-                            {
-                                act.Item2(f);
-                            }
-                            catch (Exception ex)
-                            {
-                                error = error ?? ex;
-                            }
-                            if (f.Visible && f.DialogResult == DialogResult.None)
-                            {
-                                f.Close();
-                            }
-                        }));
-                    }
-                };
-                timer.Start();
-                open();
-            }
-            foreach (Form f in answered)
-            {
-                f.Dispose();
-            }
-            if (error != null)
-            {
-                ExceptionDispatchInfo.Capture(error).Throw();
-            }
-            return messages;
-        }
-
-        private static void WaitFor(Func<bool> done)
-        {
-            for (int i = 0; i < 2000 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
         // The main window on a fresh project, its screen pointed at the card on 127.0.0.1.
         private static FmMain_v2 Open()
         {
@@ -121,9 +32,9 @@ namespace ValneFen.Tests
                 FmMain_v2 main = Open();
                 string config_file = GobalData.gdata_yb_appsoft_config_setting_xml_path;
                 bool before = GobalData.gdata_YB_AppSoft_Config_Settings.Sensor_Humidity;
-                Run(() => Call(main, "sensorsConfigurationToolStripMenuItem_Click"), On<Fm_SensorSettings>(f =>
+                Run(() => Call(main, "sensorsConfigurationToolStripMenuItem_Click"), null, On<Fm_SensorSettings>(f =>
                 {
-                    CheckBox humidity = Get<CheckBox>(f, "chkBox_humidity");
+                    CheckBox humidity = Field<CheckBox>(f, "chkBox_humidity");
                     humidity.Checked = !humidity.Checked;
                     Click(f, "btn_ok");
                 }));
@@ -132,7 +43,7 @@ namespace ValneFen.Tests
 
                 File.Delete(config_file);
                 Fm_SensorSettings dialog = null;
-                Run(() => Call(main, "sensorsConfigurationToolStripMenuItem_Click"), On<Fm_SensorSettings>(f =>
+                Run(() => Call(main, "sensorsConfigurationToolStripMenuItem_Click"), null, On<Fm_SensorSettings>(f =>
                 {
                     dialog = f;
                     Click(f, "btn_ok");
@@ -152,14 +63,14 @@ namespace ValneFen.Tests
             {
                 FmMain_v2 main = Open();
                 DialogResult after_bad = DialogResult.OK;
-                List<string> messages = Run(() => Call(main, "localSettingsToolStripMenuItem_Click"), On<FmIPSet>(f =>
+                List<string> messages = Run(() => Call(main, "localSettingsToolStripMenuItem_Click"), null, On<FmIPSet>(f =>
                 {
-                    Get<TextBox>(f, "txtBox_ip").Text = "abc";
+                    Field<TextBox>(f, "txtBox_ip").Text = "abc";
                     Click(f, "btn_ok");
                     after_bad = f.DialogResult;
-                    Get<TextBox>(f, "txtBox_ip").Text = "127.0.0.1";
-                    Get<NumericUpDown>(f, "numUpDown_tcp_port").Value = 5006;
-                    Get<TextBox>(f, "txtBox_username").Text = "t14b";
+                    Field<TextBox>(f, "txtBox_ip").Text = "127.0.0.1";
+                    Field<NumericUpDown>(f, "numUpDown_tcp_port").Value = 5006;
+                    Field<TextBox>(f, "txtBox_username").Text = "t14b";
                     Click(f, "btn_ok");
                 }));
                 Assert.Equal(DialogResult.None, after_bad);
@@ -181,11 +92,11 @@ namespace ValneFen.Tests
                 FmMain_v2 main = Open();
                 string ftp_ip = null;
                 DialogResult after_empty = DialogResult.OK;
-                List<string> messages = Run(() => Call(main, "toolStripBtn_send_Click"),
+                List<string> messages = Run(() => Call(main, "toolStripBtn_send_Click"), null,
                     On<Fm_edtFtp>(f =>
                     {
                         Call(f, "ToolMenuItem_ftp_set_Click");
-                        ftp_ip = Get<string>(f, "_ftp_ip");
+                        ftp_ip = Field<string>(f, "_ftp_ip");
                     }),
                     On<Fm_Ftp_Settings>(f =>
                     {
@@ -218,13 +129,13 @@ namespace ValneFen.Tests
             ProgramHost.RunOnSta(() =>
             {
                 FmMain_v2 main = Open();
-                List<string> messages = Run(() => Call(main, "toolStripBtn_send_Click"),
+                List<string> messages = Run(() => Call(main, "toolStripBtn_send_Click"), null,
                     On<Fm_edtFtp>(f => Call(f, "btn_download_Click")),
                     On<Fm_FtpDownLoad>(f =>
                     {
                         Click(f, "btn_download");
-                        Get<TextBox>(f, "txtBox_save_path").Text = save;
-                        Get<ListBox>(f, "listBox_files").SelectedItem = name;
+                        Field<TextBox>(f, "txtBox_save_path").Text = save;
+                        Field<ListBox>(f, "listBox_files").SelectedItem = name;
                         Click(f, "btn_download");
                     }));
                 Assert.Equal(new[] { GobalData.allcatalog.GetString("Please select an item!") }, messages);
@@ -241,19 +152,19 @@ namespace ValneFen.Tests
             ProgramHost.RunOnSta(() =>
             {
                 FmMain_v2 main = Open();
-                List<string> messages = Run(() => Call(main, "vANSvrConfigurationToolStripMenuItem_Click"),
+                List<string> messages = Run(() => Call(main, "vANSvrConfigurationToolStripMenuItem_Click"), null,
                     On<Fm_Password>(f =>
                     {
-                        Get<TextBox>(f, "txtbox_Password").Text = GobalData.USER_PASSWORD_GUEST;
+                        Field<TextBox>(f, "txtbox_Password").Text = GobalData.USER_PASSWORD_GUEST;
                         Click(f, "btn_OK");
                     }),
                     On<Fm_VanServerConfig>(f =>
                     {
-                        Get<TextBox>(f, "txtBox_ip").Text = "1.2";
+                        Field<TextBox>(f, "txtBox_ip").Text = "1.2";
                         Click(f, "btn_ok");
                         Assert.Equal(DialogResult.None, f.DialogResult);
-                        Get<TextBox>(f, "txtBox_ip").Text = "127.0.0.1";
-                        Get<NumericUpDown>(f, "numUpDown_port").Value = 9000;
+                        Field<TextBox>(f, "txtBox_ip").Text = "127.0.0.1";
+                        Field<NumericUpDown>(f, "numUpDown_port").Value = 9000;
                         Click(f, "btn_ok");
                     }));
                 Assert.Equal(new[] { GobalData.allcatalog.GetString("The IP address information is invalid, please re-enter!") }, messages);
@@ -272,14 +183,14 @@ namespace ValneFen.Tests
             ProgramHost.RunOnSta(() =>
             {
                 FmMain_v2 main = Open();
-                List<string> messages = Run(() => Call(main, "userManageToolStripMenuItem_Click"), On<Fm_SuperUser>(f =>
+                List<string> messages = Run(() => Call(main, "userManageToolStripMenuItem_Click"), null, On<Fm_SuperUser>(f =>
                 {
-                    Get<TextBox>(f, "txtBox_username").Text = "t14b";
-                    Get<TextBox>(f, "txtBox_password").Text = "pw1";
-                    Get<TextBox>(f, "txtBox_repassword").Text = "pw2";
+                    Field<TextBox>(f, "txtBox_username").Text = "t14b";
+                    Field<TextBox>(f, "txtBox_password").Text = "pw1";
+                    Field<TextBox>(f, "txtBox_repassword").Text = "pw2";
                     Click(f, "btn_add");
-                    Assert.Empty(Get<ListBox>(f, "listBox_users").Items);
-                    Get<TextBox>(f, "txtBox_repassword").Text = "pw1";
+                    Assert.Empty(Field<ListBox>(f, "listBox_users").Items);
+                    Field<TextBox>(f, "txtBox_repassword").Text = "pw1";
                     Click(f, "btn_add");
                     Click(f, "btn_ok");
                 }));
@@ -289,10 +200,10 @@ namespace ValneFen.Tests
                 Assert.DoesNotContain("pw1", line);
 
                 DialogResult login_result = DialogResult.None;
-                Run(() => login_result = new Fm_Login(GobalData.gdata_yb_appsoft_userinfo_file_path).ShowDialog(), On<Fm_Login>(f =>
+                Run(() => login_result = new Fm_Login(GobalData.gdata_yb_appsoft_userinfo_file_path).ShowDialog(), null, On<Fm_Login>(f =>
                 {
-                    Get<TextBox>(f, "txtBox_username").Text = "t14b";
-                    Get<TextBox>(f, "txtBox_password").Text = "pw1";
+                    Field<TextBox>(f, "txtBox_username").Text = "t14b";
+                    Field<TextBox>(f, "txtBox_password").Text = "pw1";
                     Click(f, "btn_login");
                 }));
                 Assert.Equal(DialogResult.OK, login_result);
@@ -313,13 +224,13 @@ namespace ValneFen.Tests
             {
                 FmMain_v2 main = Open();
                 int simple_progress = 0;
-                List<string> messages = Run(() => Call(main, "simpleVideoConvertToolStripMenuItem_Click"), On<Fm_SimpleVideoConvert>(f =>
+                List<string> messages = Run(() => Call(main, "simpleVideoConvertToolStripMenuItem_Click"), null, On<Fm_SimpleVideoConvert>(f =>
                 {
                     Click(f, "btn_start_convert");
-                    Get<TextBox>(f, "txtBox_src").Text = src;
+                    Field<TextBox>(f, "txtBox_src").Text = src;
                     Click(f, "btn_start_convert");
-                    WaitFor(() => Get<ProgressBar>(f, "progressBar_convert").Value == 100);
-                    simple_progress = Get<ProgressBar>(f, "progressBar_convert").Value;
+                    WaitFor(() => Field<ProgressBar>(f, "progressBar_convert").Value == 100);
+                    simple_progress = Field<ProgressBar>(f, "progressBar_convert").Value;
                 }));
                 Assert.Equal(new[] { GobalData.allcatalog.GetString("Please select a video file!") }, messages);
                 Assert.Equal(100, simple_progress);
@@ -327,13 +238,13 @@ namespace ValneFen.Tests
 
                 string dst = Path.Combine(dir, "clip_pro.mp4");
                 int progress = 0;
-                Run(() => Call(main, "videoConvertToolStripMenuItem_Click"), On<Fm_VideoConvert>(f =>
+                Run(() => Call(main, "videoConvertToolStripMenuItem_Click"), null, On<Fm_VideoConvert>(f =>
                 {
-                    Get<TextBox>(f, "txtBox_src").Text = src;
-                    Get<TextBox>(f, "txtBox_dst").Text = dst;
+                    Field<TextBox>(f, "txtBox_src").Text = src;
+                    Field<TextBox>(f, "txtBox_dst").Text = dst;
                     Click(f, "btn_start_convert");
-                    WaitFor(() => Get<ProgressBar>(f, "progressBar_convert").Value == 100);
-                    progress = Get<ProgressBar>(f, "progressBar_convert").Value;
+                    WaitFor(() => Field<ProgressBar>(f, "progressBar_convert").Value == 100);
+                    progress = Field<ProgressBar>(f, "progressBar_convert").Value;
                 }));
                 Assert.Equal(100, progress);
                 Assert.Equal(File.ReadAllBytes(src), File.ReadAllBytes(dst));

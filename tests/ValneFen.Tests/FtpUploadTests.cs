@@ -8,6 +8,7 @@ using System.Threading;
 using ValneFen.ftp;
 using ValneFen.YBProgram;
 using Xunit;
+using static ValneFen.Tests.ProgramHost;
 
 namespace ValneFen.Tests
 {
@@ -17,8 +18,6 @@ namespace ValneFen.Tests
     [Collection("FmMain_v2")]
     public class FtpUploadTests
     {
-        private static readonly string Card = Environment.GetEnvironmentVariable("LED_CARD_DIR");
-
         // The package's programs and lists land on the card under the screen's onbonbx folder,
         // also when the card's root holds a folder of that name.
         [Fact]

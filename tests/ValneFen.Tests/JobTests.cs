@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using ValneFen.YBProgram;
 using Xunit;
+using static ValneFen.Tests.ProgramHost;
 
 namespace ValneFen.Tests
 {
@@ -16,45 +16,12 @@ namespace ValneFen.Tests
     [Collection("FmMain_v2")]
     public class JobTests
     {
-        private static readonly string Card = Environment.GetEnvironmentVariable("LED_CARD_DIR") ?? "card";
-
-        // Opens the main window, points the screen at 127.0.0.1 and selects the program node.
+        // OpenOnCard's window with the program node selected.
         private static FmMain_v2 Open(out TreeView tree)
         {
-            FmMain_v2 main = ProgramHost.OpenMainWindow();
-            tree = ProgramHost.FindTree(main);
-            YBScreen screen = (YBScreen)tree.Nodes[0].Nodes[0].Tag;
-            screen.ip = screen.ftp_ip = screen.server_ip = "127.0.0.1";
-            tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0];
+            FmMain_v2 main = OpenOnCard(out tree);
+            tree.SelectedNode = tree.SelectedNode.Nodes[0];
             return main;
-        }
-
-        private static void Call(object target, string handler)
-        {
-            target.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(target, new object[] { null, EventArgs.Empty });
-        }
-
-        private static bool WaitFor(Func<bool> done)
-        {
-            for (int i = 0; i < 2000 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            return done();
-        }
-
-        private static string CardState(string key)
-        {
-            string path = Path.Combine(Card, ".state", key);
-            return File.Exists(path) ? File.ReadAllText(path).Trim('\0', '\n') : null;
-        }
-
-        private static void SetCardState(string key, string value)
-        {
-            Directory.CreateDirectory(Path.Combine(Card, ".state"));
-            File.WriteAllText(Path.Combine(Card, ".state", key), value);
         }
 
         // Toolbar Send: after a time area is added, the disk dialog (SD) is answered and the worker
@@ -69,10 +36,10 @@ namespace ValneFen.Tests
                 Call(main, "FmMain_Add_TimePanel_Click");
                 string area = ((YBTimePanel)tree.SelectedNode.Tag).csGuid;
                 // The card answers a ping as the screen's controller: model 344, 256×128.
-                SetCardState("controller_type", "344");
-                SetCardState("screen_width", "256");
-                SetCardState("screen_height", "128");
-                SetCardState("program", "");
+                SetCard("controller_type", "344");
+                SetCard("screen_width", "256");
+                SetCard("screen_height", "128");
+                SetCard("program", "");
                 string program_xml = Path.Combine(Card, "sd", "onbonbx", "programs", "program_0", "program.xml");
                 var messages = new List<string>();
                 using (ProgramHost.OnDialog<Fm_PlayDisk>(f => ((Button)f.Controls.Find("btn_Enter", true)[0]).PerformClick(), messages))
@@ -210,9 +177,9 @@ namespace ValneFen.Tests
                 // type, date. The card runs V1.00.07, the package is V2.00.07 (same sub version).
                 string md5 = Path.Combine(dir, "app.md5");
                 File.WriteAllText(md5, new string('\0', 48) + string.Concat(new[] { binary, "V2.00.07", "V1", "344", "2026-12-13" }.Select(f => f.PadRight(64, '\0'))));
-                SetCardState("firmware", "V1.00.07");
-                SetCardState("controller_type", "344");
-                SetCardState("work_path_at", "sd");
+                SetCard("firmware", "V1.00.07");
+                SetCard("controller_type", "344");
+                SetCard("work_path_at", "sd");
                 // Mono's file dialog: the .md5 path typed in the file name box, then Open.
                 using (System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 })
                 {
@@ -247,7 +214,7 @@ namespace ValneFen.Tests
                 Directory.CreateDirectory(src);
                 string font = "t15_" + Guid.NewGuid().ToString("N") + ".ttf";
                 File.WriteAllBytes(Path.Combine(src, font), new byte[] { 0, 1, 0, 0 });
-                SetCardState("controller_type", "344");
+                SetCard("controller_type", "344");
 
                 // As FontLibManager.toolStripButton_Send_Click fills the queue for one screen.
                 YBScreen screen = new YBScreen { device_type = 344 };
@@ -274,11 +241,6 @@ namespace ValneFen.Tests
                     main.Dispose();
                 }
             });
-        }
-
-        private static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
         }
 
         // A right click on the tree, as FmMain_v2 handles it: the menu it installs for the node.

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using ValneFen.YBProgram;
 using Xunit;
+using static ValneFen.Tests.ProgramHost;
 
 namespace ValneFen.Tests
 {
@@ -17,21 +17,6 @@ namespace ValneFen.Tests
     public class ProjectFileTests
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-        private static void Call(object target, string handler)
-        {
-            target.GetType().GetMethod(handler, Private).Invoke(target, new object[] { null, EventArgs.Empty });
-        }
-
-        private static bool WaitFor(Func<bool> done)
-        {
-            for (int i = 0; i < 2000 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            return done();
-        }
 
         private static string Unique(string name)
         {
@@ -106,6 +91,20 @@ namespace ValneFen.Tests
             return main;
         }
 
+        // Opens the main window on a fresh project and adds a time area to Program-1; act gets the
+        // window, its tree and the area's csGuid.
+        private static void WithTimeArea(Action<FmMain_v2, TreeView, string> act)
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                TreeView tree;
+                FmMain_v2 main = Open(out tree);
+                TreeNode program = tree.SelectedNode;
+                Call(main, "FmMain_Add_TimePanel_Click");
+                act(main, tree, ((YBTimePanel)program.Nodes[0].Tag).csGuid);
+            });
+        }
+
         // The text of every XML file of a project folder (soft_program.xml and programlist/*.xml).
         private static string Xml(string folder)
         {
@@ -123,13 +122,8 @@ namespace ValneFen.Tests
         [Fact]
         public void SavedAreaComesBackWhenTheSavedAsProjectIsOpenedInAFreshWindow()
         {
-            ProgramHost.RunOnSta(() =>
+            WithTimeArea((main, tree, area) =>
             {
-                TreeView tree;
-                FmMain_v2 main = Open(out tree);
-                TreeNode program = tree.SelectedNode;
-                Call(main, "FmMain_Add_TimePanel_Click");
-                string area = ((YBTimePanel)program.Nodes[0].Tag).csGuid;
                 Call(main, "toolStripButton_Save_Click");
                 Assert.Contains(area, Xml(ProjectPath()));
 
@@ -162,13 +156,8 @@ namespace ValneFen.Tests
         [Fact]
         public void OpenRefusesAProjectOutsideTheProjectDirectoryAndKeepsTheCurrentOne()
         {
-            ProgramHost.RunOnSta(() =>
+            WithTimeArea((main, tree, area) =>
             {
-                TreeView tree;
-                FmMain_v2 main = Open(out tree);
-                TreeNode program = tree.SelectedNode;
-                Call(main, "FmMain_Add_TimePanel_Click");
-                string area = ((YBTimePanel)program.Nodes[0].Tag).csGuid;
                 Call(main, "saveToolStripMenuItem_Click");
                 string outside = Unique("outside");
                 Directory.CreateDirectory(outside);
@@ -189,13 +178,8 @@ namespace ValneFen.Tests
         [Fact]
         public void NewProjectSavesTheOldOneAndStartsAnEmptyGroup()
         {
-            ProgramHost.RunOnSta(() =>
+            WithTimeArea((main, tree, area) =>
             {
-                TreeView tree;
-                FmMain_v2 main = Open(out tree);
-                TreeNode program = tree.SelectedNode;
-                Call(main, "FmMain_Add_TimePanel_Click");
-                string area = ((YBTimePanel)program.Nodes[0].Tag).csGuid;
                 string old_project = ProjectPath();
                 string new_project = Path.Combine(Application.StartupPath, "project", "prj_" + (Directory.GetDirectories(Path.Combine(Application.StartupPath, "project"), "prj_*").Length + 1));
                 var messages = new List<string>();
@@ -219,12 +203,8 @@ namespace ValneFen.Tests
         [Fact]
         public void CreateWritesThePlayPackageOfTheSavedProject()
         {
-            ProgramHost.RunOnSta(() =>
+            WithTimeArea((main, tree, area) =>
             {
-                TreeView tree;
-                FmMain_v2 main = Open(out tree);
-                TreeNode program = tree.SelectedNode;
-                Call(main, "FmMain_Add_TimePanel_Click");
                 Call(main, "saveToolStripMenuItem_Click");
                 string package = Unique("pkg");
                 var messages = new List<string>();
@@ -247,13 +227,8 @@ namespace ValneFen.Tests
         [Fact]
         public void ExportedProjectImportsBackIntoAFreshWindow()
         {
-            ProgramHost.RunOnSta(() =>
+            WithTimeArea((main, tree, area) =>
             {
-                TreeView tree;
-                FmMain_v2 main = Open(out tree);
-                TreeNode program = tree.SelectedNode;
-                Call(main, "FmMain_Add_TimePanel_Click");
-                string area = ((YBTimePanel)program.Nodes[0].Tag).csGuid;
                 string export = Unique("export");
                 var messages = new List<string>();
                 using (Answer(export, messages))
@@ -284,14 +259,10 @@ namespace ValneFen.Tests
         [Fact]
         public void ScreenParametersExportAndImportBackTheScreenWithoutItsPrograms()
         {
-            ProgramHost.RunOnSta(() =>
+            WithTimeArea((main, tree, area) =>
             {
-                TreeView tree;
-                FmMain_v2 main = Open(out tree);
-                TreeNode program = tree.SelectedNode;
-                string screen = ((YBScreen)program.Parent.Tag).csGuid;
-                string old_program = ((ValneFen.YBProgram.YBProgram)program.Tag).csGuid;
-                Call(main, "FmMain_Add_TimePanel_Click");
+                string screen = ((YBScreen)tree.Nodes[0].Nodes[0].Tag).csGuid;
+                string old_program = ((ValneFen.YBProgram.YBProgram)tree.Nodes[0].Nodes[0].Nodes[0].Tag).csGuid;
                 Call(main, "saveToolStripMenuItem_Click");
                 string export = Unique("params");
                 var messages = new List<string>();
@@ -319,13 +290,10 @@ namespace ValneFen.Tests
         [Fact]
         public void RecreatePlayFileLeavesOneNewEmptyProgram()
         {
-            ProgramHost.RunOnSta(() =>
+            WithTimeArea((main, tree, area) =>
             {
-                TreeView tree;
-                FmMain_v2 main = Open(out tree);
-                TreeNode screen = tree.SelectedNode.Parent;
-                string old_program = ((ValneFen.YBProgram.YBProgram)tree.SelectedNode.Tag).csGuid;
-                Call(main, "FmMain_Add_TimePanel_Click");
+                TreeNode screen = tree.Nodes[0].Nodes[0];
+                string old_program = ((ValneFen.YBProgram.YBProgram)screen.Nodes[0].Tag).csGuid;
                 var messages = new List<string>();
                 tree.SelectedNode = screen.Nodes[0];
                 using (Answer(null, messages))

@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using ValneFen.YBProgram;
 using Xunit;
+using static ValneFen.Tests.ProgramHost;
 
 namespace ValneFen.Tests
 {
@@ -16,49 +15,9 @@ namespace ValneFen.Tests
     [Collection("FmMain_v2")]
     public class ScreenSettingsTests
     {
-        private static readonly string Card = Environment.GetEnvironmentVariable("LED_CARD_DIR") ?? "card";
-
-        private static FmMain_v2 Open(out TreeView tree)
-        {
-            FmMain_v2 main = ProgramHost.OpenMainWindow();
-            tree = ProgramHost.FindTree(main);
-            YBScreen screen = (YBScreen)tree.Nodes[0].Nodes[0].Tag;
-            screen.ip = screen.ftp_ip = screen.server_ip = "127.0.0.1";
-            tree.SelectedNode = tree.Nodes[0].Nodes[0];
-            return main;
-        }
-
-        private static void Call(object target, string handler)
-        {
-            target.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(target, new object[] { null, EventArgs.Empty });
-        }
-
         private static T Get<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true)[0];
-        }
-
-        private static bool WaitFor(Func<bool> done)
-        {
-            for (int i = 0; i < 2000 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            return done();
-        }
-
-        private static void SetCard(string key, string value)
-        {
-            Directory.CreateDirectory(Path.Combine(Card, ".state"));
-            File.WriteAllText(Path.Combine(Card, ".state", key), value);
-        }
-
-        private static string CardState(string key)
-        {
-            string path = Path.Combine(Card, ".state", key);
-            return File.Exists(path) ? File.ReadAllText(path).Trim('\0', '\n') : null;
         }
 
         // A step of Drive: the dialogs it acts on and what it does.
@@ -121,7 +80,7 @@ namespace ValneFen.Tests
             ProgramHost.RunOnSta(() =>
             {
                 TreeView tree;
-                FmMain_v2 main = Open(out tree);
+                FmMain_v2 main = OpenOnCard(out tree);
                 var messages = new List<string>();
                 int added = 0;
                 using (Drive(messages, Admin, On<Fm_ScreenParams>(d =>
@@ -165,7 +124,7 @@ namespace ValneFen.Tests
             ProgramHost.RunOnSta(() =>
             {
                 TreeView tree;
-                FmMain_v2 main = Open(out tree);
+                FmMain_v2 main = OpenOnCard(out tree);
                 var messages = new List<string>();
                 bool sent = false;
                 using (Drive(messages, Admin, On<Fm_ScreenParams>(d =>
@@ -194,7 +153,7 @@ namespace ValneFen.Tests
             ProgramHost.RunOnSta(() =>
             {
                 TreeView tree;
-                FmMain_v2 main = Open(out tree);
+                FmMain_v2 main = OpenOnCard(out tree);
                 var messages = new List<string>();
                 using (Drive(messages, Admin, On<Fm_NetParams>(d =>
                 {
@@ -243,7 +202,7 @@ namespace ValneFen.Tests
             ProgramHost.RunOnSta(() =>
             {
                 TreeView tree;
-                FmMain_v2 main = Open(out tree);
+                FmMain_v2 main = OpenOnCard(out tree);
                 int port = 9000 + new Random().Next(999);
                 bool listened = false, stopped = false;
                 var messages = new List<string>();
@@ -312,7 +271,7 @@ namespace ValneFen.Tests
             ProgramHost.RunOnSta(() =>
             {
                 TreeView tree;
-                FmMain_v2 main = Open(out tree);
+                FmMain_v2 main = OpenOnCard(out tree);
                 var messages = new List<string>();
                 bool refused = false, uploaded = false;
                 Fm_Firmware dialog = null;
