@@ -92,8 +92,6 @@ namespace ValneFen
         public const int WM_LED_ANALOG_REFRESHTEXT = USER_INFO + 106;
         public const int USER = 0x500;
         public const int SEND_STATUS_MSG = (USER + 160);
-        // YBXSer's progress: the same message as SEND_STATUS_MSG.
-        public const int WM_ProgressShowWnd = SEND_STATUS_MSG;
 
         //发送结果状态，0表示未发送，1表示传送数据中，2表示传送失败，3表示传送成功，4 参数不匹配。
         public enum SendStatus { Send_No_Send, Send_Sending, Send_Failed, Send_Sucessed, Send_Paras_Disaccord, Send_UnCompatible, Send_OtherError=255};

@@ -1001,7 +1001,7 @@ namespace ValneFen
             my_lparam.szShowInfo = erase_flash + " ......";
             my_lparam.nPercent = 0;
             GobalData.SendMessage(hwnd,
-                GobalData.WM_ProgressShowWnd,
+                GobalData.SEND_STATUS_MSG,
                 screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             // sector_count counts 4K sectors, so the erased range is sector_count × 0x1000 bytes
@@ -1036,7 +1036,7 @@ namespace ValneFen
                     = (int)(((long)sector_count - (nClearFlashCount - nClearSecFlashCount))
                     / (float)sector_count * 100);
                 GobalData.SendMessage(hwnd,
-                    GobalData.WM_ProgressShowWnd,
+                    GobalData.SEND_STATUS_MSG,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
 
                 bResult = YBXSer.SendEraseFlash(dwhand, timeout_sec,
@@ -1047,7 +1047,7 @@ namespace ValneFen
                 {
                     my_lparam.szShowInfo = erase_flash + failed;
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return bResult;
                 }
@@ -1058,13 +1058,13 @@ namespace ValneFen
             }
             my_lparam.szShowInfo = erase_flash + sucessed;
             GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
             
             my_lparam.szShowInfo = szmessagestr + " ......";
             my_lparam.nPercent = 0;
             GobalData.SendMessage(hwnd,
-                GobalData.WM_ProgressShowWnd,
+                GobalData.SEND_STATUS_MSG,
                 screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             // Erasing is finished before any data is written, because flash must be erased before
@@ -1085,7 +1085,7 @@ namespace ValneFen
                 my_lparam.nPercent = (int)(((float)(nFlashLen - (nDataLeft - nPackageDataLen)))
                     / nFlashLen * 100.0);
                 GobalData.SendMessage(hwnd,
-                    GobalData.WM_ProgressShowWnd,
+                    GobalData.SEND_STATUS_MSG,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
                 // Each chunk is copied into a 4096-byte buffer. Create_FlashData adds the 8-byte
                 // header with the current flash address.
@@ -1104,7 +1104,7 @@ namespace ValneFen
                     {
                         my_lparam.szShowInfo = szmessagestr + failed;
                         GobalData.SendMessage(hwnd,
-                            GobalData.WM_ProgressShowWnd,
+                            GobalData.SEND_STATUS_MSG,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         return false;
                     }
@@ -1131,7 +1131,7 @@ namespace ValneFen
             { 
                 my_lparam.szShowInfo = szmessagestr + sucessed;
                 GobalData.SendMessage(hwnd,
-                    GobalData.WM_ProgressShowWnd,
+                    GobalData.SEND_STATUS_MSG,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
             }
             return bResult;
@@ -1218,7 +1218,7 @@ namespace ValneFen
                     my_lparam.nPercent = (int)(((float)(nAllSendCount - (nAllSendCount - nCurSendCount)))
                         / nAllSendCount * 100.0);
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Ram_To_Flash,
                         data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1246,7 +1246,7 @@ namespace ValneFen
                     my_lparam.nPercent = (int)(((float)(nAllSendCount - (nAllSendCount - nCurSendCount)))
                         / nAllSendCount * 100.0);
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Ram_To_Flash,
                         data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1274,7 +1274,7 @@ namespace ValneFen
                     my_lparam.nPercent = (int)(((float)(nAllSendCount - (nAllSendCount - nCurSendCount)))
                         / nAllSendCount * 100.0);
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Ram_To_Flash,
                         data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1302,7 +1302,7 @@ namespace ValneFen
                     my_lparam.nPercent = (int)(((float)(nAllSendCount - (nAllSendCount - nCurSendCount)))
                         / nAllSendCount * 100.0);
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Ram_To_Flash,
                         data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1330,7 +1330,7 @@ namespace ValneFen
                     my_lparam.nPercent = (int)(((float)(nAllSendCount - (nAllSendCount - nCurSendCount)))
                         / nAllSendCount * 100.0);
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Ram_To_Flash,
                         data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1358,7 +1358,7 @@ namespace ValneFen
                     my_lparam.nPercent = (int)(((float)(nAllSendCount - (nAllSendCount - nCurSendCount)))
                         / nAllSendCount * 100.0);
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Ram_To_Flash,
                         data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1386,7 +1386,7 @@ namespace ValneFen
                     my_lparam.nPercent = (int)(((float)(nAllSendCount - (nAllSendCount - nCurSendCount)))
                         / nAllSendCount * 100.0);
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Ram_To_Flash,
                         data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1414,7 +1414,7 @@ namespace ValneFen
                     my_lparam.nPercent = (int)(((float)(nAllSendCount - (nAllSendCount - nCurSendCount)))
                         / nAllSendCount * 100.0);
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Ram_To_Flash,
                         data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1442,7 +1442,7 @@ namespace ValneFen
                     my_lparam.nPercent = (int)(((float)(nAllSendCount - (nAllSendCount - nCurSendCount)))
                         / nAllSendCount * 100.0);
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Ram_To_Flash,
                         data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1470,7 +1470,7 @@ namespace ValneFen
                     my_lparam.nPercent = (int)(((float)(nAllSendCount - (nAllSendCount - nCurSendCount)))
                         / nAllSendCount * 100.0);
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Ram_To_Flash,
                         data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1514,7 +1514,7 @@ namespace ValneFen
             data[0] = YBXSer.Rst_Save_MPARA;
             data[1] = 0;
             GobalData.SendMessage(hwnd,
-                   GobalData.WM_ProgressShowWnd,
+                   GobalData.SEND_STATUS_MSG,
                    screensendinfo.yb_screen.csGuid, ref my_lparam);
             xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Ram_To_Flash,
                 data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1546,7 +1546,7 @@ namespace ValneFen
             string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
             IntPtr hwnd = screensendinfo.hwnd;
             GobalData.SendMessage(hwnd,
-                   GobalData.WM_ProgressShowWnd,
+                   GobalData.SEND_STATUS_MSG,
                    screensendinfo.yb_screen.csGuid, ref my_lparam);
             xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_ReConfig,
                 data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1637,7 +1637,7 @@ namespace ValneFen
                     data[0] = YBXSer.Rst_All;
                     data[1] = 0;
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Flash_To_Ram,
                         data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1713,7 +1713,7 @@ namespace ValneFen
                         my_lparam.nPercent = (int)(((float)(nAllSendCount1 - (nAllSendCount1 - nCurSendCount1)))
                             / nAllSendCount1 * 100.0);
                         GobalData.SendMessage(hwnd,
-                            GobalData.WM_ProgressShowWnd,
+                            GobalData.SEND_STATUS_MSG,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Flash_To_Ram,
                             data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1741,7 +1741,7 @@ namespace ValneFen
                         my_lparam.nPercent = (int)(((float)(nAllSendCount1 - (nAllSendCount1 - nCurSendCount1)))
                             / nAllSendCount1 * 100.0);
                         GobalData.SendMessage(hwnd,
-                            GobalData.WM_ProgressShowWnd,
+                            GobalData.SEND_STATUS_MSG,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Flash_To_Ram,
                             data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1769,7 +1769,7 @@ namespace ValneFen
                         my_lparam.nPercent = (int)(((float)(nAllSendCount1 - (nAllSendCount1 - nCurSendCount1)))
                             / nAllSendCount1 * 100.0);
                         GobalData.SendMessage(hwnd,
-                            GobalData.WM_ProgressShowWnd,
+                            GobalData.SEND_STATUS_MSG,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Flash_To_Ram,
                             data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1797,7 +1797,7 @@ namespace ValneFen
                         my_lparam.nPercent = (int)(((float)(nAllSendCount1 - (nAllSendCount1 - nCurSendCount1)))
                             / nAllSendCount1 * 100.0);
                         GobalData.SendMessage(hwnd,
-                            GobalData.WM_ProgressShowWnd,
+                            GobalData.SEND_STATUS_MSG,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Flash_To_Ram,
                             data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1825,7 +1825,7 @@ namespace ValneFen
                         my_lparam.nPercent = (int)(((float)(nAllSendCount1 - (nAllSendCount1 - nCurSendCount1)))
                             / nAllSendCount1 * 100.0);
                         GobalData.SendMessage(hwnd,
-                            GobalData.WM_ProgressShowWnd,
+                            GobalData.SEND_STATUS_MSG,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Flash_To_Ram,
                             data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1853,7 +1853,7 @@ namespace ValneFen
                         my_lparam.nPercent = (int)(((float)(nAllSendCount1 - (nAllSendCount1 - nCurSendCount1)))
                             / nAllSendCount1 * 100.0);
                         GobalData.SendMessage(hwnd,
-                            GobalData.WM_ProgressShowWnd,
+                            GobalData.SEND_STATUS_MSG,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Flash_To_Ram,
                             data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1881,7 +1881,7 @@ namespace ValneFen
                         my_lparam.nPercent = (int)(((float)(nAllSendCount1 - (nAllSendCount1 - nCurSendCount1)))
                             / nAllSendCount1 * 100.0);
                         GobalData.SendMessage(hwnd,
-                            GobalData.WM_ProgressShowWnd,
+                            GobalData.SEND_STATUS_MSG,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Flash_To_Ram,
                             data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1909,7 +1909,7 @@ namespace ValneFen
                         my_lparam.nPercent = (int)(((float)(nAllSendCount1 - (nAllSendCount1 - nCurSendCount1)))
                             / nAllSendCount1 * 100.0);
                         GobalData.SendMessage(hwnd,
-                            GobalData.WM_ProgressShowWnd,
+                            GobalData.SEND_STATUS_MSG,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Flash_To_Ram,
                             data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1937,7 +1937,7 @@ namespace ValneFen
                         my_lparam.nPercent = (int)(((float)(nAllSendCount1 - (nAllSendCount1 - nCurSendCount1)))
                             / nAllSendCount1 * 100.0);
                         GobalData.SendMessage(hwnd,
-                            GobalData.WM_ProgressShowWnd,
+                            GobalData.SEND_STATUS_MSG,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Flash_To_Ram,
                             data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -1965,7 +1965,7 @@ namespace ValneFen
                         my_lparam.nPercent = (int)(((float)(nAllSendCount1 - (nAllSendCount1 - nCurSendCount1)))
                             / nAllSendCount1 * 100.0);
                         GobalData.SendMessage(hwnd,
-                            GobalData.WM_ProgressShowWnd,
+                            GobalData.SEND_STATUS_MSG,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Flash_To_Ram,
                             data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
@@ -2019,7 +2019,7 @@ namespace ValneFen
             string search_rxc = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Search receiver card");
             my_lparam.szShowInfo = search_rxc + " ......";
             GobalData.SendMessage(hwnd,
-                GobalData.WM_ProgressShowWnd,
+                GobalData.SEND_STATUS_MSG,
                 screensendinfo.yb_screen.csGuid, ref my_lparam);
             // Reads the 12-byte port status block at RAM address 0x60 of the sender card. The
             // caller sets phy1 to address the sender.
@@ -2067,7 +2067,7 @@ namespace ValneFen
                     my_lparam.szShowInfo =
                         ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Did not search the receiver card!");
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status.xser_result = YBLedShowCommCSharp.XSer_Result.Txc_Not_Set_Rxc_Error;
                     return false;
@@ -2077,7 +2077,7 @@ namespace ValneFen
                     my_lparam.szShowInfo =
                         ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Did not search the multi function card!");
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     xser_status.xser_result = YBLedShowCommCSharp.XSer_Result.Muli_Not_Set_Rxc_Error;
                     return false;
@@ -2087,7 +2087,7 @@ namespace ValneFen
             {
                 my_lparam.szShowInfo = search_rxc + failed;
                 GobalData.SendMessage(hwnd,
-                    GobalData.WM_ProgressShowWnd,
+                    GobalData.SEND_STATUS_MSG,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
             }
             return bResult;
@@ -2300,7 +2300,7 @@ namespace ValneFen
                         my_lparam.nPercent = (int)((float)rxc_ord / nTxc_RxcCount * 100.0);
                         my_lparam.szShowInfo = port_rxc_message + " ......";
                         GobalData.SendMessage(hwnd,
-                            GobalData.WM_ProgressShowWnd,
+                            GobalData.SEND_STATUS_MSG,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         // RealOrd was assigned by SetCurScreenConnection, so that must run first
                         // or cards are addressed at stale numbers.
@@ -2361,7 +2361,7 @@ namespace ValneFen
 
                             my_lparam.szShowInfo = port_rxc_message + failed;
                             GobalData.SendMessage(hwnd,
-                                GobalData.WM_ProgressShowWnd,
+                                GobalData.SEND_STATUS_MSG,
                                 screensendinfo.yb_screen.csGuid, ref my_lparam);
                             return bResult;
                         }
@@ -2570,7 +2570,7 @@ namespace ValneFen
                 err_message = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Did not search the receiver card!");
                 my_lparam.szShowInfo = err_message;
                 GobalData.SendMessage(hwnd,
-                    GobalData.WM_ProgressShowWnd,
+                    GobalData.SEND_STATUS_MSG,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
                 return false;
             }
@@ -2596,7 +2596,7 @@ namespace ValneFen
                     err_message = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("The software is not set receiver card, please re-confirm!");
                     my_lparam.szShowInfo = err_message;
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return false;
                 }
@@ -2643,7 +2643,7 @@ namespace ValneFen
                         err_message = string.Format(err_message, strportinfo);
                         my_lparam.szShowInfo = err_message;
                         GobalData.SendMessage(hwnd,
-                            GobalData.WM_ProgressShowWnd,
+                            GobalData.SEND_STATUS_MSG,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         return false;
                     }
@@ -2681,7 +2681,7 @@ namespace ValneFen
                         err_message = string.Format(err_message, strportinfo);
                         my_lparam.szShowInfo = err_message;
                         GobalData.SendMessage(hwnd,
-                            GobalData.WM_ProgressShowWnd,
+                            GobalData.SEND_STATUS_MSG,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         return false;
                     }
@@ -2690,14 +2690,14 @@ namespace ValneFen
                 {
                     my_lparam.szShowInfo = szmessagestr + sucessed;
                     GobalData.SendMessage(screensendinfo.hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                 }
                 else
                 {
                     my_lparam.szShowInfo = szmessagestr + failed;
                     GobalData.SendMessage(screensendinfo.hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                 }
                 return bResult;
@@ -2706,7 +2706,7 @@ namespace ValneFen
             {
                 my_lparam.szShowInfo = szmessagestr + failed;
                 GobalData.SendMessage(screensendinfo.hwnd,
-                    GobalData.WM_ProgressShowWnd,
+                    GobalData.SEND_STATUS_MSG,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
                 return false;
             }
@@ -2737,7 +2737,7 @@ namespace ValneFen
             nProgress++;
             my_lparam.nPercent = nProgress / nAllCount * 100;
             GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
             //3 显示器件参数                     
             int txc_out_len = 0;
@@ -2777,7 +2777,7 @@ namespace ValneFen
             nProgress++;
             my_lparam.nPercent = nProgress / nAllCount * 100;
             GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             bResult = YBXSer.SendWriteRAM(dwhand,
@@ -2816,7 +2816,7 @@ namespace ValneFen
             nProgress++;
             my_lparam.nPercent = nProgress / nAllCount * 100;
             GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             // Stores the DPARA and row-blanking table items from RAM to flash.
@@ -2838,7 +2838,7 @@ namespace ValneFen
 
             my_lparam.nPercent = nProgress / nAllCount * 100;
             GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             // The flags for MPARA and DPARA are set. The trailing comment keeps the reason MPARA
@@ -2934,7 +2934,7 @@ namespace ValneFen
                     }
                     my_lparam.szShowInfo = err_message + " ......";
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
                     // 0xFFE is the data-flow address of port 1, so one frame reaches all its cards
@@ -2953,7 +2953,7 @@ namespace ValneFen
                     {
                         my_lparam.szShowInfo = err_message + failed;
                         GobalData.SendMessage(hwnd,
-                            GobalData.WM_ProgressShowWnd,
+                            GobalData.SEND_STATUS_MSG,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         return false;
                     }
@@ -2965,7 +2965,7 @@ namespace ValneFen
                     err_message = strportinfo;
                     my_lparam.szShowInfo = err_message + " ......";
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
                     ushort send_phy1_dst = 0x1FFE; //开放这个端口通讯
@@ -2983,7 +2983,7 @@ namespace ValneFen
                     {
                         my_lparam.szShowInfo = err_message + failed;
                         GobalData.SendMessage(hwnd,
-                            GobalData.WM_ProgressShowWnd,
+                            GobalData.SEND_STATUS_MSG,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         return false;
                     }
@@ -2997,7 +2997,7 @@ namespace ValneFen
                     screensendinfo.yb_screen.ybtx.DPARA.OE_Min = (ushort)nOEMin;
                     my_lparam.szShowInfo = err_message + sucessed;
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                 }
             }
@@ -3033,7 +3033,7 @@ namespace ValneFen
             nProgress++;
             my_lparam.nPercent = nProgress / nAllCount * 100;
             GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
             // MPARA and every table get an 8192-byte buffer. The library return value is the byte
             // count, truncated to 16 bits.
@@ -3056,7 +3056,7 @@ namespace ValneFen
             nProgress++;
             my_lparam.nPercent = nProgress / nAllCount * 100;
             GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             mpara_bytes = new byte[4096 * 2];
@@ -3076,7 +3076,7 @@ namespace ValneFen
             nProgress++;
             my_lparam.nPercent = nProgress / nAllCount * 100;
             GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             mpara_bytes = new byte[4096 * 2];
@@ -3117,7 +3117,7 @@ namespace ValneFen
             nProgress++;
             my_lparam.nPercent = nProgress / nAllCount * 100;
             GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             mpara_bytes = new byte[4096 * 2];
@@ -3138,7 +3138,7 @@ namespace ValneFen
             nProgress++;
             my_lparam.nPercent = nProgress / nAllCount * 100;
             GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             // Stores MPARA, DPARA and the scan, point and row tables. This order must follow the
@@ -3159,7 +3159,7 @@ namespace ValneFen
             nProgress++;
             my_lparam.nPercent = nProgress / nAllCount * 100;
             GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             bResult = YBXSer.SendRxcs_Register_Ram_Enabled(dwhand,
@@ -3248,7 +3248,7 @@ namespace ValneFen
                     }
                     my_lparam.szShowInfo = err_message + " ......";
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
                     // Same port 1 and port 2 data-flow addresses as in SendRxcs_DPARAParas.
@@ -3266,7 +3266,7 @@ namespace ValneFen
                     {
                         my_lparam.szShowInfo = err_message + failed;
                         GobalData.SendMessage(hwnd,
-                            GobalData.WM_ProgressShowWnd,
+                            GobalData.SEND_STATUS_MSG,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         return false;
                     }
@@ -3278,7 +3278,7 @@ namespace ValneFen
                     err_message = strportinfo;
                     my_lparam.szShowInfo = err_message + " ......";
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
 
                     ushort send_phy1_dst = 0x1FFE; //开放这个端口通讯
@@ -3295,7 +3295,7 @@ namespace ValneFen
                     {
                         my_lparam.szShowInfo = err_message + failed;
                         GobalData.SendMessage(hwnd,
-                            GobalData.WM_ProgressShowWnd,
+                            GobalData.SEND_STATUS_MSG,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         return false;
                     }
@@ -3304,7 +3304,7 @@ namespace ValneFen
                 {
                     my_lparam.szShowInfo = err_message + sucessed;
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                 }
             }
@@ -3455,7 +3455,7 @@ namespace ValneFen
                 {
                     my_lparam.szShowInfo = szmessagestr + failed;
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return false;
                 }
@@ -3481,7 +3481,7 @@ namespace ValneFen
             my_lparam.szShowInfo = szmessagestr + "......";
             my_lparam.nPercent = 0;
             GobalData.SendMessage(hwnd,
-                GobalData.WM_ProgressShowWnd,
+                GobalData.SEND_STATUS_MSG,
                 screensendinfo.yb_screen.csGuid, ref my_lparam);
             // 64 sectors of 4K equal the 256K slot size, so the whole slot is erased before the
             // image is written.
@@ -3495,7 +3495,7 @@ namespace ValneFen
             {
                 my_lparam.szShowInfo = szmessagestr + failed;
                 GobalData.SendMessage(hwnd,
-                    GobalData.WM_ProgressShowWnd,
+                    GobalData.SEND_STATUS_MSG,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
                 return false;
             }
@@ -3511,7 +3511,7 @@ namespace ValneFen
                 {
                     my_lparam.szShowInfo = szmessagestr + failed;
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return false;
                 }
@@ -3526,7 +3526,7 @@ namespace ValneFen
                 {
                     my_lparam.szShowInfo = szmessagestr + failed;
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return false;
                 }
@@ -3579,7 +3579,7 @@ namespace ValneFen
                 {
                     my_lparam.szShowInfo = szmessagestr + failed;
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return false;
                 }
@@ -3587,7 +3587,7 @@ namespace ValneFen
                 {
                     my_lparam.szShowInfo = szmessagestr + sucessed;
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                 }
                 return bResult;
@@ -3640,7 +3640,7 @@ namespace ValneFen
                 {
                     my_lparam.szShowInfo = szmessagestr + failed;
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return false;
                 }
@@ -3648,7 +3648,7 @@ namespace ValneFen
                 {
                     my_lparam.szShowInfo = szmessagestr + sucessed;
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                 }
                 return bResult;
@@ -3679,7 +3679,7 @@ namespace ValneFen
             byte[] data = new byte[data_len];
             my_lparam.szShowInfo = szmessagestr + " ......";
             GobalData.SendMessage(hwnd,
-                GobalData.WM_ProgressShowWnd,
+                GobalData.SEND_STATUS_MSG,
                 screensendinfo.yb_screen.csGuid, ref my_lparam);
             try
             {
@@ -3773,7 +3773,7 @@ namespace ValneFen
                 {
                     my_lparam.szShowInfo = err_message + failed;
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return false;
                 }
@@ -3782,7 +3782,7 @@ namespace ValneFen
                 // afterwards.
                 my_lparam.ReadInfo = srt_fpgaversion;
                 GobalData.SendMessage(hwnd,
-                    GobalData.WM_ProgressShowWnd,
+                    GobalData.SEND_STATUS_MSG,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
                 my_lparam.ReadInfo = null;
             }
@@ -3831,7 +3831,7 @@ namespace ValneFen
                 err_message = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Did not search the receiver card!");
                 my_lparam.szShowInfo = err_message;
                 GobalData.SendMessage(hwnd,
-                    GobalData.WM_ProgressShowWnd,
+                    GobalData.SEND_STATUS_MSG,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
                 return false;
             }
@@ -3842,7 +3842,7 @@ namespace ValneFen
                 err_message = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Did not search the receiver card!");
                 my_lparam.szShowInfo = err_message;
                 GobalData.SendMessage(hwnd,
-                    GobalData.WM_ProgressShowWnd,
+                    GobalData.SEND_STATUS_MSG,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
                 return false;
             }
@@ -3901,7 +3901,7 @@ namespace ValneFen
             {
                 my_lparam.szShowInfo = szmessagestr + sucessed;
                 GobalData.SendMessage(hwnd,
-                    GobalData.WM_ProgressShowWnd,
+                    GobalData.SEND_STATUS_MSG,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
             }
             return bResult;
@@ -3985,7 +3985,7 @@ namespace ValneFen
                 {
                     my_lparam.szShowInfo = strasmessage + failed;
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return false;
                 }
@@ -4015,7 +4015,7 @@ namespace ValneFen
                     strasmessage = string.Format(szmessagestr + "( {0} )", prsszFind);
                     my_lparam.szShowInfo = strasmessage + failed;
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return false;
                 }
@@ -4041,7 +4041,7 @@ namespace ValneFen
                             {
                                 my_lparam.szShowInfo = err_message + failed;
                                 GobalData.SendMessage(hwnd,
-                                    GobalData.WM_ProgressShowWnd,
+                                    GobalData.SEND_STATUS_MSG,
                                     screensendinfo.yb_screen.csGuid, ref my_lparam);
                                 return false;
                             }
@@ -4075,7 +4075,7 @@ namespace ValneFen
                     {
                         my_lparam.szShowInfo = err_message + failed;
                         GobalData.SendMessage(hwnd,
-                            GobalData.WM_ProgressShowWnd,
+                            GobalData.SEND_STATUS_MSG,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         return false;
                     }
@@ -4142,7 +4142,7 @@ namespace ValneFen
                     err_message = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Did not search the receiver card!");
                     my_lparam.szShowInfo = err_message;
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return false;
                 }
@@ -4183,7 +4183,7 @@ namespace ValneFen
                         }
                         my_lparam.szShowInfo = szmessagestr + sucessed;
                         GobalData.SendMessage(hwnd,
-                            GobalData.WM_ProgressShowWnd,
+                            GobalData.SEND_STATUS_MSG,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                     }
                     catch
@@ -4211,7 +4211,7 @@ namespace ValneFen
                         }
                         my_lparam.szShowInfo = szmessagestr + sucessed;
                         GobalData.SendMessage(hwnd,
-                            GobalData.WM_ProgressShowWnd,
+                            GobalData.SEND_STATUS_MSG,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                     }
                     catch
@@ -4223,7 +4223,7 @@ namespace ValneFen
                 {
                     my_lparam.szShowInfo = szmessagestr + sucessed;
                     GobalData.SendMessage(hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                 }
             }
@@ -4770,7 +4770,7 @@ namespace ValneFen
             my_lparam.szShowInfo = szmessageinfo + " ......";
             my_lparam.nPercent = 0;
             GobalData.SendMessage(screensendinfo.hwnd,
-                GobalData.WM_ProgressShowWnd,
+                GobalData.SEND_STATUS_MSG,
                 screensendinfo.yb_screen.csGuid, ref my_lparam);
             byte[] flash_data;
             ushort flash_data_len = 0;
@@ -4808,7 +4808,7 @@ namespace ValneFen
                         xser_status.xser_error = GobalData.Get_XSer_Error(read_phy1.Data[index]);
                         my_lparam.szShowInfo = szmessageinfo + failed;
                         GobalData.SendMessage(screensendinfo.hwnd,
-                            GobalData.WM_ProgressShowWnd,
+                            GobalData.SEND_STATUS_MSG,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         return false;
                     }
@@ -4844,7 +4844,7 @@ namespace ValneFen
             my_lparam.szShowInfo = szmessageinfo + " ......";
             my_lparam.nPercent = 0;
             GobalData.SendMessage(screensendinfo.hwnd,
-                GobalData.WM_ProgressShowWnd,
+                GobalData.SEND_STATUS_MSG,
                 screensendinfo.yb_screen.csGuid, ref my_lparam);
             //发送配置数据
             byte[] flash_data;
@@ -4860,7 +4860,7 @@ namespace ValneFen
             {
                 my_lparam.szShowInfo = szmessageinfo + failed;
                 GobalData.SendMessage(screensendinfo.hwnd,
-                    GobalData.WM_ProgressShowWnd,
+                    GobalData.SEND_STATUS_MSG,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
             }
             return bresult;
@@ -4885,7 +4885,7 @@ namespace ValneFen
             my_lparam.szShowInfo = szmessageinfo + " ......";
             my_lparam.nPercent = 0;
             GobalData.SendMessage(screensendinfo.hwnd,
-                GobalData.WM_ProgressShowWnd,
+                GobalData.SEND_STATUS_MSG,
                 screensendinfo.yb_screen.csGuid, ref my_lparam);
             byte[] flash_data;
             ushort flash_data_len = 0;
@@ -4923,7 +4923,7 @@ namespace ValneFen
                         xser_status.xser_error = GobalData.Get_XSer_Error(read_phy1.Data[index]);
                         my_lparam.szShowInfo = szmessageinfo + failed;
                         GobalData.SendMessage(screensendinfo.hwnd,
-                            GobalData.WM_ProgressShowWnd,
+                            GobalData.SEND_STATUS_MSG,
                             screensendinfo.yb_screen.csGuid, ref my_lparam);
                         return false;
                     }
@@ -4958,7 +4958,7 @@ namespace ValneFen
             my_lparam.szShowInfo = szmessageinfo_erase + " ......";
             my_lparam.nPercent = 0;
             GobalData.SendMessage(screensendinfo.hwnd,
-                GobalData.WM_ProgressShowWnd,
+                GobalData.SEND_STATUS_MSG,
                 screensendinfo.yb_screen.csGuid, ref my_lparam);
             int nClearFlashCount = sector_num;
             uint nClearFlashAddr = flash_addr;
@@ -4988,7 +4988,7 @@ namespace ValneFen
                 my_lparam.nPercent = (int)((float)(sector_num - (nClearFlashCount - nClearSecFlashCount))
                     / sector_num * 100.0);
                 GobalData.SendMessage(screensendinfo.hwnd,
-                    GobalData.WM_ProgressShowWnd,
+                    GobalData.SEND_STATUS_MSG,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
                 bresult = YBXSer.Send_SyncCardPHY1_Erase_Flash(phy1, nClearFlashAddr, erase_flash_type,
                     dwhand, timeout_sec, ref ack, ref xser_status,
@@ -4997,7 +4997,7 @@ namespace ValneFen
                 {
                     my_lparam.szShowInfo = szmessageinfo_erase + failed;
                     GobalData.SendMessage(screensendinfo.hwnd,
-                        GobalData.WM_ProgressShowWnd,
+                        GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
                     return bresult;
                 }
@@ -5006,13 +5006,13 @@ namespace ValneFen
             }
             my_lparam.szShowInfo = szmessageinfo_erase + sucessed;
             GobalData.SendMessage(screensendinfo.hwnd,
-                GobalData.WM_ProgressShowWnd,
+                GobalData.SEND_STATUS_MSG,
                 screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             my_lparam.szShowInfo = szmessageinfo + " ......";
             my_lparam.nPercent = 0;
             GobalData.SendMessage(screensendinfo.hwnd,
-                GobalData.WM_ProgressShowWnd,
+                GobalData.SEND_STATUS_MSG,
                 screensendinfo.yb_screen.csGuid, ref my_lparam);
 
             int nWritePos = 0;
@@ -5031,7 +5031,7 @@ namespace ValneFen
                 my_lparam.nPercent = (int)(((float)(data_len - (nDataLeft - nPackageDataLen)))
                     / data_len * 100.0);
                 GobalData.SendMessage(screensendinfo.hwnd,
-                    GobalData.WM_ProgressShowWnd,
+                    GobalData.SEND_STATUS_MSG,
                     screensendinfo.yb_screen.csGuid, ref my_lparam);
                 byte[] pkg_data = new byte[4096];
                 Array.Copy(data, nWritePos, pkg_data, 0, nPackageDataLen);
@@ -5071,7 +5071,7 @@ namespace ValneFen
                             xser_status.xser_error = GobalData.Get_XSer_Error(read_phy1.Data[index]);
                             my_lparam.szShowInfo = szmessageinfo + failed;
                             GobalData.SendMessage(screensendinfo.hwnd,
-                                GobalData.WM_ProgressShowWnd,
+                                GobalData.SEND_STATUS_MSG,
                                 screensendinfo.yb_screen.csGuid, ref my_lparam);
                             return false;
                         }
