@@ -26,7 +26,7 @@ find "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools
 # Mono's file dialog opens on ~/Desktop first and stops on a message box where it is missing.
 mkdir -p "$HOME/Desktop"
 # -noappdomain: the results are written before Mono finalises the forms the tests leave open.
-timeout 3000 mono "$run/xunit.console.exe" "$run/ValneFen.Tests.dll" -noshadow -noappdomain -xml "$run/results.xml" 2>&1 | tee "$run/results.txt" & runner=$!
+timeout 3000 mono "$run/xunit.console.exe" "$run/ValneFen.Tests.dll" -noshadow -noappdomain -xml "$run/results.xml" "$@" 2>&1 | tee "$run/results.txt" & runner=$!
 # The program's threads that are still running can keep Mono up after the runner is done: it is
 # stopped once the results are written.
 while pgrep -f "$run/xunit.console.exe" >/dev/null; do
