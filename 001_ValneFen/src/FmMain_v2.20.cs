@@ -655,8 +655,9 @@ namespace ValneFen
 			}
 
 			// This runs for every level, so the screen display mode always follows the screen that
-			// owns the selection. A null result, such as for a group node, skips the refresh.
-			TreeNode temp_screen_node = GobalData.GetScreenNode(yb_treenode_selected);
+			// owns the selection. A null result, such as for a group node, skips the refresh. An
+			// area of a scene sits one level deeper than an area of a program.
+			TreeNode temp_screen_node = yb_treenode_selected.Level == 4 ? GobalData.GetScreenNode_1(yb_treenode_selected) : GobalData.GetScreenNode(yb_treenode_selected);
 			if (temp_screen_node != null)
 			{
 				YB_YBScreen temp_screen = (YB_YBScreen)temp_screen_node.Tag;

@@ -291,8 +291,8 @@ namespace ValneFen.YBProgram
                             for (int k = 0; k < programs_cnt; k++)
                             {
                                 yb_node_program_tree = treenodes[i].Nodes[j].Nodes[k];
-                                // Each program-level node must carry a YBProgram in Tag, and each
-                                // scene-level node a YBScene, or the casts throw.
+                                // Each program-level node must carry a YBProgram in Tag, or the
+                                // cast throws.
                                 YBProgram yb_program = (YBProgram)yb_node_program_tree.Tag;
 
                                 ///////////////////////////////////////////////////////////////////
@@ -307,7 +307,13 @@ namespace ValneFen.YBProgram
                                     for (int l = 0; l < scene_pic_cnt; l++)
                                     {
                                         yb_node_scene_tree = treenodes[i].Nodes[j].Nodes[k].Nodes[l];
-                                        YBScene yb_scene = (YBScene)yb_node_scene_tree.Tag;
+                                        // A program holds its areas beside its scenes; only the
+                                        // scenes have a scene picture.
+                                        YBScene yb_scene = yb_node_scene_tree.Tag as YBScene;
+                                        if (yb_scene == null)
+                                        {
+                                            continue;
+                                        }
 
                                         #region 创建Scene节点
                                         yb_node_scene_pic = yb_xmlDoc.CreateElement(YBProgramInfoXmlString.YB_Soft_Scene_Pic_ScenePic);

@@ -468,6 +468,7 @@ namespace ValneFen.YBProgram
                                             // nodes are added to the tree.
                                             object[] ybpanels = new object[index_panel_max];
                                             TreeNode[] panel_nodes = new TreeNode[index_panel_max];
+                                            List<YBScene> ybscenes = new List<YBScene>();
                                             foreach (XmlNode node_panel in panel_list)
                                             {
                                                 // The node is created before the type check, so
@@ -610,6 +611,18 @@ namespace ValneFen.YBProgram
                                                     ybfontpanel.soft_fontpanel_node = panel_nodes[index_panel];
                                                     panel_nodes[index_panel].Tag = ybfontpanel;
                                                 }
+                                                else if (el_panel.Name == YBProgramInfoXmlString.YB_Scene_Scene)
+                                                {
+                                                    // A scene comes with its panels under it (as
+                                                    // YB_Get_TreeNode_By_ProgramInfo_Soft_XML reads it) and
+                                                    // icon 3, as a newly added scene has. It goes into the
+                                                    // program's scenes, not its panels.
+                                                    panel_nodes[index_panel] = YB_Get_Soft_Scene_TreeNode(el_panel);
+                                                    panel_nodes[index_panel].ImageIndex = 3;
+                                                    panel_nodes[index_panel].SelectedImageIndex = 3;
+                                                    ybpanels[index_panel] = panel_nodes[index_panel].Tag;
+                                                    ybscenes.Add((YBScene)ybpanels[index_panel]);
+                                                }
                                                 // index_panel goes up for every child element,
                                                 // matched or not, which keeps the arrays aligned.
                                                 index_panel++;
@@ -617,7 +630,11 @@ namespace ValneFen.YBProgram
                                             // panels is assigned only when the element has
                                             // children. A program with no panels keeps whatever
                                             // default panels the YBProgram object had.
-                                            ybprograms[index_program].panels = ybpanels;
+                                            ybprograms[index_program].panels = Array.FindAll(ybpanels, ybpanel => !(ybpanel is YBScene));
+                                            if (ybscenes.Count > 0)
+                                            {
+                                                ybprograms[index_program].scenes = ybscenes.ToArray();
+                                            }
                                             self_sub_nodes[index_program].Nodes.AddRange(panel_nodes);
                                         }
                                         // The Tag is set on every program node, whether or not it

@@ -26,20 +26,10 @@ namespace ValneFen.YBProgram
             }
             TreeNode yb_tn_program = new TreeNode();
             TreeNode[] yb_tn_scenes;
-            TreeNode[] yb_tn_panels;
             XmlElement xe_program = null;
-            XmlElement xe_scene, xe_panel;
+            XmlElement xe_scene;
             YBProgram yb_program = new YBProgram();
             YBScene[] yb_scenes;
-            object[] yb_panels;
-            YBPicture yb_picture;
-            YBVideo yb_video;
-            YBAudio yb_audio;
-            YBClockPanel yb_clockpanel;
-            YBTimePanel yb_timepanel;
-            YBCountDownPanel yb_countdownpanel;
-            YBLuarPanel yb_luarpanel;
-            YBFontPanel yb_fontpanel;
             // 读取xml文件，返回节目的Element【程序工具】
             String path = yb_program_xml_path;
             if (File.Exists(path))
@@ -49,178 +39,20 @@ namespace ValneFen.YBProgram
             // 从节目的Element提取treenode
             if (xe_program.HasChildNodes)
             {
-                // scene_index and panel_index fill the arrays in document order. The arrays are
-                // sized from ChildNodes.Count, so every child node takes a slot, including ones
-                // that match no panel type.
-                int scene_index = 0, scene_count = 0, panel_index, panel_count = 0;
+                // scene_index fills the arrays in document order. The arrays are sized from
+                // ChildNodes.Count, so every child node takes a slot.
+                int scene_index = 0, scene_count = 0;
                 XmlNodeList scene_nl = xe_program.ChildNodes;// 获取场景Scene集合
                 scene_count = scene_nl.Count;
                 yb_scenes = new YBScene[scene_count];
                 yb_tn_scenes = new TreeNode[scene_count];
                 foreach (XmlNode s_n in scene_nl)
                 {
-                    // 为场景Scene赋值
-                    yb_tn_scenes[scene_index] = new TreeNode();
-                    yb_scenes[scene_index] = new YBScene();
                     // Every child of the program element is cast to XmlElement. A comment or text
                     // node at this level throws InvalidCastException.
                     xe_scene = (XmlElement)s_n;
-                    // Each attribute must be present. An indexer miss returns null, and reading
-                    // .Value on it throws NullReferenceException.
-                    yb_scenes[scene_index].bgColor = xe_scene.Attributes[YBProgramInfoXmlString.YB_Scene_bgColor].Value;
-                    yb_scenes[scene_index].bgImage = xe_scene.Attributes[YBProgramInfoXmlString.YB_Scene_bgImage].Value;
-                    yb_scenes[scene_index].order = xe_scene.Attributes[YBProgramInfoXmlString.YB_Scene_order].Value;
-                    yb_scenes[scene_index].play_mode = xe_scene.Attributes[YBProgramInfoXmlString.YB_Scene_play_mode].Value;
-                    yb_scenes[scene_index].play_time = xe_scene.Attributes[YBProgramInfoXmlString.YB_Scene_play_time].Value;
-                    yb_scenes[scene_index].soft_name = xe_scene.Attributes[YBProgramInfoXmlString.YB_Soft_Scene_Name].Value;
-                    // The check and lock states are stored as integer text. Non-numeric text
-                    // throws FormatException. Only 0 and 1 are mapped below; any other value
-                    // leaves the node's defaults.
-                    yb_scenes[scene_index].soft_checked = Convert.ToInt32(xe_scene.Attributes[YBProgramInfoXmlString.YB_Soft_Scene_CheckState].Value);
-                    yb_scenes[scene_index].soft_locked = Convert.ToInt32(xe_scene.Attributes[YBProgramInfoXmlString.YB_Soft_Scene_LockState].Value);
-                    // 为节目treenode赋值
-                    yb_tn_scenes[scene_index].Text = yb_scenes[scene_index].soft_name;
-                    
-                    // Image 5 marks an unlocked scene and image 4 a locked one. The selected image
-                    // is set to the same value so the icon does not change on selection.
-                    if (yb_scenes[scene_index].soft_locked == 0)
-                    {
-                        yb_tn_scenes[scene_index].ImageIndex = 5;
-                        yb_tn_scenes[scene_index].SelectedImageIndex = 5;
-                    }
-                    else if (yb_scenes[scene_index].soft_locked == 1)
-                    {
-                        yb_tn_scenes[scene_index].ImageIndex = 4;
-                        yb_tn_scenes[scene_index].SelectedImageIndex = 4;
-                    }
-                    // A new TreeNode starts unchecked, so only the value 1 changes what the user
-                    // sees.
-                    if (yb_scenes[scene_index].soft_checked == 0)
-                    {
-                        yb_tn_scenes[scene_index].Checked = false;
-                    }
-                    else if (yb_scenes[scene_index].soft_checked == 1)
-                    {
-                        yb_tn_scenes[scene_index].Checked = true;
-                    }
-
-
-                    // 获取对应场景下的面板集合
-                    panel_index = 0;
-                    panel_count = 0;
-                    XmlNodeList panel_nl = s_n.ChildNodes;
-                    panel_count = panel_nl.Count;
-                    yb_panels = new object[panel_count];
-                    yb_tn_panels = new TreeNode[panel_count];
-                    foreach (XmlNode p_n in panel_nl)
-                    {
-                        yb_tn_panels[panel_index] = new TreeNode();
-                        // Panel children are cast the same way as scenes. A non-element child
-                        // throws here.
-                        xe_panel = (XmlElement)p_n;
-                        // 如果是图片
-                        if (xe_panel.Name == YBProgramInfoXmlString.YB_Picture_Picture)
-                        {
-                            yb_picture = YB_Get_Soft_YBPicture_By_XML_Element(xe_panel);
-                            yb_panels[panel_index] = yb_picture;
-                            yb_tn_panels[panel_index].Text = xe_panel.Attributes[YBProgramInfoXmlString.YB_Soft_Picture_Name].Value;
-                            yb_tn_panels[panel_index].ImageIndex = 8;
-                            yb_tn_panels[panel_index].SelectedImageIndex = 8;
-                            // The model and its tree node point at each other: the node is stored
-                            // on the panel and the panel is put in the node's Tag. Code that
-                            // replaces one side has to update the other.
-                            yb_picture.soft_picture_node = yb_tn_panels[panel_index];
-                            yb_tn_panels[panel_index].Tag = yb_picture;
-                        }
-                        // 如果是视频
-                        else if (xe_panel.Name == YBProgramInfoXmlString.YB_Video_video)
-                        {
-                            yb_video = YB_Get_Soft_YBVideo_By_XML_Element(xe_panel);
-                            yb_panels[panel_index] = yb_video;
-                            yb_tn_panels[panel_index].Text = xe_panel.Attributes[YBProgramInfoXmlString.YB_Soft_Video_Name].Value;
-                            yb_tn_panels[panel_index].ImageIndex = 9;
-                            yb_tn_panels[panel_index].SelectedImageIndex = 9;
-                            yb_video.soft_video_node = yb_tn_panels[panel_index];
-                            yb_tn_panels[panel_index].Tag = yb_video;
-                        }
-                        // 如果是音频
-                        else if (xe_panel.Name == YBProgramInfoXmlString.YB_Audio_audio)
-                        {
-                            yb_audio = YB_Get_Soft_YBAudio_By_XML_Element(xe_panel);
-                            yb_panels[panel_index] = yb_audio;
-                            yb_tn_panels[panel_index].Text = xe_panel.Attributes[YBProgramInfoXmlString.YB_Soft_Audio_Name].Value;
-                            yb_tn_panels[panel_index].ImageIndex = 10;
-                            yb_tn_panels[panel_index].SelectedImageIndex = 10;
-                            yb_audio.soft_audio_node = yb_tn_panels[panel_index];
-                            yb_tn_panels[panel_index].Tag = yb_audio;
-                        }
-                        // 如果是时钟面板
-                        else if (xe_panel.Name == YBProgramInfoXmlString.YB_ClockPanel_clockpanel)
-                        {
-                            yb_clockpanel = YB_Get_Soft_YBClockPanel_By_XML_Element(xe_panel);
-                            yb_panels[panel_index] = yb_clockpanel;
-                            yb_tn_panels[panel_index].Text = xe_panel.Attributes[YBProgramInfoXmlString.YB_Soft_ClockPanel_Name].Value;
-                            yb_tn_panels[panel_index].ImageIndex = 11;
-                            yb_tn_panels[panel_index].SelectedImageIndex = 11;
-                            yb_clockpanel.soft_clockpanel_node = yb_tn_panels[panel_index];
-                            yb_tn_panels[panel_index].Tag = yb_clockpanel;
-                        }
-                        // 如果是时间面板
-                        else if (xe_panel.Name == YBProgramInfoXmlString.YB_TimePanel_timepanel)
-                        {
-                            yb_timepanel = YB_Get_Soft_YBTimePanel_By_XML_Element(xe_panel);
-                            yb_panels[panel_index] = yb_timepanel;
-                            yb_tn_panels[panel_index].Text = xe_panel.Attributes[YBProgramInfoXmlString.YB_Soft_TimePanel_Name].Value;
-                            yb_tn_panels[panel_index].ImageIndex = 12;
-                            yb_tn_panels[panel_index].SelectedImageIndex = 12;
-                            yb_timepanel.soft_timepanel_node = yb_tn_panels[panel_index];
-                            yb_tn_panels[panel_index].Tag = yb_timepanel;
-                        }
-                        // 如果是倒计时面板
-                        else if (xe_panel.Name == YBProgramInfoXmlString.YB_CountDownPanel_countdownpanel)
-                        {
-                            yb_countdownpanel = YB_Get_Soft_YBCountDownPanel_By_XML_Element(xe_panel);
-                            yb_panels[panel_index] = yb_countdownpanel;
-                            yb_tn_panels[panel_index].Text = xe_panel.Attributes[YBProgramInfoXmlString.YB_Soft_CountDownPanel_Name].Value;
-                            yb_tn_panels[panel_index].ImageIndex = 13;
-                            yb_tn_panels[panel_index].SelectedImageIndex = 13;
-                            yb_countdownpanel.soft_countdownpanel_node = yb_tn_panels[panel_index];
-                            yb_tn_panels[panel_index].Tag = yb_countdownpanel;
-                        }
-                        //如果是DIY面板
-                        else if (xe_panel.Name == YBProgramInfoXmlString.YB_LuarPanel_luarpanel)
-                        {
-                            yb_luarpanel = YB_Get_Soft_YBLuarPanel_By_XML_Element(xe_panel);
-                            yb_panels[panel_index] = yb_luarpanel;
-                            // The display name for this panel type comes from YB_LuarPanel_name,
-                            // not from a YB_Soft_..._Name key like the other types.
-                            yb_tn_panels[panel_index].Text = xe_panel.Attributes[YBProgramInfoXmlString.YB_LuarPanel_name].Value;
-                            // Icon indexes per panel type are 8 for picture, 9 video, 10 audio, 11
-                            // clock, 12 time, 13 countdown, 15 this panel and 16 scrolling text.
-                            yb_tn_panels[panel_index].ImageIndex = 15;
-                            yb_tn_panels[panel_index].SelectedImageIndex = 15;
-                            yb_luarpanel.soft_luarpanel_node = yb_tn_panels[panel_index];
-                            yb_tn_panels[panel_index].Tag = yb_luarpanel;
-                        }
-                        //如果是滚动字幕面板
-                        else if (xe_panel.Name == YBProgramInfoXmlString.YB_FontPanel_fontpanel)
-                        {
-                            yb_fontpanel = YB_Get_Soft_YBFontPanel_By_XML_Element(xe_panel);
-                            yb_panels[panel_index] = yb_fontpanel;
-                            yb_tn_panels[panel_index].Text = xe_panel.Attributes[YBProgramInfoXmlString.YB_Soft_FontPanel_Name].Value;
-                            yb_tn_panels[panel_index].ImageIndex = 16;
-                            yb_tn_panels[panel_index].SelectedImageIndex = 16;
-                            yb_fontpanel.soft_fontpanel_node = yb_tn_panels[panel_index];
-                            yb_tn_panels[panel_index].Tag = yb_fontpanel;
-                        }
-                        panel_index++;
-                    }
-                    yb_scenes[scene_index].panels = yb_panels;
-                    // The scene's Tag holds the YBScene model, so the tree node is enough to reach
-                    // the scene and, through its panels array, every panel.
-                    yb_tn_scenes[scene_index].Tag = yb_scenes[scene_index];// 设置tag绑定值
-                    // AddRange keeps array order, so tree order matches document order.
-                    yb_tn_scenes[scene_index].Nodes.AddRange(yb_tn_panels);
+                    yb_tn_scenes[scene_index] = YB_Get_Soft_Scene_TreeNode(xe_scene);
+                    yb_scenes[scene_index] = (YBScene)yb_tn_scenes[scene_index].Tag;
                     scene_index++;
                 }
                 yb_program.scenes = yb_scenes;
@@ -228,6 +60,189 @@ namespace ValneFen.YBProgram
                 yb_tn_program.Nodes.AddRange(yb_tn_scenes);
             }
             return yb_tn_program;
+        }
+        /// <summary>
+        /// 根据场景的Element，解析返回场景的treenode（Tag为YBScene，其下为各面板）
+        /// </summary>
+        /// <param name="xe_scene"></param>
+        /// <returns></returns>
+        private TreeNode YB_Get_Soft_Scene_TreeNode(XmlElement xe_scene)
+        {
+            TreeNode yb_tn_scene;
+            TreeNode[] yb_tn_panels;
+            XmlElement xe_panel;
+            YBScene yb_scene;
+            object[] yb_panels;
+            YBPicture yb_picture;
+            YBVideo yb_video;
+            YBAudio yb_audio;
+            YBClockPanel yb_clockpanel;
+            YBTimePanel yb_timepanel;
+            YBCountDownPanel yb_countdownpanel;
+            YBLuarPanel yb_luarpanel;
+            YBFontPanel yb_fontpanel;
+            int panel_index, panel_count = 0;
+            // 为场景Scene赋值
+            yb_tn_scene = new TreeNode();
+            yb_scene = new YBScene();
+            // Each attribute must be present. An indexer miss returns null, and reading
+            // .Value on it throws NullReferenceException.
+            yb_scene.bgColor = xe_scene.Attributes[YBProgramInfoXmlString.YB_Scene_bgColor].Value;
+            yb_scene.bgImage = xe_scene.Attributes[YBProgramInfoXmlString.YB_Scene_bgImage].Value;
+            yb_scene.order = xe_scene.Attributes[YBProgramInfoXmlString.YB_Scene_order].Value;
+            yb_scene.play_mode = xe_scene.Attributes[YBProgramInfoXmlString.YB_Scene_play_mode].Value;
+            yb_scene.play_time = xe_scene.Attributes[YBProgramInfoXmlString.YB_Scene_play_time].Value;
+            yb_scene.soft_name = xe_scene.Attributes[YBProgramInfoXmlString.YB_Soft_Scene_Name].Value;
+            yb_scene.csGuid = xe_scene.GetAttribute(YBProgramInfoXmlString.YB_Soft_Scene_CsGuid);
+            // The check and lock states are stored as integer text. Non-numeric text
+            // throws FormatException. Only 0 and 1 are mapped below; any other value
+            // leaves the node's defaults.
+            yb_scene.soft_checked = Convert.ToInt32(xe_scene.Attributes[YBProgramInfoXmlString.YB_Soft_Scene_CheckState].Value);
+            yb_scene.soft_locked = Convert.ToInt32(xe_scene.Attributes[YBProgramInfoXmlString.YB_Soft_Scene_LockState].Value);
+            // 为节目treenode赋值
+            yb_tn_scene.Text = yb_scene.soft_name;
+            
+            // Image 5 marks an unlocked scene and image 4 a locked one. The selected image
+            // is set to the same value so the icon does not change on selection.
+            if (yb_scene.soft_locked == 0)
+            {
+                yb_tn_scene.ImageIndex = 5;
+                yb_tn_scene.SelectedImageIndex = 5;
+            }
+            else if (yb_scene.soft_locked == 1)
+            {
+                yb_tn_scene.ImageIndex = 4;
+                yb_tn_scene.SelectedImageIndex = 4;
+            }
+            // A new TreeNode starts unchecked, so only the value 1 changes what the user
+            // sees.
+            if (yb_scene.soft_checked == 0)
+            {
+                yb_tn_scene.Checked = false;
+            }
+            else if (yb_scene.soft_checked == 1)
+            {
+                yb_tn_scene.Checked = true;
+            }
+
+
+            // 获取对应场景下的面板集合
+            panel_index = 0;
+            panel_count = 0;
+            XmlNodeList panel_nl = xe_scene.ChildNodes;
+            panel_count = panel_nl.Count;
+            yb_panels = new object[panel_count];
+            yb_tn_panels = new TreeNode[panel_count];
+            foreach (XmlNode p_n in panel_nl)
+            {
+                yb_tn_panels[panel_index] = new TreeNode();
+                // Panel children are cast the same way as scenes. A non-element child
+                // throws here.
+                xe_panel = (XmlElement)p_n;
+                // 如果是图片
+                if (xe_panel.Name == YBProgramInfoXmlString.YB_Picture_Picture)
+                {
+                    yb_picture = YB_Get_Soft_YBPicture_By_XML_Element(xe_panel);
+                    yb_panels[panel_index] = yb_picture;
+                    yb_tn_panels[panel_index].Text = xe_panel.Attributes[YBProgramInfoXmlString.YB_Soft_Picture_Name].Value;
+                    yb_tn_panels[panel_index].ImageIndex = 8;
+                    yb_tn_panels[panel_index].SelectedImageIndex = 8;
+                    // The model and its tree node point at each other: the node is stored
+                    // on the panel and the panel is put in the node's Tag. Code that
+                    // replaces one side has to update the other.
+                    yb_picture.soft_picture_node = yb_tn_panels[panel_index];
+                    yb_tn_panels[panel_index].Tag = yb_picture;
+                }
+                // 如果是视频
+                else if (xe_panel.Name == YBProgramInfoXmlString.YB_Video_video)
+                {
+                    yb_video = YB_Get_Soft_YBVideo_By_XML_Element(xe_panel);
+                    yb_panels[panel_index] = yb_video;
+                    yb_tn_panels[panel_index].Text = xe_panel.Attributes[YBProgramInfoXmlString.YB_Soft_Video_Name].Value;
+                    yb_tn_panels[panel_index].ImageIndex = 9;
+                    yb_tn_panels[panel_index].SelectedImageIndex = 9;
+                    yb_video.soft_video_node = yb_tn_panels[panel_index];
+                    yb_tn_panels[panel_index].Tag = yb_video;
+                }
+                // 如果是音频
+                else if (xe_panel.Name == YBProgramInfoXmlString.YB_Audio_audio)
+                {
+                    yb_audio = YB_Get_Soft_YBAudio_By_XML_Element(xe_panel);
+                    yb_panels[panel_index] = yb_audio;
+                    yb_tn_panels[panel_index].Text = xe_panel.Attributes[YBProgramInfoXmlString.YB_Soft_Audio_Name].Value;
+                    yb_tn_panels[panel_index].ImageIndex = 10;
+                    yb_tn_panels[panel_index].SelectedImageIndex = 10;
+                    yb_audio.soft_audio_node = yb_tn_panels[panel_index];
+                    yb_tn_panels[panel_index].Tag = yb_audio;
+                }
+                // 如果是时钟面板
+                else if (xe_panel.Name == YBProgramInfoXmlString.YB_ClockPanel_clockpanel)
+                {
+                    yb_clockpanel = YB_Get_Soft_YBClockPanel_By_XML_Element(xe_panel);
+                    yb_panels[panel_index] = yb_clockpanel;
+                    yb_tn_panels[panel_index].Text = xe_panel.Attributes[YBProgramInfoXmlString.YB_Soft_ClockPanel_Name].Value;
+                    yb_tn_panels[panel_index].ImageIndex = 11;
+                    yb_tn_panels[panel_index].SelectedImageIndex = 11;
+                    yb_clockpanel.soft_clockpanel_node = yb_tn_panels[panel_index];
+                    yb_tn_panels[panel_index].Tag = yb_clockpanel;
+                }
+                // 如果是时间面板
+                else if (xe_panel.Name == YBProgramInfoXmlString.YB_TimePanel_timepanel)
+                {
+                    yb_timepanel = YB_Get_Soft_YBTimePanel_By_XML_Element(xe_panel);
+                    yb_panels[panel_index] = yb_timepanel;
+                    yb_tn_panels[panel_index].Text = xe_panel.Attributes[YBProgramInfoXmlString.YB_Soft_TimePanel_Name].Value;
+                    yb_tn_panels[panel_index].ImageIndex = 12;
+                    yb_tn_panels[panel_index].SelectedImageIndex = 12;
+                    yb_timepanel.soft_timepanel_node = yb_tn_panels[panel_index];
+                    yb_tn_panels[panel_index].Tag = yb_timepanel;
+                }
+                // 如果是倒计时面板
+                else if (xe_panel.Name == YBProgramInfoXmlString.YB_CountDownPanel_countdownpanel)
+                {
+                    yb_countdownpanel = YB_Get_Soft_YBCountDownPanel_By_XML_Element(xe_panel);
+                    yb_panels[panel_index] = yb_countdownpanel;
+                    yb_tn_panels[panel_index].Text = xe_panel.Attributes[YBProgramInfoXmlString.YB_Soft_CountDownPanel_Name].Value;
+                    yb_tn_panels[panel_index].ImageIndex = 13;
+                    yb_tn_panels[panel_index].SelectedImageIndex = 13;
+                    yb_countdownpanel.soft_countdownpanel_node = yb_tn_panels[panel_index];
+                    yb_tn_panels[panel_index].Tag = yb_countdownpanel;
+                }
+                //如果是DIY面板
+                else if (xe_panel.Name == YBProgramInfoXmlString.YB_LuarPanel_luarpanel)
+                {
+                    yb_luarpanel = YB_Get_Soft_YBLuarPanel_By_XML_Element(xe_panel);
+                    yb_panels[panel_index] = yb_luarpanel;
+                    // The display name for this panel type comes from YB_LuarPanel_name,
+                    // not from a YB_Soft_..._Name key like the other types.
+                    yb_tn_panels[panel_index].Text = xe_panel.Attributes[YBProgramInfoXmlString.YB_LuarPanel_name].Value;
+                    // Icon indexes per panel type are 8 for picture, 9 video, 10 audio, 11
+                    // clock, 12 time, 13 countdown, 15 this panel and 16 scrolling text.
+                    yb_tn_panels[panel_index].ImageIndex = 15;
+                    yb_tn_panels[panel_index].SelectedImageIndex = 15;
+                    yb_luarpanel.soft_luarpanel_node = yb_tn_panels[panel_index];
+                    yb_tn_panels[panel_index].Tag = yb_luarpanel;
+                }
+                //如果是滚动字幕面板
+                else if (xe_panel.Name == YBProgramInfoXmlString.YB_FontPanel_fontpanel)
+                {
+                    yb_fontpanel = YB_Get_Soft_YBFontPanel_By_XML_Element(xe_panel);
+                    yb_panels[panel_index] = yb_fontpanel;
+                    yb_tn_panels[panel_index].Text = xe_panel.Attributes[YBProgramInfoXmlString.YB_Soft_FontPanel_Name].Value;
+                    yb_tn_panels[panel_index].ImageIndex = 16;
+                    yb_tn_panels[panel_index].SelectedImageIndex = 16;
+                    yb_fontpanel.soft_fontpanel_node = yb_tn_panels[panel_index];
+                    yb_tn_panels[panel_index].Tag = yb_fontpanel;
+                }
+                panel_index++;
+            }
+            yb_scene.panels = yb_panels;
+            // The scene's Tag holds the YBScene model, so the tree node is enough to reach
+            // the scene and, through its panels array, every panel.
+            yb_tn_scene.Tag = yb_scene;// 设置tag绑定值
+            // AddRange keeps array order, so tree order matches document order.
+            yb_tn_scene.Nodes.AddRange(yb_tn_panels);
+            return yb_tn_scene;
         }
         /// <summary>
         /// 根据传入的XML文件的路径和节目，创建XML文件
@@ -606,9 +621,9 @@ namespace ValneFen.YBProgram
         /// <returns></returns>
         public YBProgram YB_Get_YBProgram_By_ProgramInfo_Soft_XML(string yb_program_xml_path)
         {
-            // Reads the flat layout: panels sit directly under the program element, with no scene
-            // level. The caller still has to check that the file exists. A missing file returns
-            // null here.
+            // Reads the layout the project writer saves: panels directly under the program element,
+            // and scene elements, each holding its panels. The caller still has to check that the
+            // file exists. A missing file returns null here.
             if (File.Exists(yb_program_xml_path) == false)
             {
                 return null;
@@ -618,6 +633,7 @@ namespace ValneFen.YBProgram
 
             YBProgram yb_program = new YBProgram();
             object[] yb_panels;
+            List<YBScene> yb_scenes = new List<YBScene>();
             YBPicture yb_picture;
             YBVideo yb_video;
             YBAudio yb_audio;
@@ -789,11 +805,22 @@ namespace ValneFen.YBProgram
                         yb_fontpanel = YB_Get_Soft_YBFontPanel_By_XML_Element(xe_panel);
                         yb_panels[panel_index] = yb_fontpanel;
                     }
-                    // The index advances for every child, matched or not, so entries keep their
-                    // document positions.
+                    //如果是场景: 进入节目的场景，不占面板的位置
+                    else if (xe_panel.Name == YBProgramInfoXmlString.YB_Scene_Scene)
+                    {
+                        yb_scenes.Add((YBScene)YB_Get_Soft_Scene_TreeNode(xe_panel).Tag);
+                        continue;
+                    }
+                    // The index advances for every other child, matched or not, so entries keep
+                    // their document positions among the panels.
                     panel_index++;
                 }
+                Array.Resize(ref yb_panels, panel_index);
                 yb_program.panels = yb_panels;
+                if (yb_scenes.Count > 0)
+                {
+                    yb_program.scenes = yb_scenes.ToArray();
+                }
             }
             return yb_program;
         }

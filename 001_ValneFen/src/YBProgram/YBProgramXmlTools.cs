@@ -21,10 +21,9 @@ namespace ValneFen.YBProgram
         /// <param name="yb_program_node"></param>
         public void YB_Create_Soft_Program_Xml(String yb_xml_path, TreeNode yb_program_node)
         {
-            // Writes a program as a flat list: each child tree node becomes a media element
-            // directly under the program element, with no scene level in between. The reader below
-            // expects program, then scene, then panel, so a file from this method does not load
-            // back through YB_Get_TreeNode_By_Program_Soft_XML.
+            // Writes a program: each area node becomes a media element directly under the program
+            // element, and each scene node a scene element holding its areas
+            // (YB_Create_Soft_Scene_Element, as YB_Create_Soft_Program_Xml_1 writes it).
             XmlDocument yb_doc = new XmlDocument();
             XmlDeclaration yb_xmldecl;
             yb_xmldecl = yb_doc.CreateXmlDeclaration("1.0", "utf-8", null);
@@ -128,6 +127,10 @@ namespace ValneFen.YBProgram
                     YBFontPanel yb_font_panel = (YBFontPanel)(yb_scene_tag);
                     yb_scene[i] = YB_Create_Soft_FontPanel_Element(yb_doc, yb_font_panel);
                 }
+                else if (yb_scene_tag is YBScene)
+                {
+                    yb_scene[i] = YB_Create_Soft_Scene_Element(yb_doc, yb_scene_node);
+                }
                 yb_root.AppendChild(yb_scene[i]);
             }
             //end for(I=0;I<n;I++)
@@ -175,78 +178,85 @@ namespace ValneFen.YBProgram
             Int32 yb_scene_count = 0;
             yb_scene_count = (int)(yb_program_node.Nodes.Count);
             XmlElement[] yb_scene = new XmlElement[yb_scene_count];
-            TreeNode yb_scene_node, yb_panel_node;
-            YBScene yb_scene_tag;
             for (Int32 i = 0; i < (int)yb_scene_count; i++)
             {
-                yb_scene_node = yb_program_node.Nodes[i];
-                // Every direct child of the program node must carry a YBScene in its Tag, or this
-                // cast throws.
-                yb_scene_tag = (YBScene)(yb_scene_node.Tag);
-                yb_scene[i] = yb_doc.CreateElement(YBProgramInfoXmlString.YB_Scene_Scene);
-                yb_scene[i].SetAttribute(YBProgramInfoXmlString.YB_Soft_Scene_Name, yb_scene_tag.soft_name);
-                yb_scene[i].SetAttribute(YBProgramInfoXmlString.YB_Soft_Scene_CsGuid, yb_scene_tag.csGuid);
-                yb_scene[i].SetAttribute(YBProgramInfoXmlString.YB_Scene_bgColor, yb_scene_tag.bgColor);
-                yb_scene[i].SetAttribute(YBProgramInfoXmlString.YB_Scene_bgImage, yb_scene_tag.bgImage);
-                yb_scene[i].SetAttribute(YBProgramInfoXmlString.YB_Scene_play_mode, yb_scene_tag.play_mode);
-                yb_scene[i].SetAttribute(YBProgramInfoXmlString.YB_Scene_play_time, yb_scene_tag.play_time);
-                yb_scene[i].SetAttribute(YBProgramInfoXmlString.YB_Scene_order, yb_scene_tag.order);
-                yb_scene[i].SetAttribute(YBProgramInfoXmlString.YB_Soft_Scene_CheckState, yb_scene_tag.soft_checked.ToString());
-                yb_scene[i].SetAttribute(YBProgramInfoXmlString.YB_Soft_Scene_LockState, yb_scene_tag.soft_locked.ToString());
-
-                Int32 yb_panel_count = 0;
-                yb_panel_count = (int)(yb_scene_node.Nodes.Count);
-                XmlElement[] yb_panel = new XmlElement[yb_panel_count];
-                // A scene with no child nodes gives an empty scene element. The reader turns it
-                // into a scene with an empty panel array.
-                for (Int32 j = 0; j < (int)yb_panel_count; j++)
-                {
-                    yb_panel_node = yb_scene_node.Nodes[j];
-                    Object yb_panel_tag = yb_panel_node.Tag;
-                    if (yb_panel_tag is YBPicture)
-                    {
-                        YBPicture yb_picture = (YBPicture)(yb_panel_tag);
-                        yb_panel[j] = YB_Create_Soft_Picture_Element(yb_doc, yb_picture);
-                    }
-                    else if (yb_panel_tag is YBVideo)
-                    {
-                        YBVideo yb_video = (YBVideo)(yb_panel_tag);
-                        yb_panel[j] = YB_Create_Soft_Video_Element(yb_doc, yb_video);
-                    }
-                    else if (yb_panel_tag is YBAudio)
-                    {
-                        YBAudio yb_audio = (YBAudio)(yb_panel_tag);
-                        yb_panel[j] = YB_Create_Soft_Audio_Element(yb_doc, yb_audio);
-                    }
-                    else if (yb_panel_tag is YBClockPanel)
-                    {
-                        YBClockPanel yb_clock_panel = (YBClockPanel)(yb_panel_tag);
-                        yb_panel[j] = YB_Create_Soft_ClockPanel_Element(yb_doc, yb_clock_panel);
-                    }
-                    else if (yb_panel_tag is YBTimePanel)
-                    {
-                        YBTimePanel yb_time_panel = (YBTimePanel)(yb_panel_tag);
-                        yb_panel[j] = YB_Create_Soft_TimePanel_Element(yb_doc, yb_time_panel);
-                    }
-                    else if (yb_panel_tag is YBCountDownPanel)
-                    {
-                        YBCountDownPanel yb_countdown_panel = (YBCountDownPanel)(yb_panel_tag);
-                        yb_panel[j] = YB_Create_Soft_CountDownPanel_Element(yb_doc, yb_countdown_panel);
-                    }
-                    else if (yb_panel_tag is YBFontPanel)
-                    {
-                        YBFontPanel yb_font_panel = (YBFontPanel)(yb_panel_tag);
-                        yb_panel[j] = YB_Create_Soft_FontPanel_Element(yb_doc, yb_font_panel);
-                    }
-                    yb_scene[i].AppendChild(yb_panel[j]);
-                }
-                //end for(int j=0;j<n;j++)
+                yb_scene[i] = YB_Create_Soft_Scene_Element(yb_doc, yb_program_node.Nodes[i]);
                 yb_root.AppendChild(yb_scene[i]);
             }
             //end for(int i=0;i<n;i++)
             yb_doc.AppendChild(yb_root);
             // As above, an existing file is overwritten and written as UTF-8.
             yb_doc.Save(yb_xml_path);
+        }
+        /// <summary>
+        /// 创建场景的xml元素: 场景节点及其下各区域节点
+        /// </summary>
+        /// <param name="yb_doc"></param>
+        /// <param name="yb_scene_node"></param>
+        private XmlElement YB_Create_Soft_Scene_Element(XmlDocument yb_doc, TreeNode yb_scene_node)
+        {
+            TreeNode yb_panel_node;
+            YBScene yb_scene_tag;
+            // The node's Tag must carry a YBScene, or this cast throws.
+            yb_scene_tag = (YBScene)(yb_scene_node.Tag);
+            XmlElement yb_scene = yb_doc.CreateElement(YBProgramInfoXmlString.YB_Scene_Scene);
+            yb_scene.SetAttribute(YBProgramInfoXmlString.YB_Soft_Scene_Name, yb_scene_tag.soft_name);
+            yb_scene.SetAttribute(YBProgramInfoXmlString.YB_Soft_Scene_CsGuid, yb_scene_tag.csGuid);
+            yb_scene.SetAttribute(YBProgramInfoXmlString.YB_Scene_bgColor, yb_scene_tag.bgColor);
+            yb_scene.SetAttribute(YBProgramInfoXmlString.YB_Scene_bgImage, yb_scene_tag.bgImage);
+            yb_scene.SetAttribute(YBProgramInfoXmlString.YB_Scene_play_mode, yb_scene_tag.play_mode);
+            yb_scene.SetAttribute(YBProgramInfoXmlString.YB_Scene_play_time, yb_scene_tag.play_time);
+            yb_scene.SetAttribute(YBProgramInfoXmlString.YB_Scene_order, yb_scene_tag.order);
+            yb_scene.SetAttribute(YBProgramInfoXmlString.YB_Soft_Scene_CheckState, yb_scene_tag.soft_checked.ToString());
+            yb_scene.SetAttribute(YBProgramInfoXmlString.YB_Soft_Scene_LockState, yb_scene_tag.soft_locked.ToString());
+
+            Int32 yb_panel_count = 0;
+            yb_panel_count = (int)(yb_scene_node.Nodes.Count);
+            XmlElement[] yb_panel = new XmlElement[yb_panel_count];
+            // A scene with no child nodes gives an empty scene element. The reader turns it
+            // into a scene with an empty panel array.
+            for (Int32 j = 0; j < (int)yb_panel_count; j++)
+            {
+                yb_panel_node = yb_scene_node.Nodes[j];
+                Object yb_panel_tag = yb_panel_node.Tag;
+                if (yb_panel_tag is YBPicture)
+                {
+                    YBPicture yb_picture = (YBPicture)(yb_panel_tag);
+                    yb_panel[j] = YB_Create_Soft_Picture_Element(yb_doc, yb_picture);
+                }
+                else if (yb_panel_tag is YBVideo)
+                {
+                    YBVideo yb_video = (YBVideo)(yb_panel_tag);
+                    yb_panel[j] = YB_Create_Soft_Video_Element(yb_doc, yb_video);
+                }
+                else if (yb_panel_tag is YBAudio)
+                {
+                    YBAudio yb_audio = (YBAudio)(yb_panel_tag);
+                    yb_panel[j] = YB_Create_Soft_Audio_Element(yb_doc, yb_audio);
+                }
+                else if (yb_panel_tag is YBClockPanel)
+                {
+                    YBClockPanel yb_clock_panel = (YBClockPanel)(yb_panel_tag);
+                    yb_panel[j] = YB_Create_Soft_ClockPanel_Element(yb_doc, yb_clock_panel);
+                }
+                else if (yb_panel_tag is YBTimePanel)
+                {
+                    YBTimePanel yb_time_panel = (YBTimePanel)(yb_panel_tag);
+                    yb_panel[j] = YB_Create_Soft_TimePanel_Element(yb_doc, yb_time_panel);
+                }
+                else if (yb_panel_tag is YBCountDownPanel)
+                {
+                    YBCountDownPanel yb_countdown_panel = (YBCountDownPanel)(yb_panel_tag);
+                    yb_panel[j] = YB_Create_Soft_CountDownPanel_Element(yb_doc, yb_countdown_panel);
+                }
+                else if (yb_panel_tag is YBFontPanel)
+                {
+                    YBFontPanel yb_font_panel = (YBFontPanel)(yb_panel_tag);
+                    yb_panel[j] = YB_Create_Soft_FontPanel_Element(yb_doc, yb_font_panel);
+                }
+                yb_scene.AppendChild(yb_panel[j]);
+            }
+            return yb_scene;
         }
         /// <summary>
         /// 获得节目软件xml文档
