@@ -253,16 +253,20 @@ namespace ValneFen
 
 						foreach (Control ctrl_2 in yb_design_form.Controls)
 						{
-							if (ctrl_2 is YBDesignCtrlPicture || ctrl_2 is YBDesignCtrlVideo ||
+							// Only the areas of the selected area's own program or scene are
+							// layered together: a scene's areas count their z index from 0 as the
+							// program's do, and both can be on the canvas.
+							if ((ctrl_2 is YBDesignCtrlPicture || ctrl_2 is YBDesignCtrlVideo ||
 								ctrl_2 is YBDesignCtrlClockPanel || ctrl_2 is YBDesignCtrlTimePanel ||
 								ctrl_2 is YBDesignCountDownPanel || ctrl_2 is YBDesignCtrlFontPanel ||
-								ctrl_2 is YBDesignCtrlLuarPanel || ctrl_2 is YBDesignCtrlSensorPanel)
+								ctrl_2 is YBDesignCtrlLuarPanel || ctrl_2 is YBDesignCtrlSensorPanel) &&
+								YB_FmMain_Get_CtrlInfo_By_CsGuid(g_YB_Program_TreeView.SelectedNode.Parent, ((YBDesignCtrlPanel)ctrl_2).YB_CsGuid) != null)
 							{
 								if (ctrl_2 is YBDesignCtrlPicture)
 								{
 									s_Z = ((YBDesignCtrlPicture)(ctrl_2)).YB_Z_Index;
 									// Duplicate indexes make Hashtable.Add throw, so the indexes
-									// must be unique across all eight types.
+									// must be unique within the program or scene.
 									hash.Add(s_Z, ctrl_2);
 								}
 								else if (ctrl_2 is YBDesignCtrlVideo)

@@ -652,8 +652,8 @@ namespace ValneFen
                 bn.Tag = yb_fontpanel;
                 cur_program_node.Nodes.Add(bn);
                 yb_fontpanel.soft_fontpanel_node = bn;
-                // Unlike the timer paths, the programme node's tag is not updated with the new
-                // font panel.
+                // The scene in the programme node's tag gets the new font panel.
+                YB_FmMain_Update_ProgramNode_Tag_Add_Panel(cur_program_node.Parent, (YBScene)cur_program_node.Tag, yb_fontpanel);
                 YB_FmMain_Add_FontPanel(yb_fontpanel, cur_yb_screen.soft_zoom_times);
                 g_YB_Program_TreeView.SelectedNode = bn;
                 YBDesignCtrlFontPanel temp_ctrl_fontpanel = YB_FmMain_Get_YBDesignCtrlFontPanel_By_CsGuid(yb_fontpanel.csGuid);
