@@ -102,14 +102,16 @@ namespace ValneFen
 
         /// <summary>
         /// 场景右键菜单-添加音频区: the selected node is a scene; the audio area has no design control.
+        /// It goes under the scene's program, where selecting it, its file list and the program
+        /// update read an audio area.
         /// </summary>
         private void FmMain_Add_Audio_Click(object sender, EventArgs e)
         {
             try
             {
-                TreeNode yb_scene_node = g_YB_Program_TreeView.SelectedNode;
+                TreeNode yb_program_node = g_YB_Program_TreeView.SelectedNode.Parent;
                 YBAudio yb_audio = new YBAudio();
-                yb_audio.soft_name = YB_FmMain_Get_Panel_Name(yb_scene_node, GobalData.allcatalog.GetString("Audio"));
+                yb_audio.soft_name = YB_FmMain_Get_Panel_Name(yb_program_node, GobalData.allcatalog.GetString("Audio"));
                 yb_audio.name = yb_audio.soft_name;
                 yb_audio.csGuid = YBLedFormPubMethod.YB_Create_New_Guid();
 
@@ -118,10 +120,10 @@ namespace ValneFen
                 yb_audio_node.ImageIndex = 10;
                 yb_audio_node.SelectedImageIndex = 10;
                 yb_audio_node.Tag = yb_audio;
-                yb_scene_node.Nodes.Add(yb_audio_node);
+                yb_program_node.Nodes.Add(yb_audio_node);
                 yb_audio.soft_audio_node = yb_audio_node;
 
-                YB_FmMain_Update_ProgramNode_Tag_Add_Panel(yb_scene_node.Parent, (YBScene)yb_scene_node.Tag, yb_audio);
+                YB_FmMain_Update_ProgramNode_Tag_Add_Panel(yb_program_node, yb_audio);
                 g_YB_Program_TreeView.SelectedNode = yb_audio_node;
                 g_yb_program_saved = false;
                 YB_Update_Program_Changed_1(yb_audio_node);

@@ -72,10 +72,10 @@ namespace ValneFen.Tests
             });
         }
 
-        // Scene menu "Add Audio Zone" on a new scene: an audio node under the scene, and the audio
-        // among the scene's panels in the program.
+        // Scene menu "Add Audio Zone" on a new scene: an audio node under the scene's program, and
+        // the audio among the program's panels, where selecting it and its file list read it.
         [Fact]
-        public void AddAudioPutsAnAudioNodeUnderTheScene()
+        public void AddAudioPutsAnAudioNodeUnderTheScenesProgram()
         {
             ProgramHost.RunOnSta(() =>
             {
@@ -85,9 +85,9 @@ namespace ValneFen.Tests
                 TreeNode scene = tree.SelectedNode;
                 Assert.IsType<YBScene>(scene.Tag);
                 Call(main, "FmMain_Add_Audio_Click");
-                YBAudio audio = Assert.IsType<YBAudio>(Assert.Single(scene.Nodes.Cast<TreeNode>()).Tag);
-                YBScene held = ((ValneFen.YBProgram.YBProgram)scene.Parent.Tag).scenes.Single(s => s.csGuid == ((YBScene)scene.Tag).csGuid);
-                Assert.Contains(audio, held.panels);
+                Assert.Empty(scene.Nodes);
+                YBAudio audio = Assert.IsType<YBAudio>(scene.Parent.Nodes[1].Tag);
+                Assert.Contains(audio, ((ValneFen.YBProgram.YBProgram)scene.Parent.Tag).panels);
                 main.Dispose();
             });
         }
