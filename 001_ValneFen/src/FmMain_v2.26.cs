@@ -237,16 +237,7 @@ namespace ValneFen
                         if (progradmNode.StateImageIndex == (int)TreeView_StateImageIndex_Constant.Selected)
                         {
                             progradmNode.Remove();
-                            int scene_count = progradmNode.Nodes.Count;
-                            if (scene_count > 0)
-                            {
-                                YBProgram.YBScene yb_scene = null;
-                                for (int j = 0; j < scene_count; j++)
-                                {
-                                    yb_scene = (YBProgram.YBScene)progradmNode.Nodes[j].Tag;
-                                    YB_FmMain_Delete_ScenePic(yb_scene.csGuid);
-                                }
-                            }
+                            YB_FmMain_Delete_ScenePic(((YBProgram.YBProgram)progradmNode.Tag).csGuid);
                         }
                     }
                     g_yb_program_saved = false;
