@@ -116,14 +116,20 @@ namespace ValneFen
                              YBLedPreivewMethod yb_Method = null;
                              int int_pic_unit_index = 0;
 
+                             // The program's own panels are exported first, then each scene's.
                              // Null scenes, scenes without panels and panel types other than
                              // picture, video, audio and clock are passed through to the playlist
                              // unchanged.
+                             YBProgram.YBScene[] ybscenes = new YBProgram.YBScene[1 + (ybprogram.scenes != null ? ybprogram.scenes.Length : 0)];
+                             ybscenes[0] = new YBProgram.YBScene();
+                             ybscenes[0].panels = ybprogram.panels;
                              if (ybprogram.scenes != null)
+                                 ybprogram.scenes.CopyTo(ybscenes, 1);
+                             if (ybprogram.panels != null || ybprogram.scenes != null)
                              {
-                                 for (int k = 0; k < ybprogram.scenes.Length; k++)
+                                 for (int k = 0; k < ybscenes.Length; k++)
                                  {
-                                     ybscene = ybprogram.scenes[k];
+                                     ybscene = ybscenes[k];
                                      if (ybscene != null)
                                      {
                                          if (ybscene.panels != null)
@@ -238,8 +244,7 @@ namespace ValneFen
                                                          for (int n = 0; n < picunit.Length; n++)
                                                          {
                                                              str_furl = picunit[n].file;
-                                                             ptr = str_furl.LastIndexOf('\\');
-                                                             str_targetfurl = dic_programroot_picroot.FullName + "\\" + str_furl.Substring(ptr + 1);
+                                                             str_targetfurl = dic_programroot_picroot.FullName + "\\" + Path.GetFileName(str_furl);
                                                              // Files with the same name are copied only once per
                                                              // program folder. A second source file with the same
                                                              // name but different content is therefore not
@@ -289,8 +294,7 @@ namespace ValneFen
                                                          for (int n = 0; n < video.video_unit.Length; n++)
                                                          {
                                                              str_furl = video.video_unit[n].file;
-                                                             ptr = str_furl.LastIndexOf('\\');
-                                                             str_FURL = dic_programroot_videoroot.FullName + "\\" + str_furl.Substring(ptr + 1);
+                                                             str_FURL = dic_programroot_videoroot.FullName + "\\" + Path.GetFileName(str_furl);
                                                              if (!File.Exists(str_FURL))
                                                              {
                                                                  File.Copy(str_furl, str_FURL);
@@ -324,8 +328,7 @@ namespace ValneFen
                                                          for (int n = 0; n < audio.audio_unit.Length; n++)
                                                          {
                                                              str_furl = audio.audio_unit[n].file;
-                                                             ptr = str_furl.LastIndexOf('\\');
-                                                             str_FURL = dic_programroot_audioroot.FullName + "\\" + str_furl.Substring(ptr + 1);
+                                                             str_FURL = dic_programroot_audioroot.FullName + "\\" + Path.GetFileName(str_furl);
                                                              if (!File.Exists(str_FURL))
                                                              {
                                                                  File.Copy(str_furl, str_FURL);
@@ -354,8 +357,7 @@ namespace ValneFen
                                                     if (clk.bg_pic != null  && clk.bg_pic != "")
                                                      {
                                                          str_furl = clk.bg_pic;
-                                                         ptr = str_furl.LastIndexOf('\\');
-                                                         str_FURL = dic_programroot_picroot.FullName + "\\" + str_furl.Substring(ptr + 1);
+                                                         str_FURL = dic_programroot_picroot.FullName + "\\" + Path.GetFileName(str_furl);
 
                                                          if (!File.Exists(str_FURL))
                                                          {
@@ -380,11 +382,22 @@ namespace ValneFen
                                  }
                              }
                              string str_programroot_xml = dic_programroot.FullName + "\\program.xml";
+                             // program.xml for the card, written and listed in the checklist as the
+                             // send packager writes it, with the screen that holds the program.
+                             YBScreen ybscreen = null;
+                             foreach (TreeNode yb_group_node in g_YB_Program_TreeView.Nodes)
+                                 foreach (TreeNode yb_screen_node in yb_group_node.Nodes)
+                                     foreach (TreeNode yb_program_node in yb_screen_node.Nodes)
+                                         if (((YBProgram.YBProgram)yb_program_node.Tag).csGuid == ybprogram.csGuid)
+                                             ybscreen = (YBScreen)yb_screen_node.Tag;
+                             yb_xmltocls.YB_Create_SDCard_Program_Xml_By_YBProgram(str_programroot_xml, ybscreen, ybprogram, out str_addstr);
+                             str_markdown = YBLedFormPubMethod.YB_Get_MD5Hash_From_File(str_programroot_xml);
                              ptr = str_programroot_xml.IndexOf("programs");
                              // Substring(ptr - 1) keeps the backslash in front of "programs", so
                              // after the slash swap the stored path reads
                              // "/programs/program_N/program.xml".
                              str_programroot_xml = str_programroot_xml.Substring(ptr - 1).Replace('\\', '/');
+                             tw_checklist.WriteLine(str_markdown + "," + str_programroot_xml);
 
                              yb_xmltocls.YB_Create_SDCard_Program_PlayList_Xml(str_playlistfurl, str_program, str_programroot_xml, ybprogram);
                          }
