@@ -105,6 +105,70 @@ namespace ValneFen.Tests
             });
         }
 
+        // Opens the main window on a fresh project and builds, from the menus, Program-1 with a
+        // picture area showing a PNG, a time area, a scene with a text area and (from the scene's
+        // menu) an audio area with two audio files, and an empty Program-2 beside it; the project
+        // is saved. act gets the window, its tree and the picture file.
+        private static void WithSceneProject(Action<FmMain_v2, TreeView, string> act)
+        {
+            string media = Unique("media");
+            Directory.CreateDirectory(media);
+            string png = Path.Combine(media, "dot.png");
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(8, 8))
+            {
+                bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            File.WriteAllBytes(Path.Combine(media, "one.mp3"), new byte[64]);
+            File.WriteAllBytes(Path.Combine(media, "two.mp3"), new byte[64]);
+            ProgramHost.RunOnSta(() =>
+            {
+                TreeView tree;
+                FmMain_v2 main = Open(out tree);
+                TreeNode program = tree.SelectedNode;
+                var messages = new List<string>();
+                Call(main, "toolStripButton_Add_Picture_Click");
+                using (Answer(png, messages))
+                {
+                    Call(main, "toolStpBtn_pic_open_Click");
+                }
+                tree.SelectedNode = program;
+                Call(main, "FmMain_Add_TimePanel_Click");
+                tree.SelectedNode = program;
+                Call(main, "FmMain_Add_Scene_Click");
+                TreeNode scene = tree.SelectedNode;
+                Call(main, "FmMain_Add_FontPanel_Click");
+                // The text area is in the scene's model and on top of the program's areas on the
+                // canvas.
+                Assert.Same(scene.Nodes[0].Tag, Assert.Single(Assert.Single(((ValneFen.YBProgram.YBProgram)program.Tag).scenes).panels));
+                Assert.IsType<YBUIDesignControl_v2.YBDesignCtrlFontPanel>(Field<Control>(main, "g_YB_Current_DesignForm").Controls.OfType<YBUIDesignControl_v2.YBDesignCtrlPanel>().First());
+                tree.SelectedNode = scene;
+                Call(main, "FmMain_Add_Audio_Click");
+                using (Answer("\"" + Path.Combine(media, "one.mp3") + "\" \"" + Path.Combine(media, "two.mp3") + "\"", messages))
+                {
+                    Call(main, "toolStripBtn_attri_open_Click");
+                }
+                Assert.True(main.Enabled, string.Join("|", messages));
+                tree.SelectedNode = program.Parent;
+                Call(main, "toolStripButton_Add_Program__Click");
+                Call(main, "saveToolStripMenuItem_Click");
+                act(main, tree, png);
+            });
+        }
+
+        // A restart: the main window opened again as the program starts, on the saved project.
+        private static FmMain_v2 Restart(out TreeView tree)
+        {
+            ProgramHost.StartUpToLogin(null);
+            SysProc.InitProc();
+            FmMain_v2 main = new FmMain_v2();
+            bool shown = false;
+            main.Shown += (s, e) => shown = true;
+            main.Show();
+            WaitFor(() => shown);
+            tree = ProgramHost.FindTree(main);
+            return main;
+        }
+
         // The text of every XML file of a project folder (soft_program.xml and programlist/*.xml).
         private static string Xml(string folder)
         {
@@ -197,26 +261,99 @@ namespace ValneFen.Tests
             });
         }
 
-        // File > Create…: after a save, the package folder holds onbonbx/lists/playlist_1.xml
-        // naming the program's program.xml, the program's folders and the md5 list. (The handler
-        // writes no program.xml itself.)
+        // File > Create… of the saved scene project: the package's playlist names each program's
+        // program.xml; the program with the picture has its program.xml (with the picture and
+        // time areas) and the picture in its pics folder, and the md5 list has the picture's line.
         [Fact]
         public void CreateWritesThePlayPackageOfTheSavedProject()
         {
-            WithTimeArea((main, tree, area) =>
+            WithSceneProject((main, tree, png) =>
             {
-                Call(main, "saveToolStripMenuItem_Click");
                 string package = Unique("pkg");
                 var messages = new List<string>();
                 using (Answer(package, messages))
                 {
                     Call(main, "createToolStripMenuItem_Click");
                 }
-                string onbonbx = Path.Combine(package, "onbonbx");
-                Assert.True(File.Exists(Path.Combine(onbonbx, "lists", "playlist_1.xml")), string.Join("|", messages));
-                Assert.Contains("/programs/program_0/program.xml", File.ReadAllText(Path.Combine(onbonbx, "lists", "playlist_1.xml")));
-                Assert.True(Directory.Exists(Path.Combine(onbonbx, "programs", "program_0", "pics")));
-                Assert.True(File.Exists(Path.Combine(onbonbx, "programs", "md5checklist.txt")));
+                string programs = Path.Combine(package, "onbonbx", "programs");
+                string playlist = Path.Combine(package, "onbonbx", "lists", "playlist_1.xml");
+                Assert.True(File.Exists(playlist), string.Join("|", messages));
+                string picture = Assert.Single(Directory.GetFiles(programs, "dot.png", SearchOption.AllDirectories));
+                string program = Path.GetDirectoryName(Path.GetDirectoryName(picture));
+                Assert.Contains("/programs/" + Path.GetFileName(program) + "/program.xml", File.ReadAllText(playlist));
+                string program_xml = File.ReadAllText(Path.Combine(program, "program.xml"));
+                Assert.Contains("/programs/" + Path.GetFileName(program) + "/pics/dot.png", program_xml);
+                Assert.Contains("<timepanel", program_xml);
+                string md5;
+                using (var hash = System.Security.Cryptography.MD5.Create())
+                {
+                    md5 = BitConverter.ToString(hash.ComputeHash(File.ReadAllBytes(png))).Replace("-", "");
+                }
+                Assert.Contains(File.ReadAllLines(Path.Combine(programs, "md5checklist.txt")),
+                    l => l.Equals(md5 + ",/programs/" + Path.GetFileName(program) + "/pics/dot.png", StringComparison.OrdinalIgnoreCase));
+                main.Dispose();
+            });
+        }
+
+        // The saved scene project comes back after a restart: both programs, Program-1's picture
+        // (its PNG), time and audio areas (both files) and its scene with the text area, in the
+        // tree and in the program's model.
+        [Fact]
+        public void ProjectWithASceneComesBackAfterARestart()
+        {
+            string picture = null, time = null, scene = null, text = null;
+            WithSceneProject((main, tree, png) =>
+            {
+                picture = png;
+                TreeNode program = tree.Nodes[0].Nodes[0].Nodes[0];
+                time = ((YBTimePanel)program.Nodes[1].Tag).csGuid;
+                scene = ((YBScene)program.Nodes[2].Tag).csGuid;
+                text = ((YBFontPanel)program.Nodes[2].Nodes[0].Tag).csGuid;
+                main.Dispose();
+            });
+            ProgramHost.RunOnSta(() =>
+            {
+                TreeView tree;
+                FmMain_v2 main = Restart(out tree);
+                TreeNode screen = tree.Nodes[0].Nodes[0];
+                Assert.Equal(2, screen.Nodes.Count);
+                TreeNode program = screen.Nodes[0];
+                ValneFen.YBProgram.YBProgram model = (ValneFen.YBProgram.YBProgram)program.Tag;
+                Assert.Equal(picture, Assert.Single(((YBPicture)program.Nodes[0].Tag).pic_unit).file);
+                Assert.Equal(time, ((YBTimePanel)program.Nodes[1].Tag).csGuid);
+                YBScene held = Assert.Single(model.scenes);
+                Assert.Same(held, program.Nodes[2].Tag);
+                Assert.Equal(scene, held.csGuid);
+                Assert.Equal(text, ((YBFontPanel)Assert.Single(held.panels)).csGuid);
+                Assert.Same(held.panels[0], Assert.Single(program.Nodes[2].Nodes.Cast<TreeNode>()).Tag);
+                YBAudio audio = (YBAudio)program.Nodes[3].Tag;
+                Assert.Equal(new[] { "one.mp3", "two.mp3" }, audio.audio_unit.Select(u => Path.GetFileName(u.file)));
+                Assert.Equal(new object[] { program.Nodes[0].Tag, program.Nodes[1].Tag, audio }, model.panels);
+                main.Dispose();
+            });
+        }
+
+        // Screen menu "Delete Checked Programs" on the scene project, with a time area added to
+        // Program-2 and both programs checked: both go from the tree and from the saved project.
+        [Fact]
+        public void DeleteCheckedProgramsRemovesProgramsWithAreasAndScenes()
+        {
+            WithSceneProject((main, tree, png) =>
+            {
+                TreeNode screen = tree.Nodes[0].Nodes[0];
+                tree.SelectedNode = screen.Nodes[1];
+                Call(main, "FmMain_Add_TimePanel_Click");
+                string[] programs = screen.Nodes.Cast<TreeNode>().Select(n => ((ValneFen.YBProgram.YBProgram)n.Tag).csGuid).ToArray();
+                foreach (TreeNode program in screen.Nodes)
+                {
+                    program.StateImageIndex = (int)TreeView_StateImageIndex_Constant.Selected;
+                }
+                tree.SelectedNode = screen;
+                Call(main, "FmMain_Delete_Checked_Program_Click");
+                Assert.Empty(screen.Nodes);
+                Call(main, "saveToolStripMenuItem_Click");
+                Assert.DoesNotContain(programs[0], Xml(ProjectPath()));
+                Assert.DoesNotContain(programs[1], Xml(ProjectPath()));
                 main.Dispose();
             });
         }
