@@ -82,9 +82,9 @@ namespace ValneFen
                     YB_FmMain_Delete_YBAudio_Unit_By_CsGuid(yb_delete_csguid);
                     TreeNode yb_selected_node = g_YB_Program_TreeView.SelectedNode;
                     YBProgram.YBAudio yb_audio = (YBProgram.YBAudio)yb_selected_node.Tag;
-                    // The selected node is the audio node. Its parent holds the YBScene and its
-                    // grandparent is the program node that receives the change.
-                    YB_FmMain_Update_ProgramNode_Tag(yb_selected_node.Parent.Parent, (YBScene)yb_selected_node.Parent.Tag, yb_audio, yb_audio.audio_unit);
+                    // The selected node is the audio node; its parent is the program node that
+                    // receives the change, as when files are added.
+                    YB_FmMain_Update_ProgramNode_Tag(yb_selected_node.Parent, yb_audio, yb_audio.audio_unit);
                     g_yb_program_saved = false;
                     YB_Update_Program_Changed(yb_selected_node);
                 }

@@ -89,15 +89,15 @@ namespace ValneFen.Tests
             });
         }
 
-        // Audio area › Add audio: the file chosen is imported while the please-wait box shows over the
-        // disabled main window, which the handler closes and re-enables afterwards.
+        // Audio area › Add audio, then Delete: the file chosen is imported while the please-wait box
+        // shows over the disabled main window, which the handler closes and re-enables afterwards.
         [Fact]
         public void AudioImportShowsThePleaseWaitBoxUntilTheFileIsAdded()
         {
             OnMain((main, tree) =>
             {
-                // An audio area of the program, as a project file brings it (the area menus add
-                // audio to scenes only).
+                // An audio area of the program, where a project file and the scene menu's Add
+                // Audio Zone put it.
                 TreeNode program_node = tree.Nodes[0].Nodes[0].Nodes[0];
                 YBAudio audio = new YBAudio { soft_name = "Audio-1", csGuid = Guid.NewGuid().ToString("N") };
                 TreeNode audio_node = new TreeNode(audio.soft_name) { Tag = audio };
@@ -117,6 +117,13 @@ namespace ValneFen.Tests
                 Assert.Empty(Application.OpenForms.OfType<FmProgress>());
                 Assert.True(main.Enabled);
                 Assert.Equal(file, Assert.Single(audio.audio_unit).file);
+
+                // Delete takes the file out of the area and marks the project changed.
+                main.GetType().GetField("g_yb_program_saved", Any).SetValue(main, true);
+                list.SelectedIndex = 0;
+                Call(main, "FmMain_ListBox_Audio_File_Delete_Click_1");
+                Assert.Empty(audio.audio_unit);
+                Assert.False(Field<bool>(main, "g_yb_program_saved"));
             });
         }
 
