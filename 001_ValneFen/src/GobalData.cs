@@ -69,6 +69,7 @@ namespace ValneFen
             finally
             {
                 Marshal.FreeHGlobal(w);
+                Marshal.DestroyStructure(l, typeof(My_lParam));
                 Marshal.FreeHGlobal(l);
             }
             return 0;
@@ -309,6 +310,9 @@ namespace ValneFen
             public int nController_Addr;
             public SendStatus enum_SendStatus;
             public bool bReadData;
+            // Passed as IUnknown, so the receiver gets back the very object the worker sent (Mono
+            // would marshal a plain object field as a new, empty System.Object).
+            [MarshalAs(UnmanagedType.IUnknown)]
             public object ReadInfo;
         }
 

@@ -297,6 +297,63 @@ namespace ValneFen.Tests
             });
         }
 
+        // Setup › Firmware Maintenance › Check, behind the gate: the card's firmware version, as it
+        // answers the query, shows in the dialog.
+        [Fact]
+        public void FirmwareCheckShowsTheCardsVersion()
+        {
+            SetCard("controller_type", "344");
+            SetCard("firmware", "V2.03.04");
+            ProgramHost.RunOnSta(() =>
+            {
+                TreeView tree;
+                FmMain_v2 main = OpenOnCard(out tree);
+                var messages = new List<string>();
+                string version = null;
+                using (Drive(messages, Admin, On<Fm_Firmware>(d =>
+                {
+                    TextBox box = Get<TextBox>(d, "txtbox_Cur_Version");
+                    Call(d, "btn_Check_Click");
+                    WaitFor(() => box.Text != "");
+                    version = box.Text;
+                    d.Close();
+                })))
+                {
+                    Call(main, "firmwareMaintenanceToolStripMenuItem_Click");
+                }
+                Assert.Equal("V2.03.04", version);
+                main.Dispose();
+            });
+        }
+
+        // Setup › MAC address configuration › Read, behind the gate: the card's MAC shows in the six
+        // boxes.
+        [Fact]
+        public void MacReadShowsTheCardsMac()
+        {
+            SetCard("controller_type", "344");
+            SetCard("mac", "00:1A:2B:3C:4D:5E");
+            ProgramHost.RunOnSta(() =>
+            {
+                TreeView tree;
+                FmMain_v2 main = OpenOnCard(out tree);
+                var messages = new List<string>();
+                string mac = null;
+                using (Drive(messages, Admin, On<Fm_NetMAC>(d =>
+                {
+                    Call(d, "btn_Read_Click");
+                    WaitFor(() => Get<TextBox>(d, "txtbox_MAC_Num6").Text == "5E");
+                    mac = string.Join("-", Enumerable.Range(1, 6).Select(i => Get<TextBox>(d, "txtbox_MAC_Num" + i).Text));
+                    d.Close();
+                })))
+                {
+                    Call(main, "mACAddressConfigurationToolStripMenuItem_Click");
+                }
+                Assert.Equal("00-1A-2B-3C-4D-5E", mac);
+                main.Dispose();
+            });
+        }
+
         private static bool Connects(int port)
         {
             try
