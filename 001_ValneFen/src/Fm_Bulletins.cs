@@ -308,6 +308,7 @@ namespace ValneFen
                     tb_rows[i] = new Row();
                     Cell[] cell_Info = new Cell[] { new Cell(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), new Cell(mscreen.soft_name),new Cell(mscreen.ip),new Cell("Waiting for send"),new Cell(0),new Cell(""),new Cell("Send") };
                     tb_rows[i].Cells.AddRange(cell_Info);
+                    tb_rows[i].Tag = mscreen;
                 }
             }
             TableModel tm = new TableModel(tb_rows);
@@ -393,6 +394,8 @@ namespace ValneFen
                         pb.DescPath = "/bulletin";
                         pb.YBComm = m_LedComm;
                         pb.YBThreadType = LedCommThreadType.PlayBulletin;
+                        pb.screensendinfo = new YBScreenSendInfo();
+                        pb.screensendinfo.yb_screen = (YBScreen)this.table_Screens.TableModel.Rows[i].Tag;
                         m_CommGroupSend.AddSendData(pb);
                     }
                 }
@@ -440,6 +443,8 @@ namespace ValneFen
                     pb.DescPath = "/bulletin";
                     pb.YBComm = m_LedComm;
                     pb.YBThreadType = LedCommThreadType.PlayBulletin;
+                    pb.screensendinfo = new YBScreenSendInfo();
+                    pb.screensendinfo.yb_screen = (YBScreen)this.table_Screens.TableModel.Rows[i].Tag;
                     m_CommGroupSend.AddSendData(pb);
                 }
             }
@@ -613,6 +618,7 @@ namespace ValneFen
                         screenrow[i] = new Row();
                         Cell[] tempCell = new Cell[] { new Cell(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), new Cell(tempScr.soft_name), new Cell(tempScr.ip), new Cell("Waiting for send"), new Cell(0), new Cell(""), new Cell("Send") };
                         screenrow[i].Cells.AddRange(tempCell);
+                        screenrow[i].Tag = tempScr;
                     }
                     this.table_Screens.TableModel.Rows.AddRange(screenrow);
                     this.table_Screens.EndUpdate();

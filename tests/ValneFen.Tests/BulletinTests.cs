@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using ValneFen.YBProgram;
 using XPTable.Models;
 using Xunit;
 
@@ -46,6 +47,65 @@ namespace ValneFen.Tests
                 Assert.False(File.Exists(Path.Combine(bulletins, second + ".bull")));
                 main.Dispose();
             });
+        }
+
+        // Two bulletins sent to the screens ticked for them: both land on the card of Screen-1
+        // (127.0.0.1); Screen-2 (127.0.0.2, no card) fails, and Send failed sends to it alone again.
+        [Fact]
+        public void BulletinsReachTheTickedScreenAndSendFailedRetriesOnlyTheFailedOne()
+        {
+            ProgramHost.OnMain((main, tree) =>
+            {
+                tree.SelectedNode = tree.Nodes[0];
+                ProgramHost.Call(main, "FmMain_Add_Screen_Click");
+                ((YBScreen)tree.Nodes[0].Nodes[1].Tag).ip = "127.0.0.2";
+                main.GetType().GetMethod("FmMain_Save_Group_Node_Info", ProgramHost.Any, null, Type.EmptyTypes, null).Invoke(main, null);
+                string first = "t20_first_" + Guid.NewGuid().ToString("N").Substring(0, 6), second = first.Replace("first", "second");
+                Func<string, bool> on_card = name => Directory.GetFiles(ProgramHost.Card, name + ".bull", SearchOption.AllDirectories).Length > 0;
+                bool sent = false, failed = false, resent = true, retried = false, both = false;
+                Once<Fm_Bulletins>(fm =>
+                {
+                    Table bulletins = (Table)fm.Controls.Find("table_Bulletins", true)[0];
+                    Table screens = (Table)fm.Controls.Find("table_Screens", true)[0];
+                    Func<int, string> result = row => screens.TableModel.Rows[row].Cells[5].Text;
+                    Add(fm, first);
+                    Add(fm, second);
+                    Tick(bulletins, 0, 2);
+                    ProgramHost.Click(fm, "btn_Send_Bulletins");
+                    sent = ProgramHost.WaitFor(() => result(0) == "Success" && result(1) == "Failed") && on_card(first);
+                    failed = result(1) == "Failed";
+                    foreach (string file in Directory.GetFiles(ProgramHost.Card, first + ".bull", SearchOption.AllDirectories))
+                    {
+                        File.Delete(file);
+                    }
+                    ProgramHost.Click(fm, "btn_Send_Faild_Bulletin");
+                    retried = ProgramHost.WaitFor(() => result(1) == "Failed");
+                    resent = on_card(first) || result(0) != "Success";
+                    Tick(bulletins, 1, 1);
+                    ProgramHost.Click(fm, "btn_Send_Bulletins");
+                    both = ProgramHost.WaitFor(() => result(0) == "Success") && on_card(first) && on_card(second);
+                    fm.Close();
+                }, () => Invoke(main, "bulletinManageToolStripMenuItem_Click"));
+                Assert.True(sent);
+                Assert.True(failed);
+                Assert.True(retried);
+                Assert.False(resent);
+                Assert.True(both);
+            });
+        }
+
+        // The row's Screen button, ticking the first count screens of the project in Fm_Screen.
+        private static void Tick(Table bulletins, int row, int count)
+        {
+            Once<Fm_Screen>(fm =>
+            {
+                TreeView list = (TreeView)fm.Controls.Find("treeView_group_screen", true)[0];
+                foreach (TreeNode node in list.Nodes[0].Nodes)
+                {
+                    node.StateImageIndex = node.Index < count ? 2 : 3;
+                }
+                ((Button)fm.Controls.Find("btn_Enter", true)[0]).PerformClick();
+            }, () => ClickCell(bulletins, row, 5));
         }
 
         private static string[] Names(Table table)
