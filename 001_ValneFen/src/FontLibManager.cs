@@ -63,9 +63,10 @@ namespace ValneFen
                 InitializeComponent();
                 this.xml_path = xml_path;
                 List<FileInfo> fontslist = new List<FileInfo>();
-                // Only top-level *.ttf files in this fixed folder are listed. GetFiles throws if
-                // the folder is missing, which lands in the catch below.
-                DirectoryInfo info = new DirectoryInfo("C:\\Windows\\Fonts\\");
+                // Only top-level *.ttf files in the system's font folder (under Mono ~/.fonts)
+                // are listed. GetFiles throws if the folder is missing, which lands in the catch
+                // below.
+                DirectoryInfo info = new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.Fonts));
                 FileInfo[] files = info.GetFiles("*.ttf");
                 fontslist.AddRange(files);
                 // If no .ttf file is found, the screens are not loaded, the table is not built and

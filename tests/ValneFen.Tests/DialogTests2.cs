@@ -211,6 +211,49 @@ namespace ValneFen.Tests
             });
         }
 
+        // The font library lists the .ttf files of the system's font folder (~/.fonts under Mono);
+        // two of them ticked and sent land among the card's fonts.
+        [Fact]
+        public void FontLibraryListsTheFontFolderAndSendsTheTickedFonts()
+        {
+            string folder = Environment.GetFolderPath(Environment.SpecialFolder.Fonts);
+            bool made = !Directory.Exists(folder);
+            string[] fonts = { "t20_" + Guid.NewGuid().ToString("N") + ".ttf", "t20_" + Guid.NewGuid().ToString("N") + ".ttf" };
+            Directory.CreateDirectory(folder);
+            foreach (string font in fonts)
+            {
+                File.WriteAllBytes(Path.Combine(folder, font), new byte[] { 0, 1, 0, 0 });
+            }
+            try
+            {
+                OnMain((main, tree) =>
+                {
+                    List<string> messages = Run(() => Call(main, "fontLibsInstallToolStripMenuItem_Click"), null, On<FontLibManager>(f =>
+                    {
+                        foreach (DataGridViewRow row in Field<DataGridView>(f, "dataGridView2").Rows)
+                        {
+                            row.Cells[0].Value = fonts.Contains((string)row.Cells[1].Value);
+                        }
+                        Call(f, "toolStripButton_Send_Click");
+                        WaitFor(() => fonts.All(font => File.Exists(Path.Combine(Card, "fonts", font))));
+                    }));
+                    Assert.Empty(messages);
+                    Assert.All(fonts, font => Assert.True(File.Exists(Path.Combine(Card, "fonts", font))));
+                });
+            }
+            finally
+            {
+                foreach (string font in fonts)
+                {
+                    File.Delete(Path.Combine(folder, font));
+                }
+                if (made)
+                {
+                    Directory.Delete(folder);
+                }
+            }
+        }
+
         // Both video converters write the output through the encoder and count up to 100; Start
         // with no source file only asks for one.
         [Fact]
