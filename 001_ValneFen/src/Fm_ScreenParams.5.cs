@@ -206,9 +206,11 @@ namespace ValneFen
                     number = e.RowIndex + 1;
 
                     string s = number.ToString();
+                    // Mono leaves the inherited row style without a font; the grid's own stands in.
+                    Font font = e.InheritedRowStyle.Font ?? dataGrid_Port1.Font;
                     // The number starts at the horizontal middle of the header and is centred
                     // vertically using the fixed grid row height, not the row's actual bounds.
-                    e.Graphics.DrawString(s, e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + rowHeadersWidth / 2, e.RowBounds.Location.Y + nRowHeight / 2 - e.InheritedRowStyle.Font.Height / 2);
+                    e.Graphics.DrawString(s, font, b, e.RowBounds.Location.X + rowHeadersWidth / 2, e.RowBounds.Location.Y + nRowHeight / 2 - font.Height / 2);
                 }
             }
         }

@@ -424,9 +424,11 @@ namespace ValneFen
                     int nNumberIndex = 0;
                     nNumberIndex = e.RowIndex + 1;
                     string rowNumber = nNumberIndex.ToString();
+                    // Mono leaves the inherited row style without a font; the grid's own stands in.
+                    Font font = e.InheritedRowStyle.Font ?? dataGrid_Port2.Font;
                     // Draws the text starting at the horizontal middle of the header and centred
                     // vertically in the row.
-                    e.Graphics.DrawString(rowNumber, e.InheritedRowStyle.Font, rowHeaderNumberBrush, (float)(e.RowBounds.Location.X + nRowHeaderWidth / 2), (float)(e.RowBounds.Location.Y + nRowHeight / 2 - e.InheritedRowStyle.Font.Height / 2));
+                    e.Graphics.DrawString(rowNumber, font, rowHeaderNumberBrush, (float)(e.RowBounds.Location.X + nRowHeaderWidth / 2), (float)(e.RowBounds.Location.Y + nRowHeight / 2 - font.Height / 2));
                 }
             }
         }
