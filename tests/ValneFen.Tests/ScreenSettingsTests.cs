@@ -143,6 +143,47 @@ namespace ValneFen.Tests
             });
         }
 
+        // Fm_ScreenParams with the shipped controller type that uses receiving cards: the Connection
+        // tab's port grids draw, and "Send to receiver card" sends port 1's one-card layout.
+        [Fact]
+        public void ReceivingCardLayoutDrawsAndIsSent()
+        {
+            SetCard("controller_type", "345");
+            ProgramHost.RunOnSta(() =>
+            {
+                TreeView tree;
+                FmMain_v2 main = OpenOnCard(out tree);
+                var messages = new List<string>();
+                string status = null;
+                using (Drive(messages, Admin, On<Fm_ScreenParams>(d =>
+                {
+                    TreeView list = Get<TreeView>(d, "treeview_ScreenList");
+                    list.SelectedNode = list.Nodes[0].Nodes[0];
+                    Get<ComboBox>(d, "cbb_DeviceType").SelectedIndex = 1;
+                    Get<TabControl>(d, "tabcon_ScreenParameters").SelectedTab = Field<TabPage>(d, "tabpg_ConnectConfig");
+                    Get<NumericUpDown>(d, "numUpDown_Port1_ColCount").Value = 1;
+                    Get<NumericUpDown>(d, "numUpDown_Port1_RowCount").Value = 1;
+                    d.GetType().GetMethod("btn_Port1_Sort_B_R_Z_Click", Any).Invoke(d, new object[] { Get<Button>(d, "btn_Port1_Sort_T_L_Z"), EventArgs.Empty });
+                    foreach (DataGridView grid in new[] { Get<DataGridView>(d, "dataGrid_Port1"), Get<DataGridView>(d, "dataGrid_Port2") })
+                    {
+                        using (var picture = new System.Drawing.Bitmap(grid.Width, grid.Height))
+                        {
+                            grid.DrawToBitmap(picture, new System.Drawing.Rectangle(0, 0, grid.Width, grid.Height));
+                        }
+                    }
+                    Call(d, "btn_SendConnection_Click");
+                    WaitFor(() => Get<Button>(d, "btn_SendConnection").Enabled);
+                    status = Field<ToolStripStatusLabel>(d, "toolStripStatusLabel_Status").Text;
+                    d.Close();
+                }), Ok))
+                {
+                    Call(main, "deviceToolStripMenuItem_Click");
+                }
+                Assert.Equal(GobalData.allcatalog.GetString("Setting the receiving card parameters") + GobalData.allcatalog.GetString(" successed!"), status);
+                main.Dispose();
+            });
+        }
+
         // Setup › Controller IP configuration and › MAC address configuration, each behind the gate:
         // both log in by the card's UDP broadcast handle (the stand-in sends nothing), set the
         // card's address and MAC, and keep them in the project file.
