@@ -254,6 +254,22 @@ namespace ValneFen.Tests
             }
         }
 
+        // Time for switch on a fresh configuration: the schedule lands in the card's sd folder, the
+        // storage root the settings give by default.
+        [Fact]
+        public void ScheduleLandsInTheCardsSdFolder()
+        {
+            OnMain((main, tree) =>
+            {
+                YBScreen screen = (YBScreen)tree.SelectedNode.Tag;
+                screen.display_enable = screen.display_enable_time_1 = true;
+                string schedule = Path.Combine(Card, "sd", "onbonbx", "schedules", "screen_switch.sch");
+                File.Delete(schedule);
+                Run(() => Call(main, "toolStripButton_ScreenSwitch_Click"), null, On<Fm_DisplaySingle>(f => Click(f, "btn_light_timing_setup")));
+                Assert.True(WaitFor(() => File.Exists(schedule)));
+            });
+        }
+
         // Both video converters write the output through the encoder and count up to 100; Start
         // with no source file only asks for one.
         [Fact]

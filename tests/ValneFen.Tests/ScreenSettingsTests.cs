@@ -235,6 +235,39 @@ namespace ValneFen.Tests
             });
         }
 
+        // Setup › Controller IP configuration of a new screen pointed at the card and nothing else:
+        // its server address is the settings' default, which the card takes with the address.
+        [Fact]
+        public void NewScreensControllerIpConfigurationSucceeds()
+        {
+            SetCard("controller_type", "344");
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = OpenMainWindow();
+                TreeView tree = FindTree(main);
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                YBScreen screen = (YBScreen)tree.SelectedNode.Tag;
+                screen.ip = "127.0.0.1";
+                var messages = new List<string>();
+                using (Drive(messages, Admin, On<Fm_NetParams>(d =>
+                {
+                    Get<RadioButton>(d, "radbtn_NetStaticIP").Checked = true;
+                    Get<TextBox>(d, "txtbox_StaticIP").Text = "127.0.0.1";
+                    Get<TextBox>(d, "txtbox_SubMark").Text = "255.0.0.0";
+                    Get<TextBox>(d, "txtbox_GateWay").Text = "127.0.0.253";
+                    Call(d, "btn_Setup_Click");
+                    WaitFor(() => screen.gateway == "127.0.0.253");
+                    d.Close();
+                }), Ok))
+                {
+                    Call(main, "controllerIPConfigurationToolStripMenuItem_Click");
+                }
+                Assert.Equal("127.0.0.253", screen.gateway);
+                Assert.Equal(GobalData.gdata_YB_AppSoft_Config_Settings.Server_IP, CardState("server_ip"));
+                main.Dispose();
+            });
+        }
+
         // Setup › Server configuration, behind the gate: Start listens on 127.0.0.1 at the port
         // given, Stop closes it.
         [Fact]

@@ -11,8 +11,8 @@ namespace ValneFen.Settings
         public YB_Language_Type_Enum LanguageType = YB_Language_Type_Enum.English;
         public bool CertificationUser = false;
         public string ProjectName = "prj_1";
-        public string SDCard_Root = "";
-        public string Server_IP = "";
+        public string SDCard_Root = "sd";
+        public string Server_IP = "192.168.2.100";
         // The screens' default server port; Fm_NetServerConfig's port box takes 100-9999 only.
         public int Server_Port = 8000;
         public int UDisk_Mode = 0;
