@@ -211,6 +211,65 @@ namespace ValneFen.Tests
             });
         }
 
+        // The font library lists the .ttf files of the system's font folder (~/.fonts under Mono);
+        // two of them ticked and sent land among the card's fonts.
+        [Fact]
+        public void FontLibraryListsTheFontFolderAndSendsTheTickedFonts()
+        {
+            string folder = Environment.GetFolderPath(Environment.SpecialFolder.Fonts);
+            bool made = !Directory.Exists(folder);
+            string[] fonts = { "t20_" + Guid.NewGuid().ToString("N") + ".ttf", "t20_" + Guid.NewGuid().ToString("N") + ".ttf" };
+            Directory.CreateDirectory(folder);
+            foreach (string font in fonts)
+            {
+                File.WriteAllBytes(Path.Combine(folder, font), new byte[] { 0, 1, 0, 0 });
+            }
+            try
+            {
+                OnMain((main, tree) =>
+                {
+                    List<string> messages = Run(() => Call(main, "fontLibsInstallToolStripMenuItem_Click"), null, On<FontLibManager>(f =>
+                    {
+                        foreach (DataGridViewRow row in Field<DataGridView>(f, "dataGridView2").Rows)
+                        {
+                            row.Cells[0].Value = fonts.Contains((string)row.Cells[1].Value);
+                        }
+                        Call(f, "toolStripButton_Send_Click");
+                        WaitFor(() => fonts.All(font => File.Exists(Path.Combine(Card, "fonts", font))));
+                    }));
+                    Assert.Empty(messages);
+                    Assert.All(fonts, font => Assert.True(File.Exists(Path.Combine(Card, "fonts", font))));
+                });
+            }
+            finally
+            {
+                foreach (string font in fonts)
+                {
+                    File.Delete(Path.Combine(folder, font));
+                }
+                if (made)
+                {
+                    Directory.Delete(folder);
+                }
+            }
+        }
+
+        // Time for switch on a fresh configuration: the schedule lands in the card's sd folder, the
+        // storage root the settings give by default.
+        [Fact]
+        public void ScheduleLandsInTheCardsSdFolder()
+        {
+            OnMain((main, tree) =>
+            {
+                YBScreen screen = (YBScreen)tree.SelectedNode.Tag;
+                screen.display_enable = screen.display_enable_time_1 = true;
+                string schedule = Path.Combine(Card, "sd", "onbonbx", "schedules", "screen_switch.sch");
+                File.Delete(schedule);
+                Run(() => Call(main, "toolStripButton_ScreenSwitch_Click"), null, On<Fm_DisplaySingle>(f => Click(f, "btn_light_timing_setup")));
+                Assert.True(WaitFor(() => File.Exists(schedule)));
+            });
+        }
+
         // Both video converters write the output through the encoder and count up to 100; Start
         // with no source file only asks for one.
         [Fact]

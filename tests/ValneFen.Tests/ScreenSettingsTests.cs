@@ -143,6 +143,47 @@ namespace ValneFen.Tests
             });
         }
 
+        // Fm_ScreenParams with the shipped controller type that uses receiving cards: the Connection
+        // tab's port grids draw, and "Send to receiver card" sends port 1's one-card layout.
+        [Fact]
+        public void ReceivingCardLayoutDrawsAndIsSent()
+        {
+            SetCard("controller_type", "345");
+            ProgramHost.RunOnSta(() =>
+            {
+                TreeView tree;
+                FmMain_v2 main = OpenOnCard(out tree);
+                var messages = new List<string>();
+                string status = null;
+                using (Drive(messages, Admin, On<Fm_ScreenParams>(d =>
+                {
+                    TreeView list = Get<TreeView>(d, "treeview_ScreenList");
+                    list.SelectedNode = list.Nodes[0].Nodes[0];
+                    Get<ComboBox>(d, "cbb_DeviceType").SelectedIndex = 1;
+                    Get<TabControl>(d, "tabcon_ScreenParameters").SelectedTab = Field<TabPage>(d, "tabpg_ConnectConfig");
+                    Get<NumericUpDown>(d, "numUpDown_Port1_ColCount").Value = 1;
+                    Get<NumericUpDown>(d, "numUpDown_Port1_RowCount").Value = 1;
+                    d.GetType().GetMethod("btn_Port1_Sort_B_R_Z_Click", Any).Invoke(d, new object[] { Get<Button>(d, "btn_Port1_Sort_T_L_Z"), EventArgs.Empty });
+                    foreach (DataGridView grid in new[] { Get<DataGridView>(d, "dataGrid_Port1"), Get<DataGridView>(d, "dataGrid_Port2") })
+                    {
+                        using (var picture = new System.Drawing.Bitmap(grid.Width, grid.Height))
+                        {
+                            grid.DrawToBitmap(picture, new System.Drawing.Rectangle(0, 0, grid.Width, grid.Height));
+                        }
+                    }
+                    Call(d, "btn_SendConnection_Click");
+                    WaitFor(() => Get<Button>(d, "btn_SendConnection").Enabled);
+                    status = Field<ToolStripStatusLabel>(d, "toolStripStatusLabel_Status").Text;
+                    d.Close();
+                }), Ok))
+                {
+                    Call(main, "deviceToolStripMenuItem_Click");
+                }
+                Assert.Equal(GobalData.allcatalog.GetString("Setting the receiving card parameters") + GobalData.allcatalog.GetString(" successed!"), status);
+                main.Dispose();
+            });
+        }
+
         // Setup › Controller IP configuration and › MAC address configuration, each behind the gate:
         // both log in by the card's UDP broadcast handle (the stand-in sends nothing), set the
         // card's address and MAC, and keep them in the project file.
@@ -190,6 +231,39 @@ namespace ValneFen.Tests
                 Assert.Contains("127.0.0.254", xml);
                 Assert.Contains("00-FF-FE-12-34-56", xml);
                 Assert.Empty(messages);
+                main.Dispose();
+            });
+        }
+
+        // Setup › Controller IP configuration of a new screen pointed at the card and nothing else:
+        // its server address is the settings' default, which the card takes with the address.
+        [Fact]
+        public void NewScreensControllerIpConfigurationSucceeds()
+        {
+            SetCard("controller_type", "344");
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = OpenMainWindow();
+                TreeView tree = FindTree(main);
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                YBScreen screen = (YBScreen)tree.SelectedNode.Tag;
+                screen.ip = "127.0.0.1";
+                var messages = new List<string>();
+                using (Drive(messages, Admin, On<Fm_NetParams>(d =>
+                {
+                    Get<RadioButton>(d, "radbtn_NetStaticIP").Checked = true;
+                    Get<TextBox>(d, "txtbox_StaticIP").Text = "127.0.0.1";
+                    Get<TextBox>(d, "txtbox_SubMark").Text = "255.0.0.0";
+                    Get<TextBox>(d, "txtbox_GateWay").Text = "127.0.0.253";
+                    Call(d, "btn_Setup_Click");
+                    WaitFor(() => screen.gateway == "127.0.0.253");
+                    d.Close();
+                }), Ok))
+                {
+                    Call(main, "controllerIPConfigurationToolStripMenuItem_Click");
+                }
+                Assert.Equal("127.0.0.253", screen.gateway);
+                Assert.Equal(GobalData.gdata_YB_AppSoft_Config_Settings.Server_IP, CardState("server_ip"));
                 main.Dispose();
             });
         }
@@ -293,6 +367,63 @@ namespace ValneFen.Tests
                 Assert.NotNull(dialog);
                 Assert.True(refused, string.Join("|", messages));
                 Assert.True(uploaded, string.Join("|", messages));
+                main.Dispose();
+            });
+        }
+
+        // Setup › Firmware Maintenance › Check, behind the gate: the card's firmware version, as it
+        // answers the query, shows in the dialog.
+        [Fact]
+        public void FirmwareCheckShowsTheCardsVersion()
+        {
+            SetCard("controller_type", "344");
+            SetCard("firmware", "V2.03.04");
+            ProgramHost.RunOnSta(() =>
+            {
+                TreeView tree;
+                FmMain_v2 main = OpenOnCard(out tree);
+                var messages = new List<string>();
+                string version = null;
+                using (Drive(messages, Admin, On<Fm_Firmware>(d =>
+                {
+                    TextBox box = Get<TextBox>(d, "txtbox_Cur_Version");
+                    Call(d, "btn_Check_Click");
+                    WaitFor(() => box.Text != "");
+                    version = box.Text;
+                    d.Close();
+                })))
+                {
+                    Call(main, "firmwareMaintenanceToolStripMenuItem_Click");
+                }
+                Assert.Equal("V2.03.04", version);
+                main.Dispose();
+            });
+        }
+
+        // Setup › MAC address configuration › Read, behind the gate: the card's MAC shows in the six
+        // boxes.
+        [Fact]
+        public void MacReadShowsTheCardsMac()
+        {
+            SetCard("controller_type", "344");
+            SetCard("mac", "00:1A:2B:3C:4D:5E");
+            ProgramHost.RunOnSta(() =>
+            {
+                TreeView tree;
+                FmMain_v2 main = OpenOnCard(out tree);
+                var messages = new List<string>();
+                string mac = null;
+                using (Drive(messages, Admin, On<Fm_NetMAC>(d =>
+                {
+                    Call(d, "btn_Read_Click");
+                    WaitFor(() => Get<TextBox>(d, "txtbox_MAC_Num6").Text == "5E");
+                    mac = string.Join("-", Enumerable.Range(1, 6).Select(i => Get<TextBox>(d, "txtbox_MAC_Num" + i).Text));
+                    d.Close();
+                })))
+                {
+                    Call(main, "mACAddressConfigurationToolStripMenuItem_Click");
+                }
+                Assert.Equal("00-1A-2B-3C-4D-5E", mac);
                 main.Dispose();
             });
         }
