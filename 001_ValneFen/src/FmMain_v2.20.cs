@@ -674,7 +674,7 @@ namespace ValneFen
 		{
 			YB_FmMain_Set_ToolButton_Status(false);
 
-			this.programAreaToolStripMenuItem.Enabled = true;
+			this.addProgramToolStripMenuItem.Enabled = true;
 			toolStripButton_Add_Program.Enabled = true;
 
 			this.sceneToolStripMenuItem.Enabled = enable;
@@ -712,7 +712,7 @@ namespace ValneFen
 			// scene with enable true starts with all the shared buttons on.
 			YB_FmMain_Set_ToolButton_Status(enable);
 
-			this.programAreaToolStripMenuItem.Enabled = true;
+			this.addProgramToolStripMenuItem.Enabled = true;
 			toolStripButton_Add_Program.Enabled = true;
 
 			this.sceneToolStripMenuItem.Enabled = enable;
@@ -732,7 +732,7 @@ namespace ValneFen
 			// first, and the node-delete button is not touched.
 			YB_FmMain_Set_ToolButton_Status(false);
 
-			this.programAreaToolStripMenuItem.Enabled = true;
+			this.addProgramToolStripMenuItem.Enabled = true;
 			toolStripButton_Add_Program.Enabled = true;
 
 			this.sceneToolStripMenuItem.Enabled = enable;
@@ -751,7 +751,7 @@ namespace ValneFen
 			// program button depend on enable, which the caller passes as false.
 			YB_FmMain_Set_ToolButton_Status(true);
 
-			this.programAreaToolStripMenuItem.Enabled = enable;
+			this.addProgramToolStripMenuItem.Enabled = enable;
 			toolStripButton_Add_Program.Enabled = enable;
 
 			copyToolStripMenuItem.Enabled = true;

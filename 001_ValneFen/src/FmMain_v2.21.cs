@@ -30,7 +30,6 @@ namespace ValneFen
         /// <param name="enable"></param>
         private void YB_FmMain_Set_ToolButton_Status(bool enable)
         {
-            programAreaToolStripMenuItem.Enabled = enable;
             sceneToolStripMenuItem.Enabled = enable;
             addProgramToolStripMenuItem.Enabled = enable; // 添加节目
             deleteAreaToolStripMenuItem.Enabled = enable; // 删除节目

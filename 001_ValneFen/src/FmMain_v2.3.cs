@@ -71,6 +71,8 @@ namespace ValneFen
                 g_YB_AppSoft_Config_Settings.ProjectName = FmMain_Get_ProjectName_By_AppSoft_Project_Program_Path();
                 // The write result is not checked, so a false return passes silently.
                 bool LocalVar_IsOk = g_YB_AppSoft_Xml_DataLayer.YB_AppSoft_Writer_Xml_Doc(g_YB_AppSoft_Config_Settings, g_yb_appsoft_config_setting_xml_path);
+                // The View menu's pane states are kept beside the config.
+                YB_FmMain_Save_Menu_Settings_Xml_Doc();
             }
             catch (Exception ex)
             {

@@ -398,6 +398,7 @@ namespace ValneFen
             this.YB_Init_TabPage_TemperaturePanel_Control_Min_Max_Value(screen);
             this.YB_Init_TabPage_HumidityPanel_Control_Min_Max_Value(screen);
             this.YB_Init_TabPage_NoisePanel_Control_Min_Max_Value(screen);
+            this.YB_Init_TabPage_LightPanel_Control_Min_Max_Value(screen);
         }
 
         private void YB_Init_TabPage_Program(ValneFen.YBProgram.YBProgram program)

@@ -432,6 +432,7 @@ namespace ValneFen
             this.txtBox_node_key.Name = "txtBox_node_key";
             this.txtBox_node_key.Size = new System.Drawing.Size(134, 21);
             this.txtBox_node_key.TabIndex = 2;
+            this.txtBox_node_key.TextChanged += new System.EventHandler(this.txtBox_node_key_TextChanged);
             // 
             // toolStrip_treenode
             // 

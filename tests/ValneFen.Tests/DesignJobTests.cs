@@ -317,5 +317,88 @@ namespace ValneFen.Tests
                 main.Dispose();
             });
         }
+
+        // Edit › Add Program with a screen selected: the item is offered and adds a program under it.
+        [Fact]
+        public void EditAddProgramOnAScreenAddsAProgram()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = ProgramHost.OpenMainWindow();
+                TreeView tree = ProgramHost.FindTree(main);
+                TreeNode screen = tree.Nodes[0].Nodes[0];
+                tree.SelectedNode = screen;
+                Assert.True(Field<ToolStripMenuItem>(main, "addProgramToolStripMenuItem").Enabled);
+                Click(main, "addProgramToolStripMenuItem_Click");
+                Assert.Equal(2, screen.Nodes.Count);
+                main.Dispose();
+            });
+        }
+
+        // Tree search: after a search for one keyword, the first search for a new keyword moves to
+        // its node without a message.
+        [Fact]
+        public void SearchForANewKeywordMovesToItsNode()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = ProgramHost.OpenMainWindow();
+                TreeView tree = ProgramHost.FindTree(main);
+                TreeNode program = tree.Nodes[0].Nodes[0].Nodes[0];
+                TreeNode time = Add(main, "toolStripButton_Add_Time_Click");
+                TextBox key = Field<TextBox>(main, "txtBox_node_key");
+                tree.SelectedNode = tree.Nodes[0];
+                key.Text = program.Text;
+                Assert.Empty(ProgramHost.Run(() => Click(main, "toolStripBtn_node_search_Click"), null));
+                Assert.Same(program, tree.SelectedNode);
+                key.Text = time.Text;
+                Assert.Empty(ProgramHost.Run(() => Click(main, "toolStripBtn_node_search_Click"), null));
+                Assert.Same(time, tree.SelectedNode);
+                main.Dispose();
+            });
+        }
+
+        // A Light area added as a program's 8th area (at 112,112, past the Light tab's default
+        // range) joins the program, its width within the screen.
+        [Fact]
+        public void LightAreaPlacedPastX100JoinsTheProgram()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = ProgramHost.OpenMainWindow();
+                TreeNode program = ProgramHost.FindTree(main).Nodes[0].Nodes[0].Nodes[0];
+                for (int i = 0; i < 7; i++)
+                {
+                    Add(main, "toolStripButton_Add_Time_Click");
+                }
+                Add(main, "toolStpBtn_Light_Click");
+                YBSensorPanel light = Assert.IsType<YBSensorPanel>(program.Nodes[7].Tag);
+                Assert.Contains(light, ((ValneFen.YBProgram.YBProgram)program.Tag).panels);
+                Assert.Equal(112, light.x);
+                Assert.InRange(light.w, 1, ((YBScreen)program.Parent.Tag).soft_width - light.x);
+                main.Dispose();
+            });
+        }
+
+        // View › Program Area hidden, then File › Save: the next start shows the pane hidden.
+        [Fact]
+        public void HiddenPaneStaysHiddenAfterARestart()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = ProgramHost.OpenMainWindow();
+                Click(main, "programAreaToolStripMenuItem_Click");
+                Click(main, "saveToolStripMenuItem_Click");
+                main.Dispose();
+
+                SysProc.InitProc();
+                FmMain_v2 again = new FmMain_v2();
+                again.Show();
+                Application.DoEvents();
+                Assert.False(Field<ToolStripMenuItem>(again, "programAreaToolStripMenuItem").Checked);
+                Assert.False(Field<Control>(again, "MainPanel_Left").Visible);
+                again.Dispose();
+            });
+        }
     }
 }
