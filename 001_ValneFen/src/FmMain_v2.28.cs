@@ -617,6 +617,25 @@ namespace ValneFen
                 yb_clipboard_soft_node.Text = yb_clipboard_soft.soft_name;
                 // The Tag now points at the pasted copy, not the program that was copied.
                 yb_clipboard_soft_node.Tag = yb_clipboard_soft;//复制的节目单元替换
+                // Mono's TreeNode serialization drops the copied node's children. Each area of the
+                // copy still holds its own node (as the areas' own paste uses it), so those are put
+                // back in the order of the panels.
+                if (yb_clipboard_soft_node.Nodes.Count == 0 && yb_clipboard_soft.panels != null)
+                {
+                    foreach (object yb_panel in yb_clipboard_soft.panels)
+                    {
+                        yb_clipboard_soft_node.Nodes.Add(
+                            yb_panel is ValneFen.YBProgram.YBPicture ? ((ValneFen.YBProgram.YBPicture)yb_panel).soft_picture_node
+                            : yb_panel is ValneFen.YBProgram.YBVideo ? ((ValneFen.YBProgram.YBVideo)yb_panel).soft_video_node
+                            : yb_panel is ValneFen.YBProgram.YBAudio ? ((ValneFen.YBProgram.YBAudio)yb_panel).soft_audio_node
+                            : yb_panel is ValneFen.YBProgram.YBClockPanel ? ((ValneFen.YBProgram.YBClockPanel)yb_panel).soft_clockpanel_node
+                            : yb_panel is ValneFen.YBProgram.YBTimePanel ? ((ValneFen.YBProgram.YBTimePanel)yb_panel).soft_timepanel_node
+                            : yb_panel is ValneFen.YBProgram.YBCountDownPanel ? ((ValneFen.YBProgram.YBCountDownPanel)yb_panel).soft_countdownpanel_node
+                            : yb_panel is ValneFen.YBProgram.YBLuarPanel ? ((ValneFen.YBProgram.YBLuarPanel)yb_panel).soft_luarpanel_node
+                            : yb_panel is ValneFen.YBProgram.YBSensorPanel ? ((ValneFen.YBProgram.YBSensorPanel)yb_panel).soft_sensorpanel_node
+                            : ((ValneFen.YBProgram.YBFontPanel)yb_panel).soft_fontpanel_node);
+                    }
+                }
 
                 //节点包含的子节点
                 int nChildNodeNum = yb_clipboard_soft_node.Nodes.Count;

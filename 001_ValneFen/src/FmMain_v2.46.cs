@@ -587,15 +587,15 @@ namespace ValneFen
             StatusLabel_StatusInfo.Text = "";
         }
         /// <summary>
-        /// Called from the comm object; it sets controls without BeginInvoke, so it is only correct
-        /// when raised on the UI thread.
+        /// Called from the comm object, mostly on the worker thread; the status bar text is queued
+        /// with BeginInvoke, after the worker's earlier status messages.
         /// </summary>
         private void m_Led_Comm_YBLedCommShowNoticeMessage(string ip, string message)
         {
            
             if (this.m_WaitForm != null)
             { m_WaitForm.YB_LogInfo = message; }
-             YB_FmMain_StatusBar_Info(message);
+             YB_FmMain_StatusBar_ShowMessage(message);
         }
         /// <summary>
         /// Saves the project, then builds the package for the first scene node whose screen matches

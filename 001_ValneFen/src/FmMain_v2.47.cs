@@ -792,6 +792,8 @@ namespace ValneFen
             ValneFen.YBProgram.YBScreenSendInfo thd_obj = new ValneFen.YBProgram.YBScreenSendInfo();
             thd_obj.yb_screen = yb_screen;
             thd_obj.ledcomm_threadtype = LedCommThreadType.UpdateApp;
+            // The wait form's stop and close paths log out with this screen's info.
+            g_yb_cur_screenSendInfo = thd_obj;
             // Any earlier wait form is unhooked and disposed first, so its events cannot fire into
             // this form and the handlers are never subscribed twice.
             if (m_WaitForm != null)

@@ -196,8 +196,12 @@ namespace ValneFen.Tests
                     Call(main, "updateAppToolStripMenuItem_Click");
                 }
                 // The wait form opens beside the main window; its Send starts the worker.
-                ((Button)Application.OpenForms.OfType<FmWaitForm>().Single().Controls.Find("btn_send", true)[0]).PerformClick();
+                FmWaitForm wait = Application.OpenForms.OfType<FmWaitForm>().Single();
+                ((Button)wait.Controls.Find("btn_send", true)[0]).PerformClick();
                 Assert.True(WaitFor(() => File.Exists(Path.Combine(Card, "sd", "onbonbx", "update", binary))));
+                // The wait form's Close stops the worker and gives the main window back.
+                ((Button)wait.Controls.Find("btn_Close", true)[0]).PerformClick();
+                Assert.True(main.Enabled);
                 main.Dispose();
             });
         }
@@ -240,6 +244,46 @@ namespace ValneFen.Tests
                     queue.Stop();
                     main.Dispose();
                 }
+            });
+        }
+
+        // Screen › Turn Off: once the worker is done, the status bar shows its result, not the
+        // "Turning off" text queued before it.
+        [Fact]
+        public void TurnOffLeavesItsResultInTheStatusBar()
+        {
+            OnMain((main, tree) =>
+            {
+                SetCard("screen_on", "1");
+                Call(main, "turnOffToolStripMenuItem_Click");
+                ToolStripMenuItem item = Field<ToolStripMenuItem>(main, "turnOffToolStripMenuItem");
+                Assert.True(WaitFor(() => CardState("screen_on") == "0" && item.Enabled));
+                Assert.Contains("Turn Off the screen success!", Field<ToolStripStatusLabel>(main, "StatusLabel_StatusInfo").Text);
+            });
+        }
+
+        // Edit › Copy and Paste on a program with a time area: the pasted program carries a copy of
+        // the area in the tree, in its model and in the saved project.
+        [Fact]
+        public void PastedProgramCarriesItsAreas()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                TreeView tree;
+                FmMain_v2 main = Open(out tree);
+                TreeNode program = tree.SelectedNode;
+                Call(main, "FmMain_Add_TimePanel_Click");
+                YBTimePanel area = (YBTimePanel)tree.SelectedNode.Tag;
+                tree.SelectedNode = program;
+                Call(main, "copyToolStripMenuItem_Click");
+                Call(main, "pasteToolStripMenuItem_Click");
+                TreeNode pasted = program.Parent.Nodes[1];
+                YBTimePanel copy = Assert.IsType<YBTimePanel>(Assert.Single(pasted.Nodes.Cast<TreeNode>()).Tag);
+                Assert.NotEqual(area.csGuid, copy.csGuid);
+                Assert.Same(copy, Assert.Single(((ValneFen.YBProgram.YBProgram)pasted.Tag).panels));
+                Call(main, "saveToolStripMenuItem_Click");
+                Assert.Contains(copy.csGuid, ProjectFiles());
+                main.Dispose();
             });
         }
 
