@@ -250,7 +250,12 @@ u8 UninstallFunc(void *path, void *ack, int sock, int t) { return reply(ack, soc
 u8 ActivateFunc(void *path, void *ack, int sock, int t) { return reply(ack, sock, 0); }
 u8 RestartFunc(u8 flag, void *ack, int sock, int t) { return reply(ack, sock, 0); }
 u8 QueryInstalledFunc(void *ack, void *info, int sock, int t) { return reply(ack, sock, 0); }
-u8 QueryCurrInfoFunc(void *ack, void *info, int *len, int sock, int t) { *len = 0; return reply(ack, sock, 0); }
+u8 QueryCurrInfoFunc(void *ack, void *info, int *len, int sock, int t)
+{
+    if (!reply(ack, sock, 0)) return 0;
+    *len = card_app_info(info);
+    return 1;
+}
 int MonSystemRebootFunc(void *ack, int sock, int t) { return reply(ack, sock, 0); }
 int ActiveDefaultAppFunc(void *ack, int sock, int t) { return reply(ack, sock, 0); }
 

@@ -9,11 +9,13 @@
 #include "card.h"
 #include <arpa/inet.h>
 #include <ctype.h>
+#include <dirent.h>
 #include <pthread.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <sys/socket.h>
+#include <sys/stat.h>
 #include <sys/statvfs.h>
 #include <time.h>
 #include <unistd.h>
@@ -205,6 +207,46 @@ void CloseServer(void)
 }
 
 /* ---- user ---- */
+/* A release uploaded to the work disk's onbonbx/update/ is installed when the card restarts after
+ * it, that is at the next login: the header of the newest .md5 there (16 + 32 bytes, then name,
+ * version, eboot version, controller type and date, 64 bytes each) becomes the installed app, and
+ * the .md5 files go. */
+static void install_update(void)
+{
+    char disk[64], rel[128], dir[4096], path[4352], newest[4352] = "";
+    unsigned char hd[48 + 5 * 64 + 1] = { 0 };
+    double when = -1;
+    struct dirent *e;
+    struct stat st;
+    get_str("work_path_at", "sd", disk, sizeof disk);
+    snprintf(rel, sizeof rel, "%s/onbonbx/update", disk);
+    card_path(rel, dir, sizeof dir);
+    DIR *d = opendir(dir);
+    if (!d) return;
+    for (int pass = 0; pass < 2; pass++) {
+        while ((e = readdir(d))) {
+            size_t n = strlen(e->d_name);
+            snprintf(path, sizeof path, "%s/%s", dir, e->d_name);
+            if (n < 4 || strcasecmp(e->d_name + n - 4, ".md5") != 0 || stat(path, &st) != 0) continue;
+            if (pass) unlink(path);
+            else if (st.st_mtim.tv_sec + st.st_mtim.tv_nsec / 1e9 >= when) {
+                when = st.st_mtim.tv_sec + st.st_mtim.tv_nsec / 1e9;
+                snprintf(newest, sizeof newest, "%s", path);
+            }
+        }
+        FILE *f = pass || !newest[0] ? NULL : fopen(newest, "rb");
+        if (f && fread(hd, 1, sizeof hd - 1, f) == sizeof hd - 1) {
+            set_n("firmware_name", (char *)hd + 48, strnlen((char *)hd + 48, 64));
+            set_n("firmware", (char *)hd + 112, strnlen((char *)hd + 112, 64));
+            set_n("app_version", (char *)hd + 176, strnlen((char *)hd + 176, 64));
+            set_n("firmware_date", (char *)hd + 304, strnlen((char *)hd + 304, 64));
+        }
+        if (f) fclose(f);
+        rewinddir(d);
+    }
+    closedir(d);
+}
+
 static int same(const char *key, const char *s, int len)
 {
     char v[128];
@@ -217,6 +259,7 @@ int UserLogin(unsigned h, int timeout_sec, return_type *ack, const char *name, i
 {
     struct hand *p = begin(h, ack);
     if (!p) return 0;
+    install_update();
     p->logged = same("user", name, name_len) && same("password", pwd, pwd_len);
     return p->logged ? 1 : refuse(ack, ERR_LOGIN);
 }
@@ -413,12 +456,13 @@ int Conf_QueryProperty(unsigned h, int timeout_sec, return_type *ack, const char
     return 1;
 }
 
-/* Mode 0 sets the first level; a timed mode takes the level of the card's current half hour. */
+/* Mode 0 (48 half-hour levels) takes the level of the card's current half hour; the light-sensor
+ * mode (1) the first level. */
 int Conf_AdjustBrightness(unsigned h, int timeout_sec, return_type *ack, const unsigned char *info)
 {
     BEGIN(h);
     int slot = 0;
-    if (info[0] != 0) {
+    if (info[0] == 0) {
         time_t now = time(NULL) + card_get_int("clock_offset", 0);
         struct tm tm;
         localtime_r(&now, &tm);
@@ -462,7 +506,7 @@ int Network_SetMacAddress(unsigned h, int timeout_sec, return_type *ack, const u
 {
     BEGIN(h);
     char v[32];
-    snprintf(v, sizeof v, "%02X-%02X-%02X-%02X-%02X-%02X", m[0], m[1], m[2], m[3], m[4], m[5]);
+    snprintf(v, sizeof v, "%02X:%02X:%02X:%02X:%02X:%02X", m[0], m[1], m[2], m[3], m[4], m[5]);
     card_set("mac", v);
     return 1;
 }
@@ -529,16 +573,98 @@ int App_Update(unsigned h, int timeout_sec, return_type *ack)
     return App_Restart(h, timeout_sec, ack, 0);
 }
 
-/* The card's FPGA takes the frame and answers ok, with no reply frame. */
+/* Name, version and date of the installed app, then its protocol and app versions (card.h). */
+int App_QueryCurrInfo(unsigned h, int timeout_sec, return_type *ack, unsigned char *out, int *len)
+{
+    BEGIN(h);
+    *len = card_app_info(out);
+    return 1;
+}
+
+/* The memory of the FPGA card at address dst (card.h): space "ram" (by area), "flash" or "reg". */
+static void fpga_key(unsigned dst, const char *space, unsigned *addr, char *key, size_t size)
+{
+    if (strcmp(space, "ram") == 0) {
+        snprintf(key, size, "fpga/%04x.ram%u", dst, *addr >> 24);
+        *addr &= 0xffffff;
+    } else snprintf(key, size, "fpga/%04x.%s", dst, space);
+}
+
+static void fpga_write(unsigned dst, const char *space, unsigned addr, const unsigned char *data, size_t len)
+{
+    char key[64];
+    fpga_key(dst, space, &addr, key, sizeof key);
+    card_write(key, addr, data, len);
+}
+
+/* Before any write to it, the sender card's RAM holds its own configuration: port 1 on with one
+ * receiving card (status block at 0x60: ports, delay[3], receiving cards and multi-function cards
+ * of ports 1 and 2); other memory reads 0. */
+static void fpga_read(unsigned dst, const char *space, unsigned addr, unsigned char *out, size_t len)
+{
+    static const unsigned char status[12] = { 0x01, 0, 0, 0, 1, 0 };
+    char key[64];
+    unsigned at = addr;
+    fpga_key(dst, space, &at, key, sizeof key);
+    memset(out, 0, len);
+    if (card_read(key, at, out, len) == 0 || dst != 0xf000 || strcmp(space, "ram") != 0) return;
+    for (size_t i = 0; i < len; i++)
+        if (addr + i >= 0x60 && addr + i < 0x60 + sizeof status) out[i] = status[addr + i - 0x60];
+}
+
+/* The FPGA cards behind the controller: a frame (destination, source, version, sequence, class,
+ * two reserved bytes, command, data, XOR check byte) is answered with its header, source and
+ * destination swapped, status 0, what a read asks for, and the check byte. RAM (0x60) and flash
+ * (0x71) writes (address[4], length[2], 0, 0, data) are kept in the card's state and read back
+ * (0x61, 0x72); a register write (0xA0: register, mask, flag, data) sets the masked bits; a version
+ * read (0x82) answers firmware info, class (0 sender, 1 receiving card), type[2], hardware 1,
+ * version[4], location, chip. Other commands (erase, flash/RAM copies, restart) answer 0. */
 int FPGA_SendPassTrough(unsigned h, int timeout_sec, return_type *ack, const unsigned char *s_data, int s_len,
                         unsigned char *r_data, int *r_len)
 {
     BEGIN(h);
+    const unsigned char *d = s_data + 10;
+    unsigned dst = s_data[0] | s_data[1] << 8, addr = 0, len = 0, n = 1;
+    unsigned char reg;
     *r_len = 0;
+    if (s_len < 11) return 1;
+    if (s_len >= 19) {
+        addr = d[0] | d[1] << 8 | d[2] << 16 | (unsigned)d[3] << 24;
+        len = d[4] | d[5] << 8;
+    }
+    memcpy(r_data, s_data + 2, 2);
+    memcpy(r_data + 2, s_data, 2);
+    memcpy(r_data + 4, s_data + 4, 6);
+    r_data[10] = 0;
+    switch (s_data[9]) {
+    case 0x60: case 0x71:
+        fpga_write(dst, s_data[9] == 0x60 ? "ram" : "flash", addr, d + 8, len < (unsigned)s_len - 19 ? len : (unsigned)s_len - 19);
+        break;
+    case 0x61: case 0x72:
+        n += len = len < 4096 - 12 ? len : 4096 - 12;
+        fpga_read(dst, s_data[9] == 0x61 ? "ram" : "flash", addr, r_data + 11, len);
+        break;
+    case 0xA0:
+        if (s_len < 15) break;
+        fpga_read(dst, "reg", d[0], &reg, 1);
+        reg = (reg & ~d[1]) | (d[3] & d[1]);
+        fpga_write(dst, "reg", d[0], &reg, 1);
+        break;
+    case 0x82:
+        memset(r_data + 11, 0, 11);
+        r_data[12] = dst != 0xf000;
+        r_data[15] = 1;
+        r_data[16] = 1;
+        n += 11;
+        break;
+    }
+    r_data[10 + n] = 0;
+    for (unsigned i = 0; i < 10 + n; i++) r_data[10 + n] ^= r_data[i];
+    *r_len = 11 + n;
     return 1;
 }
 
-PLAIN(App_Install) PLAIN(App_Uninstall) PLAIN(App_Activate) PLAIN(App_QueryInstalled) PLAIN(App_QueryCurrInfo)
+PLAIN(App_Install) PLAIN(App_Uninstall) PLAIN(App_Activate) PLAIN(App_QueryInstalled)
 PLAIN(FPGA_GetVer) PLAIN(FPGA_UpdateSyncScanParas) PLAIN(FPGA_GetControllerID) PLAIN(FPGA_ScreenLock)
 PLAIN(FPGA_Reset) PLAIN(FPGA_SetCommWaitTimeOut) PLAIN(FPGA_StartScan) PLAIN(FPGA_ExitScan)
 PLAIN(FPGA_ScanSetMParas) PLAIN(FPGA_ScanSetDA) PLAIN(FPGA_ScanSetOE) PLAIN(FPGA_ScanFillRGB)

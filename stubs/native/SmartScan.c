@@ -6,6 +6,7 @@
  * file's name (<scan>_<conf>.sc, as GobalData.Get_Scan_FileName names it; 16 for Other_<conf>.sc),
  * in the sizes of the receiver's RAM map in YBXSer: MPARA 0x60 bytes (0x00-0x5F), DPARA 9 bytes
  * (0x60-0x68), scan and empty tables 256 x 16 bit, the row table one 16-bit entry a scan row.
+ * MPARA is zeros; DPARA carries the display mode asked in its first byte.
  * Each of the scans 16, 8, 4, 2 and 1 has one configuration; no other scan is known.
  * Strings come in as UTF-16 (Marshal.StringToHGlobalUni). */
 #include <stdint.h>
@@ -127,12 +128,14 @@ int GetScan_MPARA_EMPTY_TABLE(const wchar16 *SmartScanFileName, uint8_t *pEMPTY_
     return TABLE_LEN;
 }
 
-/* DPARA (zeros) and the row table of the scan; nOEMin 1, the lowest OE minimum (TRxc_DPARA). */
+/* DPARA (the display mode asked, 0 video, 1 recommended, 2 text, then zeros) and the row table of
+ * the scan; nOEMin 1, the lowest OE minimum (TRxc_DPARA). */
 int GetDPARA_SetDisplayMode_Data(const wchar16 *pSmartScanFileName, const wchar16 *pScanDispParaFileName,
     int nMaxWidth, int nSetDisplayMode, uint8_t *pDpara, int *nDpara_Len, uint8_t *pROW_TABLE,
     int *nRowTable_Len, int *nOEMin)
 {
     memset(pDpara, 0, DPARA_LEN);
+    pDpara[0] = (uint8_t)nSetDisplayMode;
     *nDpara_Len = DPARA_LEN;
     *nRowTable_Len = row_table(scan_of(pSmartScanFileName), pROW_TABLE);
     *nOEMin = 1;

@@ -57,11 +57,20 @@ static void state_path(const char *key, char *out, size_t size)
     card_path(rel, out, size);
 }
 
+/* A fresh card is the controller settings/device_list.xml ships first (BX-YQ1, 256x128), with a
+ * firmware version whose sub version (characters 7-8) the program reads. */
+static const char *const g_shipped[][2] = {
+    { "controller_type", "344" }, { "screen_width", "256" }, { "screen_height", "128" },
+    { "firmware", "V1.00.00" }, { "firmware_name", "BX-YQ1" },
+};
+
 int card_get(const char *key, char *buf, size_t size)
 {
     char path[4096];
     state_path(key, path, sizeof path);
     FILE *f = fopen(path, "rb");
+    for (size_t i = 0; !f && i < sizeof g_shipped / sizeof g_shipped[0]; i++)
+        if (strcmp(key, g_shipped[i][0]) == 0) { snprintf(buf, size, "%s", g_shipped[i][1]); return 0; }
     if (!f) { if (size) buf[0] = 0; return -1; }
     size_t n = fread(buf, 1, size ? size - 1 : 0, f);
     fclose(f);
@@ -95,4 +104,55 @@ int card_set_int(const char *key, long value)
     char buf[64];
     snprintf(buf, sizeof buf, "%ld", value);
     return card_set(key, buf);
+}
+
+int card_read(const char *key, long off, void *buf, size_t len)
+{
+    char path[4096];
+    state_path(key, path, sizeof path);
+    FILE *f = fopen(path, "rb");
+    if (!f) return -1;
+    memset(buf, 0, len);
+    if (fseek(f, off, SEEK_SET) == 0 && fread(buf, 1, len, f)) {}
+    fclose(f);
+    return 0;
+}
+
+int card_write(const char *key, long off, const void *buf, size_t len)
+{
+    char path[4096], dir[4096];
+    state_path(key, path, sizeof path);
+    snprintf(dir, sizeof dir, "%s", path);
+    *strrchr(dir, '/') = 0;
+    make_dirs(dir);
+    FILE *f = fopen(path, "r+b");
+    if (!f && !(f = fopen(path, "w+b"))) return -1;
+    int ok = fseek(f, off, SEEK_SET) == 0 && fwrite(buf, 1, len, f) == len;
+    return fclose(f) == 0 && ok ? 0 : -1;
+}
+
+/* Copies the setting key into a zeroed slot of size bytes (not NUL-terminated when it fills it). */
+static void put_key(const char *key, unsigned char *slot, size_t size)
+{
+    char v[256];
+    if (card_get(key, v, sizeof v) == 0) memcpy(slot, v, strnlen(v, size));
+}
+
+int card_app_info(unsigned char *out)
+{
+    int n = 157;
+    memset(out, 0, 175);
+    put_key("firmware_name", out, 128);
+    put_key("firmware", out + 128, 8);
+    put_key("firmware_date", out + 136, 20);
+    for (int t = 0; t < 2; t++) {
+        const char *key = t ? "app_version" : "xser_version";
+        char v[64];
+        if (card_get(key, v, sizeof v) != 0) continue;
+        out[156]++;
+        out[n] = (unsigned char)t;
+        put_key(key, out + n + 1, 8);
+        n += 9;
+    }
+    return n;
 }

@@ -2,7 +2,8 @@
  * (005 YBLed_Content_Data). It renders no text: opentxtfile gives a blank picture of the asked
  * size; ConvertFileTopic writes one blank w x h page, <path><text file name>-1.png (picstyle 1)
  * or .bmp, and returns the page count, 0 when the text file can't be read; showtxtform opens no
- * editor and returns 0. Pictures are GDI+ images made with libgdiplus, as in led_Content.c. */
+ * editor: it leaves an empty text file (one blank page) at the path when there is none, and
+ * returns 0. Pictures are GDI+ images made with libgdiplus, as in led_Content.c. */
 #include <dlfcn.h>
 #include <stdint.h>
 #include <stdio.h>
@@ -31,19 +32,25 @@ static size_t u16cat(U16 *o, size_t k, const U16 *s, size_t n)
     return k;
 }
 
-static int readable(const U16 *s)
+/* A UTF-16 path as UTF-8 in p (backslashes as slashes, BMP only). */
+static char *utf8(const U16 *s, char *p, size_t n)
 {
-    char p[2048];
     size_t k = 0;
-    FILE *f;
-    for (; s && *s && k + 4 < sizeof p; s++) { /* UTF-16 to UTF-8, BMP only */
+    for (; s && *s && k + 4 < n; s++) {
         uint32_t c = *s == '\\' ? '/' : *s;
         if (c < 0x80) p[k++] = c;
         else if (c < 0x800) { p[k++] = 0xC0 | c >> 6; p[k++] = 0x80 | (c & 63); }
         else { p[k++] = 0xE0 | c >> 12; p[k++] = 0x80 | (c >> 6 & 63); p[k++] = 0x80 | (c & 63); }
     }
     p[k] = 0;
-    if (!(f = fopen(p, "rb")))
+    return p;
+}
+
+static int readable(const U16 *s)
+{
+    char p[2048];
+    FILE *f;
+    if (!(f = fopen(utf8(s, p, sizeof p), "rb")))
         return 0;
     fclose(f);
     return 1;
@@ -64,6 +71,10 @@ void *opentxtfile(int showstyle, const U16 *rvffilename, int w, int h)
 
 int showtxtform(int showstyle, int modestyle, int languageid, const U16 *rvffilename, int x, int y, int w, int h, void *apphandle)
 {
+    char p[2048];
+    FILE *f;
+    if (!readable(rvffilename) && (f = fopen(utf8(rvffilename, p, sizeof p), "wb")))
+        fclose(f);
     return 0;
 }
 

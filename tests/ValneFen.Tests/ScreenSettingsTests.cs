@@ -184,7 +184,7 @@ namespace ValneFen.Tests
                 }
                 Assert.Equal("255.0.0.0", CardState("netmask"));
                 Assert.Equal("127.0.0.254", CardState("gateway"));
-                Assert.Equal("00-FF-FE-12-34-56", CardState("mac"));
+                Assert.Equal("00:FF:FE:12:34:56", CardState("mac"));
                 string project = Path.Combine(Application.StartupPath, "project", GobalData.gdata_YB_AppSoft_Config_Settings.ProjectName);
                 string xml = File.ReadAllText(Path.Combine(project, "soft_program.xml"));
                 Assert.Contains("127.0.0.254", xml);
