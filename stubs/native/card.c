@@ -113,7 +113,8 @@ int card_read(const char *key, long off, void *buf, size_t len)
     FILE *f = fopen(path, "rb");
     if (!f) return -1;
     memset(buf, 0, len);
-    if (fseek(f, off, SEEK_SET) == 0 && fread(buf, 1, len, f)) {}
+    fseek(f, off, SEEK_SET);
+    fread(buf, 1, len, f);
     fclose(f);
     return 0;
 }

@@ -120,8 +120,10 @@ namespace ValneFen.Tests
             {
                 ToolStripStatusLabel status = Field<ToolStripStatusLabel>(main, "StatusLabel_StatusInfo");
                 Run(() => Call(main, "updateAppToolStripMenuItem_Click"), md5);
-                Click(Application.OpenForms.OfType<FmWaitForm>().Single(), "btn_send");
-                Assert.True(WaitLong(() => status.Text.Contains("successed!") || status.Text.Contains("failed!")), status.Text);
+                FmWaitForm wait = Application.OpenForms.OfType<FmWaitForm>().Single();
+                Click(wait, "btn_send");
+                WaitLong(() => status.Text.Contains("successed!") || status.Text.Contains("failed!"));
+                wait.Dispose();
                 Assert.Contains("Controller process update successed!", status.Text);
                 Assert.Equal("V3.00.07", CardState("firmware"));
             });
