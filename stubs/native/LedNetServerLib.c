@@ -207,44 +207,45 @@ void CloseServer(void)
 }
 
 /* ---- user ---- */
+/* When a file was last written, in seconds; 0 when it is missing. */
+static double written(const char *path)
+{
+    struct stat st;
+    return stat(path, &st) == 0 ? st.st_mtim.tv_sec + st.st_mtim.tv_nsec / 1e9 : 0;
+}
+
 /* A release uploaded to the work disk's onbonbx/update/ is installed when the card restarts after
  * it, that is at the next login: the header of the newest .md5 there (16 + 32 bytes, then name,
- * version, eboot version, controller type and date, 64 bytes each) becomes the installed app, and
- * the .md5 files go. */
+ * version, eboot version, controller type and date, 64 bytes each), when it came after the
+ * installed firmware was set, becomes the installed app. */
 static void install_update(void)
 {
     char disk[64], rel[128], dir[4096], path[4352], newest[4352] = "";
     unsigned char hd[48 + 5 * 64 + 1] = { 0 };
-    double when = -1;
     struct dirent *e;
-    struct stat st;
+    card_path(".state/firmware", path, sizeof path);
+    double when = written(path);
     get_str("work_path_at", "sd", disk, sizeof disk);
     snprintf(rel, sizeof rel, "%s/onbonbx/update", disk);
     card_path(rel, dir, sizeof dir);
     DIR *d = opendir(dir);
-    if (!d) return;
-    for (int pass = 0; pass < 2; pass++) {
-        while ((e = readdir(d))) {
-            size_t n = strlen(e->d_name);
-            snprintf(path, sizeof path, "%s/%s", dir, e->d_name);
-            if (n < 4 || strcasecmp(e->d_name + n - 4, ".md5") != 0 || stat(path, &st) != 0) continue;
-            if (pass) unlink(path);
-            else if (st.st_mtim.tv_sec + st.st_mtim.tv_nsec / 1e9 >= when) {
-                when = st.st_mtim.tv_sec + st.st_mtim.tv_nsec / 1e9;
-                snprintf(newest, sizeof newest, "%s", path);
-            }
+    while (d && (e = readdir(d))) {
+        size_t n = strlen(e->d_name);
+        snprintf(path, sizeof path, "%s/%s", dir, e->d_name);
+        if (n > 4 && strcasecmp(e->d_name + n - 4, ".md5") == 0 && written(path) > when) {
+            when = written(path);
+            snprintf(newest, sizeof newest, "%s", path);
         }
-        FILE *f = pass || !newest[0] ? NULL : fopen(newest, "rb");
-        if (f && fread(hd, 1, sizeof hd - 1, f) == sizeof hd - 1) {
-            set_n("firmware_name", (char *)hd + 48, strnlen((char *)hd + 48, 64));
-            set_n("firmware", (char *)hd + 112, strnlen((char *)hd + 112, 64));
-            set_n("app_version", (char *)hd + 176, strnlen((char *)hd + 176, 64));
-            set_n("firmware_date", (char *)hd + 304, strnlen((char *)hd + 304, 64));
-        }
-        if (f) fclose(f);
-        rewinddir(d);
     }
-    closedir(d);
+    if (d) closedir(d);
+    FILE *f = newest[0] ? fopen(newest, "rb") : NULL;
+    if (f && fread(hd, 1, sizeof hd - 1, f) == sizeof hd - 1) {
+        set_n("firmware_name", (char *)hd + 48, strnlen((char *)hd + 48, 64));
+        set_n("app_version", (char *)hd + 176, strnlen((char *)hd + 176, 64));
+        set_n("firmware_date", (char *)hd + 304, strnlen((char *)hd + 304, 64));
+        set_n("firmware", (char *)hd + 112, strnlen((char *)hd + 112, 64));
+    }
+    if (f) fclose(f);
 }
 
 static int same(const char *key, const char *s, int len)

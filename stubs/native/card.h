@@ -15,7 +15,8 @@
  *                      the controller settings/device_list.xml ships first: 344, 256, 128, V1.00.00
  *   firmware_name, firmware_date, app_version, xser_version   with firmware, the installed app as
  *                      App_QueryCurrInfo reports it (firmware_name BX-YQ1 on a fresh card); a release
- *                      uploaded to <work_path_at>/onbonbx/update/ is installed at the next login
+ *                      (.md5) uploaded to <work_path_at>/onbonbx/update/ after firmware was last set
+ *                      is installed at the next login
  *   fpga/<address>.ram<area>, .flash, .reg   binary: the memory of the FPGA card at that 16-bit
  *                      address (sender 0xf000, receiving cards by number or their port's data-flow
  *                      address 0x?ffe), byte n the byte at address n (RAM: address & 0xffffff, area

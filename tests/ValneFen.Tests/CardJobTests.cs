@@ -109,11 +109,6 @@ namespace ValneFen.Tests
             File.WriteAllBytes(Path.Combine(dir, binary), new byte[] { 1, 2, 3 });
             string md5 = Path.Combine(dir, "app.md5");
             File.WriteAllText(md5, new string('\0', 48) + string.Concat(new[] { binary, "V3.00.07", "V3", "344", "2026-12-13" }.Select(f => f.PadRight(64, '\0'))));
-            string update = Path.Combine(Card, "sd", "onbonbx", "update");
-            if (Directory.Exists(update))
-            {
-                Directory.Delete(update, true);
-            }
             SetCard("firmware", "V1.00.07");
             SetCard("work_path_at", "sd");
             OnMain((main, tree) =>
