@@ -416,8 +416,11 @@ namespace ValneFen.Tests
                 using (Drive(messages, Admin, On<Fm_NetMAC>(d =>
                 {
                     Call(d, "btn_Read_Click");
-                    WaitFor(() => Get<TextBox>(d, "txtbox_MAC_Num6").Text == "5E");
-                    mac = string.Join("-", Enumerable.Range(1, 6).Select(i => Get<TextBox>(d, "txtbox_MAC_Num" + i).Text));
+                    // The dialog opens on the screen's stored, time-made address, whose last
+                    // byte may itself be 5E, so the whole address is waited for.
+                    Func<string> shown = () => string.Join("-", Enumerable.Range(1, 6).Select(i => Get<TextBox>(d, "txtbox_MAC_Num" + i).Text));
+                    WaitFor(() => shown() == "00-1A-2B-3C-4D-5E");
+                    mac = shown();
                     d.Close();
                 })))
                 {
