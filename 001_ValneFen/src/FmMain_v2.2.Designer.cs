@@ -334,7 +334,7 @@ namespace ValneFen
                 YB_FmMain_Set_Customer_Panel_Seq(temp_new_picture_node.Parent);
 
                 g_yb_program_saved = false;
-                YB_Update_Program_Changed(temp_new_picture_node);
+                YB_Update_Program_Changed_1(temp_new_picture_node);
 
 
                 FmMain_Thread_Refresh_ScenePic(temp_class_scene.csGuid);

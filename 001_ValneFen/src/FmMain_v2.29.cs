@@ -485,7 +485,7 @@ namespace ValneFen
                     YB_FmMain_Set_Customer_Panel_Seq(image_node.Parent);
                     YB_FmMain_Update_ProgramNode_Tag_Add_Panel(scene_node.Parent, yb_sce, image_object);
                     g_yb_program_saved = false;
-                    YB_Update_Program_Changed(image_node);
+                    YB_Update_Program_Changed_1(image_node);
                     //开启线程刷新场景预览图
                     FmMain_Thread_Refresh_ScenePic(yb_sce.csGuid);
                 }

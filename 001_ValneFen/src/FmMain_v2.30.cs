@@ -602,7 +602,7 @@ namespace ValneFen
 
                 YB_FmMain_Set_Customer_Panel_Seq(temp_video_node.Parent);
                 this.g_yb_program_saved = false;
-                YB_Update_Program_Changed(temp_video_node);
+                YB_Update_Program_Changed_1(temp_video_node);
 
                 FmMain_Thread_Refresh_ScenePic(yb_scene.csGuid);
             }

@@ -632,7 +632,7 @@ namespace ValneFen
                 }
 
                 g_yb_program_saved = false;
-                YB_Update_Program_Changed(yb_add_timepanel_node);
+                YB_Update_Program_Changed_1(yb_add_timepanel_node);
 
                 // The scene thumbnail is refreshed after the add, so the scene list shows the new
                 // panel.

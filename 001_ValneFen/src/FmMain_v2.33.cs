@@ -298,7 +298,7 @@ namespace ValneFen
                     yb_design_countdownpanel.BackgroundImage = yb_preview_image;
                 }
                 g_yb_program_saved = false;
-                YB_Update_Program_Changed(bn);
+                YB_Update_Program_Changed_1(bn);
                 // Scene previews are regenerated after each add so the scene thumbnail shows the
                 // new timer.
                 FmMain_Thread_Refresh_ScenePic(yb_scene.csGuid);

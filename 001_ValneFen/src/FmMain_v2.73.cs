@@ -139,19 +139,26 @@ namespace ValneFen
         #region 表盘区
 
         /// <summary>
-        /// 添加表盘: the selected node is a program under a screen. Size, font and colours start from
-        /// the time panel defaults, the marks from the dial defaults.
+        /// 添加表盘: the selected node is a program under a screen, or (the scene's menu) a scene,
+        /// whose screen is two levels up and which holds the dial as the scene variants do. Size,
+        /// font and colours start from the time panel defaults, the marks from the dial defaults.
         /// </summary>
         private void FmMain_Add_ClockPanel_Click(object sender, EventArgs e)
         {
             try
             {
                 TreeNode yb_cur_program_node = g_YB_Program_TreeView.SelectedNode;
-                YBScreen yb_cur_screen_info = (YBScreen)yb_cur_program_node.Parent.Tag;
-                YBProgram.YBProgram yb_current_program_lib = (YBProgram.YBProgram)yb_cur_program_node.Tag;
+                YBScene yb_cur_scene = yb_cur_program_node.Tag as YBScene;
+                YBScreen yb_cur_screen_info = (YBScreen)(yb_cur_scene != null ? yb_cur_program_node.Parent.Parent : yb_cur_program_node.Parent).Tag;
+                YBProgram.YBProgram yb_current_program_lib = yb_cur_program_node.Tag as YBProgram.YBProgram;
 
                 bool continue_flag_1 = YBLedFormPubMethod.YB_Check_Program_Add_ClockPanel(yb_current_program_lib, yb_cur_screen_info.device_type);
                 bool continue_flag_3 = YBLedFormPubMethod.YB_Check_Program_Add_Panel_Total(yb_current_program_lib, yb_cur_screen_info.device_type);
+                if (yb_cur_scene != null)
+                {
+                    continue_flag_1 = YBLedFormPubMethod.YB_Check_Scene_Add_ClockPanel(yb_cur_scene, yb_cur_screen_info.device_type);
+                    continue_flag_3 = YBLedFormPubMethod.YB_Check_Scene_Add_Panel_Total(yb_cur_scene, yb_cur_screen_info.device_type);
+                }
                 if (!continue_flag_1 || !continue_flag_3)
                 {
                     MessageBox.Show(GobalData.allcatalog.GetString("Maximum support 8 panels !"));
@@ -232,7 +239,14 @@ namespace ValneFen
                 yb_clockpanel.soft_clockpanel_node = yb_add_clockpanel_node;
 
                 YB_FmMain_Add_ClockPanel(ref yb_clockpanel, 0, yb_cur_screen_info.soft_zoom_times);
-                YB_FmMain_Update_ProgramNode_Tag_Add_Panel(yb_cur_program_node, yb_clockpanel);
+                if (yb_cur_scene != null)
+                {
+                    YB_FmMain_Update_ProgramNode_Tag_Add_Panel(yb_cur_program_node.Parent, yb_cur_scene, yb_clockpanel);
+                }
+                else
+                {
+                    YB_FmMain_Update_ProgramNode_Tag_Add_Panel(yb_cur_program_node, yb_clockpanel);
+                }
                 g_YB_Program_TreeView.SelectedNode = yb_add_clockpanel_node;
 
                 YBDesignCtrlClockPanel temp_ctrl = YB_FmMain_Get_YBDesignCtrlClockPanel_By_CsGuid(yb_clockpanel.csGuid);
@@ -241,7 +255,14 @@ namespace ValneFen
                 g_YB_Design_Move_Control.DesignSetControlFocus(temp_ctrl);
 
                 g_yb_program_saved = false;
-                YB_Update_Program_Changed(yb_add_clockpanel_node);
+                if (yb_cur_scene != null)
+                {
+                    YB_Update_Program_Changed_1(yb_add_clockpanel_node);
+                }
+                else
+                {
+                    YB_Update_Program_Changed(yb_add_clockpanel_node);
+                }
             }
             catch (System.Exception ex)
             {

@@ -270,6 +270,10 @@ namespace ValneFen
                     }
                 }
             }
+            else if (yb_selected_level == 4)//场景面板: shown as its scene is
+            {
+                YB_FmMain_Display_CustomerPanel_By_Selected_Node_Ver2(yb_selected_node.Parent);
+            }
         }
 
         #endregion
@@ -372,7 +376,8 @@ namespace ValneFen
 
         /// <summary>
         /// Adds a design control for each panel under a playlist node, scaled by the screen's zoom,
-        /// then zooms the whole canvas once. Audio items and unknown Tag types get no control.
+        /// then zooms the whole canvas once. A scene's areas are added by the scene variant above.
+        /// Audio items and unknown Tag types get no control.
         /// </summary>
         private void YB_FmMain_Add_CustomerPanel_By_Selected_Node_Ver2(TreeNode yb_program_node)
         {
@@ -457,6 +462,10 @@ namespace ValneFen
                     {
                         YB_FmMain_Add_NoisePanel(ref yb_sensorpanel, 0, yb_screen.soft_zoom_times);
                     }
+                }
+                else if (node_tag is YBScene)
+                {
+                    YB_FmMain_Add_CustomerPanel_By_Selected_Node(node);
                 }
             }
 

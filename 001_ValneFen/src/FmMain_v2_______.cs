@@ -738,11 +738,11 @@ namespace ValneFen
 
             t_item[4] = new ToolStripButton();
             t_item[4].Text = GobalData.allcatalog.GetString("Add Picture Zone");
-            t_item[4].Click += new EventHandler(FmMain_Add_Picture_Click);
+            t_item[4].Click += new EventHandler(FmMain_Add_Picture_Click_v1);
 
             t_item[5] = new ToolStripButton();
             t_item[5].Text = GobalData.allcatalog.GetString("Add Video Zone");
-            t_item[5].Click += new EventHandler(FmMain_Add_Video_Click);
+            t_item[5].Click += new EventHandler(FmMain_Add_Video_Click_1);
 
             t_item[6] = new ToolStripButton();
             t_item[6].Text = GobalData.allcatalog.GetString("Add Audio Zone");
@@ -754,11 +754,11 @@ namespace ValneFen
 
             t_item[8] = new ToolStripButton();
             t_item[8].Text = GobalData.allcatalog.GetString("Add Datetime Zone");
-            t_item[8].Click += new EventHandler(FmMain_Add_TimePanel_Click);
+            t_item[8].Click += new EventHandler(FmMain_Add_TimePanel_Click_1);
 
             t_item[9] = new ToolStripButton();
             t_item[9].Text = GobalData.allcatalog.GetString("Add Timer Zone");
-            t_item[9].Click += new EventHandler(FmMain_Add_CountDownPanel_Click);
+            t_item[9].Click += new EventHandler(FmMain_Add_CountDownPanel_Click_1);
 
             t_item[10] = new ToolStripButton();
             t_item[10].Text = GobalData.allcatalog.GetString("Add Text Zone");
@@ -766,7 +766,7 @@ namespace ValneFen
 
             t_item[11] = new ToolStripButton();
             t_item[11].Text = GobalData.allcatalog.GetString("Add Marquee Zone");
-            t_item[11].Click += new EventHandler(FmMain_Add_TextPanel_Click);
+            t_item[11].Click += new EventHandler(FmMain_Add_TextPanel_Click_1);
 
             t_item[12] = new ToolStripSeparator();
 

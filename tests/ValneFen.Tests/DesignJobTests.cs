@@ -284,6 +284,42 @@ namespace ValneFen.Tests
             });
         }
 
+        // A scene's right-click menu (the scene added by the hidden Scenes button's handler): each
+        // Add … Zone item puts its area under the scene in the tree and the scene's model; the areas
+        // stay on the canvas after Program-2 is shown and one of them is selected.
+        [Fact]
+        public void SceneMenuAddsEachAreaToTheSceneAndTheCanvasKeepsThem()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = ProgramHost.OpenMainWindow();
+                TreeView tree = ProgramHost.FindTree(main);
+                TreeNode screen = tree.Nodes[0].Nodes[0];
+                tree.SelectedNode = screen.Nodes[0];
+                Click(main, "toolStripButton_Add_Program__Click");
+                tree.SelectedNode = screen.Nodes[0];
+                Click(main, "FmMain_Add_Scene_Click");
+                TreeNode scene = tree.SelectedNode;
+                // Picture, Video, Dial, Datetime, Timer, Text and Marquee Zone
+                foreach (int item in new[] { 4, 5, 7, 8, 9, 10, 11 })
+                {
+                    tree.SelectedNode = scene;
+                    typeof(FmMain_v2).GetMethod("YB_FmMain_TreeView_Set_Scene_Right_Menu", Any).Invoke(main, null);
+                    tree.ContextMenuStrip.Items[item].PerformClick();
+                }
+                object[] areas = ((YBScene)scene.Tag).panels;
+                Assert.Equal(7, areas.Length);
+                Assert.Equal(areas, scene.Nodes.Cast<TreeNode>().Select(n => n.Tag));
+                tree.SelectedNode = screen.Nodes[1];
+                tree.SelectedNode = scene.Nodes[0];
+                Assert.Equal(areas.Select(a => (string)a.GetType().GetField("csGuid").GetValue(a)).OrderBy(g => g), CanvasAreas(main));
+                // The scene's preview picture is refreshed on the window 200 ms after each add.
+                DateTime refreshed = DateTime.Now.AddMilliseconds(500);
+                ProgramHost.WaitFor(() => DateTime.Now > refreshed);
+                main.Dispose();
+            });
+        }
+
         // J1, J2: View's Program/Resource/Property Area items hide their pane and show it again;
         // Language › German translates the menus through the catalog and saves the choice in the
         // config file.
