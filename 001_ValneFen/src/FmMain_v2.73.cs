@@ -126,7 +126,7 @@ namespace ValneFen
                 YB_FmMain_Update_ProgramNode_Tag_Add_Panel(yb_program_node, yb_audio);
                 g_YB_Program_TreeView.SelectedNode = yb_audio_node;
                 g_yb_program_saved = false;
-                YB_Update_Program_Changed_1(yb_audio_node);
+                YB_Update_Program_Changed(yb_audio_node);
             }
             catch (System.Exception ex)
             {

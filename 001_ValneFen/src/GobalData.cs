@@ -89,7 +89,7 @@ namespace ValneFen
         public const int WM_LED_ANALOG_Connect = WM_SERVER_CONNECT;
         public const int WM_LED_ANALOG_DisConnect = WM_SERVER_CLOSE;
         public const int WM_LED_ANALOG_RECVDATA = USER_INFO + 104;
-        public const int WM_LED_ANALOG_BUTTON_ENABLE_REFRESH = USER_INFO + 105;
+        public const int WM_LED_ANALOG_BUTTON_ENABLE_REFRESH = SEND_STATUS_MSG;
         public const int WM_LED_ANALOG_REFRESHTEXT = USER_INFO + 106;
         public const int USER = 0x500;
         public const int SEND_STATUS_MSG = (USER + 160);

@@ -77,7 +77,8 @@ namespace ValneFen.Tests
         }
 
         // The toolbar's display mode split button: text, video and recommend mode each switch the
-        // receiving cards (their display parameters at 0x60 carry the mode) and the toolbar.
+        // receiving cards (their display parameters at 0x60 carry the mode), tick the mode on the
+        // toolbar and keep it in the screen's scan file.
         [Fact]
         public void DisplayModesReachTheReceivingCards()
         {
@@ -93,7 +94,44 @@ namespace ValneFen.Tests
                     Assert.True(WaitFor(() => screen.sendthread != null && !screen.sendthread.IsAlive && screen.ybtx.DPARA.Display_Mode == mode.Item3),
                         Field<ToolStripStatusLabel>(main, "StatusLabel_StatusInfo").Text);
                     Assert.Equal(mode.Item2, Fpga("0ffe.ram0")[0x60]);
+                    Assert.True(Field<ToolStripMenuItem>(main, mode.Item1.Replace("_Click", "")).Checked);
+                    Assert.Equal(mode.Item3, TxcXmlTools.Get_Tx_Info(screen.receivecard_path, screen.scan_path).DPARA.Display_Mode);
                 }
+            });
+        }
+
+        // Setup › Firmware Maintenance › Receiving card maintenance › Check, behind the gate, on the
+        // shipped controller with receiving cards: the card behind port 1 is listed with the name
+        // its type has in the shipped receiving-card list (the test's settings folder gets it as
+        // the build puts it beside ValneFen.exe).
+        [Fact]
+        public void ReceivingCardCheckListsTheCardWithItsType()
+        {
+            SetCard("controller_type", "345");
+            RunOnSta(() =>
+            {
+                TreeView tree;
+                FmMain_v2 main = OpenOnCard(out tree);
+                ((YBScreen)tree.SelectedNode.Tag).device_type = 345;
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "settings", "rc_type_list.xml"), GobalData.gdata_yb_appsoft_rc_type_xml_path);
+                string[] cards = null;
+                List<string> messages = Run(() => Call(main, "firmwareMaintenanceToolStripMenuItem_Click"), null,
+                    On<Fm_Password>(p =>
+                    {
+                        Field<TextBox>(p, "txtbox_Password").Text = GobalData.USER_PASSWORD_ADMIN;
+                        Click(p, "btn_OK");
+                    }),
+                    On<Fm_Firmware>(d =>
+                    {
+                        ListBox list = Field<ListBox>(d, "lstbox_Cur_RCList");
+                        Call(d, "Btn_Check_RCList_Click");
+                        WaitFor(() => list.Items.Count > 0);
+                        cards = list.Items.Cast<string>().ToArray();
+                        d.Close();
+                    }));
+                main.Dispose();
+                Assert.True(cards != null, string.Join("|", messages));
+                Assert.Contains(":  RC-0;  ", Assert.Single(cards));
             });
         }
 

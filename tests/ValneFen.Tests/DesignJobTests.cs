@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Drawing;
 using System.Reflection;
@@ -71,6 +72,25 @@ namespace ValneFen.Tests
                     Assert.NotNull(node.Tag);
                     Assert.IsAssignableFrom(kind.type, node.Tag);
                 }
+                main.Dispose();
+            });
+        }
+
+        // A scene's right-click menu, Add Audio Zone: the audio is added with no error in the
+        // program's error log (written on a pool thread, so a moment later).
+        [Fact]
+        public void SceneMenuAddAudioLogsNoError()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = ProgramHost.OpenMainWindow();
+                TreeView tree = ProgramHost.FindTree(main);
+                tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0];
+                Click(main, "FmMain_Add_Scene_Click");
+                Click(main, "FmMain_Add_Audio_Click");
+                System.Threading.Thread.Sleep(500);
+                string log = Path.Combine(Application.StartupPath, "error_log", DateTime.Now.ToString("yyyy_MM_dd") + ".log");
+                Assert.False(File.Exists(log) && File.ReadAllText(log).Contains("FmMain_Add_Audio_Click"));
                 main.Dispose();
             });
         }
