@@ -102,8 +102,7 @@ namespace ValneFen.Tests
 
         // Setup › Firmware Maintenance › Receiving card maintenance › Check, behind the gate, on the
         // shipped controller with receiving cards: the card behind port 1 is listed with the name
-        // its type has in the shipped receiving-card list (the test's settings folder gets it as
-        // the build puts it beside ValneFen.exe).
+        // its type has in the shipped receiving-card list.
         [Fact]
         public void ReceivingCardCheckListsTheCardWithItsType()
         {
@@ -113,7 +112,6 @@ namespace ValneFen.Tests
                 TreeView tree;
                 FmMain_v2 main = OpenOnCard(out tree);
                 ((YBScreen)tree.SelectedNode.Tag).device_type = 345;
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "settings", "rc_type_list.xml"), GobalData.gdata_yb_appsoft_rc_type_xml_path);
                 string[] cards = null;
                 List<string> messages = Run(() => Call(main, "firmwareMaintenanceToolStripMenuItem_Click"), null,
                     On<Fm_Password>(p =>

@@ -153,13 +153,15 @@ namespace ValneFen.Tests
         }
 
         // Startup.Start up to the login: single-instance check, logs, settings folder (a temp one
-        // holding the shipped device_list.xml and the given config) and config, then the language.
+        // holding the shipped device_list.xml, rc_type_list.xml and the given config) and config, then the language.
         public static void StartUpToLogin(string config_xml)
         {
             string settings = Path.Combine(Path.GetTempPath(), "vf_settings_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(settings);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "settings", "device_list.xml"),
-                Path.Combine(settings, "device_list.xml"));
+            foreach (string shipped in new[] { "device_list.xml", "rc_type_list.xml" })
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "settings", shipped), Path.Combine(settings, shipped));
+            }
             if (config_xml != null)
             {
                 File.WriteAllText(Path.Combine(settings, "appsoft_config_settings.xml"), config_xml);
