@@ -203,6 +203,7 @@ namespace ValneFen
 
 					panel_attri_middle.Dock = DockStyle.Top;
 					this.panel_attri_bottom.Visible = true;
+					this.panel_attri_bottom.BringToFront();
 					this.panel_attri_runstyle.Visible = true;
 
 					// The list box is added before it is filled. The context menu and the toolbar
@@ -324,6 +325,7 @@ namespace ValneFen
 
 					panel_attri_middle.Dock = DockStyle.Top;
 					this.panel_attri_bottom.Visible = true;
+					this.panel_attri_bottom.BringToFront();
 					this.panel_attri_runstyle.Visible = true;
 
 					YB_FmMain_Add_Video_File_ListBox();
@@ -352,6 +354,7 @@ namespace ValneFen
 					g_YB_Design_Move_Control.DesignSetControlUnFocus();
 					panel_attri_middle.Dock = DockStyle.Top;
 					this.panel_attri_bottom.Visible = true;
+					this.panel_attri_bottom.BringToFront();
 
 					this.panel_attri_runstyle.Visible = true;
 

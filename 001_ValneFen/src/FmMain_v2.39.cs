@@ -32,7 +32,7 @@ namespace ValneFen
             string yb_project_scene_pic_path = yb_project_path + "\\scenepic";
             string yb_project_preview_pic_path = yb_project_path + "\\preview_pic";
             string yb_project_resource_path = yb_project_path + "\\resource";
-            string yb_project_resource_pic_path = yb_project_resource_path + "\\pics";
+            string yb_project_resource_pic_path = System.IO.Path.Combine(yb_project_path, "resource", "pics");
             string yb_project_resource_video_path = yb_project_resource_path + "\\videos";
             string yb_project_resource_audio_path = yb_project_resource_path + "\\audios";
             string yb_project_resource_material_path = yb_project_resource_path + "\\material";
@@ -152,7 +152,7 @@ namespace ValneFen
                             if (temp_ybprogram.bgImage != null && temp_ybprogram.bgImage != "")
                             {
                                 temp_source_pic = temp_ybprogram.bgImage;
-                                temp_indexof = temp_source_pic.LastIndexOf('\\');
+                                temp_indexof = temp_source_pic.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
                                 // e.g. "D:\media\bg.jpg" becomes "<export>\resource\pics\bg.jpg".
                                 // Files with the same name from different source folders end up
                                 // with the same destination path.
@@ -174,8 +174,8 @@ namespace ValneFen
                                         for (int k_k = 0; k_k < temp_ybpicture.pic_unit.Length; k_k++)
                                         {
                                             temp_source_pic = temp_ybpicture.pic_unit[k_k].file;
-                                            temp_indexof = temp_source_pic.LastIndexOf('\\');
-                                            temp_dest_pic = yb_project_resource_pic_path + "\\" + temp_source_pic.Substring(temp_indexof + 1); ;
+                                            temp_indexof = temp_source_pic.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
+                                            temp_dest_pic = System.IO.Path.Combine(yb_project_resource_pic_path, temp_source_pic.Substring(temp_indexof + 1));
                                             temp_ybpicture.pic_unit[k_k].file = temp_dest_pic;
                                         }
 
@@ -191,7 +191,7 @@ namespace ValneFen
                                         for (int k_k = 0; k_k < temp_ybaudio.audio_unit.Length; k_k++)
                                         {
                                             temp_source_audio = temp_ybaudio.audio_unit[k_k].file;
-                                            temp_indexof = temp_source_audio.LastIndexOf('\\');
+                                            temp_indexof = temp_source_audio.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
                                             temp_dest_audio = yb_project_resource_audio_path + "\\" + temp_source_audio.Substring(temp_indexof + 1); ;
                                             temp_ybaudio.audio_unit[k_k].file = temp_dest_audio;
 
@@ -209,7 +209,7 @@ namespace ValneFen
                                         for (int k_k = 0; k_k < temp_ybvideo.video_unit.Length; k_k++)
                                         {
                                             temp_source_video = temp_ybvideo.video_unit[k_k].file;
-                                            temp_indexof = temp_source_video.LastIndexOf('\\');
+                                            temp_indexof = temp_source_video.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
                                             temp_dest_video = yb_project_resource_video_path + "\\" + temp_source_video.Substring(temp_indexof + 1); ;
                                             temp_ybvideo.video_unit[k_k].file = temp_dest_video;
                                         }
@@ -225,7 +225,7 @@ namespace ValneFen
                                     if (temp_ybclockpanel.bg_pic != null && temp_ybclockpanel.bg_pic != "")
                                     {
                                         temp_source_clockpanel = temp_ybclockpanel.bg_pic;
-                                        temp_indexof = temp_source_clockpanel.LastIndexOf('\\');
+                                        temp_indexof = temp_source_clockpanel.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
                                         temp_dest_clockpanel = yb_project_resource_pic_path + "\\" + temp_source_clockpanel.Substring(temp_indexof + 1); ;
                                         temp_ybclockpanel.bg_pic = temp_dest_clockpanel;
                                     }
@@ -270,7 +270,7 @@ namespace ValneFen
                                     if (temp_ybprogram.bgImage != "")
                                     {
                                         temp_source_pic = temp_ybprogram.bgImage;
-                                        temp_indexof = temp_source_pic.LastIndexOf('\\');
+                                        temp_indexof = temp_source_pic.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
                                         temp_dest_pic = yb_project_resource_pic_path + "\\" + temp_source_pic.Substring(temp_indexof + 1); ;
                                         // An existing destination is never overwritten. When two
                                         // sources share a file name, only the first one reached is
@@ -292,8 +292,8 @@ namespace ValneFen
                                             for (int k_k = 0; k_k < temp_ybpicture.pic_unit.Length; k_k++)
                                             {
                                                 temp_source_pic = temp_ybpicture.pic_unit[k_k].file;
-                                                temp_indexof = temp_source_pic.LastIndexOf('\\');
-                                                temp_dest_pic = yb_project_resource_pic_path + "\\" + temp_source_pic.Substring(temp_indexof + 1); ;
+                                                temp_indexof = temp_source_pic.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
+                                                temp_dest_pic = System.IO.Path.Combine(yb_project_resource_pic_path, temp_source_pic.Substring(temp_indexof + 1));
                                                 if (System.IO.File.Exists(temp_dest_pic) == false)
                                                 {
                                                     System.IO.File.Copy(temp_source_pic, temp_dest_pic);
@@ -312,7 +312,7 @@ namespace ValneFen
                                             for (int k_k = 0; k_k < temp_ybvideo.video_unit.Length; k_k++)
                                             {
                                                 temp_source_video = temp_ybvideo.video_unit[k_k].file;
-                                                temp_indexof = temp_source_video.LastIndexOf('\\');
+                                                temp_indexof = temp_source_video.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
                                                 temp_dest_video = yb_project_resource_video_path + "\\" + temp_source_video.Substring(temp_indexof + 1); ;
                                                 if (System.IO.File.Exists(temp_dest_video) == false)
                                                 {
@@ -331,7 +331,7 @@ namespace ValneFen
                                             for (int k_k = 0; k_k < temp_ybaudio.audio_unit.Length; k_k++)
                                             {
                                                 temp_source_audio = temp_ybaudio.audio_unit[k_k].file;
-                                                temp_indexof = temp_source_audio.LastIndexOf('\\');
+                                                temp_indexof = temp_source_audio.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
                                                 temp_dest_audio = yb_project_resource_audio_path + "\\" + temp_source_audio.Substring(temp_indexof + 1); ;
                                                 if (System.IO.File.Exists(temp_dest_audio) == false)
                                                 {
@@ -350,7 +350,7 @@ namespace ValneFen
                                         if (temp_ybclockpanel.bg_pic != "")
                                         {
                                             temp_source_clockpanel = temp_ybclockpanel.bg_pic;
-                                            temp_indexof = temp_source_clockpanel.LastIndexOf('\\');
+                                            temp_indexof = temp_source_clockpanel.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
                                             temp_dest_clockpanel = yb_project_resource_pic_path + "\\" + temp_source_clockpanel.Substring(temp_indexof + 1); ;
                                             if (System.IO.File.Exists(temp_dest_clockpanel) == false)
                                             {

@@ -32,7 +32,7 @@ namespace ValneFen
                 string temp_prj_program_list_path = temp_prj_path + "\\programlist";
                 string temp_prj_picture_path = temp_prj_path + "\\scenepic";
                 string temp_prj_resource_path = temp_prj_path + "\\resource";
-                string temp_prj_resource_picture_path = temp_prj_resource_path + "\\pics";
+                string temp_prj_resource_picture_path = System.IO.Path.Combine(temp_prj_path, "resource", "pics");
                 string temp_prj_resource_video_path = temp_prj_resource_path + "\\videos";
                 string temp_prj_resource_audio_path = temp_prj_resource_path + "\\audios";
                 string temp_prj_resource_material_path = temp_prj_resource_path + "\\material";
@@ -144,7 +144,7 @@ namespace ValneFen
                             if (temp_unit_program.bgImage != null && temp_unit_program.bgImage != "")
                             {
                                 temp_tmp_file = temp_unit_program.bgImage;
-                                temp_code_index_val = temp_tmp_file.LastIndexOf('\\');
+                                temp_code_index_val = temp_tmp_file.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
                                 temp_tmp_new_file = temp_prj_resource_picture_path + "\\" + temp_tmp_file.Substring(temp_code_index_val + 1);
                                 temp_unit_program.bgImage = temp_tmp_new_file;
                             }
@@ -171,8 +171,8 @@ namespace ValneFen
                                         for (int unit_i = 0; unit_i < temp_unit_scene_picture.pic_unit.Length; unit_i++)
                                         {
                                             temp_tmp_file = temp_unit_scene_picture.pic_unit[unit_i].file;
-                                            temp_code_index_val = temp_tmp_file.LastIndexOf('\\');
-                                            temp_tmp_new_file = temp_prj_resource_picture_path + "\\" + temp_tmp_file.Substring(temp_code_index_val + 1);
+                                            temp_code_index_val = temp_tmp_file.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
+                                            temp_tmp_new_file = System.IO.Path.Combine(temp_prj_resource_picture_path, temp_tmp_file.Substring(temp_code_index_val + 1));
 
                                             temp_unit_scene_picture.pic_unit[unit_i].file = temp_tmp_new_file;
                                         }
@@ -186,7 +186,7 @@ namespace ValneFen
                                         for (int unit_i = 0; unit_i < temp_unit_audio.audio_unit.Length; unit_i++)
                                         {
                                             temp_audio_file = temp_unit_audio.audio_unit[unit_i].file;
-                                            temp_code_index_val = temp_audio_file.LastIndexOf('\\');
+                                            temp_code_index_val = temp_audio_file.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
                                             temp_audio_new_file = temp_prj_resource_audio_path + "\\" + temp_audio_file.Substring(temp_code_index_val + 1);
 
                                             temp_unit_audio.audio_unit[unit_i].file = temp_audio_new_file;
@@ -201,7 +201,7 @@ namespace ValneFen
                                         for (int unit_i = 0; unit_i < temp_unit_video.video_unit.Length; unit_i++)
                                         {
                                             temp_tmp_file = temp_unit_video.video_unit[unit_i].file;
-                                            temp_code_index_val = temp_tmp_file.LastIndexOf('\\');
+                                            temp_code_index_val = temp_tmp_file.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
                                             temp_tmp_new_file = temp_prj_resource_video_path + "\\" + temp_tmp_file.Substring(temp_code_index_val + 1);
 
                                             temp_unit_video.video_unit[unit_i].file = temp_tmp_new_file;
@@ -216,7 +216,7 @@ namespace ValneFen
                                     if (temp_unit_clock_panel.bg_pic != null && temp_unit_clock_panel.bg_pic != "")
                                     {
                                         temp_clock_panel_bg_file = temp_unit_clock_panel.bg_pic;
-                                        temp_code_index_val = temp_clock_panel_bg_file.LastIndexOf('\\');
+                                        temp_code_index_val = temp_clock_panel_bg_file.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
                                         temp_clock_panel_bg_new_file = temp_prj_resource_picture_path + "\\" + temp_clock_panel_bg_file.Substring(temp_code_index_val + 1);
 
                                         temp_unit_clock_panel.bg_pic = temp_clock_panel_bg_new_file;

@@ -562,7 +562,7 @@ namespace ValneFen
                                                     // only if absent. Two sources with the same name in
                                                     // different folders therefore collapse into the
                                                     // first one copied.
-                                                    num18 = audioFile.LastIndexOf('\\');
+                                                    num18 = audioFile.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
                                                     audioDestFile = directoryInfo19.FullName + "\\" + audioFile.Substring(num18 + 1);
                                                     if (!System.IO.File.Exists(audioDestFile))
                                                     {

@@ -390,6 +390,150 @@ namespace ValneFen.Tests
             });
         }
 
+        // Selects Program-1's picture area of a reopened scene project and gives its control on the
+        // canvas, whose BackgroundImage is the picture it draws.
+        private static Control SelectPicture(FmMain_v2 main, TreeView tree)
+        {
+            TreeNode picture = tree.Nodes[0].Nodes[0].Nodes[0].Nodes[0];
+            tree.SelectedNode = picture;
+            return (Control)main.GetType().GetMethod("YB_FmMain_Get_YBDesignCtrlPicture_By_CsGuid", Any)
+                .Invoke(main, new object[] { ((YBPicture)picture.Tag).csGuid });
+        }
+
+        private static string[] Audios(string project)
+        {
+            return Directory.GetFiles(Path.Combine(project, "resource", "audios")).Select(Path.GetFileName).OrderBy(n => n).ToArray();
+        }
+
+        // The toolbar's Save As of the scene project (its picture and audio files picked in the file
+        // dialog, paths with '/' only) copies the picture and both audio files into the copy's
+        // resource folders; File > Open of the copy in a fresh window draws its picture area.
+        [Fact]
+        public void SavedAsSceneProjectKeepsItsFilesAndDrawsItsPicture()
+        {
+            WithSceneProject((main, tree, png) =>
+            {
+                string copy = Path.Combine(Application.StartupPath, "project", "tB" + Guid.NewGuid().ToString("N"));
+                var messages = new List<string>();
+                using (Answer(copy, messages))
+                {
+                    Call(main, "toolStripButton_SaveAs_Click");
+                }
+                Assert.True(File.Exists(Path.Combine(copy, "resource", "pics", "dot.png")), string.Join("|", messages));
+                Assert.Equal(new[] { "one.mp3", "two.mp3" }, Audios(copy));
+                main.Dispose();
+
+                main = Open(out tree);
+                using (Answer(Path.Combine(copy, "soft_program.xml"), messages))
+                {
+                    Call(main, "openProgramFileToolStripMenuItem_Click");
+                }
+                Assert.NotNull(SelectPicture(main, ProgramHost.FindTree(main)).BackgroundImage);
+                main.Dispose();
+                Directory.Delete(copy, true);
+            });
+        }
+
+        // File > Export project file of the scene project copies its picture and both audio files
+        // into the export; File > Import project file of it in a fresh window draws its picture area.
+        [Fact]
+        public void ExportedSceneProjectImportsWithItsFilesAndDrawsItsPicture()
+        {
+            WithSceneProject((main, tree, png) =>
+            {
+                string export = Unique("export");
+                ToolStripStatusLabel status = Field<ToolStripStatusLabel>(main, "StatusLabel_StatusInfo");
+                var messages = new List<string>();
+                using (Answer(export, messages))
+                {
+                    Call(main, "exportToolStripMenuItem_Click");
+                    WaitFor(() => status.Text.StartsWith("Export Project "));
+                }
+                Assert.True(status.Text == "Export Project Success!", status.Text + string.Join("|", messages));
+                Assert.True(File.Exists(Path.Combine(export, "resource", "pics", "dot.png")));
+                Assert.Equal(new[] { "one.mp3", "two.mp3" }, Audios(export));
+                main.Dispose();
+
+                main = Open(out tree);
+                using (Answer(export, messages))
+                {
+                    Call(main, "importToolStripMenuItem_Click");
+                    Assert.True(WaitFor(() => tree.Nodes.Count > 0 && tree.Nodes[0].Nodes.Count > 0 && tree.Nodes[0].Nodes[0].Nodes.Count > 0
+                        && tree.Nodes[0].Nodes[0].Nodes[0].Nodes.Count > 0), string.Join("|", messages));
+                }
+                Assert.NotNull(SelectPicture(main, tree).BackgroundImage);
+                main.Dispose();
+                Directory.Delete(Path.Combine(Application.StartupPath, "project", Path.GetFileName(export)), true);
+            });
+        }
+
+        // Toolbar Send of the scene project, its screen pointed at the card: the program goes on the
+        // card with both audio files picked in the file dialog and their md5 lines.
+        [Fact]
+        public void SendPutsTheAudioFilesOnTheCard()
+        {
+            SetCard("controller_type", "344");
+            WithSceneProject((main, tree, png) =>
+            {
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                YBScreen screen = (YBScreen)tree.SelectedNode.Tag;
+                screen.ip = screen.ftp_ip = screen.server_ip = "127.0.0.1";
+                ToolStripStatusLabel status = Field<ToolStripStatusLabel>(main, "StatusLabel_StatusInfo");
+                var messages = new List<string>();
+                using (OnDialog<Fm_PlayDisk>(f => ((Button)f.Controls.Find("btn_Enter", true)[0]).PerformClick(), messages))
+                {
+                    Call(main, "toolStrip_Btn_Send_Test_Click");
+                    WaitFor(() => status.Text == "File sent successfully!" || status.Text.EndsWith("failed!"));
+                }
+                Assert.True(status.Text == "File sent successfully!", status.Text + string.Join("|", messages));
+                string list = Directory.GetFiles(Card, "md5checklist.txt", SearchOption.AllDirectories).Single(f => File.ReadAllText(f).Contains("/audios/"));
+                string program = Path.GetDirectoryName(list);
+                Assert.True(File.Exists(Path.Combine(program, "program.xml")));
+                using (var hash = System.Security.Cryptography.MD5.Create())
+                {
+                    foreach (string name in new[] { "one.mp3", "two.mp3" })
+                    {
+                        string md5 = BitConverter.ToString(hash.ComputeHash(File.ReadAllBytes(Path.Combine(program, "audios", name)))).Replace("-", "");
+                        Assert.Contains(File.ReadAllLines(list), l => l.StartsWith(md5 + ",", StringComparison.OrdinalIgnoreCase) && l.EndsWith("/audios/" + name));
+                    }
+                }
+                main.Dispose();
+            });
+        }
+
+        // With the Property Area shown (View > Property Area off and on, the window moved to show
+        // it whole), selecting the scene project's audio area lists its two files in the Property
+        // Area's file list, and the file picked there is seen highlighted on the screen, not the
+        // panel above the list: under Mono that panel keeps the height it had while it filled the
+        // area.
+        [Fact]
+        public void AudioAreaShowsItsFilesInThePropertyAreasList()
+        {
+            WithSceneProject((main, tree, png) =>
+            {
+                Call(main, "propteryAreaToolStripMenuItem_Click");
+                Call(main, "propteryAreaToolStripMenuItem_Click");
+                main.Left = Screen.PrimaryScreen.Bounds.Width - main.Width;
+                tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0].Nodes[3];
+                ListBox list = Field<ListBox>(main, "g_YB_FileList_ListBox_Audio");
+                Assert.Equal(new[] { "one.mp3", "two.mp3" }, list.Items.Cast<object>().Select(i => Path.GetFileName(i.ToString())));
+                list.SelectedIndex = 0;
+                System.Drawing.Rectangle item = list.GetItemRectangle(0);
+                System.Drawing.Color panel = Field<Control>(main, "panel_attri_middle").BackColor;
+                using (System.Drawing.Bitmap shot = new System.Drawing.Bitmap(1, 1))
+                using (System.Drawing.Graphics screen = System.Drawing.Graphics.FromImage(shot))
+                {
+                    Assert.True(WaitFor(() =>
+                    {
+                        screen.CopyFromScreen(list.PointToScreen(new System.Drawing.Point(item.Right - 2, item.Top + item.Height / 2)), System.Drawing.Point.Empty, shot.Size);
+                        System.Drawing.Color seen = shot.GetPixel(0, 0);
+                        return Math.Abs(seen.R - panel.R) + Math.Abs(seen.G - panel.G) + Math.Abs(seen.B - panel.B) > 24;
+                    }), shot.GetPixel(0, 0).ToString());
+                }
+                main.Dispose();
+            });
+        }
+
         // File > Export screen parameter writes the saved screens (no programs) into the chosen
         // folder; File > Import screen parameter of it replaces the project: the same screen
         // comes back, its program and area gone (the tree gives it a new empty program).
