@@ -14,7 +14,7 @@ namespace ValneFen
     {
         private void YB_FmMain_ListView_Add_Picture_File_1(string yb_pic_file)
         {
-            int pos = yb_pic_file.LastIndexOf('\\');
+            int pos = yb_pic_file.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
             string yb_file_name = yb_pic_file.Substring(pos + 1);
             TreeNode yb_sel_tree_node = g_YB_Program_TreeView.SelectedNode;
             if (yb_sel_tree_node != null)
@@ -695,9 +695,9 @@ namespace ValneFen
                 {
                     yb_csGuid = yb_video.video_unit[ii].csGuid;
                     yb_str = yb_video.video_unit[ii].file;
-                    // The file name after the last backslash is shown. A path with no backslash
+                    // The file name after the last '\' or '/' is shown. A path with no '\' or '/'
                     // gives -1, so Substring(0) shows the whole path.
-                    yb_pos = yb_str.LastIndexOf('\\');
+                    yb_pos = yb_str.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
                     yb_str_1 = yb_str.Substring(yb_pos + 1);
                     csGuids[ii] = yb_csGuid;
                     g_YB_FileList_ListBox_Video.Items.Add(yb_str_1);
@@ -724,7 +724,7 @@ namespace ValneFen
                 {
                     yb_csGuid = yb_video.video_unit[ii].csGuid;
                     yb_str = yb_video.video_unit[ii].file;
-                    yb_pos = yb_str.LastIndexOf('\\');
+                    yb_pos = yb_str.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
                     yb_str_1 = yb_str.Substring(yb_pos + 1);
 
                     ListViewItem yb_file_item = new ListViewItem();

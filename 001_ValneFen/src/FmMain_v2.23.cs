@@ -403,8 +403,8 @@ namespace ValneFen
         /// </summary>
         private YBVideo YB_FmMain_ListBox_Add_Video_File(string yb_video_file,YBVideo yb_video)
         {
-            // When there is no backslash, LastIndexOf returns -1 and the title is the whole path.
-            int index1 = yb_video_file.LastIndexOf('\\');
+            // When there is no '\' or '/', LastIndexOfAny returns -1 and the title is the whole path.
+            int index1 = yb_video_file.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
             string yb_file_title = yb_video_file.Substring(index1 + 1);
 
             YBVideo temp_video = yb_video;
@@ -544,7 +544,7 @@ namespace ValneFen
         /// </summary>
         private void YB_FmMain_ListView_Add_Video_File(string yb_video_file)
         {
-            int index1 = yb_video_file.LastIndexOf('\\');
+            int index1 = yb_video_file.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
             string yb_file_title = yb_video_file.Substring(index1 + 1);
 
             TreeNode temp_video_node = g_YB_Program_TreeView.SelectedNode;

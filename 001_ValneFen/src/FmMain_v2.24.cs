@@ -234,9 +234,9 @@ namespace ValneFen
                  {
                      temp_guid = yb_audio.audio_unit[n].csGuid;
                      temp_panel_file_name = yb_audio.audio_unit[n].file;
-                     // When there is no backslash, LastIndexOf returns -1 and Substring(0) keeps
+                     // When there is no '\' or '/', LastIndexOfAny returns -1 and Substring(0) keeps
                      // the whole string. For example, "C:\a\b.mp3" gives "b.mp3".
-                     index = temp_panel_file_name.LastIndexOf('\\');
+                     index = temp_panel_file_name.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
                      temp_file_name_ex = temp_panel_file_name.Substring(index + 1);
                      unit_guid_list[n] = temp_guid;
                      this.g_YB_FileList_ListBox_Audio.Items.Add(temp_file_name_ex);    
@@ -259,7 +259,7 @@ namespace ValneFen
                  {
                      temp_guid = yb_audio.audio_unit[n].csGuid;
                      temp_panel_file_name = yb_audio.audio_unit[n].file;
-                         index = temp_panel_file_name.LastIndexOf('\\');
+                         index = temp_panel_file_name.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
                          temp_file_name_ex = temp_panel_file_name.Substring(index + 1);
                      System.Windows.Forms.ListViewItem temp_item = new System.Windows.Forms.ListViewItem();
                      temp_item.Text = temp_file_name_ex;
@@ -554,7 +554,7 @@ namespace ValneFen
          /// </summary>
          private LYBProgram.YBAudio YB_FmMain_ListBox_Add_Audio_File(string yb_audio_file, LYBProgram.YBAudio yb_audio)
          {
-             int index = yb_audio_file.LastIndexOf('\\');
+             int index = yb_audio_file.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
              string temp_file_name_ex = yb_audio_file.Substring(index + 1);
              LYBProgram.YBAudio p_audio = yb_audio;
              if (p_audio != null)
@@ -671,7 +671,7 @@ namespace ValneFen
              // Adds the file to the ListView and to the selected node's YBAudio, using one new
              // guid for both the item Tag and the unit csGuid, then copies the change up to the
              // scene and the program.
-             int index = yb_audio_file.LastIndexOf('\\');
+             int index = yb_audio_file.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
              string temp_file_name_ex = yb_audio_file.Substring(index + 1);
              // If no node is selected, nothing is added.
              System.Windows.Forms.TreeNode g_YB_Select_Node = g_YB_Program_TreeView.SelectedNode;

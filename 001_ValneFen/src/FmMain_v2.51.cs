@@ -886,9 +886,9 @@ namespace ValneFen
                 {
                     strCsGuid = yb_picture.pic_unit[unitindex].csGuid;
                     strfile = yb_picture.pic_unit[unitindex].file;
-                    // With no backslash, LastIndexOf gives -1 and Substring(0) keeps the whole
+                    // With no '\' or '/', LastIndexOfAny gives -1 and Substring(0) keeps the whole
                     // path.
-                    index = strfile.LastIndexOf('\\');
+                    index = strfile.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
                     strfilename = strfile.Substring(index + 1);
 
                     unitlistCsGuid[unitindex] = strCsGuid;

@@ -55,9 +55,9 @@ namespace ValneFen
                     CsGuid = yb_picture.pic_unit[i].csGuid;
                     filename = yb_picture.pic_unit[i].file;
 
-                    // When the path has no backslash, LastIndexOf returns -1, so Substring(0)
+                    // When the path has no '\' or '/', LastIndexOfAny returns -1, so Substring(0)
                     // keeps the whole name. A null file name would throw here.
-                    index = filename.LastIndexOf('\\');
+                    index = filename.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
                     Text = filename.Substring(index + 1);
 
                     CsGuids[i] = CsGuid;
@@ -296,7 +296,7 @@ namespace ValneFen
                     CsGuid = yb_video.video_unit[i].csGuid;
                     filename = yb_video.video_unit[i].file;
 
-                    index = filename.LastIndexOf('\\');
+                    index = filename.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
                     Text = filename.Substring(index + 1);
 
                     CsGuids[i] = CsGuid;

@@ -349,9 +349,9 @@ namespace ValneFen {
 		/// <param name="yb_pic_file"></param>
 		/// <returns></returns>
 		private YBPicture YB_listBox_Marquee_Add_Picture_File(string yb_pic_file, YBPicture yb_picture) {
-			// Only the part after the last backslash is shown in the list. A path with no
-			// backslash gives -1 here, and the whole string is used.
-			int i = yb_pic_file.LastIndexOf('\\');
+			// Only the part after the last '\' or '/' is shown in the list. A path with no
+			// '\' or '/' gives -1 here, and the whole string is used.
+			int i = yb_pic_file.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
 			string pic_file_name = yb_pic_file.Substring(i + 1);
 			YBPicture selected_picture = yb_picture;
 			if (selected_picture != null) {
@@ -506,7 +506,7 @@ namespace ValneFen {
 		/// <param name="yb_pic_file"></param>
 		/// <returns></returns>
 		private YBPicture YB_listBox_Add_File(ListBox listbox, string yb_pic_file, YBPicture yb_picture) {
-			int i = yb_pic_file.LastIndexOf('\\');
+			int i = yb_pic_file.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
 			string pic_file_name = yb_pic_file.Substring(i + 1);
 			YBPicture selected_picture = yb_picture;
 			if (selected_picture != null) {

@@ -568,9 +568,9 @@ namespace ValneFen
         /// </summary>
         private YBVideo YB_FmMain_ListBox_Add_Video_File(ListBox listbox, string yb_video_file, YBVideo yb_video)
         {
-            // The name shown in the list is the part after the last backslash. A path with no
-            // backslash gives index -1, so the whole string is used.
-            int index = yb_video_file.LastIndexOf('\\');
+            // The name shown in the list is the part after the last '\' or '/'. A path with no
+            // '\' or '/' gives index -1, so the whole string is used.
+            int index = yb_video_file.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
             string yb_video_name = yb_video_file.Substring(index + 1);
             YBVideo yb_video_00 = yb_video;
             // With a null video nothing is added, neither the list row nor a unit, and null is

@@ -218,10 +218,10 @@ namespace ValneFen
                 {
                     pic_cs_guid = yb_picture.pic_unit[i].csGuid;
                     file_name = yb_picture.pic_unit[i].file;
-                    // LastIndexOf returns -1 when the path has no backslash, so Substring(0) keeps
+                    // LastIndexOfAny returns -1 when the path has no '\' or '/', so Substring(0) keeps
                     // the whole string; for "C:\a\b.png" the index is 4 and the shown name is
                     // "b.png".
-                    yb_index = file_name.LastIndexOf('\\');
+                    yb_index = file_name.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
                     file_name_n = file_name.Substring(yb_index + 1);
                     yb_cs_guid[i] = pic_cs_guid;
                     g_YB_FileList_ListBox_Picture.Items.Add(file_name_n);
@@ -253,7 +253,7 @@ namespace ValneFen
                 {
                     pic_cs_guid = yb_picture.pic_unit[i].csGuid;
                     file_name = yb_picture.pic_unit[i].file;
-                    yb_index = file_name.LastIndexOf('\\');
+                    yb_index = file_name.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
                     file_name_n = file_name.Substring(yb_index + 1);
                     ListViewItem temp_item = new ListViewItem();
                     temp_item.Text = file_name_n;
@@ -672,7 +672,7 @@ namespace ValneFen
         /// 
         private YBProgram.YBPicture YB_FmMain_ListBox_Add_Picture_File(string yb_pic_file, YBProgram.YBPicture yb_picture)
         {
-            int yb_index = yb_pic_file.LastIndexOf('\\');
+            int yb_index = yb_pic_file.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
             string file = yb_pic_file.Substring(yb_index + 1);
 
             YBProgram.YBPicture temp_pic = yb_picture;
@@ -737,7 +737,7 @@ namespace ValneFen
         /// 
         private YBProgram.YBPicture YB_FmMain_ListView_Add_Picture_File(string yb_pic_file, YBProgram.YBPicture yb_picture)
         {
-            int yb_index = yb_pic_file.LastIndexOf('\\');
+            int yb_index = yb_pic_file.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
             string file = yb_pic_file.Substring(yb_index + 1);
 
             YBProgram.YBPicture temp_pic = yb_picture;

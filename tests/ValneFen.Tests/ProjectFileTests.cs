@@ -534,6 +534,24 @@ namespace ValneFen.Tests
             });
         }
 
+        // Selecting the scene project's picture and audio areas again (their files picked in the
+        // file dialog, paths with '/' only) lists the files' names, not their paths, in the
+        // Property Area's list and the picture tab's list.
+        [Fact]
+        public void FileListsShowTheFilesNames()
+        {
+            WithSceneProject((main, tree, png) =>
+            {
+                TreeNode program = tree.Nodes[0].Nodes[0].Nodes[0];
+                tree.SelectedNode = program.Nodes[0];
+                Assert.Equal(new object[] { "dot.png" }, Field<ListBox>(main, "g_YB_FileList_ListBox_Picture").Items.Cast<object>());
+                Assert.Equal(new object[] { "dot.png" }, Field<ListBox>(main, "listBox_pic").Items.Cast<object>());
+                tree.SelectedNode = program.Nodes[3];
+                Assert.Equal(new object[] { "one.mp3", "two.mp3" }, Field<ListBox>(main, "g_YB_FileList_ListBox_Audio").Items.Cast<object>());
+                main.Dispose();
+            });
+        }
+
         // File > Export screen parameter writes the saved screens (no programs) into the chosen
         // folder; File > Import screen parameter of it replaces the project: the same screen
         // comes back, its program and area gone (the tree gives it a new empty program).
