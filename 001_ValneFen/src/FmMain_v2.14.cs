@@ -112,9 +112,12 @@ namespace ValneFen
                 }
 
                 // The geometry comes from the tree node's tagged program objects, which hold the
-                // unzoomed x, y, w, h. When nothing matches, null is returned and the control
-                // keeps its current bounds.
+                // unzoomed x, y, w, h: the program's own areas, then its scenes' areas (the canvas
+                // draws both). When nothing matches, the control keeps its current bounds.
                 yb_ctrl_info = YB_FmMain_Get_CtrlInfo_By_CsGuid(yb_program_node, yb_ctrl_csGuid);
+                foreach (TreeNode yb_scene_node in yb_program_node.Nodes)
+                    if (yb_ctrl_info == null && yb_scene_node.Tag is YBProgram.YBScene)
+                        yb_ctrl_info = YB_FmMain_Get_CtrlInfo_By_CsGuid(yb_scene_node, yb_ctrl_csGuid);
                 if (yb_ctrl_info != null)
                 {
                     x1 = yb_ctrl_info.YB_Left;

@@ -619,21 +619,32 @@ namespace ValneFen
                 yb_clipboard_soft_node.Tag = yb_clipboard_soft;//复制的节目单元替换
                 // Mono's TreeNode serialization drops the copied node's children. Each area of the
                 // copy still holds its own node (as the areas' own paste uses it), so those are put
-                // back in the order of the panels.
-                if (yb_clipboard_soft_node.Nodes.Count == 0 && yb_clipboard_soft.panels != null)
+                // back in the order of the panels; each scene of the copy gets a new node, its
+                // areas' own nodes put back under it.
+                if (yb_clipboard_soft_node.Nodes.Count == 0)
                 {
-                    foreach (object yb_panel in yb_clipboard_soft.panels)
+                    if (yb_clipboard_soft.panels != null)
                     {
-                        yb_clipboard_soft_node.Nodes.Add(
-                            yb_panel is ValneFen.YBProgram.YBPicture ? ((ValneFen.YBProgram.YBPicture)yb_panel).soft_picture_node
-                            : yb_panel is ValneFen.YBProgram.YBVideo ? ((ValneFen.YBProgram.YBVideo)yb_panel).soft_video_node
-                            : yb_panel is ValneFen.YBProgram.YBAudio ? ((ValneFen.YBProgram.YBAudio)yb_panel).soft_audio_node
-                            : yb_panel is ValneFen.YBProgram.YBClockPanel ? ((ValneFen.YBProgram.YBClockPanel)yb_panel).soft_clockpanel_node
-                            : yb_panel is ValneFen.YBProgram.YBTimePanel ? ((ValneFen.YBProgram.YBTimePanel)yb_panel).soft_timepanel_node
-                            : yb_panel is ValneFen.YBProgram.YBCountDownPanel ? ((ValneFen.YBProgram.YBCountDownPanel)yb_panel).soft_countdownpanel_node
-                            : yb_panel is ValneFen.YBProgram.YBLuarPanel ? ((ValneFen.YBProgram.YBLuarPanel)yb_panel).soft_luarpanel_node
-                            : yb_panel is ValneFen.YBProgram.YBSensorPanel ? ((ValneFen.YBProgram.YBSensorPanel)yb_panel).soft_sensorpanel_node
-                            : ((ValneFen.YBProgram.YBFontPanel)yb_panel).soft_fontpanel_node);
+                        foreach (object yb_panel in yb_clipboard_soft.panels)
+                        {
+                            yb_clipboard_soft_node.Nodes.Add(YB_FmMain_Get_Panel_Own_Node(yb_panel));
+                        }
+                    }
+                    if (yb_clipboard_soft.scenes != null)
+                    {
+                        foreach (ValneFen.YBProgram.YBScene yb_scene in yb_clipboard_soft.scenes)
+                        {
+                            TreeNode yb_scene_node = new TreeNode(yb_scene.soft_name, 3, 3);
+                            yb_scene_node.Tag = yb_scene;
+                            if (yb_scene.panels != null)
+                            {
+                                foreach (object yb_panel in yb_scene.panels)
+                                {
+                                    yb_scene_node.Nodes.Add(YB_FmMain_Get_Panel_Own_Node(yb_panel));
+                                }
+                            }
+                            yb_clipboard_soft_node.Nodes.Add(yb_scene_node);
+                        }
                     }
                 }
 
@@ -760,6 +771,22 @@ namespace ValneFen
                 // This logs under a screen-paste label, not the method name.
                 g_YB_ErrorLog.YB_WriterLog("FmMain", "FmMain_Paster_Screen_Click", exp.Message);
             }
+        }
+
+        /// <summary>
+        /// The tree node an area keeps of its own (set where the area's node is made or read).
+        /// </summary>
+        private TreeNode YB_FmMain_Get_Panel_Own_Node(object yb_panel)
+        {
+            return yb_panel is ValneFen.YBProgram.YBPicture ? ((ValneFen.YBProgram.YBPicture)yb_panel).soft_picture_node
+                : yb_panel is ValneFen.YBProgram.YBVideo ? ((ValneFen.YBProgram.YBVideo)yb_panel).soft_video_node
+                : yb_panel is ValneFen.YBProgram.YBAudio ? ((ValneFen.YBProgram.YBAudio)yb_panel).soft_audio_node
+                : yb_panel is ValneFen.YBProgram.YBClockPanel ? ((ValneFen.YBProgram.YBClockPanel)yb_panel).soft_clockpanel_node
+                : yb_panel is ValneFen.YBProgram.YBTimePanel ? ((ValneFen.YBProgram.YBTimePanel)yb_panel).soft_timepanel_node
+                : yb_panel is ValneFen.YBProgram.YBCountDownPanel ? ((ValneFen.YBProgram.YBCountDownPanel)yb_panel).soft_countdownpanel_node
+                : yb_panel is ValneFen.YBProgram.YBLuarPanel ? ((ValneFen.YBProgram.YBLuarPanel)yb_panel).soft_luarpanel_node
+                : yb_panel is ValneFen.YBProgram.YBSensorPanel ? ((ValneFen.YBProgram.YBSensorPanel)yb_panel).soft_sensorpanel_node
+                : ((ValneFen.YBProgram.YBFontPanel)yb_panel).soft_fontpanel_node;
         }
 
                

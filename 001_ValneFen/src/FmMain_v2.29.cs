@@ -183,6 +183,16 @@ namespace ValneFen
                 new_scene_node.ImageIndex = 3;
                 new_scene_node.SelectedImageIndex = 3;
                 new_scene_node.Tag = yb_scene;
+                // Mono's TreeNode serialization drops the copied node's children. Each area of the
+                // scene still holds its own node, with its icon and the area as Tag (text areas
+                // have no case below), so those are put back in the order of the panels.
+                if (new_scene_node.Nodes.Count == 0 && yb_scene.panels != null)
+                {
+                    foreach (object temp_panel in yb_scene.panels)
+                    {
+                        new_scene_node.Nodes.Add(YB_FmMain_Get_Panel_Own_Node(temp_panel));
+                    }
+                }
                 int new_scene_panel_count = new_scene_node.Nodes.Count;
                 if (new_scene_panel_count > 0)
                 {

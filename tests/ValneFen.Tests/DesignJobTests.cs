@@ -340,6 +340,114 @@ namespace ValneFen.Tests
             });
         }
 
+        // Program-1 gets a scene (the hidden Scenes handler) and, from the scene's right-click
+        // menu, the areas of the given items; returns the scene's node.
+        private static TreeNode SceneWithAreas(FmMain_v2 main, params int[] items)
+        {
+            TreeView tree = ProgramHost.FindTree(main);
+            tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0];
+            Click(main, "FmMain_Add_Scene_Click");
+            TreeNode scene = tree.SelectedNode;
+            foreach (int item in items)
+            {
+                tree.SelectedNode = scene;
+                typeof(FmMain_v2).GetMethod("YB_FmMain_TreeView_Set_Scene_Right_Menu", Any).Invoke(main, null);
+                tree.ContextMenuStrip.Items[item].PerformClick();
+            }
+            return scene;
+        }
+
+        // Closes the main window once the scenes' preview pictures are refreshed (200 ms after a
+        // scene changes).
+        private static void Close(FmMain_v2 main)
+        {
+            DateTime refreshed = DateTime.Now.AddMilliseconds(500);
+            ProgramHost.WaitFor(() => DateTime.Now > refreshed);
+            main.Dispose();
+        }
+
+        // File › Save, then the project read back by a new main window; returns its Program-1.
+        private static TreeNode SaveAndReopen(ref FmMain_v2 main)
+        {
+            Click(main, "saveToolStripMenuItem_Click");
+            Close(main);
+            SysProc.InitProc();
+            main = new FmMain_v2();
+            main.Show();
+            Application.DoEvents();
+            return ProgramHost.FindTree(main).Nodes[0].Nodes[0].Nodes[0];
+        }
+
+        // The areas' nodes of each scene of a program.
+        private static int[] SceneAreas(TreeNode program)
+        {
+            return program.Nodes.Cast<TreeNode>().Where(n => n.Tag is YBScene).Select(n => n.Nodes.Count).ToArray();
+        }
+
+        // Zoom in, out and Original with a scene selected: the scene's picture and text areas on
+        // the canvas take their model's place and size times the zoom.
+        [Fact]
+        public void ZoomScalesTheScenesAreas()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = ProgramHost.OpenMainWindow();
+                TreeNode scene = SceneWithAreas(main, 4, 10);
+                double zoom = 0;
+                foreach (string button in new[] { "toolStripBtn_zoomin_Click", "toolStripBtn_zoomout_Click", "toolStripBtn_zoomin_Click", "toolStripButton_zoom_original_Click" })
+                {
+                    ProgramHost.FindTree(main).SelectedNode = scene;
+                    Click(main, button);
+                    Assert.NotEqual(zoom, zoom = ((YBScreen)scene.Parent.Parent.Tag).soft_zoom_times);
+                    foreach (object area in ((YBScene)scene.Tag).panels)
+                    {
+                        int[] xywh = new[] { "x", "y", "w", "h" }.Select(f => Convert.ToInt32(Convert.ToInt32(area.GetType().GetField(f).GetValue(area)) * zoom)).ToArray();
+                        Control control = Field<Control>(main, "g_YB_Current_DesignForm").Controls.Cast<Control>()
+                            .Single(c => c.GetType().GetProperty("YB_CsGuid")?.GetValue(c) as string == (string)area.GetType().GetField("csGuid").GetValue(area));
+                        Assert.Equal(new Rectangle(xywh[0], xywh[1], xywh[2], xywh[3]), control.Bounds);
+                    }
+                }
+                Close(main);
+            });
+        }
+
+        // A scene's right-click Copy, then Paste on it: the pasted scene has its picture and text
+        // areas in the tree and keeps them through Save and a new read of the project.
+        [Fact]
+        public void PastedSceneKeepsItsAreas()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = ProgramHost.OpenMainWindow();
+                TreeNode scene = SceneWithAreas(main, 4, 10);
+                ProgramHost.FindTree(main).SelectedNode = scene;
+                Click(main, "FmMain_Copy_Scene_Click");
+                Click(main, "FmMain_Paster_Scene_Click");
+                TreeNode copy = ProgramHost.FindTree(main).SelectedNode;
+                Assert.Equal(((YBScene)copy.Tag).panels, copy.Nodes.Cast<TreeNode>().Select(n => n.Tag));
+                Assert.Equal(new[] { 2, 2 }, SceneAreas(SaveAndReopen(ref main)));
+                Close(main);
+            });
+        }
+
+        // Edit › Copy and Paste on a program holding a scene: the pasted program has the scene with
+        // its areas in the tree, and keeps them through Save and a new read of the project.
+        [Fact]
+        public void PastedProgramKeepsItsScenesAreas()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = ProgramHost.OpenMainWindow();
+                TreeNode program = SceneWithAreas(main, 4, 10).Parent;
+                ProgramHost.FindTree(main).SelectedNode = program;
+                Click(main, "copyToolStripMenuItem_Click");
+                Click(main, "pasteToolStripMenuItem_Click");
+                Assert.Equal(new[] { 2 }, SceneAreas(program.Parent.Nodes[1]));
+                Assert.Equal(new[] { 2 }, SceneAreas(SaveAndReopen(ref main).Parent.Nodes[1]));
+                Close(main);
+            });
+        }
+
         // J1, J2: View's Program/Resource/Property Area items hide their pane and show it again;
         // Language › German translates the menus through the catalog and saves the choice in the
         // config file.
