@@ -587,15 +587,20 @@ namespace ValneFen
             StatusLabel_StatusInfo.Text = "";
         }
         /// <summary>
-        /// Called from the comm object, mostly on the worker thread; the status bar text is queued
-        /// with BeginInvoke, after the worker's earlier status messages.
+        /// Called from the comm object, mostly on the worker thread; there the status bar text is
+        /// queued with BeginInvoke, after the worker's earlier status messages. On the UI thread
+        /// (jobs run there, as Display parameter configuration) it is set at once, so the job's own
+        /// later text is not overwritten by it.
         /// </summary>
         private void m_Led_Comm_YBLedCommShowNoticeMessage(string ip, string message)
         {
            
             if (this.m_WaitForm != null)
             { m_WaitForm.YB_LogInfo = message; }
-             YB_FmMain_StatusBar_ShowMessage(message);
+            if (this.InvokeRequired)
+                YB_FmMain_StatusBar_ShowMessage(message);
+            else
+                YB_FmMain_StatusBar_Info(message);
         }
         /// <summary>
         /// Saves the project, then builds the package for the first scene node whose screen matches

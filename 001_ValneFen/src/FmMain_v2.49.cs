@@ -177,12 +177,14 @@ namespace ValneFen
             YBLedPreivewMethod ybLedPreivewMethod = new YBLedPreivewMethod();
             System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
             // The snapshot of existing program folders is taken before any program is written, so
-            // folders created during this run are never in the deletion set.
+            // folders created during this run are never in the deletion set. Each is kept as its
+            // DirectoryInfo.FullName, as the folders to keep are, so the two compare alike (under
+            // Mono GetDirectories keeps the '\' of the code's path, FullName has '/' only).
             string[] directories = System.IO.Directory.GetDirectories(text);
             for (int i = 0; i < directories.Length; i++)
             {
                 string value = directories[i];
-                arrayList.Add(value);
+                arrayList.Add(new DirectoryInfo(value).FullName);
             }
             System.Collections.ArrayList arrayList2 = new System.Collections.ArrayList();
             try

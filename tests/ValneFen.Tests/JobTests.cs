@@ -24,8 +24,9 @@ namespace ValneFen.Tests
             return main;
         }
 
-        // Toolbar Send: after a time area is added, the disk dialog (SD) is answered and the worker
-        // builds the package, uploads it over FTP under /sd/onbonbx/ and plays its playlist.
+        // Toolbar Send, twice: after a time area is added, the disk dialog (SD) is answered and the
+        // worker builds the package, uploads it over FTP under /sd/onbonbx/ and plays its playlist;
+        // the second send, of the unchanged program, leaves program_0 and its files on the card.
         [Fact]
         public void SendProgramPutsThePackageOnTheCardAndPlaysIt()
         {
@@ -39,13 +40,16 @@ namespace ValneFen.Tests
                 SetCard("controller_type", "344");
                 SetCard("screen_width", "256");
                 SetCard("screen_height", "128");
-                SetCard("program", "");
                 string program_xml = Path.Combine(Card, "sd", "onbonbx", "programs", "program_0", "program.xml");
                 var messages = new List<string>();
-                using (ProgramHost.OnDialog<Fm_PlayDisk>(f => ((Button)f.Controls.Find("btn_Enter", true)[0]).PerformClick(), messages))
+                for (int i = 0; i < 2; i++)
                 {
-                    Call(main, "toolStrip_Btn_Send_Test_Click");
-                    Assert.True(WaitFor(() => CardState("program") == "/lists/playlist_1.xml"), string.Join("|", messages));
+                    SetCard("program", "");
+                    using (ProgramHost.OnDialog<Fm_PlayDisk>(f => ((Button)f.Controls.Find("btn_Enter", true)[0]).PerformClick(), messages))
+                    {
+                        Call(main, "toolStrip_Btn_Send_Test_Click");
+                        Assert.True(WaitFor(() => CardState("program") == "/lists/playlist_1.xml"), string.Join("|", messages));
+                    }
                 }
                 Assert.Contains(area, File.ReadAllText(program_xml));
                 Assert.Equal("/lists/playlist_1.xml", CardState("playlist"));
@@ -259,6 +263,26 @@ namespace ValneFen.Tests
                 ToolStripMenuItem item = Field<ToolStripMenuItem>(main, "turnOffToolStripMenuItem");
                 Assert.True(WaitFor(() => CardState("screen_on") == "0" && item.Enabled));
                 Assert.Contains("Turn Off the screen success!", Field<ToolStripStatusLabel>(main, "StatusLabel_StatusInfo").Text);
+            });
+        }
+
+        // Setup › Display parameter configuration, run on the UI thread: once the messages queued
+        // meanwhile are handled, the status bar still shows its login result.
+        [Fact]
+        public void DisplayParameterConfigurationEndsOnItsLoginResult()
+        {
+            OnMain((main, tree) =>
+            {
+                Run(() => Call(main, "displayParameterConfigurationToolStripMenuItem_Click"), null, On<Fm_Password>(p =>
+                {
+                    Field<TextBox>(p, "txtbox_Password").Text = GobalData.USER_PASSWORD_ADMIN;
+                    Click(p, "btn_OK");
+                }));
+                for (int i = 0; i < 50; i++)
+                {
+                    Application.DoEvents();
+                }
+                Assert.Equal(GobalData.allcatalog.GetString("Login controller") + GobalData.allcatalog.GetString(" successed!"), Field<ToolStripStatusLabel>(main, "StatusLabel_StatusInfo").Text);
             });
         }
 
