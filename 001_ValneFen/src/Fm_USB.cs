@@ -100,7 +100,9 @@ namespace ValneFen
                     {
                         continue;
                     }
-                    comboBox_Usb.Items.Add(dri.Name);
+                    // The root ends with its separator ("E:\", "/"), as the package path adds none;
+                    // under Mono a mount point's name has none ("/media/usb").
+                    comboBox_Usb.Items.Add(dri.Name.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar);
                 }
             } 
         }
