@@ -1,7 +1,8 @@
 /* Stand-in for LEDShowCommDLL.dll, the native library behind 003 YBLedShowCommApi that sends
  * commands to the LED controller card. It plays the card of card.h and opens no connection:
- * CSConn "connects" to 127.0.0.1 on the card's tcp or udp port and fails otherwise; login checks
- * the card's user and password; files go into the card's folder; queries answer from its state.
+ * CSConn "connects" to 127.0.0.1, or 127.0.0.2 for a second screen (the same card), on the card's
+ * tcp or udp port and fails otherwise; login checks the card's user and password; files go into
+ * the card's folder; queries answer from its state.
  * Commands the program's jobs don't use answer plain success. Each command returns 1 when the card
  * answered (ack then holds r_status/r_error), 0 when the connection is not open. */
 #include "card.h"
@@ -105,7 +106,7 @@ u8 FREECOMM(void) { return 1; }
 
 u8 CSConn(const char *ip, int port, short clino, u8 link_mode, int *sock, void *head)
 {
-    if (memcmp(ip, "127.0.0.1", 9) != 0 || (ip[9] >= '0' && ip[9] <= '9')) return 0;
+    if (memcmp(ip, "127.0.0.", 8) != 0 || (ip[8] != '1' && ip[8] != '2') || (ip[9] >= '0' && ip[9] <= '9')) return 0;
     if (port != card_get_int("tcp_port", 5005) && port != card_get_int("udp_port", 5007)) return 0;
     for (int i = 1; i < MAX_CONN; i++)
         if (!g_open[i]) { g_open[i] = 1; *sock = i; return 1; }

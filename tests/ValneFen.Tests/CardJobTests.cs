@@ -213,6 +213,40 @@ namespace ValneFen.Tests
             });
         }
 
+        // Group › Group send program to Screen-1 (127.0.0.1) and Screen-2 (127.0.0.2), both the
+        // same card (Screen-2 set to the card's model and size, as the screen settings would): each
+        // screen's row in the group status window ends in Success.
+        [Fact]
+        public void GroupSendProgramReachesTheCardAtBothScreens()
+        {
+            OnMain((main, tree) =>
+            {
+                tree.SelectedNode = tree.Nodes[0];
+                Call(main, "FmMain_Add_Screen_Click");
+                YBScreen first = (YBScreen)tree.Nodes[0].Nodes[0].Tag, second = (YBScreen)tree.Nodes[0].Nodes[1].Tag;
+                second.device_type = first.device_type;
+                second.soft_width = first.soft_width;
+                second.soft_height = first.soft_height;
+                second.ip = second.ftp_ip = second.server_ip = "127.0.0.2";
+                main.GetType().GetMethod("FmMain_Save_Group_Node_Info", Any, null, Type.EmptyTypes, null).Invoke(main, null);
+                object[] results = null;
+                Run(() => Call(main, "sendTheGroupScreenProgramToolStripMenuItem_Click"), null, On<Fm_Screen>(f =>
+                {
+                    foreach (TreeNode node in Field<TreeView>(f, "treeView_group_screen").Nodes[0].Nodes)
+                    {
+                        node.StateImageIndex = 2;
+                    }
+                    Click(f, "btn_Enter");
+                }), On<Fm_GroupStatus>(f =>
+                {
+                    var rows = Field<XPTable.Models.Table>(f, "table1").TableModel.Rows.Cast<XPTable.Models.Row>();
+                    WaitLong(() => rows.All(r => r.Cells[5].Tag != null));
+                    results = rows.Select(r => r.Cells[2].Text + ":" + r.Cells[5].Tag).ToArray();
+                }));
+                Assert.Equal(new[] { "127.0.0.1:True", "127.0.0.2:True" }, results);
+            });
+        }
+
         // The picture list's Text button: the text editor leaves the unit's text file (a blank page),
         // and the area on the canvas shows its picture.
         [Fact]
