@@ -50,7 +50,7 @@ namespace ValneFen.Tests
         }
 
         // Two bulletins sent to the screens ticked for them: both land on the card of Screen-1
-        // (127.0.0.1); Screen-2 (127.0.0.2, no card) fails, and Send failed sends to it alone again.
+        // (127.0.0.1); Screen-2 (127.0.0.3, no card) fails, and Send failed sends to it alone again.
         [Fact]
         public void BulletinsReachTheTickedScreenAndSendFailedRetriesOnlyTheFailedOne()
         {
@@ -58,7 +58,7 @@ namespace ValneFen.Tests
             {
                 tree.SelectedNode = tree.Nodes[0];
                 ProgramHost.Call(main, "FmMain_Add_Screen_Click");
-                ((YBScreen)tree.Nodes[0].Nodes[1].Tag).ip = "127.0.0.2";
+                ((YBScreen)tree.Nodes[0].Nodes[1].Tag).ip = "127.0.0.3";
                 main.GetType().GetMethod("FmMain_Save_Group_Node_Info", ProgramHost.Any, null, Type.EmptyTypes, null).Invoke(main, null);
                 string first = "t20_first_" + Guid.NewGuid().ToString("N").Substring(0, 6), second = first.Replace("first", "second");
                 Func<string, bool> on_card = name => Directory.GetFiles(ProgramHost.Card, name + ".bull", SearchOption.AllDirectories).Length > 0;
