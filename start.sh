@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts ValneFen: builds the solution when ValneFen.exe is missing or older than a source, starts
-# the card's FTP server on 127.0.0.1 (serving LED_CARD_DIR, default card/ beside ValneFen.exe) and
-# a virtual display when there is none, and runs `mono ValneFen.exe` from its folder.
+# the card's FTP server on 127.0.0.1 and 127.0.0.2 (serving LED_CARD_DIR, default card/ beside
+# ValneFen.exe) and a virtual display when there is none, and runs `mono ValneFen.exe` from its folder.
 set -u
 root=$(cd "$(dirname "$0")" && pwd)
 out="$root/001_ValneFen/bin/Debug"
