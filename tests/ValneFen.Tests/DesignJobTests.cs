@@ -317,26 +317,15 @@ namespace ValneFen.Tests
                 TreeNode screen = tree.Nodes[0].Nodes[0];
                 tree.SelectedNode = screen.Nodes[0];
                 Click(main, "toolStripButton_Add_Program__Click");
-                tree.SelectedNode = screen.Nodes[0];
-                Click(main, "FmMain_Add_Scene_Click");
-                TreeNode scene = tree.SelectedNode;
                 // Picture, Video, Dial, Datetime, Timer, Text and Marquee Zone
-                foreach (int item in new[] { 4, 5, 7, 8, 9, 10, 11 })
-                {
-                    tree.SelectedNode = scene;
-                    typeof(FmMain_v2).GetMethod("YB_FmMain_TreeView_Set_Scene_Right_Menu", Any).Invoke(main, null);
-                    tree.ContextMenuStrip.Items[item].PerformClick();
-                }
+                TreeNode scene = SceneWithAreas(main, 4, 5, 7, 8, 9, 10, 11);
                 object[] areas = ((YBScene)scene.Tag).panels;
                 Assert.Equal(7, areas.Length);
                 Assert.Equal(areas, scene.Nodes.Cast<TreeNode>().Select(n => n.Tag));
                 tree.SelectedNode = screen.Nodes[1];
                 tree.SelectedNode = scene.Nodes[0];
                 Assert.Equal(areas.Select(a => (string)a.GetType().GetField("csGuid").GetValue(a)).OrderBy(g => g), CanvasAreas(main));
-                // The scene's preview picture is refreshed on the window 200 ms after each add.
-                DateTime refreshed = DateTime.Now.AddMilliseconds(500);
-                ProgramHost.WaitFor(() => DateTime.Now > refreshed);
-                main.Dispose();
+                Close(main);
             });
         }
 
