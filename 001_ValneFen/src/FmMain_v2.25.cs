@@ -772,6 +772,10 @@ namespace ValneFen
                 screen.soft_top = this.g_YB_AppSoft_DesignForm_Param_Settins.YB_DesignForm_Param.YB_DesignForm_Top;
                 screen.soft_width = this.g_YB_AppSoft_DesignForm_Param_Settins.YB_DesignForm_Param.YB_DesignForm_Width;
                 screen.soft_fix_to_window = this.g_YB_AppSoft_DesignForm_Param_Settins.YB_DesignForm_Param.YB_DesignForm_AutoSize;  
+                // The device type is the device list's default device, as for the screens that
+                // Set Screen Parameters adds.
+                int device_ver_index = 0, device_index = 0;
+                screen.device_type = Convert.ToInt32(YBDeviceListXmlTools.Get_device_list_Def_Device(m_device_list_xml, ref device_ver_index, ref device_index).SelectSingleNode(YBProgramInfoXmlString.YB_Soft_device_list_device_type).InnerText);
 
                 newscreennode.Text = screen.soft_name;
                 newscreennode.Tag = screen;

@@ -131,6 +131,14 @@ namespace ValneFen
                 TreeNode node = g_YB_Program_TreeView.SelectedNode;
                 YBProgram.YBScreen yb_screen_tag = (YBProgram.YBScreen)node.Tag;
                 yb_screen_tag.soft_screen_node = node;
+                // The screen's programs are those under its node, each keeping its own node, as
+                // the program's own Copy does, so that Paste can put back their nodes.
+                yb_screen_tag.programs = new YBProgram.YBProgram[node.Nodes.Count];
+                for (int i = 0; i < node.Nodes.Count; i++)
+                {
+                    yb_screen_tag.programs[i] = (YBProgram.YBProgram)node.Nodes[i].Tag;
+                    yb_screen_tag.programs[i].soft_program_node = node.Nodes[i];
+                }
                 YB_FmMain_Copy_YBScreen_To_Clipboard(yb_screen_tag);
             }
             catch (Exception ex)
@@ -148,8 +156,21 @@ namespace ValneFen
                 YBProgram.YBScreen yb_screen = YB_FmMain_Get_YBScreen_From_Clipboard();
                 TreeNode new_node = yb_screen.soft_screen_node;
                 yb_screen.soft_name = screen_name;
+                // A screen's csGuid keys it in Set Screen Parameters and names its scan files, so
+                // the pasted screen gets a new one.
+                yb_screen.csGuid = YBLedFormPubMethod.YB_Create_New_Guid();
                 new_node.Text = screen_name;
                 new_node.Tag = yb_screen;
+                // Mono's TreeNode serialization drops the copied node's children: each program of
+                // the copy gets back its own node, with its areas' and scenes' nodes.
+                if (new_node.Nodes.Count == 0 && yb_screen.programs != null)
+                {
+                    foreach (YBProgram.YBProgram yb_program in yb_screen.programs)
+                    {
+                        YB_FmMain_Restore_Program_Own_Nodes(yb_program, yb_program.soft_program_node);
+                        new_node.Nodes.Add(yb_program.soft_program_node);
+                    }
+                }
                 node.Parent.Nodes.Add(new_node);
                 g_yb_program_saved = false;
             }

@@ -617,36 +617,7 @@ namespace ValneFen
                 yb_clipboard_soft_node.Text = yb_clipboard_soft.soft_name;
                 // The Tag now points at the pasted copy, not the program that was copied.
                 yb_clipboard_soft_node.Tag = yb_clipboard_soft;//复制的节目单元替换
-                // Mono's TreeNode serialization drops the copied node's children. Each area of the
-                // copy still holds its own node (as the areas' own paste uses it), so those are put
-                // back in the order of the panels; each scene of the copy gets a new node, its
-                // areas' own nodes put back under it.
-                if (yb_clipboard_soft_node.Nodes.Count == 0)
-                {
-                    if (yb_clipboard_soft.panels != null)
-                    {
-                        foreach (object yb_panel in yb_clipboard_soft.panels)
-                        {
-                            yb_clipboard_soft_node.Nodes.Add(YB_FmMain_Get_Panel_Own_Node(yb_panel));
-                        }
-                    }
-                    if (yb_clipboard_soft.scenes != null)
-                    {
-                        foreach (ValneFen.YBProgram.YBScene yb_scene in yb_clipboard_soft.scenes)
-                        {
-                            TreeNode yb_scene_node = new TreeNode(yb_scene.soft_name, 3, 3);
-                            yb_scene_node.Tag = yb_scene;
-                            if (yb_scene.panels != null)
-                            {
-                                foreach (object yb_panel in yb_scene.panels)
-                                {
-                                    yb_scene_node.Nodes.Add(YB_FmMain_Get_Panel_Own_Node(yb_panel));
-                                }
-                            }
-                            yb_clipboard_soft_node.Nodes.Add(yb_scene_node);
-                        }
-                    }
-                }
+                YB_FmMain_Restore_Program_Own_Nodes(yb_clipboard_soft, yb_clipboard_soft_node);
 
                 //节点包含的子节点
                 int nChildNodeNum = yb_clipboard_soft_node.Nodes.Count;
@@ -770,6 +741,42 @@ namespace ValneFen
             {
                 // This logs under a screen-paste label, not the method name.
                 g_YB_ErrorLog.YB_WriterLog("FmMain", "FmMain_Paster_Screen_Click", exp.Message);
+            }
+        }
+
+        /// <summary>
+        /// Mono's TreeNode serialization drops a copied node's children. Each area of the pasted
+        /// program still holds its own node (as the areas' own paste uses it), so those are put
+        /// back in the order of the panels; each scene of the program gets a new node, its areas'
+        /// own nodes put back under it.
+        /// </summary>
+        private void YB_FmMain_Restore_Program_Own_Nodes(ValneFen.YBProgram.YBProgram yb_program, TreeNode yb_program_node)
+        {
+            if (yb_program_node.Nodes.Count == 0)
+            {
+                if (yb_program.panels != null)
+                {
+                    foreach (object yb_panel in yb_program.panels)
+                    {
+                        yb_program_node.Nodes.Add(YB_FmMain_Get_Panel_Own_Node(yb_panel));
+                    }
+                }
+                if (yb_program.scenes != null)
+                {
+                    foreach (ValneFen.YBProgram.YBScene yb_scene in yb_program.scenes)
+                    {
+                        TreeNode yb_scene_node = new TreeNode(yb_scene.soft_name, 3, 3);
+                        yb_scene_node.Tag = yb_scene;
+                        if (yb_scene.panels != null)
+                        {
+                            foreach (object yb_panel in yb_scene.panels)
+                            {
+                                yb_scene_node.Nodes.Add(YB_FmMain_Get_Panel_Own_Node(yb_panel));
+                            }
+                        }
+                        yb_program_node.Nodes.Add(yb_scene_node);
+                    }
+                }
             }
         }
 

@@ -429,6 +429,7 @@ namespace ValneFen.YBProgram
         public string fontlib = "";
 
         //线程
+        [NonSerialized]
         public Thread sendthread = null;
         //发送线程状态
         public GobalData.SendStatus sendstatus;
@@ -452,8 +453,8 @@ namespace ValneFen.YBProgram
             // Rewinds the stream to the start of what was just written; without it Deserialize
             // would start reading at the end of the stream.
             memoryStream.Position = 0;
-            // Every field type must be serializable for this to work. Thread is not, so Clone only
-            // succeeds while sendthread is null.
+            // Every field type must be serializable for this to work; sendthread (a Thread) is
+            // [NonSerialized], so the copy has none.
             return b.Deserialize(memoryStream) as YBScreen;
         }
         #endregion

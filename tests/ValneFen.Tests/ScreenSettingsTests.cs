@@ -431,6 +431,97 @@ namespace ValneFen.Tests
             });
         }
 
+        // Group › Add screen (the group's right-click menu): the new screen takes the device list's
+        // default device, so selecting it in Set Screen Parameters shows its controller type.
+        [Fact]
+        public void GroupAddScreenGetsTheDefaultDevice()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                TreeView tree;
+                FmMain_v2 main = OpenOnCard(out tree);
+                tree.SelectedNode = tree.Nodes[0];
+                Call(main, "FmMain_Add_Screen_Click");
+                var messages = new List<string>();
+                string type = null;
+                using (Drive(messages, Admin, On<Fm_ScreenParams>(d =>
+                {
+                    TreeView list = Get<TreeView>(d, "treeview_ScreenList");
+                    try
+                    {
+                        list.SelectedNode = list.Nodes[0].Nodes[1];
+                        type = Get<Label>(d, "lbl_ControllerType_Info").Text;
+                    }
+                    catch (Exception e)
+                    {
+                        messages.Add(e.Message);
+                    }
+                    d.Close();
+                })))
+                {
+                    Call(main, "deviceToolStripMenuItem_Click");
+                }
+                Assert.Equal("BX-YQ1", type);
+                Assert.Empty(messages);
+                main.Dispose();
+            });
+        }
+
+        // Copy Screen / Paste Screen (the screen's right-click menu) on a screen of two programs with
+        // areas: Paste Screen is offered and adds a screen holding the same programs and areas; Set
+        // Screen Parameters (which saves the project first) lists it and selects it, and the tree
+        // rebuilt from the saved files after it holds them again.
+        [Fact]
+        public void PastedScreenKeepsItsProgramsAndAreas()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                TreeView tree;
+                FmMain_v2 main = OpenOnCard(out tree);
+                TreeNode screen = tree.Nodes[0].Nodes[0];
+                tree.SelectedNode = screen.Nodes[0];
+                Call(main, "toolStripButton_Add_Program__Click");
+                foreach (var add in new[] { Tuple.Create(0, "toolStripButton_Add_Time_Click"), Tuple.Create(0, "toolStripButton_Add_Dial_Click"), Tuple.Create(1, "toolStripButton_Add_Timer_Click") })
+                {
+                    tree.SelectedNode = screen.Nodes[add.Item1];
+                    Call(main, add.Item2);
+                }
+                Func<TreeNode, string> shape = s => string.Join(";", s.Nodes.Cast<TreeNode>().Select(p => p.Text + ":" + string.Join(",", p.Nodes.Cast<TreeNode>().Select(a => a.Text))));
+                string programs = shape(screen);
+                Func<string, ToolStripItem> item = text =>
+                {
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                    main.GetType().GetMethod("YB_FmMain_TreeView_Set_Screen_Right_Menu", Any).Invoke(main, null);
+                    return tree.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == text);
+                };
+                item("Copy Screen").PerformClick();
+                ToolStripItem paste = item("Paste Screen");
+                Assert.True(paste.Enabled);
+                paste.PerformClick();
+                Assert.Equal(programs, shape(tree.Nodes[0].Nodes[1]));
+
+                var messages = new List<string>();
+                var names = new List<string>();
+                using (Drive(messages, Admin, On<Fm_ScreenParams>(d =>
+                {
+                    TreeView list = Get<TreeView>(d, "treeview_ScreenList");
+                    foreach (TreeNode listed in list.Nodes[0].Nodes)
+                    {
+                        list.SelectedNode = listed;
+                        names.Add(Get<TextBox>(d, "txtbox_Name").Text);
+                    }
+                    d.Close();
+                })))
+                {
+                    Call(main, "deviceToolStripMenuItem_Click");
+                }
+                Assert.Equal(new[] { "Screen-1", "Screen-2" }, names);
+                Assert.Empty(messages);
+                Assert.Equal(new[] { programs, programs }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(shape));
+                main.Dispose();
+            });
+        }
+
         private static bool Connects(int port)
         {
             try
