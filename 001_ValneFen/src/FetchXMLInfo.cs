@@ -75,9 +75,7 @@ namespace ValneFen
                 XmlDocument myDoc = new XmlDocument();
                 myDoc.XmlResolver = null;
                 myDoc.Load(xmlpath);
-                // This path is relative to the document node, so it matches only a root element
-                // named screen.
-                XmlNodeList nodeList = myDoc.SelectNodes("screen");
+                XmlNodeList nodeList = myDoc.SelectNodes("/root_group/group/screen");
                 string fontlibs = "";
                 // Every name gets a leading comma: {"a","b"} gives ",a,b".
                 foreach (var item in s)
@@ -101,6 +99,7 @@ namespace ValneFen
                             XmlAttribute xa = myDoc.CreateAttribute("fontlib_installed");
                             xa.Value = fontlibs;
                             node.Attributes.SetNamedItem(xa);
+                            myDoc.Save(xmlpath);
                             break;
                         }
                         else
@@ -131,6 +130,7 @@ namespace ValneFen
                             }
                             awa += (aa);
                             node.Attributes["fontlib_installed"].Value = awa;
+                            myDoc.Save(xmlpath);
                             break;
                         }
 
@@ -151,7 +151,7 @@ namespace ValneFen
             try
             {
 
-                XmlNodeList nodeList = doc.SelectNodes("screen");
+                XmlNodeList nodeList = doc.SelectNodes("/root_group/group/screen");
                 if (mode == 1)
                 {
                     // One attribute object is made before the loop, so SetNamedItem attaches it to
@@ -175,9 +175,9 @@ namespace ValneFen
                                 node.Attributes["brightness_timing"].Value = value;
                             }
                             // Timed and manual brightness exclude each other, so the other mode is
-                            // blanked. This throws if that attribute is absent, after this mode's
-                            // value has already been set.
-                            node.Attributes["brightness_manual"].Value = "";
+                            // blanked when that attribute is present.
+                            if (node.Attributes["brightness_manual"] != null)
+                                node.Attributes["brightness_manual"].Value = "";
                         }
 
 
@@ -204,7 +204,8 @@ namespace ValneFen
                             {
                                 node.Attributes["brightness_manual"].Value = value;
                             }
-                            node.Attributes["brightness_timing"].Value = "";
+                            if (node.Attributes["brightness_timing"] != null)
+                                node.Attributes["brightness_timing"].Value = "";
 
                         }
                     }
