@@ -634,6 +634,7 @@ namespace ValneFen
                                                             // clears that flag so the next export asks again.
                                                             if (!g_tmp_all_conv_settings)
                                                             {
+                                                                g_tmp_video_desc_file = yb_video_conv_desname;
                                                                 YB_FmMain_Fm_VideoConvSettings_Show(yb_video_srcname, yb_video_conv_desname);
                                                                 // The dialog may change the target name, so its
                                                                 // result replaces the default path built above.
