@@ -502,6 +502,16 @@ namespace ValneFen
                     //保存控件csGuid,方便判断(插播节目要用到)
                     yb_dsg_scene_info.YB_Ctrl_Infos[yb_ctrl_info_index].YB_CsGuid = var_Control_Sp.YB_CsGuid;
                 }
+                else if (var_Control is YBDesignCtrlLuarPanel)
+                {
+                    YBDesignCtrlLuarPanel var_Control_Sp = (YBDesignCtrlLuarPanel)var_Control;
+                    yb_dsg_scene_info.YB_Ctrl_Infos[yb_ctrl_info_index].YB_CsGuid = var_Control_Sp.YB_CsGuid;
+                }
+                else if (var_Control is YBDesignCtrlSensorPanel)
+                {
+                    YBDesignCtrlSensorPanel var_Control_Sp = (YBDesignCtrlSensorPanel)var_Control;
+                    yb_dsg_scene_info.YB_Ctrl_Infos[yb_ctrl_info_index].YB_CsGuid = var_Control_Sp.YB_CsGuid;
+                }
                 else
                 {
                     // This continue is the last statement of the loop body, so unmatched types
