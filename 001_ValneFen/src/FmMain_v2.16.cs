@@ -197,8 +197,8 @@ namespace ValneFen
         /// <param name="yb_design_form"></param>
         private void YB_FmMain_DesignCtrl_Seq_Down(YBUIDesignControl_v2.YBDesignForm yb_design_form)
         {
-            // This counts only the first six element types. Lunar calendar and sensor panels are
-            // neither counted, mapped nor renumbered here.
+            // This counts, maps and renumbers all eight element types, but only the first six
+            // can be selected and moved here.
             int item_index = 0;
             int this_index = 0;
             // itemIndex holds how many elements take part in the numbering, not a position.
@@ -208,7 +208,8 @@ namespace ValneFen
             {
                 if (yb_designControl is YBDesignCtrlPicture || yb_designControl is YBDesignCtrlVideo
                     || yb_designControl is YBDesignCtrlClockPanel || yb_designControl is YBDesignCtrlTimePanel
-                    || yb_designControl is YBDesignCountDownPanel || yb_designControl is YBDesignCtrlFontPanel)
+                    || yb_designControl is YBDesignCountDownPanel || yb_designControl is YBDesignCtrlFontPanel
+                    || yb_designControl is YBDesignCtrlLuarPanel || yb_designControl is YBDesignCtrlSensorPanel)
                     itemIndex++;
             }
             foreach (System.Windows.Forms.Control yb_designControl in yb_design_form.Controls)
@@ -242,7 +243,8 @@ namespace ValneFen
                         {
                             if (yb_designControl_1 is YBDesignCtrlPicture || yb_designControl_1 is YBDesignCtrlVideo
                                        || yb_designControl_1 is YBDesignCtrlClockPanel || yb_designControl_1 is YBDesignCtrlTimePanel
-                                       || yb_designControl_1 is YBDesignCountDownPanel || yb_designControl_1 is YBDesignCtrlFontPanel)
+                                       || yb_designControl_1 is YBDesignCountDownPanel || yb_designControl_1 is YBDesignCtrlFontPanel
+                                       || yb_designControl_1 is YBDesignCtrlLuarPanel || yb_designControl_1 is YBDesignCtrlSensorPanel)
                             {
                                 if (yb_designControl_1 is YBDesignCtrlPicture)
                                 {
@@ -276,6 +278,16 @@ namespace ValneFen
                                     this_index = ((YBDesignCtrlFontPanel)yb_designControl_1).YB_Z_Index;
                                     ht.Add(this_index, yb_designControl_1);
                                 }
+                                else if (yb_designControl_1 is YBDesignCtrlLuarPanel)
+                                {
+                                    this_index = ((YBDesignCtrlLuarPanel)yb_designControl_1).YB_Z_Index;
+                                    ht.Add(this_index, yb_designControl_1);
+                                }
+                                else if (yb_designControl_1 is YBDesignCtrlSensorPanel)
+                                {
+                                    this_index = ((YBDesignCtrlSensorPanel)yb_designControl_1).YB_Z_Index;
+                                    ht.Add(this_index, yb_designControl_1);
+                                }
                             }
                         }
 
@@ -303,6 +315,10 @@ namespace ValneFen
                                     ((YBDesignCountDownPanel)ctrl).YB_Z_Index += 1;
                                 else if (ctrl is YBDesignCtrlFontPanel)
                                     ((YBDesignCtrlFontPanel)ctrl).YB_Z_Index += 1;
+                                else if (ctrl is YBDesignCtrlLuarPanel)
+                                    ((YBDesignCtrlLuarPanel)ctrl).YB_Z_Index += 1;
+                                else if (ctrl is YBDesignCtrlSensorPanel)
+                                    ((YBDesignCtrlSensorPanel)ctrl).YB_Z_Index += 1;
                                 ctrl.SendToBack();
                             }
                             else if (i == item_index + 1)//设计控件上移 调整下层
@@ -319,6 +335,10 @@ namespace ValneFen
                                     ((YBDesignCountDownPanel)ctrl).YB_Z_Index -= 1;
                                 else if (ctrl is YBDesignCtrlFontPanel)
                                     ((YBDesignCtrlFontPanel)ctrl).YB_Z_Index -= 1;
+                                else if (ctrl is YBDesignCtrlLuarPanel)
+                                    ((YBDesignCtrlLuarPanel)ctrl).YB_Z_Index -= 1;
+                                else if (ctrl is YBDesignCtrlSensorPanel)
+                                    ((YBDesignCtrlSensorPanel)ctrl).YB_Z_Index -= 1;
                             }
                             else if (i >= item_index + 2)
                                 ctrl.SendToBack();
