@@ -348,10 +348,13 @@ namespace ValneFen
 				else if (temp_obj is YB_YBAudio)
 				{
 					YB_YBAudio temp_audio = (YB_YBAudio)temp_obj;
-					// Unlike the screen and scene branches, this call has no null check on the
+					// As in the screen and scene branches, this call is null-checked on the
 					// design move control. The audio branch also leaves the tab pages as they
 					// were, since audio has no property page of its own.
-					g_YB_Design_Move_Control.DesignSetControlUnFocus();
+					if (g_YB_Design_Move_Control != null)
+					{
+						g_YB_Design_Move_Control.DesignSetControlUnFocus();
+					}
 					panel_attri_middle.Dock = DockStyle.Top;
 					this.panel_attri_bottom.Visible = true;
 					this.panel_attri_bottom.BringToFront();
