@@ -144,19 +144,20 @@ namespace ValneFen
                         // the right entries.
                         string[] yb_temp_tag = (string[])g_YB_FileList_ListBox_Picture.Tag;
                         int yb_str_index = -1;
+                        int[] yb_sel_indices = new int[yb_count];
                         for (int ii = 0; ii < yb_count; ii++)
                         {
                             yb_str[ii] = g_YB_FileList_ListBox_Picture.SelectedItems[ii].ToString();
                             yb_str_index = g_YB_FileList_ListBox_Picture.SelectedIndices[ii];
+                            yb_sel_indices[ii] = yb_str_index;
                             yb_csGuid[ii] = yb_temp_tag[yb_str_index];
                             yb_temp_tag[yb_str_index] = null;
                         }
-                        for (int ii = 0; ii < yb_count; ii++)
+                        for (int ii = yb_count - 1; ii >= 0; ii--)
                         {
-                            // Items are removed by their text. Remove takes out the first matching
-                            // entry, so two files with the same name can end up removing an item
-                            // other than the one that was selected.
-                            g_YB_FileList_ListBox_Picture.Items.Remove(yb_str[ii]);
+                            // Items are removed by index, starting from the last selected one, so
+                            // the indices still to be removed stay valid.
+                            g_YB_FileList_ListBox_Picture.Items.RemoveAt(yb_sel_indices[ii]);
                         }
                         int yb_pos = 0;
                         // The new Tag length is the old length minus the number selected. This
@@ -233,16 +234,18 @@ namespace ValneFen
                         string[] yb_csGuid = new string[yb_count];
                         string[] yb_temp_tag = (string[])g_YB_FileList_ListBox_Picture.Tag;
                         int yb_str_index = -1;
+                        int[] yb_sel_indices = new int[yb_count];
                         for (int ii = 0; ii < yb_count; ii++)
                         {
                             yb_str[ii] = g_YB_FileList_ListBox_Picture.SelectedItems[ii].ToString();
                             yb_str_index = g_YB_FileList_ListBox_Picture.SelectedIndices[ii];
+                            yb_sel_indices[ii] = yb_str_index;
                             yb_csGuid[ii] = yb_temp_tag[yb_str_index];
                             yb_temp_tag[yb_str_index] = null;
                         }
-                        for (int ii = 0; ii < yb_count; ii++)
+                        for (int ii = yb_count - 1; ii >= 0; ii--)
                         {
-                            g_YB_FileList_ListBox_Picture.Items.Remove(yb_str[ii]);
+                            g_YB_FileList_ListBox_Picture.Items.RemoveAt(yb_sel_indices[ii]);
                         }
                         int yb_pos = 0;
                         int yb_total_count = yb_temp_tag.Length - yb_count;
