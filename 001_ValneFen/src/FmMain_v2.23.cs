@@ -360,7 +360,7 @@ namespace ValneFen
                         yb_csGuid_keep[i] = temp_video.video_unit[i].csGuid;
                     }
                     g_YB_FileList_ListBox_Video.Tag = yb_csGuid_keep;
-                    YB_FmMain_Update_TreeNode_YBVideo_Tag(temp_video_node, temp_video);
+                    YB_FmMain_Update_TreeNode_YBVideo_Tag_1(temp_video_node, temp_video);
                     g_YB_FileList_ListBox_Video.ClearSelected();
                     g_YB_FileList_ListBox_Video.SelectedIndex = 0;
 
@@ -654,22 +654,25 @@ namespace ValneFen
                     string[] yb_csGuid = new string[length];
                     string[] yb_temp_csGuid = (string[])g_YB_FileList_ListBox_Video.Tag;
                     int k = -1;
+                    int[] yb_sel_indices = new int[length];
                     for (int n = 0; n < length; n++)
                     {
                         // Texts and csGuids are captured before any removal, because removing
                         // items shifts SelectedIndices.
                         yb_selectedItem[n] = g_YB_FileList_ListBox_Video.SelectedItems[n].ToString();
                         k = g_YB_FileList_ListBox_Video.SelectedIndices[n];
+                        yb_sel_indices[n] = k;
                         yb_csGuid[n] = yb_temp_csGuid[k];
                         // A null marks the csGuid for removal, so the array can be compacted in
                         // one pass below.
                         yb_temp_csGuid[k] = null;
                     }
 
-                    for (int n = 0; n < length; n++)
+                    for (int n = length - 1; n >= 0; n--)
                     {
-                        // Items are removed by text, which takes the first item with equal text.
-                        g_YB_FileList_ListBox_Video.Items.Remove(yb_selectedItem[n]);
+                        // Items are removed by index, last first, so the indices still to be
+                        // removed stay valid.
+                        g_YB_FileList_ListBox_Video.Items.RemoveAt(yb_sel_indices[n]);
                     }
 
                     i = 0;
@@ -745,17 +748,19 @@ namespace ValneFen
                     // The Tag must be the csGuid array built at add time, parallel to the items.
                     string[] yb_temp_csGuid = (string[])g_YB_FileList_ListBox_Video.Tag;
                     int k = -1;
+                    int[] yb_sel_indices = new int[length];
                     for (int n = 0; n < length; n++)
                     {
                         yb_selectedItem[n] = g_YB_FileList_ListBox_Video.SelectedItems[n].ToString();
                         k = g_YB_FileList_ListBox_Video.SelectedIndices[n]; 
+                        yb_sel_indices[n] = k;
                         yb_csGuid[n] = yb_temp_csGuid[k];
                         yb_temp_csGuid[k] = null;
                     }
 
-                    for (int n = 0; n < length; n++)
+                    for (int n = length - 1; n >= 0; n--)
                     {
-                        g_YB_FileList_ListBox_Video.Items.Remove(yb_selectedItem[n]);
+                        g_YB_FileList_ListBox_Video.Items.RemoveAt(yb_sel_indices[n]);
                     }
 
                     i = 0;
