@@ -764,6 +764,7 @@ namespace ValneFen
                          int count = this.g_YB_FileList_ListBox_Audio.SelectedItems.Count;
                          string[] p_selected_picture = new string[count];
                          string[] p_selected_unit_guid = new string[count];
+                         int[] p_selected_index = new int[count];
                          string[] guid_list = (string[])this.g_YB_FileList_ListBox_Audio.Tag;
 
                          int x = -1;
@@ -773,16 +774,17 @@ namespace ValneFen
                              // SelectedIndices and SelectedItems change as soon as Items changes.
                              p_selected_picture[i] = this.g_YB_FileList_ListBox_Audio.SelectedItems[i].ToString();
                              x = this.g_YB_FileList_ListBox_Audio.SelectedIndices[i];
+                             p_selected_index[i] = x;
                              p_selected_unit_guid[i] = guid_list[x];
                              // Clearing the slot to null marks it for the compaction pass below,
                              // which keeps the remaining guids in their order.
                              guid_list[x] = null;
                          }
 
-                         for (int i = 0; i < count; i++)
+                         for (int i = count - 1; i >= 0; i--)
                          {
-                             // Items.Remove drops the first item whose text equals the given name.
-                             this.g_YB_FileList_ListBox_Audio.Items.Remove(p_selected_picture[i]);
+                             // Items are removed by index from the last one, so earlier indices stay valid.
+                             this.g_YB_FileList_ListBox_Audio.Items.RemoveAt(p_selected_index[i]);
                          }
                          
                          int p = 0;
