@@ -283,7 +283,8 @@ namespace ValneFen
             }
             else if (node_screen.Level == (int)TreeViewNodeLevel.Program)
             {
-                yb_screen = (YBProgram.YBScreen)node_screen.Parent.Tag;
+                node_screen = node_screen.Parent;
+                yb_screen = (YBProgram.YBScreen)node_screen.Tag;
             }
             string program_name = YB_FmMain_Get_Program_Name(node_screen, GobalData.allcatalog.GetString("Program"));
             node.Text = program_name;
