@@ -35,8 +35,8 @@ namespace ValneFen
                 yb_temp_program_name = YB_FmMain_Get_ShareProgram_Name(temp_program.soft_name);
                 temp_program.soft_name = yb_temp_program_name;
 
-                yb_temp_cur_program_pic = string.Format(yb_share_program_pic_path, yb_src_temp_program_pic);
-                yb_temp_program_pic_path = string.Format(yb_share_program_pic_path, yb_src_prog_name);
+                yb_temp_cur_program_pic = string.Format(yb_share_program_pic_path, src_program.soft_name);
+                yb_temp_program_pic_path = string.Format(yb_share_program_pic_path, yb_temp_program_name);
                 if (File.Exists(yb_temp_cur_program_pic))
                 {
                     File.Copy(yb_temp_cur_program_pic, yb_temp_program_pic_path);
