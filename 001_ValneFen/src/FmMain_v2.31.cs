@@ -165,6 +165,8 @@ namespace ValneFen
             yb_current_clockpanel_info.w = (ushort)(YB_original_w / yb_zoom_times);
             yb_current_clockpanel_info.h = (ushort)(YB_original_h / yb_zoom_times);
 
+            this.YB_ClockPanel_Auto_Set_Hour_Minute_Second_Hand_Attribute(ref yb_current_clockpanel_info);
+
             yb_current_clockpanel_node.Tag = yb_current_clockpanel_info;
             temp_ctrl_clockpanel.YB_ClockPanel_Node = yb_current_clockpanel_node;
 
