@@ -327,9 +327,18 @@ namespace ValneFen
             temp_ctrl_countdownpanel.YB_Z_Index = yb_countdownpanel.z_index;
             temp_ctrl_countdownpanel.YB_CountDownPanel_Node = yb_countdownpanel.soft_countdownpanel_node;
             // Only MouseDown, MouseUp, SizeChanged and LocationChanged are wired here; both click
-            // handlers and the scene MouseUp handler are never attached in this method.
+            // handlers are never attached in this method, and MouseUp uses the scene handler when
+            // the panel's node sits under a scene.
             temp_ctrl_countdownpanel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.temp_ctrl_countdownpanel_MouseDown);
-            temp_ctrl_countdownpanel.MouseUp += new System.Windows.Forms.MouseEventHandler(this.temp_ctrl_countdownpanel_MouseUp);
+            TreeNode temp_parent_node = yb_countdownpanel.soft_countdownpanel_node.Parent;
+            if (temp_parent_node != null && temp_parent_node.Tag is YBScene)
+            {
+                temp_ctrl_countdownpanel.MouseUp += new System.Windows.Forms.MouseEventHandler(this.temp_ctrl_countdownpanel_MouseUp_1);
+            }
+            else
+            {
+                temp_ctrl_countdownpanel.MouseUp += new System.Windows.Forms.MouseEventHandler(this.temp_ctrl_countdownpanel_MouseUp);
+            }
             temp_ctrl_countdownpanel.SizeChanged += new System.EventHandler(this.temp_ctrl_countdownpanel_SizeChanged);
             temp_ctrl_countdownpanel.LocationChanged += new System.EventHandler(this.temp_ctrl_countdownpanel_LocationChanged);
             temp_ctrl_countdownpanel.KeyDown += new KeyEventHandler(this.FmMain_v2_KeyDown);
@@ -540,9 +549,9 @@ namespace ValneFen
                 YBDesignCountDownPanel temp_ctrl_countdownpanel = (YBDesignCountDownPanel)sender;
                 if (g_yb_countdownpanel_location_changed)
                 {
-                    // This calls the programme version of the location handler; it reaches the
+                    // This calls the scene version of the location handler; it reaches the
                     // screen through Parent.Parent on a scene node.
-                    YB_YBDesignCountDownPanel_Location_Changed(temp_ctrl_countdownpanel);
+                    YB_YBDesignCountDownPanel_Location_Changed_1(temp_ctrl_countdownpanel);
                     g_yb_countdownpanel_location_changed = false;
                 }
                 // The scene picture is refreshed whenever the programme is unsaved, even if this
