@@ -226,6 +226,7 @@ namespace ValneFen
             BinaryFormatter formatter = new BinaryFormatter();
 
             formatter.Serialize(ms, yb_sensorpanel);
+            this.g_yb_clipboard_bytes = ms.ToArray();
             Clipboard.Clear();
             Clipboard.SetData(DataFormats.Serializable, ms);
             Clipboard.SetAudio(ms);
@@ -236,7 +237,7 @@ namespace ValneFen
             YBSensorPanel temp_sensorpanel = null;
 
             MemoryStream ms = Clipboard.GetAudioStream() as MemoryStream;
-            if (ms != null)
+            if (ms != null && YB_FmMain_Is_Own_Clipboard_Data(ms))
             {
                 ms.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 BinaryFormatter formatter = new BinaryFormatter();
@@ -245,6 +246,31 @@ namespace ValneFen
 
             }
             return temp_sensorpanel;
+        }
+
+        /// <summary>
+        /// 本进程最近一次放到剪切板中的面板数据
+        /// </summary>
+        private byte[] g_yb_clipboard_bytes = null;
+
+        /// <summary>
+        /// 判断剪切板数据是否为本进程放入的数据
+        /// </summary>
+        private bool YB_FmMain_Is_Own_Clipboard_Data(MemoryStream ms)
+        {
+            byte[] data = ms.ToArray();
+            if (g_yb_clipboard_bytes == null || data.Length < g_yb_clipboard_bytes.Length)
+            {
+                return false;
+            }
+            for (int i = 0; i < g_yb_clipboard_bytes.Length; i++)
+            {
+                if (data[i] != g_yb_clipboard_bytes[i])
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
         private void FmMain_Delete_Picture_Click(object sender, EventArgs e)
