@@ -146,6 +146,7 @@ namespace ValneFen
             MemoryStream ms = new MemoryStream();
             BinaryFormatter bf = new BinaryFormatter();
             bf.Serialize(ms, yb_picture);
+            g_yb_clipboard_bytes = ms.ToArray();
             Clipboard.Clear();
             Clipboard.SetData(DataFormats.Serializable, ms);
             Clipboard.SetAudio(ms);
@@ -154,7 +155,7 @@ namespace ValneFen
         {
             ValneFen.YBProgram.YBPicture yb_picture = null;
             MemoryStream ms = Clipboard.GetAudioStream() as MemoryStream;
-            if (ms != null)
+            if (ms != null && YB_FmMain_Is_Own_Clipboard_Data(ms))
             {
                 ms.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 BinaryFormatter bf = new BinaryFormatter();
@@ -461,6 +462,7 @@ namespace ValneFen
             MemoryStream ms = new MemoryStream();
             BinaryFormatter bf = new BinaryFormatter();
             bf.Serialize(ms, yb_video);
+            g_yb_clipboard_bytes = ms.ToArray();
             Clipboard.Clear();
             Clipboard.SetData(DataFormats.Serializable, ms);
             Clipboard.SetAudio(ms);
@@ -469,7 +471,7 @@ namespace ValneFen
         {
             ValneFen.YBProgram.YBVideo yb_video = null;
             MemoryStream ms = Clipboard.GetAudioStream() as MemoryStream;
-            if (ms != null)
+            if (ms != null && YB_FmMain_Is_Own_Clipboard_Data(ms))
             {
                 ms.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 BinaryFormatter bf = new BinaryFormatter();
@@ -636,6 +638,7 @@ namespace ValneFen
             MemoryStream ms = new MemoryStream();
             BinaryFormatter bf = new BinaryFormatter();
             bf.Serialize(ms, yb_audio);
+            g_yb_clipboard_bytes = ms.ToArray();
             Clipboard.Clear();
             Clipboard.SetData(DataFormats.Serializable, ms);
             Clipboard.SetAudio(ms);
@@ -644,7 +647,7 @@ namespace ValneFen
         {
             ValneFen.YBProgram.YBAudio yb_audio = null;
             MemoryStream ms = Clipboard.GetAudioStream() as MemoryStream;
-            if (ms != null)
+            if (ms != null && YB_FmMain_Is_Own_Clipboard_Data(ms))
             {
                 ms.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 BinaryFormatter bf = new BinaryFormatter();
