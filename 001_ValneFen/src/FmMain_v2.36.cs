@@ -237,7 +237,7 @@ namespace ValneFen
         {
             YBClockPanel ybclockpanel = null;
             MemoryStream ms = Clipboard.GetAudioStream() as MemoryStream;
-            if (ms != null)
+            if (ms != null && YB_FmMain_Is_Own_Clipboard_Data(ms))
             {
                 ms.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter deserializer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
@@ -254,6 +254,7 @@ namespace ValneFen
             MemoryStream stream = new MemoryStream();
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             formatter.Serialize(stream, yb_clockpanel);
+            g_yb_clipboard_bytes = stream.ToArray();
             Clipboard.Clear();
             Clipboard.SetData(DataFormats.Serializable, stream);
             Clipboard.SetAudio(stream);
@@ -414,7 +415,7 @@ namespace ValneFen
         {
             YBLuarPanel ybluarpanel = null;
             MemoryStream ms = Clipboard.GetAudioStream() as MemoryStream;
-            if (ms != null)
+            if (ms != null && YB_FmMain_Is_Own_Clipboard_Data(ms))
             {
                 ms.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter deserializer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
@@ -431,6 +432,7 @@ namespace ValneFen
             MemoryStream stream = new MemoryStream();
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             formatter.Serialize(stream, yb_luarpanel);
+            g_yb_clipboard_bytes = stream.ToArray();
             Clipboard.Clear();
             Clipboard.SetData(DataFormats.Serializable, stream);
             Clipboard.SetAudio(stream);
@@ -710,7 +712,7 @@ namespace ValneFen
         {
             YBTimePanel ybtimepanel = null;
             MemoryStream ms = Clipboard.GetAudioStream() as MemoryStream;
-            if (ms != null)
+            if (ms != null && YB_FmMain_Is_Own_Clipboard_Data(ms))
             {
                 ms.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter deserializer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
@@ -727,6 +729,7 @@ namespace ValneFen
             MemoryStream stream = new MemoryStream();
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             formatter.Serialize(stream, yb_timepanel);
+            g_yb_clipboard_bytes = stream.ToArray();
             Clipboard.Clear();
             Clipboard.SetData(DataFormats.Serializable, stream);
             Clipboard.SetAudio(stream);
