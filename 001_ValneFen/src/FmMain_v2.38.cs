@@ -580,8 +580,8 @@ namespace ValneFen
         /// </summary>
         private string FmMain_Get_Project_Name()
         {
-            // Counts the "prj_" folders and adds one. With prj_1 and prj_2 present the result is
-            // "prj_3". With none present it is "prj_1".
+            // Counts the "prj_" folders and adds one, then moves past any number already taken.
+            // With prj_1 and prj_2 present the result is "prj_3". With none present it is "prj_1".
             int index = 1;
             string tmp_prj_name = "";
             DirectoryInfo FmSampleTree_program_dir = new DirectoryInfo(g_yb_appsoft_project_path);
@@ -592,6 +592,10 @@ namespace ValneFen
                 {
                     index = index + 1;
                 }
+            }
+            while (Directory.Exists(Path.Combine(g_yb_appsoft_project_path, "prj_" + index.ToString())))
+            {
+                index = index + 1;
             }
             return "prj_" + index.ToString();
         }
@@ -617,7 +621,8 @@ namespace ValneFen
                     //目录拷贝
                     if (System.IO.Directory.Exists(file))
                     {
-                        FmMain_CopyDir(file,aimPath + System.IO.Path.GetFileName(file));
+                        if (!FmMain_CopyDir(file,aimPath + System.IO.Path.GetFileName(file)))
+                            return false;
                     }
                     //文件拷贝覆盖原文件
                     else
@@ -648,7 +653,8 @@ namespace ValneFen
                     //目录拷贝
                     if (System.IO.Directory.Exists(file))
                     {
-                        YB_Export_CopyDir_SourceFile(file, aimPath + System.IO.Path.GetFileName(file));
+                        if (!YB_Export_CopyDir_SourceFile(file, aimPath + System.IO.Path.GetFileName(file)))
+                            return false;
                     }
                     //文件拷贝覆盖原文件
                     else
