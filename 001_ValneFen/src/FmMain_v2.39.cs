@@ -258,8 +258,19 @@ namespace ValneFen
                             //2.读取节目
                             temp_ybprogram = temp_programxmltools.YB_Get_YBProgram_By_ProgramInfo_Soft_XML(temp_file_name);
                             int len = 0;
-                            // A program with no panels, or one that fails to load, copies nothing,
-                            // and that includes its background image.
+                            if (temp_ybprogram != null && temp_ybprogram.bgImage != null && temp_ybprogram.bgImage != "")
+                            {
+                                temp_source_pic = temp_ybprogram.bgImage;
+                                temp_indexof = temp_source_pic.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
+                                temp_dest_pic = yb_project_resource_pic_path + "\\" + temp_source_pic.Substring(temp_indexof + 1);
+                                if (System.IO.File.Exists(temp_dest_pic) == false)
+                                {
+                                    System.IO.File.Copy(temp_source_pic, temp_dest_pic);
+                                }
+                                temp_ybprogram.bgImage = temp_dest_pic;
+                            }
+                            // A program with no panels, or one that fails to load, copies no panel
+                            // media.
                             if (temp_ybprogram != null && temp_ybprogram.panels != null)
                             {
                                 len = temp_ybprogram.panels.Length;
@@ -267,7 +278,7 @@ namespace ValneFen
                                 {
                                     //验证背景图是否为空
 
-                                    if (temp_ybprogram.bgImage != "")
+                                    if (temp_ybprogram.bgImage != null && temp_ybprogram.bgImage != "")
                                     {
                                         temp_source_pic = temp_ybprogram.bgImage;
                                         temp_indexof = temp_source_pic.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
@@ -347,7 +358,7 @@ namespace ValneFen
 
                                         //验证背景图是否为空
 
-                                        if (temp_ybclockpanel.bg_pic != "")
+                                        if (temp_ybclockpanel.bg_pic != null && temp_ybclockpanel.bg_pic != "")
                                         {
                                             temp_source_clockpanel = temp_ybclockpanel.bg_pic;
                                             temp_indexof = temp_source_clockpanel.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
@@ -371,10 +382,8 @@ namespace ValneFen
                 FmMain_Save_Group_Node_Info(yb_project_soft_program_path, yb_project_program_list_path, yb_project_resource_scan_path, temp_group_program_nodes);
 
                 //4.拷贝效果图及缩略图
-                YB_Export_CopyDir_SourceFile(g_yb_appsoft_project_preview_pic_path, yb_project_preview_pic_path);
-                YB_Export_CopyDir_SourceFile(g_yb_appsoft_project_scenepic_path, yb_project_scene_pic_path);
-
-                result = true;
+                result = YB_Export_CopyDir_SourceFile(g_yb_appsoft_project_preview_pic_path, yb_project_preview_pic_path);
+                result = YB_Export_CopyDir_SourceFile(g_yb_appsoft_project_scenepic_path, yb_project_scene_pic_path) && result;
             }
             catch (Exception ex)
             {
@@ -638,13 +647,24 @@ namespace ValneFen
                             temp_ybprogram = temp_programxmltools.YB_Get_YBProgram_By_ProgramInfo_Soft_XML(temp_file_name);
 
                             int len = 0;
-                            if (temp_ybprogram.scenes != null)
+                            if (temp_ybprogram != null && temp_ybprogram.scenes != null)
                             {
                                 for (int jj = 0; jj < temp_ybprogram.scenes.Length; jj++)
                                 {
                                     temp_ybscene = temp_ybprogram.scenes[jj];
-                                    // Scenes that are null or have no panels are skipped, and so
-                                    // is their background image.
+                                    if (temp_ybscene != null && temp_ybscene.bgImage != null && temp_ybscene.bgImage != "")
+                                    {
+                                        temp_source_pic = temp_ybscene.bgImage;
+                                        temp_indexof = temp_source_pic.LastIndexOf('\\');
+                                        temp_dest_pic = yb_project_resource_pic_path + "\\" + temp_source_pic.Substring(temp_indexof + 1);
+                                        if (System.IO.File.Exists(temp_dest_pic) == false)
+                                        {
+                                            System.IO.File.Copy(temp_source_pic, temp_dest_pic);
+                                        }
+                                        temp_ybscene.bgImage = temp_dest_pic;
+                                    }
+                                    // Scenes that are null or have no panels are skipped for
+                                    // panel media.
                                     if (temp_ybscene != null && temp_ybscene.panels != null)
                                     {
                                         len = temp_ybscene.panels.Length;
@@ -652,7 +672,7 @@ namespace ValneFen
                                         {
                                             //验证背景图是否为空
 
-                                            if (temp_ybscene.bgImage != "")
+                                            if (temp_ybscene.bgImage != null && temp_ybscene.bgImage != "")
                                             {
                                                 temp_source_pic = temp_ybscene.bgImage;
                                                 temp_indexof = temp_source_pic.LastIndexOf('\\');
@@ -731,7 +751,7 @@ namespace ValneFen
 
                                                 //验证背景图是否为空
 
-                                                if (temp_ybclockpanel.bg_pic != "")
+                                                if (temp_ybclockpanel.bg_pic != null && temp_ybclockpanel.bg_pic != "")
                                                 {
                                                     temp_source_clockpanel = temp_ybclockpanel.bg_pic;
                                                     temp_indexof = temp_source_clockpanel.LastIndexOf('\\');
@@ -756,10 +776,8 @@ namespace ValneFen
                 FmMain_Save_Group_Node_Info(yb_project_soft_program_path, yb_project_program_list_path, yb_project_resource_scan_path, temp_group_program_nodes);
 
                 //4.拷贝效果图及缩略图
-                YB_Export_CopyDir_SourceFile(g_yb_appsoft_project_preview_pic_path, yb_project_preview_pic_path);
-                YB_Export_CopyDir_SourceFile(g_yb_appsoft_project_scenepic_path, yb_project_scene_pic_path);
-
-                result = true;
+                result = YB_Export_CopyDir_SourceFile(g_yb_appsoft_project_preview_pic_path, yb_project_preview_pic_path);
+                result = YB_Export_CopyDir_SourceFile(g_yb_appsoft_project_scenepic_path, yb_project_scene_pic_path) && result;
             }
             catch (Exception ex)
             {
