@@ -933,6 +933,8 @@ namespace ValneFen
 
 											yb_pic.pic_unit[i] = yb_tmp;
 										}
+
+										break;
 									}
 								}
 							}
@@ -959,6 +961,8 @@ namespace ValneFen
 
 											yb_pic.video_unit[i] = yb_tmp;
 										}
+
+										break;
 									}
 								}
 							}
@@ -985,6 +989,8 @@ namespace ValneFen
 
 											yb_pic.audio_unit[i] = yb_tmp;
 										}
+
+										break;
 									}
 								}
 							}
