@@ -527,7 +527,7 @@ namespace ValneFen
                     string temp_export_path = open_dialog.FileName;
                     // Export writes a folder, so a name with a dot after its first character is
                     // rejected.
-                    if (temp_export_path.IndexOf('.') > 0 || temp_export_path == "")
+                    if (System.IO.Path.GetFileName(temp_export_path).IndexOf('.') > 0 || temp_export_path == "")
                     {
                         YBLedFormPubMethod.YB_Message_Show(GobalData.allcatalog.GetString("Please enter the correct folder name!"), MessageBoxIcon.Error);
                     }
