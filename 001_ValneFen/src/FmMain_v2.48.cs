@@ -498,8 +498,8 @@ namespace ValneFen
 
                 // Spins the UI thread, pumping messages with DoEvents, until the worker sets
                 // m_Get_ProgramPack_Flag. The flag is cleared at the top of this method so a
-                // previous run cannot end the wait early. If the worker throws before setting the
-                // flag, this loop never exits.
+                // previous run cannot end the wait early. The worker sets the flag even when
+                // packaging throws.
                 while (!m_Get_ProgramPack_Flag)
                 {
                     System.Windows.Forms.Application.DoEvents();
@@ -519,7 +519,16 @@ namespace ValneFen
             // message, so the UI thread may already be moving on when the message is shown.
             while (!m_Get_ProgramPack_Flag)
             {
-                this.YB_Get_Screen_Group_Pack();
+                try
+                {
+                    this.YB_Get_Screen_Group_Pack();
+                }
+                catch (Exception ee)
+                {
+                    this.g_YB_ErrorLog.YB_WriterLog("FmMain_v2", "YB_Thread_Get_Program_Pack_Proc", ee.Message);
+                    m_Get_ProgramPack_Flag = true;
+                    return;
+                }
 
                 m_Get_ProgramPack_Flag = true;
 
