@@ -158,6 +158,9 @@ namespace ValneFen
                 YBScene temp_ybscene = (YBScene)temp_node.Tag;
                 temp_ybscene.order = yb_order.ToString();
                 temp_node.Tag = temp_ybscene;
+                g_yb_program_saved = false;
+
+                YB_Update_Program_Changed(temp_node);
             }
             catch (Exception ex)
             {
