@@ -476,7 +476,7 @@ namespace ValneFen
                         {
                             m_Led_Comm.YB_LedNet_Logout(send_info, connectid, ref ret);
                         }
-                        if (ConnectRet)
+                        if (!ConnectRet)
                         {
                             my_lparam.enum_SendStatus = GobalData.SendStatus.Send_Failed;
                         }
