@@ -769,6 +769,11 @@ namespace ValneFen
                 return;
             }
 
+            if ((selectedNode.Tag is YBPicture) == false)
+            {
+                return;
+            }
+
             // The name is copied onto the selected picture, and the node text is updated to match.
             YBPicture pic = (YBPicture)(selectedNode.Tag);
             pic.soft_name = progname;
