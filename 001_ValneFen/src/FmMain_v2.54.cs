@@ -924,6 +924,10 @@ namespace ValneFen
             {
                 return;
             }
+            if (_current_node.Tag is YBProgram.YBPicture == false)
+            {
+                return;
+            }
             YBProgram.YBPicture _current_picture = (YBProgram.YBPicture)_current_node.Tag;
             // Positions where the area would pass the box's maximum are refused: the box is reset
             // to the stored x. For example, with a maximum of 128 and w = 64, any x above 64 is
