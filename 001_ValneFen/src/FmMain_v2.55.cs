@@ -367,9 +367,13 @@ namespace ValneFen {
 					selected_picture.pic_unit[sum - 1].file = yb_pic_file;
 					selected_picture.pic_unit[sum - 1].order = (ushort)(sum - 1);
 					// New image units take their dwell time and effects from the application's
-					// default unit settings.
+					// default unit settings. Caption areas start with a stay time of 0 and effect 46.
 					selected_picture.pic_unit[sum - 1].stay_time = (ushort)this.g_YB_Pic_Unit_Default_Value_Settings.stay_time;
 					selected_picture.pic_unit[sum - 1].display_effects = this.g_YB_Pic_Unit_Default_Value_Settings.display_effects;
+					if (selected_picture.type == 2) {
+						selected_picture.pic_unit[sum - 1].stay_time = 0;
+						selected_picture.pic_unit[sum - 1].display_effects = 46;
+					}//end if
 					selected_picture.pic_unit[sum - 1].display_speed = this.g_YB_Pic_Unit_Default_Value_Settings.display_speed;
 					selected_picture.pic_unit[sum - 1].clear_effects = this.g_YB_Pic_Unit_Default_Value_Settings.clear_effects;
 					selected_picture.pic_unit[sum - 1].clear_speed = this.g_YB_Pic_Unit_Default_Value_Settings.clear_speed;
@@ -388,6 +392,10 @@ namespace ValneFen {
 					temp[sum - 1].order = (ushort)(sum - 1);
 					temp[sum - 1].stay_time = (ushort)this.g_YB_Pic_Unit_Default_Value_Settings.stay_time;
 					temp[sum - 1].display_effects = this.g_YB_Pic_Unit_Default_Value_Settings.display_effects;
+					if (selected_picture.type == 2) {
+						temp[sum - 1].stay_time = 0;
+						temp[sum - 1].display_effects = 46;
+					}//end if
 					temp[sum - 1].display_speed = this.g_YB_Pic_Unit_Default_Value_Settings.display_speed;
 					temp[sum - 1].clear_effects = this.g_YB_Pic_Unit_Default_Value_Settings.clear_effects;
 					temp[sum - 1].clear_speed = this.g_YB_Pic_Unit_Default_Value_Settings.clear_speed;
@@ -659,10 +667,12 @@ namespace ValneFen {
 						listBox_marquee对应csguid的字符串数组已经节点Tag中的csguid
 						从相应的集合中移除
 					*/
-					for (int k = 0; k < count; k++) {
-						// Items are removed by their text, so if two entries show the same file
-						// name, the first matching item is the one taken out.
-						listbox.Items.Remove(file[k]);
+					for (int k = csguid.Length - 1; k >= 0; k--) {
+						// Items are removed by position, from the end, at the slots marked null
+						// above, so entries showing the same file name are told apart.
+						if (csguid[k] == null) {
+							listbox.Items.RemoveAt(k);
+						}//end if
 					}//end for k
 					int m = 0;
 					// The Tag array runs parallel to the list items, so it is rebuilt without the
