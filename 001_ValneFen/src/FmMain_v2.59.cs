@@ -479,8 +479,8 @@ namespace ValneFen
                 }
 
                 // Reattach the three handlers only after every control holds the chosen part's
-                // values, so later user edits are saved again. Any early exit between the detach
-                // and this point would leave them detached.
+                // values, so later user edits are saved again. If loading throws, the catch block
+                // attaches them again.
                 this.comboBox_Clockpanel_fontname.SelectedIndexChanged += new System.EventHandler(this.comboBox_Clockpanel_fontname_SelectedIndexChanged);
                 this.numUpDown_Clockpanel_fontsize.ValueChanged += new System.EventHandler(this.numUpDown_Clockpanel_fontsize_ValueChanged);
                 this.colorComboBox_Clockpanel_FontColor.ColorChanged += new YBUIDesignControl_v2.YBColorComBox.ColorChangedHandler(this.colorComboBox_Clockpanel_FontColor_ColorChanged);
@@ -493,6 +493,12 @@ namespace ValneFen
             catch (Exception ee)
             {
                 g_YB_ErrorLog.YB_WriterLog("FmMain_v2", "comboBox_Clockpanel_UnitType_SelectedIndexChanged", ee.Message);
+                this.comboBox_Clockpanel_fontname.SelectedIndexChanged -= new System.EventHandler(this.comboBox_Clockpanel_fontname_SelectedIndexChanged);
+                this.numUpDown_Clockpanel_fontsize.ValueChanged -= new System.EventHandler(this.numUpDown_Clockpanel_fontsize_ValueChanged);
+                this.colorComboBox_Clockpanel_FontColor.ColorChanged -= new YBUIDesignControl_v2.YBColorComBox.ColorChangedHandler(this.colorComboBox_Clockpanel_FontColor_ColorChanged);
+                this.comboBox_Clockpanel_fontname.SelectedIndexChanged += new System.EventHandler(this.comboBox_Clockpanel_fontname_SelectedIndexChanged);
+                this.numUpDown_Clockpanel_fontsize.ValueChanged += new System.EventHandler(this.numUpDown_Clockpanel_fontsize_ValueChanged);
+                this.colorComboBox_Clockpanel_FontColor.ColorChanged += new YBUIDesignControl_v2.YBColorComBox.ColorChangedHandler(this.colorComboBox_Clockpanel_FontColor_ColorChanged);
             }
         }
         /// <summary>
