@@ -982,7 +982,7 @@ namespace ValneFen
                 // The port code is characters 4-5 of sensorAddrType and is kept as it was. For
                 // example, "0x0702" switched to index 1 first becomes "0x0102". The branches below
                 // may then replace the port code.
-                string type = addrtype.Substring(4, 2);
+                string type = addrtype.Length >= 6 ? addrtype.Substring(4, 2) : "";
 
 
                 sensorpanel.sensorAddrType = "0x" + t + type;
