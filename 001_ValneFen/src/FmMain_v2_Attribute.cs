@@ -44,15 +44,15 @@ namespace ValneFen
             }
             this.g_yb_lab_run_speed.Text = "运行速度";
             this.g_yb_lab_run_speed.AutoSize = true;
-            // The second column starts 10 pixels right of the first label, not at the combo's
-            // width. With a short label, a wide first combo can overlap it.
-            this.g_yb_lab_run_speed.Location = new System.Drawing.Point(this.g_yb_lab_dis_style.Right + 10, 2);
+            // The second column starts 10 pixels right of the first combo, so the two columns
+            // do not overlap.
+            this.g_yb_lab_run_speed.Location = new System.Drawing.Point(this.g_yb_cbox_dis_style.Right + 10, 2);
             this.panel_attri_runstyle.Controls.Add(this.g_yb_lab_run_speed);
             if (this.g_yb_cbox_run_speed == null)
             {
                 this.g_yb_cbox_run_speed = new System.Windows.Forms.ComboBox();
             }
-            this.g_yb_cbox_run_speed.Location = new System.Drawing.Point(this.g_yb_lab_dis_style.Right + 10, this.g_yb_lab_run_speed.Bottom + 2);
+            this.g_yb_cbox_run_speed.Location = new System.Drawing.Point(this.g_yb_cbox_dis_style.Right + 10, this.g_yb_lab_run_speed.Bottom + 2);
             this.g_yb_cbox_run_speed.Width = wide;
             this.panel_attri_runstyle.Controls.Add(this.g_yb_cbox_run_speed);
             // 新建-控件-停留时间
