@@ -37,7 +37,7 @@ namespace ValneFen
 
                 YBDesignCtrlSensorPanel ybSensorPanel_Ctrl = this.YB_FmMain_Get_YBDesignCtrlSensorPanel_By_CsGuid(ybSensorPanel.csGuid);
 
-                this.YB_FmMain_Refresh_HumidityPanel(ref ybSensorPanel, 1, ybSensorPanel_Ctrl);
+                this.YB_FmMain_Refresh_NoisePanel(ref ybSensorPanel, 1, ybSensorPanel_Ctrl);
                 // The edited panel is stored back in the node's Tag so the tree node keeps the
                 // values just set.
                 current_node.Tag = ybSensorPanel;
