@@ -59,9 +59,9 @@ namespace ValneFen
         {
             try
             {
-                // Unsaved changes are written before the prompt, so choosing No below still keeps
-                // them on disk.
-                if (!g_yb_program_saved)
+                // Unsaved changes are written without a prompt only when the tree is empty; otherwise
+                // the prompt below decides whether they are saved.
+                if (!g_yb_program_saved && g_YB_Program_TreeView.Nodes.Count == 0)
                 {
                     FmMain_Save_Group_Node_Info();
                     YB_FmMain_Save_Config_Settings_Xml_Doc();
@@ -199,7 +199,7 @@ namespace ValneFen
                     String file = fDialog.FileName;
                     // The name is taken as a folder name, so any dot after the first character is
                     // rejected.
-                    if (file.IndexOf('.') > 0)
+                    if (Path.GetFileName(file).IndexOf('.') > 0)
                     {
                         String temp = "请输入正确的文件夹名!";
                         YBLedFormPubMethod.YB_Message_Show(temp, MessageBoxIcon.Error);
