@@ -91,7 +91,7 @@ namespace ValneFen
             }
             g_YB_FileList_ListBox_Picture.Tag = csguid_unit;
 
-            YB_FmMain_Update_TreeNode_YBPicture_Tag(g_selected_node, pic);
+            YB_FmMain_Update_TreeNode_YBPicture_Tag_1(g_selected_node, pic);
 
             g_YB_FileList_ListBox_Picture.ClearSelected();
             g_YB_FileList_ListBox_Picture.SelectedIndex = 0;
@@ -269,7 +269,7 @@ namespace ValneFen
                YBPicture pic = (YBPicture)perview_node.Tag;
                led_preview_method.YB_Preview_TextPanel((int)(YBLedCommunication_v2.YBLed_TextShowStyle.eStatic), 0, dstPath, g_yb_screen_x, g_yb_screen_y, pic.w, pic.h, this);
            }
-           YB_FmMain_ListBox_Pic_Add_File(new String[1] { dstPath });
+           YB_FmMain_ListBox_Pic_Add_File_1(new String[1] { dstPath });
            YB_FmMain_Set_FileList_ToolButton_Enable(g_YB_FileList_ListBox_Picture);
            YB_Picture_File_ListBox_Set_ContextMenuItem();
            // perview_node is used with no null check here, unlike the guarded block above.
