@@ -32,20 +32,22 @@ namespace ValneFen
                     // rows are removed.
                     string[] yb_old_csguid = (string[])g_YB_FileList_ListBox_Audio.Tag;
                     int yb_selected_index_array;
+                    int[] yb_selected_indices = new int[yb_selecteditem_count];
                     // Texts and indices must be copied before any row is removed, because each
                     // removal shifts SelectedItems and SelectedIndices.
                     for (int i = 0; i < yb_selecteditem_count; i++)
                     {
                         yb_temp_filelist_listbox[i] = g_YB_FileList_ListBox_Audio.SelectedItems[i].ToString();
                         yb_selected_index_array = g_YB_FileList_ListBox_Audio.SelectedIndices[i];
+                        yb_selected_indices[i] = yb_selected_index_array;
                         yb_delete_csguid[i] = yb_old_csguid[yb_selected_index_array];
                         yb_old_csguid[yb_selected_index_array] = null;
                     }
-                    // Rows are removed by their text, taken from the copy made above rather than
-                    // from the live selection.
-                    for (int j = 0; j < yb_selecteditem_count; j++)
+                    // Rows are removed by their index, taken from the copy made above rather than
+                    // from the live selection, last first so earlier indices stay valid.
+                    for (int j = yb_selecteditem_count - 1; j >= 0; j--)
                     {
-                        g_YB_FileList_ListBox_Audio.Items.Remove(yb_temp_filelist_listbox[j]);
+                        g_YB_FileList_ListBox_Audio.Items.RemoveAt(yb_selected_indices[j]);
                     }
                     int yb_new_i_audio_count = 0;
                     // The new array length is the old length minus the selected count. For
