@@ -558,7 +558,7 @@ namespace ValneFen
                 g_YB_FileList_ListBox_Picture.Tag = yb_cs_guid;
 
                 //重新绑定图片文件标识链表
-                YB_FmMain_Update_TreeNode_YBPicture_Tag(tnNode, temp_pic);
+                YB_FmMain_Update_TreeNode_YBPicture_Tag_1(tnNode, temp_pic);
 
                 g_YB_FileList_ListBox_Picture.ClearSelected();
                 g_YB_FileList_ListBox_Picture.SelectedIndex = 0;
