@@ -136,11 +136,13 @@ namespace ValneFen
                               || param.enum_SendStatus == (GobalData.SendStatus.Send_UnCompatible) || param.enum_SendStatus == (GobalData.SendStatus.Send_Failed)
                               || param.enum_SendStatus == (GobalData.SendStatus.Send_Sucessed))
                             {
-                                // No null check here, unlike the branch below, so an unmatched
-                                // identifier throws.
+                                // As in the branch below, an unmatched identifier is skipped.
                                 YBScreen currentscreen = GobalData.GetSelectYBScreen(g_YB_Program_TreeView,szShowInfo);
-                                RereshScreenDisplayMode(currentscreen);
-                                TxcXmlTools.Save_DparaInfo(currentscreen.scan_path, currentscreen.ybtx.DPARA.Display_Mode, currentscreen.ybtx.DPARA.OE_Min);
+                                if (currentscreen != null)
+                                {
+                                    RereshScreenDisplayMode(currentscreen);
+                                    TxcXmlTools.Save_DparaInfo(currentscreen.scan_path, currentscreen.ybtx.DPARA.Display_Mode, currentscreen.ybtx.DPARA.OE_Min);
+                                }
                             }
                         }
                         else if (param.enum_SendStatus == (GobalData.SendStatus.Send_Failed) || param.enum_SendStatus == (GobalData.SendStatus.Send_Paras_Disaccord)
