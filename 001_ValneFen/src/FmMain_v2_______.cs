@@ -477,7 +477,7 @@ namespace ValneFen
                                         panels[t_order++] = node_program.scenes[i].panels[j];
                                     }
                                 }
-                                else
+                                else if (!ReferenceEquals(panel, t_panel))
                                 {
                                     panels[t_order++] = node_program.scenes[i].panels[j];
                                 }
@@ -641,6 +641,7 @@ namespace ValneFen
                                             {
                                                 return yb_scene;
                                             }
+                                            yb_scene = null;
                                         }
                                     }
                                 }
