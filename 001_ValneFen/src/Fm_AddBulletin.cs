@@ -215,6 +215,8 @@ namespace ValneFen
             numUpDown_playtime.Value = (decimal)_bulletinInfo.playtime;
             numUpDown_FontSize.Value = (decimal)_bulletinInfo.fontsize;
             comboBox_fontname.SelectedItem = _bulletinInfo.fontname;
+            if (comboBox_fontname.SelectedIndex < 0 && comboBox_fontname.Items.Count > 0)
+                comboBox_fontname.SelectedIndex = 0;
 
             pictureBox_FontColor.BackColor = _bulletinInfo.fontcolor;
             pictureBox_BgColor.BackColor = _bulletinInfo.bgcolor;
