@@ -219,9 +219,12 @@ namespace ValneFen
                 if (fm_edit.ShowDialog()==DialogResult.OK)
                 {
                     YB_Bulletin_Info newbulletin = fm_edit.YB_Bull_Info;
-                    // Writes to the name the dialog returns. The table row is not changed here.
+                    // Writes to the name the dialog returns and shows the new name and content in
+                    // the row.
                     path = _bulletins_path + newbulletin.bulletinname+ ".bull";
                     YBLedFormPubMethod.YB_Writer_Bulletin(path, newbulletin);
+                    this.table_Bulletins.TableModel.Rows[irow].Cells[1].Text = newbulletin.bulletinname;
+                    this.table_Bulletins.TableModel.Rows[irow].Cells[3].Text = newbulletin.context.Length > 10 ? newbulletin.context.Substring(0, 10) : newbulletin.context;
                     return;
                 }
     
@@ -342,6 +345,14 @@ namespace ValneFen
             if (fmAddBulletin.ShowDialog() == DialogResult.OK)
             {
                 YB_Bulletin_Info bul_info = fmAddBulletin.YB_Bull_Info;
+                for (int i = 0; i < this.table_Bulletins.TableModel.Rows.Count; i++)
+                {
+                    if (string.Equals(this.table_Bulletins.TableModel.Rows[i].Cells[1].Text.Trim(), bul_info.bulletinname.Trim(), StringComparison.OrdinalIgnoreCase))
+                    {
+                        MessageBox.Show("Bulletin name already exists.");
+                        return;
+                    }
+                }
                 string path = _bulletins_path + bul_info.bulletinname + ".bull";
                 YBLedFormPubMethod.YB_Writer_Bulletin(path, bul_info);
                 // A new bulletin starts with no displays. Selecting it clears the screens table
