@@ -935,6 +935,13 @@ namespace ValneFen
                 // conflict, while 08:00-10:30 conflicts.
                 isCTime = _dateStart >= endTime;
                 isNoCTime = _dateEnd <= beginTime;
+                // When the other window runs past midnight, its tail from 00:00 to its end also
+                // lies on today, so an edited window starting before that end overlaps it.
+                if (beginTime.Day != endTime.Day && _dateStart < endTime.AddDays(-1))
+                {
+                    isCTime = false;
+                    isNoCTime = false;
+                }
                 // Extra test for an edited window that runs past midnight. Its tail from 00:00 to
                 // the end time lies on tomorrow, while the other intervals start today, so the end
                 // is moved back a day and compared with the other window's begin. Example: editing
