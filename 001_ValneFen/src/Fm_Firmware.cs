@@ -77,10 +77,14 @@ namespace ValneFen
         /// </summary>
         string m_firmware_rc = string.Empty;
         /// <summary>
-        /// One location is shared by the FPGA and receiving-card tabs. Opening a .fcg file on
-        /// either tab overwrites the location the other tab's update will send.
+        /// Firmware location sent by the receiving-card update, set when a .fcg file is opened
+        /// on that tab.
         /// </summary>
         YBXSer.Para_Sector1_Type m_Update_Firmware_Location;
+        /// <summary>
+        /// Firmware location sent by the FPGA update, set when a .fcg file is opened on that tab.
+        /// </summary>
+        YBXSer.Para_Sector1_Type m_Update_Firmware_Location_TC;
         /// <summary>
         /// 要升级的接收卡类型
         /// </summary>
@@ -219,8 +223,10 @@ namespace ValneFen
 
 
                 GobalData.YB_Firmware_Rel_Header fileheader = new GobalData.YB_Firmware_Rel_Header();
-                // When the header cannot be read, only the file-name box changes. The version,
-                // time and Update button keep their previous state.
+                // When the header cannot be read, only the file-name box changes and Update is
+                // disabled. The version and time keep their previous state.
+                btn_Update.Enabled = false;
+                m_bUpdateButtongEnabled = false;
                 bool bread = GobalData.YB_Read_REL_File_Header(firmwarename, out fileheader);
                 if (bread == true)
                 {
@@ -453,7 +459,7 @@ namespace ValneFen
         {
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(GobalData.CurrentLanguage.Replace('_', '-'));
             m_Led_Comm.YB_Comm_Send_Screen_TC_UserFirmware(m_screensendinfo, m_firmware_tc, 
-                m_Update_Firmware_Location,m_bReConfig_TC);
+                m_Update_Firmware_Location_TC,m_bReConfig_TC);
         }
         /// <summary>
         /// 发送显示屏查询扫描板FPGA版本的命令线程函数
@@ -510,7 +516,7 @@ namespace ValneFen
                 // catch turns that into false.
                 long filesize;
                 System.IO.FileInfo fileinfo = new System.IO.FileInfo(filename);
-                System.IO.FileStream fs = new System.IO.FileStream(filename, System.IO.FileMode.Open);
+                System.IO.FileStream fs = new System.IO.FileStream(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 System.IO.BinaryReader r = new System.IO.BinaryReader(fs);
                 filesize = fileinfo.Length;
                 r.Read(filedata, 0, (int)filesize);
@@ -705,8 +711,8 @@ namespace ValneFen
                 {
                     string firmwarename = openfiledialog_FcgFile.FileName;
                     txtbox_FirmwareName_RC.Text = firmwarename;
-                    btn_Update_RC.Enabled = true;
-                    m_bUpdateRC = true;
+                    btn_Update_RC.Enabled = false;
+                    m_bUpdateRC = false;
                     YBXSer.srt_FCG_Header fcgfile_Header;
                     bool bReturn = Parse_FcgFile_Data(firmwarename, out fcgfile_Header);
                     if (bReturn)
@@ -805,8 +811,8 @@ namespace ValneFen
                 {
                     string firmwarename = openfiledialog_FcgFile.FileName;
                     txtbox_FirmwareName_TC.Text = firmwarename;
-                    btn_Update_TC.Enabled = true;
-                    m_bUpdateTC = true;
+                    btn_Update_TC.Enabled = false;
+                    m_bUpdateTC = false;
                     YBXSer.srt_FCG_Header fcgfile_Header;
                     bool bReturn = Parse_FcgFile_Data(firmwarename, out fcgfile_Header);
                     if (bReturn)
@@ -838,13 +844,13 @@ namespace ValneFen
 
                             //判断将要下载的固件位置
                             if (fcgfile_Header.Firmware_Location == Convert.ToByte(Para_Sector1_Type.User_Firmware0))
-                                m_Update_Firmware_Location = Para_Sector1_Type.User_Firmware0;
+                                m_Update_Firmware_Location_TC = Para_Sector1_Type.User_Firmware0;
                             else if (fcgfile_Header.Firmware_Location == Convert.ToByte(Para_Sector1_Type.User_Firmware1))
-                                m_Update_Firmware_Location = Para_Sector1_Type.User_Firmware1;
+                                m_Update_Firmware_Location_TC = Para_Sector1_Type.User_Firmware1;
                             else if (fcgfile_Header.Firmware_Location == Convert.ToByte(Para_Sector1_Type.User_Firmware2))
-                                m_Update_Firmware_Location = Para_Sector1_Type.User_Firmware2;
+                                m_Update_Firmware_Location_TC = Para_Sector1_Type.User_Firmware2;
                             else if (fcgfile_Header.Firmware_Location == Convert.ToByte(Para_Sector1_Type.User_Firmware3))
-                                m_Update_Firmware_Location = Para_Sector1_Type.User_Firmware3;
+                                m_Update_Firmware_Location_TC = Para_Sector1_Type.User_Firmware3;
 
                         }
                         else
