@@ -204,7 +204,7 @@ namespace ValneFen
 				data.Ftpport = yb_screen.ftp_port;
 				data.Username = yb_screen.user;
 				data.Password = yb_screen.pwd;
-				data.SrcPath = this.g_yb_project_temp_program_path + yb_screen.ip + "\\onbonbx";
+				data.SrcPath = this.g_yb_project_temp_program_path + yb_screen.csGuid + "\\onbonbx";
 				data.DescPath = "/";
 				data.YBComm = this.m_LedComm;
 				this.m_CommGroupSend.AddSendData(data);
