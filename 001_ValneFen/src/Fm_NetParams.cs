@@ -295,6 +295,9 @@ namespace ValneFen
             // If no radio button is checked, static IP mode is sent.
             m_nNetMode = (byte)YBNetMode.MODE_STATIC_IP;
 
+            this.Invoke((MethodInvoker)delegate
+            {
+
             if (this.radbtn_NetServer.Checked)
             {
                 m_nNetMode = (byte)YBNetMode.MODE_SERVER;
@@ -326,6 +329,7 @@ namespace ValneFen
             m_ftp_dir = txtbox_ServerID.Text.Trim();
 
             m_ddns = txtbox_DDNS.Text.Trim();
+            });
             // FTP user and password come from the screen object, not from this form.
             m_ftp_user = m_screen.user;
             m_ftp_pwd = m_screen.pwd;
@@ -335,20 +339,20 @@ namespace ValneFen
             if (m_static_ip == "")
             {
                 MessageBox.Show("IP不能为空！");
-                this.btn_Setup.Enabled = true;
+                this.Invoke((MethodInvoker)delegate { this.btn_Setup.Enabled = true; });
                 return;
             }
 
             if (m_subnet_mask == "")
             {
                 MessageBox.Show("子网掩码不能为空！");
-                this.btn_Setup.Enabled = true;
+                this.Invoke((MethodInvoker)delegate { this.btn_Setup.Enabled = true; });
                 return;
             }
             if (m_net_gate == "")
             {
                 MessageBox.Show("网关不能为空！");
-                this.btn_Setup.Enabled = true;
+                this.Invoke((MethodInvoker)delegate { this.btn_Setup.Enabled = true; });
                 return;
             }
 
