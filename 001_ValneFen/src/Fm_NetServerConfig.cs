@@ -66,8 +66,7 @@ namespace ValneFen
             {
                 string ip = GobalData.gdata_YB_AppSoft_Config_Settings.Server_IP;
                 uint port = (uint)GobalData.gdata_YB_AppSoft_Config_Settings.Server_Port;
-                GobalData.g_ledcomm.YQ_YQ_StartServer(ip, port, m_SvrConnect_Callback, m_SvrClose_Callback);
-                GobalData.g_bServerStatus = true;
+                GobalData.g_bServerStatus = GobalData.g_ledcomm.YQ_YQ_StartServer(ip, port, m_SvrConnect_Callback, m_SvrClose_Callback);
             }
         }
         private void btn_LocalIP_Click(object sender, EventArgs e)
@@ -78,7 +77,7 @@ namespace ValneFen
         private void btnClose_Click(object sender, EventArgs e)
         {
             // Closing by the title-bar button skips these two writes, but FormClosing still runs
-            // and stamps the port into every screen.
+            // and stamps the saved port into every screen.
             GobalData.gdata_YB_AppSoft_Config_Settings.Server_IP = txtbox_ServerIP.Text;
             GobalData.gdata_YB_AppSoft_Config_Settings.Server_Port = (int)num_ServerPort.Value;
             this.Close();
@@ -147,7 +146,7 @@ namespace ValneFen
                     if (group_node.Nodes[j - 1].Tag is YBScreen)
                     {
                         YBScreen mscreen = (YBScreen)group_node.Nodes[j - 1].Tag;
-                        mscreen.server_port = (int)this.num_ServerPort.Value;
+                        mscreen.server_port = GobalData.gdata_YB_AppSoft_Config_Settings.Server_Port;
                         //查找对应的屏
                         XmlElement temp_element = YBScreenXmlTools.Get_XmlElement_Screen(m_group_screen_xml,mscreen);
                         temp_element.SetAttribute(YBProgramInfoXmlString.YB_Soft_Screen_Server_Port,
