@@ -788,7 +788,8 @@ namespace ValneFen{
         }
 
         /// <summary>
-        /// Every YBScreen under every group is counted, then 1 is added. Example: with 3 screens in
+        /// Every YBScreen under every group is counted, then 1 is added, and more while that number
+        /// is already used by a screen name or network id. Example: with 3 screens in
         /// total, this returns Screen-4 and screen_ord becomes 4.
         /// </summary>
         private string YB_FmMain_Get_Screen_Name(TreeView treeview, ref int screen_ord)
@@ -798,6 +799,7 @@ namespace ValneFen{
             int group_node_count = treeview.Nodes.Count;
             int i;
             TreeNode group_node = null;
+            List<string> used_names = new List<string>();
 
 
             for (i = 1; i <= group_node_count; i++){
@@ -808,10 +810,16 @@ namespace ValneFen{
                     if (group_node.Nodes[j - 1].Tag is YBScreen){
                         YBScreen screen_data = (YBScreen)group_node.Nodes[j - 1].Tag;
                         screen_ord = screen_ord + 1;
+                        used_names.Add(screen_data.soft_name);
+                        used_names.Add(screen_data.network_id);
                     }
                 }
             }
             screen_ord = screen_ord + 1;
+            while (used_names.Contains(GobalData.allcatalog.GetString("Screen") + "-" + screen_ord.ToString()) || used_names.Contains("NET_" + screen_ord.ToString("D8")))
+            {
+                screen_ord = screen_ord + 1;
+            }
             return_screen_name = GobalData.allcatalog.GetString("Screen")+"-" + screen_ord.ToString();
             return return_screen_name;
         }
