@@ -507,10 +507,11 @@ namespace ValneFen
                 this.numUpDown_Port2_Number.Value = rxc.SetOrd;
                 this.numUpDown_Port2_RecWidth.Value = rxc.Width;
                 this.numUpDown_Port2_RecHeight.Value = rxc.Height;
-                // This checkbox's handler stays attached, so setting it here can run
-                // chk_Port2_EmptyCard_CheckedChanged. That happens only when the value actually
-                // changes.
+                // The checkbox's handler is detached while it is set here, so loading a card does
+                // not change the click-numbering counter.
+                this.chk_Port2_EmptyCard.CheckedChanged -= new EventHandler(chk_Port2_EmptyCard_CheckedChanged);
                 this.chk_Port2_EmptyCard.Checked = rxc.Empty;
+                this.chk_Port2_EmptyCard.CheckedChanged += new EventHandler(chk_Port2_EmptyCard_CheckedChanged);
                 // Reattach the editors last, so only later changes made by the user are saved.
                 this.numUpDown_Port2_Number.ValueChanged += new EventHandler(numUpDown_Port2_Number_ValueChanged);
                 this.numUpDown_Port2_RecWidth.ValueChanged += new EventHandler(numUpDown_Port2_RecWidth_ValueChanged);
