@@ -386,6 +386,10 @@ namespace ValneFen
         /// <param name="e"></param>
         private void radbtn_NetServer_CheckedChanged(object sender, EventArgs e)
         {
+            if (!this.radbtn_NetServer.Checked)
+            {
+                return;
+            }
             // Server ID mode, which is mode value 1: only the server group box is shown.
             this.grpbox_NetStaticIP.Visible = false;
             this.grpbox_NetServer.Visible = true;
@@ -753,6 +757,11 @@ namespace ValneFen
                 this.BeginInvoke(method_import_m_group_screen_xml);
                 #endregion
             }
+            catch (Exception ex)
+            {
+                this.g_YB_ErrorLog.YB_WriterLog("Fm_ScreenParams", "Thread_Import_Led_ConfigFile", ex.Message);
+                bfinish = false;
+            }
             finally
             {
                 string msg = "";
@@ -780,6 +789,11 @@ namespace ValneFen
             try
             {
                 bfinish = Export_Soft_ScreenParameters_Config(g_yb_export_project_path);
+            }
+            catch (Exception ex)
+            {
+                this.g_YB_ErrorLog.YB_WriterLog("Fm_ScreenParams", "Thread_Export_Led_ConfigFile", ex.Message);
+                bfinish = false;
             }
             finally
             {
