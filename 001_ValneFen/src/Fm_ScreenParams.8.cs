@@ -24,6 +24,10 @@ namespace ValneFen
 
 		private void radbtn_DDNS_CheckedChanged(object sender, EventArgs e)
 		{
+			if (!radbtn_DDNS.Checked)
+			{
+				return;
+			}
 			grpbox_NetStaticIP.Visible = false;
 			grpbox_NetServer.Visible = false;
 			grpbox_DDNS.Visible = true;
@@ -153,9 +157,10 @@ namespace ValneFen
 			int num = 3;
 			TreeNode selectedNode = treeview_ScreenList.SelectedNode;
 			ValneFen.YBProgram.YBScreen yBScreen = (ValneFen.YBProgram.YBScreen)selectedNode.Tag;
-			// Only the in-memory mode changes here; unlike the other modes, nothing is written to
-			// the XML file.
+			// The mode is stored and written to the XML file at once, as in the other modes.
 			yBScreen.network_mode = num;
+			m_selScreen.SetAttribute(YBProgram.YBProgramInfoXmlString.YB_Soft_Network_Mode, yBScreen.network_mode.ToString());
+			YBProgram.YBScreenXmlTools.Save_Xml_SaveFile(m_group_screen_xml, g_yb_project_group_screen_xml_path);
 		}
 
 		private void btn_VAN_svr_config_Click(object sender, EventArgs e)
