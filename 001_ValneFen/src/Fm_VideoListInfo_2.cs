@@ -346,6 +346,10 @@ namespace ValneFen
                     // timer tick sets it back.
                     this.g_Convert_Over_Tag = false;
 
+                    src_enc_info.srcname = ((string[])m_VideoList[this.g_convert_file_count])[0];
+                    src_enc_info.dstname = convertfilename(2, src_enc_info.srcname);
+                    this.g_video_conv_filename = src_enc_info.dstname;
+
                     if (this.mYBLedPreivew == null)
                     {
                         this.mYBLedPreivew = new YBLedPreivewMethod();
@@ -374,6 +378,7 @@ namespace ValneFen
                     {
                         this.m_ErrorList.Add(src_enc_info.srcname);
                         this.g_convert_file_count += 1;
+                        this.g_Convert_Over_Tag = true;
                     }
 
                     // The tick turns the timer off while it runs, so it is switched on again for
