@@ -143,8 +143,12 @@ namespace ValneFen
             }
             try
             {
-                Thread g_Thread = new Thread(new ThreadStart(Ftp_UnLoad_Thread_Proc_3));
-                g_Thread.Start();
+                if (_upload_Thread != null && _upload_Thread.IsAlive)
+                {
+                    return;
+                }
+                _upload_Thread = new Thread(new ThreadStart(Ftp_UnLoad_Thread_Proc_3));
+                _upload_Thread.Start();
             }
             catch (Exception ex)
             {
@@ -414,10 +418,11 @@ namespace ValneFen
                            progressBar_singlefile.Value = 0;
                            progressBar_total.Value = 0;
                            _progress_total_val = 0;
+                           _file_upload_count = 0;
                            gbox_progress_total.Text = "总进度[0%]";
                            gbox_progress_singlefile.Text = "上传进度[0%]";
                            int file_TotalCount = 0;
-                           _file_total = g_Ftp_Helper.Get_Dir_File_Count(_select_dirpath, ref file_TotalCount);
+                           _file_total = g_Ftp_Helper.Get_Dir_File_Count(_select_dirpath + "\\onbonbx", ref file_TotalCount);
                        }
                     );
                 }
@@ -428,7 +433,10 @@ namespace ValneFen
                     // Only the onbonbx subfolder of the selected path is sent, and its contents go
                     // straight into the server root, because Ftp_Upload_Dir never creates "/".
                     string temp_aimPath = "/";
-                    Ftp_Upload_Dir(_select_dirpath + "\\onbonbx", temp_aimPath, g_edtFtp);
+                    if (!Ftp_Upload_Dir(_select_dirpath + "\\onbonbx", temp_aimPath, g_edtFtp))
+                    {
+                        _reconn_tag = true;
+                    }
 
                     g_edtFtp.Quit();
                 }
@@ -596,7 +604,10 @@ namespace ValneFen
                 {
                     if (Directory.Exists(file))
                     {
-                        Ftp_Upload_Dir(file, aimPath + Path.GetFileName(file), ftp);
+                        if (!Ftp_Upload_Dir(file, aimPath + Path.GetFileName(file), ftp))
+                        {
+                            return false;
+                        }
                     }
                     else
                     {
@@ -617,6 +628,7 @@ namespace ValneFen
             catch (Exception ex)
             {
                 string temp_str_error = ex.Message;
+                Write_Log_Msg(temp_str_error);
                 return false;
             }
         }
@@ -766,10 +778,17 @@ namespace ValneFen
 
         private void btn_conn_Click(object sender, EventArgs e)
         {
-            // Only the address is passed here, so the saved port setting is not used by this
-            // connection.
-            g_edtFtp = new FTPClient(_ftp_ip);
-            g_edtFtp.Login(_ftp_user, _ftp_pwd);
+            // The address and the saved port setting are both used by this connection.
+            try
+            {
+                g_edtFtp = new FTPClient(_ftp_ip, _ftp_port);
+                g_edtFtp.Login(_ftp_user, _ftp_pwd);
+            }
+            catch (Exception ex)
+            {
+                richTextBox1.AppendText(ex.Message + "\n");
+                return;
+            }
             g_edtFtp.AutoPassiveIPSubstitution = true; //有些服务器返回的IP是内网IP这句可以去掉内网IP
             if (g_edtFtp.IsConnected)
             {
@@ -788,9 +807,9 @@ namespace ValneFen
             {
                 string temp_filename = dlg.FileName;
                 txtBox_up_folder.Text = temp_filename;
-                if (g_edtFtp.IsConnected)
+                if (g_edtFtp != null && g_edtFtp.IsConnected)
                 {
-                    g_edtFtp.Put(temp_filename, "/");
+                    g_edtFtp.Put(temp_filename, "/" + Path.GetFileName(temp_filename));
                     richTextBox1.AppendText("文件[" + temp_filename + "]已上传！\n");
                     // QuitImmediately drops the connection after the single put, so another file
                     // needs a fresh connection.
