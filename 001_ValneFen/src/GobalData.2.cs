@@ -446,9 +446,13 @@ namespace ValneFen
             bool v_result = g_ledcomm.YQ_FPGA_SendPassTrough(dwHand, timeout_sec, ref ack,
               my_data, s_len, v_recv_data, ref r_len);
 
-            // Exactly s_len bytes are copied back into r_data, so r_data must hold at least s_len
-            // bytes.
-            Marshal.Copy(v_recv_data,0,r_data,s_len); 
+            // The r_len bytes received, capped at the scratch buffer size, are copied back into
+            // r_data.
+            int v_copy_len = Math.Min(r_len, v_recv_data.Length);
+            if (v_copy_len > 0)
+            {
+                Marshal.Copy(v_recv_data, 0, r_data, v_copy_len);
+            }
 
             return v_result;
         }
