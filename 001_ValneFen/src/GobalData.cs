@@ -430,9 +430,9 @@ namespace ValneFen
             bool v_result = g_ledcomm.YQ_FPGA_SendPassTrough(dwHand, timeout_sec, ref ack,
               my_data, s_len, v_recv_data, ref r_len);
 
-            // Exactly s_len bytes are copied back into r_data, so r_data must hold at least s_len
-            // bytes.
-            Marshal.Copy(v_recv_data,0,r_data,s_len); 
+            // Exactly r_len bytes, at most the scratch buffer size, are copied back into r_data, so
+            // r_data must hold at least r_len bytes.
+            Marshal.Copy(v_recv_data,0,r_data,Math.Min(r_len, v_recv_data.Length)); 
 
             return v_result;
         }
