@@ -404,6 +404,7 @@ namespace ValneFen.Language
                     LanguageType = YB_Language_Type_Enum.German ;
         break;
                 case 1034:
+                case 3082:
                     // 西班牙
                     LanguageType = YB_Language_Type_Enum.Spanish;
         break;
