@@ -96,10 +96,12 @@ namespace ValneFen
             }
             catch (Exception ex)
             {
+                CurrentDomain_UnhandledException(this, new UnhandledExceptionEventArgs(ex, true));
+                MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
-                // Always runs. Exceptions caught above are dropped, and Environment.Exit ends the
+                // Always runs. Exceptions caught above are logged and shown, and Environment.Exit ends the
                 // process, so Main never reaches its return 0.
                 SysProc.DisposeProc();
                 Environment.Exit(Environment.ExitCode);
