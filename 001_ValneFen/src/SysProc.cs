@@ -10,6 +10,8 @@ namespace ValneFen
     /// </summary>
     public class SysProc
     {
+        private static Mutex mutex;
+
         /// <summary>
         /// 系统启动优化加载,GobalData.allcatalog资源
         /// </summary>
@@ -133,7 +135,7 @@ namespace ValneFen
         {
             // The named mutex uses Application.ProductName, so any two processes with the same
             // product name count as the same program.
-            Mutex mutex = new Mutex(false, Application.ProductName);
+            mutex = new Mutex(false, Application.ProductName);
             // WaitOne(0) returns at once; false means another process already owns the mutex.
             bool BoolValue = !mutex.WaitOne(0, false);
             if (BoolValue)
