@@ -40,6 +40,8 @@ namespace ValneFen.UIDesignAttri
                 };
                 // DropDownControl blocks until the drop-down closes, so the handler is attached
                 // only for this one edit.
+                if (value is Color)
+                    g_yb_ColorComBox.SelectedColor = (Color)value;
                 g_yb_ColorComBox.ColorChanged += colorChangedHandler;
                 svc.DropDownControl(g_yb_ColorComBox);
                 // Detaching keeps handlers from piling up on the shared combo box, which would
