@@ -66,8 +66,8 @@ namespace ValneFen.UIDesignAttri
                             temp_num_updown.Value = temp_val;
                         }
                         editorService.DropDownControl(temp_num_updown);
-                        // The result is always an int, even when the incoming value was a string.
-                        return (int)temp_num_updown.Value;
+                        // A string value is returned as a string, matching the incoming type.
+                        return ((int)temp_num_updown.Value).ToString();
                         
                     }
                     else if (value is Int32)
