@@ -302,16 +302,16 @@ namespace ValneFen
         {
             // Each helper detaches and reattaches its own handlers, so the order here only decides
             // which controls are filled first.
-            this.YB_Init_HumidityPanel_X_Y_W_H_Name(screen, lightpanel);
-            this.YB_Init_Humidity_BoardAddress(lightpanel);
-            this.YB_Init_Humidity_SensorAddress(lightpanel);
-            this.YB_Init_Humidity_SensorType(lightpanel);
-            this.YB_Init_Humidity_HumidityUnit(lightpanel);
-            this.YB_Init_Humidity_Mode(lightpanel);
-            this.YB_Init_Humidity_Correction_ValueWidth_UnitScale(lightpanel);
-            this.YB_Init_Humidity_Threshold(lightpanel);
-            this.YB_Init_HumidityPanel_Font(lightpanel);
-            this.YB_Init_HumidityPanel_CustomerText(lightpanel);
+            this.YB_Init_LightPanel_X_Y_W_H_Name(screen, lightpanel);
+            this.YB_Init_Light_BoardAddress(lightpanel);
+            this.YB_Init_Light_SensorAddress(lightpanel);
+            this.YB_Init_Light_SensorType(lightpanel);
+            this.YB_Init_Light_LightUnit(lightpanel);
+            this.YB_Init_Light_Mode(lightpanel);
+            this.YB_Init_Light_Correction_ValueWidth_UnitScale(lightpanel);
+            this.YB_Init_Light_Threshold(lightpanel);
+            this.YB_Init_LightPanel_Font(lightpanel);
+            this.YB_Init_LightPanel_CustomerText(lightpanel);
         }
 
         private void YB_Init_LightPanel_X_Y_W_H_Name(YBScreen screen, YBSensorPanel lightpanel)
@@ -477,11 +477,11 @@ namespace ValneFen
             // Both colour pickers, the condition list and the limit control are detached together
             // before any of them is filled.
             this.colorComboBox_LightPanel_normal_color.ColorChanged -= new YBColorComBox.ColorChangedHandler(this.colorComboBox_LightPanel_normal_color_ColorChanged);
-            this.colorComboBox_NoisePanel_alarm_color.ColorChanged -= new YBColorComBox.ColorChangedHandler(this.colorComboBox_NoisePanel_alarm_color_ColorChanged);
+            this.colorComboBox_LightPanel_alarm_color.ColorChanged -= new YBColorComBox.ColorChangedHandler(this.colorComboBox_LightPanel_alarm_color_ColorChanged);
             this.comboBox_LightPanel_condition.SelectedIndexChanged -= new EventHandler(this.comboBox_LightPanel_condition_SelectedIndexChanged);
             this.numUpDown_LightPanel_Limit_value.ValueChanged -= new EventHandler(this.numUpDown_LightPanel_Limit_value_ValueChanged);
             this.colorComboBox_LightPanel_normal_color.SelectedColor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(sensorpanel.normalcolor);
-            this.colorComboBox_NoisePanel_alarm_color.SelectedColor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(sensorpanel.thresholdcolor);
+            this.colorComboBox_LightPanel_alarm_color.SelectedColor = YBLedFormPubMethod.YB_Convert_HexString_To_Color(sensorpanel.thresholdcolor);
             // The condition list is rebuilt on every load so that entries never accumulate.
             this.comboBox_LightPanel_condition.Items.Clear();
             this.comboBox_LightPanel_condition.Items.Add(GobalData.allcatalog.GetString("Less than"));
@@ -498,7 +498,7 @@ namespace ValneFen
             // The threshold must fit the limit control's range.
             this.numUpDown_LightPanel_Limit_value.Value = sensorpanel.thresh;
             this.colorComboBox_LightPanel_normal_color.ColorChanged += new YBColorComBox.ColorChangedHandler(this.colorComboBox_LightPanel_normal_color_ColorChanged);
-            this.colorComboBox_NoisePanel_alarm_color.ColorChanged += new YBColorComBox.ColorChangedHandler(this.colorComboBox_NoisePanel_alarm_color_ColorChanged);
+            this.colorComboBox_LightPanel_alarm_color.ColorChanged += new YBColorComBox.ColorChangedHandler(this.colorComboBox_LightPanel_alarm_color_ColorChanged);
             this.comboBox_LightPanel_condition.SelectedIndexChanged += new EventHandler(this.comboBox_LightPanel_condition_SelectedIndexChanged);
             this.numUpDown_LightPanel_Limit_value.ValueChanged += new EventHandler(this.numUpDown_LightPanel_Limit_value_ValueChanged);
         }
