@@ -12,8 +12,8 @@ namespace ValneFen
     public class YBCommGroupSend
     {
         /// <summary>
-        /// Both lists are plain ArrayLists touched by the caller's thread and both worker threads
-        /// with no shared lock, so adding and removing can run at the same moment.
+        /// Both lists are plain ArrayLists touched by the caller's thread and both worker threads;
+        /// each list is locked on itself while items are added or removed.
         /// </summary>
         private ArrayList m_WaitList = new ArrayList();
         private ArrayList m_SendList = new ArrayList();
@@ -32,7 +32,10 @@ namespace ValneFen
         {
             // Items must be YBPackSendInfo, because both threads cast to that type and a wrong
             // type throws InvalidCastException there.
-            m_WaitList.Add(data);
+            lock (m_WaitList)
+            {
+                m_WaitList.Add(data);
+            }
         }
         public void Start()
         {
@@ -55,9 +58,15 @@ namespace ValneFen
                     // stay in m_WaitList in their original order.
                     if (m_SendList.Count < m_SendListCount)
                     {
-                        YBPackSendInfo sinfo = (YBPackSendInfo)m_WaitList[0];
-                        m_WaitList.Remove(sinfo);
-                        m_SendList.Add(sinfo);
+                        lock (m_WaitList)
+                        {
+                            lock (m_SendList)
+                            {
+                                YBPackSendInfo sinfo = (YBPackSendInfo)m_WaitList[0];
+                                m_WaitList.Remove(sinfo);
+                                m_SendList.Add(sinfo);
+                            }
+                        }
                     }
                     // Moves at most one item per 100 ms, so 15 queued items take about 1.5 s to
                     // reach the send list.
@@ -89,8 +98,12 @@ namespace ValneFen
             {
                 while (this.m_SendList.Count > 0 && m_ExeProc)
                 {
-                    YBPackSendInfo sinfo = (YBPackSendInfo)m_SendList[0];
-                    m_SendList.Remove(sinfo);
+                    YBPackSendInfo sinfo;
+                    lock (m_SendList)
+                    {
+                        sinfo = (YBPackSendInfo)m_SendList[0];
+                        m_SendList.Remove(sinfo);
+                    }
                     // Locking on this makes sends from the queue one at a time; CommThread calls
                     // CommThreadProc without the lock, so those sends can overlap with it.
                     lock (this)
