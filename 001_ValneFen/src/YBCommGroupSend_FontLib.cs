@@ -16,8 +16,8 @@ namespace ValneFen
         private Thread m_WaitThread;  //等待线程
         private Thread m_SendThread;  // 发送线程
         /************************/
-        private ArrayList m_WaitList = new ArrayList();
-        private ArrayList m_SendList = new ArrayList();
+        private ArrayList m_WaitList = ArrayList.Synchronized(new ArrayList());
+        private ArrayList m_SendList = ArrayList.Synchronized(new ArrayList());
         private int m_SendListCount = 15;
     
         private bool m_ExeProc = true;
