@@ -16,8 +16,8 @@ namespace ValneFen
 {
     /// <summary>
     /// Two-stage pipeline. The wait list feeds the send list, which holds at most m_SendListCount
-    /// items, and each sent item gets its own thread. Both ArrayLists are touched from several
-    /// threads without locks.
+    /// items, and each sent item gets its own thread. Both ArrayLists are shared across threads
+    /// and each is locked on itself while it is changed.
     /// </summary>
     public class YBCommGroupSend_Timing
     {
@@ -45,7 +45,10 @@ namespace ValneFen
         /// </summary>
         public void AddSendData(object data)
         {
-            m_WaitList.Add(data);
+            lock (m_WaitList)
+            {
+                m_WaitList.Add(data);
+            }
         }
 
         #endregion
@@ -75,6 +78,8 @@ namespace ValneFen
             {
                 while (m_WaitList.Count > 0 && m_ExeProc)
                 {
+                    lock (m_WaitList)
+                    lock (m_SendList)
                     if (m_SendList.Count < m_SendListCount)
                     {
                         YBProgramSendInfo_Timing yb_send_info = (YBProgramSendInfo_Timing)m_WaitList[0];
@@ -119,8 +124,12 @@ namespace ValneFen
             {
                 while (m_SendList.Count > 0 && m_ExeProc)
                 {
-                        YBProgramSendInfo_Timing yb_send_info = (YBProgramSendInfo_Timing)m_SendList[0];
-                        m_SendList.Remove(yb_send_info);
+                        YBProgramSendInfo_Timing yb_send_info;
+                        lock (m_SendList)
+                        {
+                            yb_send_info = (YBProgramSendInfo_Timing)m_SendList[0];
+                            m_SendList.Remove(yb_send_info);
+                        }
 
                         // Each job is started on a new thread and not awaited, so the send list
                         // cap does not limit how many syncs run at the same time.
