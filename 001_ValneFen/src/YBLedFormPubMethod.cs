@@ -238,8 +238,10 @@ namespace ValneFen
                     }
                     graph.Dispose();
                     graph = null;
+                    cut_tempbitmap.Dispose();
                 }
             }
+            image.Dispose();
             return bitmap;
         }
         /// <summary>
@@ -1010,7 +1012,7 @@ namespace ValneFen
                 tw.WriteLine("display_effects=" + bulletinInfo.display_effects.ToString());
                 tw.WriteLine("display_speed=" + bulletinInfo.display_speed.ToString());
                 tw.WriteLine("clear_effects=" + bulletinInfo.clear_effects.ToString());
-                tw.WriteLine("clear_speed=" + bulletinInfo.display_speed.ToString());
+                tw.WriteLine("clear_speed=" + bulletinInfo.clear_speed.ToString());
 
                 tw.Flush();
                 fileStream.Flush();
@@ -1148,6 +1150,7 @@ namespace ValneFen
                     }
                 }
             }
+            reader.Close();
             return _returnResult;
         }
         #endregion
@@ -2467,7 +2470,7 @@ namespace ValneFen
             //指定注册表中的基节点  
             reg = Registry.LocalMachine;
             //打开一个指定的子键，并指定是否具可写许可  
-            RegistryKey sysreg = reg.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Fonts", true);
+            RegistryKey sysreg = reg.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Fonts", false);
             //获取与已打开子项关联的指定名称的字符串值。  
             string[] fonts = sysreg.GetValueNames();
             //简体中文操作系统，存储中文名称的注册表项为*(TrueType)  
