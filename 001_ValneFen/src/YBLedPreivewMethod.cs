@@ -932,9 +932,9 @@ namespace ValneFen
                 TextRenderer.DrawText(g, text, font, new Rectangle(0, 0, mwitdh, mheight), color, TextFormatFlags.NoPadding);
             }
 
-            // A temporary file name is built from the current time on the C: drive root. Any file
+            // A unique temporary file name is built in the user's temp folder. Any file
             // already there with that name is removed first.
-            String pngpath = "c:\\" + DateTime.Now.ToString("yyyyMMddHHmmssccc") + ".png";
+            String pngpath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
             if (File.Exists(pngpath))
             {
                 File.Delete(pngpath);
