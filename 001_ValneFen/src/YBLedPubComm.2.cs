@@ -849,9 +849,9 @@ namespace ValneFen
                 string ftp_ip = "";
                 int ftp_port = screensendinfo.yb_screen.ftp_port;
                 int network_mode = screensendinfo.yb_screen.network_mode;
-                // Modes 0 and 2 always use FTP port 21, on the screen IP and the DDNS name
-                // respectively. Mode 1 uses the stored FTP address and port.
-                if (screensendinfo.yb_screen.network_mode == 0)
+                // Modes 0, 3 and 2 always use FTP port 21, on the screen IP (modes 0 and 3) and
+                // the DDNS name (mode 2). Mode 1 uses the stored FTP address and port.
+                if (screensendinfo.yb_screen.network_mode == 0 || screensendinfo.yb_screen.network_mode == 3)
                 {
                     ftp_ip = screensendinfo.yb_screen.ip;
                     ftp_port = 21;
