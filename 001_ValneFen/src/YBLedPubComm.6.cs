@@ -558,6 +558,7 @@ namespace ValneFen
                         msg = LingerPoints;
                         pLParam.szShowInfo = msg;
                         pLParam.enum_SendStatus = GobalData.SendStatus.Send_Failed;
+                        bReturn = false;
                     }
                     else
                     {
@@ -756,6 +757,7 @@ namespace ValneFen
                     msg = LingerPoints;
                     pLParam.szShowInfo = msg;
                     pLParam.enum_SendStatus = GobalData.SendStatus.Send_Failed;
+                    bReturn = false;
                 }
                 else
                 {
