@@ -536,7 +536,11 @@ namespace ValneFen
                         }
                         return false;
                     }
-                    breturn = GobalData.g_ledcomm.YQ_LedVan_ConnectTo(ip);                
+                    breturn = GobalData.g_ledcomm.YQ_LedVan_ConnectTo(screensendinfo.yb_screen.seq_id);                
+                    if (breturn)
+                    {
+                        dwhand = GobalData.g_ledcomm.YQ_CreateClient(ip, (uint)port, new YQLedNetServerLib.LedNetServerLibAPI.CallBackClientClose(Client_OnClose));
+                    }
                 }
                 // A handle of 0 means no connection was made, and nothing needs to be released
                 // before returning.
@@ -575,9 +579,9 @@ namespace ValneFen
                         {
                             callback_CommShowNoticeMessage(ip, showinfo);
                         }
-                        // Only handles created in this method, in modes 0 and 2, are destroyed. A
+                        // Only handles created in this method, in modes 0, 2 and 3, are destroyed. A
                         // mode 1 handle belongs to the shared socket table and is left open.
-                        if (screensendinfo.yb_screen.network_mode == 0 || screensendinfo.yb_screen.network_mode == 2)
+                        if (screensendinfo.yb_screen.network_mode == 0 || screensendinfo.yb_screen.network_mode == 2 || screensendinfo.yb_screen.network_mode == 3)
                         {
                             GobalData.g_ledcomm.YQ_DestroyClient(dwhand);
                         }
@@ -590,7 +594,7 @@ namespace ValneFen
                         {
                             callback_CommShowNoticeMessage(ip, showinfo);
                         }
-                        if (screensendinfo.yb_screen.network_mode == 0 || screensendinfo.yb_screen.network_mode == 2)
+                        if (screensendinfo.yb_screen.network_mode == 0 || screensendinfo.yb_screen.network_mode == 2 || screensendinfo.yb_screen.network_mode == 3)
                         {
                             GobalData.g_ledcomm.YQ_DestroyClient(dwhand);
                         }
