@@ -291,6 +291,7 @@ namespace ValneFen
             // return when the attribute is not found.
             System.IntPtr szAttribute_pointer = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(szAttribute);
             resu = YBLedSmartScanApi.GetScan_Attribute_IntValue(nScan, nConfNumber, szAttribute_pointer, nDefault);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(szAttribute_pointer);
             return resu;
         }
         /// <summary>
