@@ -594,13 +594,20 @@ namespace ValneFen.YBProgram
                                     yb_countdownpanel = (YBCountDownPanel)yb_panel;
                                     panel_elements[j] = YB_Create_SDCard_CountDownPanel_Element(xml_doc, yb_countdownpanel);
                                 }
+                                else if (yb_panel is YBLuarPanel)
+                                {
+                                    panel_elements[j] = YB_Create_SDCard_LuarPanel_Element(xml_doc, (YBLuarPanel)yb_panel);
+                                }
+                                else if (yb_panel is YBSensorPanel)
+                                {
+                                    panel_elements[j] = YB_Create_SDCard_SensorPanel_Element(xml_doc, (YBSensorPanel)yb_panel);
+                                }
                                 else if (yb_panel is YBFontPanel)
                                 {
                                     yb_fontpanel = (YBFontPanel)yb_panel;
                                     panel_elements[j] = YB_Create_SDCard_FontPanel_Element(xml_doc, yb_fontpanel);
                                 }
-                                // This call also appends slot j with no type check. The DIY panel
-                                // type has no branch in this loop.
+                                // This call also appends slot j with no type check.
                                 scene_elements[i].AppendChild(panel_elements[j]);
                             }
                         }
