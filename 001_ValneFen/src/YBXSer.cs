@@ -764,7 +764,8 @@ namespace ValneFen
                         {
                             // The transport and header checks passed. Byte 0 of the reply data is
                             // the card's own result code, mapped to xser_error.
-                            xsatus.xser_result = XSer_Result.XSer_Success;
+                            xsatus.xser_result = read_phy1.Data[index] == 0
+                                ? XSer_Result.XSer_Success : XSer_Result.Return_Value_Error;
                             xsatus.xser_error =
                                 GobalData.Get_XSer_Error(read_phy1.Data[index]);
                         }
@@ -810,7 +811,7 @@ namespace ValneFen
             try
             {
                 // Both the transport status and the protocol result must succeed. A card-side
-                // error code in xser_error alone does not make this return false.
+                // error code in byte 0 of the reply fails the protocol result.
                 xser_status = YBXSer.Send_FPGA_Data(dwhand, YBXSer.Command_Write_Register,
                     data, data_len, timeout_sec, ref phy1, ref read_phy1, ref ack);
                 if ( ack.r_status == 0 && xser_status.xser_result == YBLedShowCommCSharp.XSer_Result.XSer_Success)         
@@ -2426,7 +2427,7 @@ namespace ValneFen
                     ref ack);
                 if (!bResult || ack.r_status != 0)
                 {
-                    return bResult;
+                    return false;
                 }
             }
             // Rounds up to whole seconds. Three cards give 2400 ms, which becomes 3 s, then 18 s
