@@ -337,15 +337,14 @@ namespace ValneFen.ftp
                     {
                         g_upload_finished_list.Add(e.RemoteFilename);
                     }
-                    // The finished event receives result as it stands at this point, before it is
-                    // set to true below.
+                    // The finished event receives result after it is set to true.
+                    result = true;
                     YB_FtpUploadfileFinished(result, e.RemoteFilename);
 
                     // Clearing the length stops BytesTransferred from reporting progress for the
                     // next file before TransferStarted sets a new length.
                     _single_file_len = 0;
                     _upload_file_code = -1;
-                    result = true;
                 }
                 else
                 {
@@ -1540,6 +1539,7 @@ namespace ValneFen.ftp
                 _progress_total_val = 0; //清空进度条  
                 deleteobject = 0;
                 _file_total = g_Ftp_Helper.Get_Dir_File_Count(_select_dirpath, ref deleteobject);
+                YB_Ftp_Error_Tag = false;   //上传错误标志
                 YB_Init_FTP();
                 //开始传输
                 if (g_edtFtp.IsConnected)
@@ -1549,9 +1549,12 @@ namespace ValneFen.ftp
                     Ftp_Delete_Dir(_aim_dirpath + "bulletin", g_edtFtp);
                     try
                     {
-                        // Upload errors are only reported. Retry starts only when connecting or
-                        // deleting throws.
-                        Ftp_Upload_Dir(_select_dirpath, _aim_dirpath, g_edtFtp);
+                        // Upload errors are reported and set the error flag. Retry starts only
+                        // when connecting or deleting throws.
+                        if (!Ftp_Upload_Dir(_select_dirpath, _aim_dirpath, g_edtFtp))
+                        {
+                            YB_Ftp_Error_Tag = true;
+                        }
                     }
                     catch (Exception ex)
                     {
@@ -1690,8 +1693,8 @@ namespace ValneFen.ftp
                                 {
                                     if (ftp.Exists(remoteurl))
                                     {
-                                        ftp.Resume();
-                                        ftp.Put(file, remoteurl, true);  //上传断点续传 ,
+                                        ftp.CancelResume();
+                                        ftp.Put(file, remoteurl, false);
                                     }
                                     else
                                     {
