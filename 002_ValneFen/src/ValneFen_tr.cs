@@ -26,7 +26,7 @@ namespace ValneFen
     /// </summary>
     public override string PluralForms {
         	get {
-        		return "nplurals=2; plural=(n > 1;";
+        		return "nplurals=2; plural=(n != 1);";
         	}
         }
         
@@ -916,7 +916,7 @@ namespace ValneFen
     				Table.Add("Play SD files successfully!", "SD kart dosyaları oynatıldı!");
     				Table.Add("Play SD files failed!", "SD dosyalar oynatılamadı!");
     				Table.Add("Play U disk files successfully!", "USB diskteki dosyalar oynatıldı!");
-    				Table.Add("Play U disk files failed!", "USB diskteki dosyalar oynatıldı!");
+    				Table.Add("Play U disk files failed!", "USB diskteki dosyalar oynatılamadı!");
     				Table.Add("Continuously Move Up", "Sürekli olarak yukarı");
     				Table.Add("Continuously Move Down", "Sürekli olarak aşağı");
     				Table.Add("Continuously Move Left", "Sürekli olarak sola");
