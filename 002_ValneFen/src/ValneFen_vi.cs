@@ -31,7 +31,7 @@ namespace ValneFen
         {
             get
             {
-                return "nplurals=2; plural=(n > 1;";
+                return "nplurals=1; plural=0;";
             }
         }
         
