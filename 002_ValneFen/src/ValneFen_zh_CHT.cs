@@ -28,7 +28,7 @@ namespace ValneFen
         {
             get
             {
-                return "nplurals=2; plural=(n > 1;";
+                return "nplurals=1; plural=0;";
             }
         }
 
@@ -631,8 +631,8 @@ namespace ValneFen
                 table.Add("Please select the sending Program!", "請勾選發送節目！");
                 table.Add("You can't copy group node!", "禁止複制分組節點！");
                 table.Add("You can't copy screen node!", "禁止複制屏幕節點！");
-                table.Add("Please copy a program node!", "請複制屏幕節點！");
-                table.Add("Please copy a program node or a scene node!", "請複制屏幕節點或片段節點！");
+                table.Add("Please copy a program node!", "請複制節目節點！");
+                table.Add("Please copy a program node or a scene node!", "請複制節目節點或片段節點！");
                 table.Add("Please copy a scene node or a panel node!", "請複製片段節點或區域節點！");
                 table.Add("Please copy a panel node!", "請複制區域節點！");
                 table.Add("You can't delete group node!", "禁止刪除分組節點！");
