@@ -1096,6 +1096,20 @@ namespace YBLedShowCommCSharp
 
                 Marshal.FreeHGlobal(installinfoptr);
                 Marshal.FreeHGlobal(returninfoptr);
+
+                ret = (b != 0);
+
+                if (p_netinfo.r_status != 0)
+                {
+                    ret = false;
+                }
+
+                if (p_netinfo.r_error != 0)
+                {
+                    ret = false;
+                    _err_code = p_netinfo.r_error;
+                    _err_msg = Get_Error_Msg(p_netinfo.r_error);
+                }
             }
             catch (Exception e)
             {
@@ -1175,6 +1189,20 @@ namespace YBLedShowCommCSharp
 
                 Marshal.FreeHGlobal(uninstallinfoptr);
                 Marshal.FreeHGlobal(returninfoptr);
+
+                ret = (b != 0);
+
+                if (p_netinfo.r_status != 0)
+                {
+                    ret = false;
+                }
+
+                if (p_netinfo.r_error != 0)
+                {
+                    ret = false;
+                    _err_code = p_netinfo.r_error;
+                    _err_msg = Get_Error_Msg(p_netinfo.r_error);
+                }
             }
             catch (Exception e)
             {
@@ -1238,12 +1266,26 @@ namespace YBLedShowCommCSharp
 
                 Marshal.StructureToPtr(returninfo, returninfoptr, false);
 
-                YBLedShowCommApi.QueryInstalledFunc(returninfoptr, infoptr, socket, timeout_sec);
+                byte b = YBLedShowCommApi.QueryInstalledFunc(returninfoptr, infoptr, socket, timeout_sec);
                 ctl_ret p_netinfo = (ctl_ret)Marshal.PtrToStructure(returninfoptr, typeof(ctl_ret));
                 QueryInstalledInfo p_queryinstalledinfo = (QueryInstalledInfo)Marshal.PtrToStructure(infoptr, typeof(QueryInstalledInfo));
 
                 Marshal.FreeHGlobal(infoptr);
                 Marshal.FreeHGlobal(returninfoptr);
+
+                ret = (b != 0);
+
+                if (p_netinfo.r_status != 0)
+                {
+                    ret = false;
+                }
+
+                if (p_netinfo.r_error != 0)
+                {
+                    ret = false;
+                    _err_code = p_netinfo.r_error;
+                    _err_msg = Get_Error_Msg(p_netinfo.r_error);
+                }
             }
             catch (System.Exception ex)
             {
@@ -1791,8 +1833,8 @@ namespace YBLedShowCommCSharp
 
                 byte b = YBLedShowCommApi.NetworkSearchFunc(sendinfoptr, recvinfoptr, socket, timeout_sec);
 
-                YB_Ethernet_HeartBeatInfo p_info = (YB_Ethernet_HeartBeatInfo)Marshal.PtrToStructure(recvinfoptr, typeof(YB_Ethernet_HeartBeatInfo));
-                ctl_ret p_netinfo = (ctl_ret)Marshal.PtrToStructure(sendinfoptr, typeof(ctl_ret));
+                YB_Ethernet_HeartBeatInfo p_info = (YB_Ethernet_HeartBeatInfo)Marshal.PtrToStructure(sendinfoptr, typeof(YB_Ethernet_HeartBeatInfo));
+                ctl_ret p_netinfo = (ctl_ret)Marshal.PtrToStructure(recvinfoptr, typeof(ctl_ret));
 
                 Marshal.FreeHGlobal(recvinfoptr);
                 Marshal.FreeHGlobal(sendinfoptr);
