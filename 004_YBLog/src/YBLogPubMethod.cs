@@ -6,6 +6,7 @@ namespace YBLog
     /// </summary>
     class YBLogPubMethod
     {
+        private static readonly object yb_write_lock = new object();
         /// <summary>
         /// 判断目录是否存在
         /// </summary>
@@ -67,11 +68,11 @@ namespace YBLog
         /// <returns></returns>
         public static bool YB_Mkfile_LogFile(string yb_logfile_fullname)
         { 
-            // File.Create truncates a file that already exists, so callers check for the file
-            // first and only call this when it is missing.
+            // OpenOrCreate leaves a file that already exists as it is, so a file that another
+            // writer created after the caller's check keeps its entries.
             try
             {
-                FileStream the_file = System.IO.File.Create(yb_logfile_fullname);
+                FileStream the_file = System.IO.File.Open(yb_logfile_fullname, FileMode.OpenOrCreate);
                 // The stream is closed at once so the later append can open the file; only an
                 // empty file is wanted here.
                 the_file.Close();
@@ -116,6 +117,8 @@ namespace YBLog
             // With the default labels, class "A", method "B" and message "x" give a line of the
             // form "时间:<time>,类名:A,方法名:B,信息:x.".
             message = string.Format(leader, yb_log_datetime, yb_class_name, yb_method_name, yb_log_message);
+            lock (yb_write_lock)
+            {
             try
             {
                 // Append mode creates the file if it is absent and places each entry after the
@@ -136,6 +139,7 @@ namespace YBLog
                 // Write failures, such as the file being locked by another writer, are swallowed
                 // and only signalled by the false result.
                 return false;
+            }
             }
             return true;
         }
