@@ -9,6 +9,8 @@ namespace YBLog
     {
         //日志文件目录
         private string g_yb_logfile_dir = Application.StartupPath + @"\opreate_log\";
+        //日志写入锁
+        private static readonly object g_yb_log_write_lock = new object();
         /// <summary>
         /// 获取这个日志文件目录
         /// </summary>
@@ -90,6 +92,8 @@ namespace YBLog
             // For example, time "T", id "g", code "0A", result "ok" and remark "r" give
             // "T#g#0A#ok#r".
             message = string.Format(leader, yb_log_datetime, csguid, hexcode, result, remark);
+            lock (g_yb_log_write_lock)
+            {
             try
             {
                 fs = new System.IO.FileStream(logfile, System.IO.FileMode.Append);
@@ -106,6 +110,7 @@ namespace YBLog
                 // Failures are swallowed and only shown by the false result, so the caller's
                 // thread is never faulted.
                 return false;
+            }
             }
             return true;
         }
