@@ -91,9 +91,9 @@ namespace YQLedNetServerLib
             byte[] ipBuffer = new byte[1024];
 
             LedNetServerLibAPI.FindLedIp(dwHand, ref ipBuffer);
-            // The whole 1024-byte buffer is decoded, so the string keeps the trailing NUL
-            // characters past the address. Callers should trim at the first '\0'.
-            ip = Encoding.ASCII.GetString(ipBuffer);
+            // The whole 1024-byte buffer is decoded and the string is cut at the first '\0',
+            // so the NUL padding past the address is dropped.
+            ip = Encoding.ASCII.GetString(ipBuffer).Split('\0')[0];
         }
         /// <summary>
         /// 创建广播
@@ -1120,7 +1120,7 @@ namespace YQLedNetServerLib
             byte[] bCardIp = new byte[256];
             result = LedVanUserLibApi.LedVan_GetCardIp(bCardId, bCardIp);
             if (result)
-                cardIp = Encoding.Default.GetString(bCardIp);
+                cardIp = Encoding.Default.GetString(bCardIp).Split('\0')[0];
             return result;
         }
         public bool YQ_LedVan_ConnectTo(string cardId)
