@@ -417,6 +417,7 @@ namespace ValneFen
                                                                 // again.
                                                                 if (!g_tmp_all_conv_settings)
                                                                 {
+                                                                    g_tmp_video_desc_file = text19;
                                                                     this.YB_FmMain_Fm_VideoConvSettings_Show(text5, text19);
                                                                     text19 = g_tmp_video_desc_file;
                                                                 }
