@@ -125,7 +125,8 @@ namespace ValneFen
             foreach (Control tempctrl in yb_parent_control.Controls)
             {
                 if (tempctrl is YBDesignCtrlPicture || tempctrl is YBDesignCtrlVideo || tempctrl is YBDesignCtrlClockPanel
-                    || tempctrl is YBDesignCtrlTimePanel || tempctrl is YBDesignCountDownPanel || tempctrl is YBDesignCtrlFontPanel)
+                    || tempctrl is YBDesignCtrlTimePanel || tempctrl is YBDesignCountDownPanel || tempctrl is YBDesignCtrlFontPanel
+                    || tempctrl is YBDesignCtrlLuarPanel || tempctrl is YBDesignCtrlSensorPanel)
                 {
                     zorder_max += 1;
                 }
