@@ -800,7 +800,9 @@ namespace ValneFen
                 numUpDown_Port1_Number.Value = (decimal)rxc.SetOrd;
                 numUpDown_Port1_RecWidth.Value = (decimal)rxc.Width;
                 numUpDown_Port1_RecHeight.Value = (decimal)rxc.Height;
+                chk_Port1_EmptyCard.CheckedChanged -= new EventHandler(chk_Port1_EmptyCard_CheckedChanged);
                 chk_Port1_EmptyCard.Checked = rxc.Empty;
+                chk_Port1_EmptyCard.CheckedChanged += new EventHandler(chk_Port1_EmptyCard_CheckedChanged);
 
                 numUpDown_Port1_Number.ValueChanged += new EventHandler(this.numUpDown_Port1_Number_ValueChanged); ;
                 numUpDown_Port1_RecWidth.ValueChanged += new EventHandler(numUpDown_Port1_RecWidth_ValueChanged);
