@@ -390,9 +390,7 @@ namespace ValneFen
             {
                 return 0;
             }
-            // FileMode.Open with the default access opens the file for read and write, so a
-            // read-only or locked file throws here, outside the try.
-            FileStream fileStream = new FileStream(file_name, FileMode.Open);
+            FileStream fileStream = new FileStream(file_name, FileMode.Open, FileAccess.Read);
             BinaryReader binaryReader = new BinaryReader(fileStream);
             int length;
             try
