@@ -990,9 +990,9 @@ namespace ValneFen
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 string yb_export_path = dlg.FileName;
-                // Any '.' after the first character of the full path is rejected, folders
-                // included. "C:\a.b\cfg" fails, as does an empty name.
-                if (yb_export_path.IndexOf('.') > 0 || yb_export_path == "")
+                // A folder name with a '.' after its first character is rejected, as is an
+                // empty name.
+                if (System.IO.Path.GetFileName(yb_export_path).IndexOf('.') > 0 || yb_export_path == "")
                 {
                     YBLedFormPubMethod.YB_Message_Show(GobalData.allcatalog.GetString("Please enter the correct folder name!"),
                         MessageBoxIcon.Error);
@@ -1111,7 +1111,7 @@ namespace ValneFen
                     string yb_export_path = dlg.FileName;
                     // Same folder-name rule as export: no '.' after the first character and not
                     // empty.
-                    if (yb_export_path.IndexOf('.') > 0 || yb_export_path == "")
+                    if (System.IO.Path.GetFileName(yb_export_path).IndexOf('.') > 0 || yb_export_path == "")
                     {
                         YBLedFormPubMethod.YB_Message_Show(GobalData.allcatalog.GetString("Please enter the correct folder name!"),
                             MessageBoxIcon.Error);
