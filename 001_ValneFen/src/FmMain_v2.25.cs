@@ -701,6 +701,7 @@ namespace ValneFen
             MemoryStream stream = new MemoryStream();
             BinaryFormatter formatter = new BinaryFormatter();
             formatter.Serialize(stream, yb_group);
+            g_yb_clipboard_bytes = stream.ToArray();
             Clipboard.Clear();
             Clipboard.SetData(DataFormats.Serializable, stream);
             Clipboard.SetAudio(stream);
@@ -709,7 +710,7 @@ namespace ValneFen
         {
             YBGroup yb_group = null;
             MemoryStream stream = Clipboard.GetAudioStream() as MemoryStream;//如果剪贴板中存放的不是 xptable7 中指定的has_table对象的话 则会出错
-            if (stream != null)
+            if (stream != null && YB_FmMain_Is_Own_Clipboard_Data(stream))
             {
                 stream.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 BinaryFormatter formatter = new BinaryFormatter();

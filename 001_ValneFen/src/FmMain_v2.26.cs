@@ -185,6 +185,7 @@ namespace ValneFen
             MemoryStream stream = new MemoryStream();
             BinaryFormatter formatter = new BinaryFormatter();
             formatter.Serialize(stream, yb_screen);
+            g_yb_clipboard_bytes = stream.ToArray();
             Clipboard.Clear();
             Clipboard.SetData(DataFormats.Serializable, stream);
             Clipboard.SetAudio(stream);
@@ -193,7 +194,7 @@ namespace ValneFen
         {
             YBProgram.YBScreen yb_screen = null;
             object ob = Clipboard.GetAudioStream() as MemoryStream;
-            if (ob != null)
+            if (ob != null && YB_FmMain_Is_Own_Clipboard_Data((MemoryStream)ob))
             {
                 MemoryStream stream = (MemoryStream)ob;
                 stream.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy

@@ -327,6 +327,7 @@ namespace ValneFen
             System.IO.MemoryStream yb_streamTree = new System.IO.MemoryStream();
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter yb_binaryWriter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             yb_binaryWriter.Serialize(yb_streamTree, yb_scene);
+            g_yb_clipboard_bytes = yb_streamTree.ToArray();
             Clipboard.Clear();
             Clipboard.SetData(DataFormats.Serializable, yb_streamTree); 
             Clipboard.SetAudio(yb_streamTree);
@@ -337,7 +338,7 @@ namespace ValneFen
         {
             YBProgram.YBScene new_yb_scene = null;
             System.IO.MemoryStream sm = Clipboard.GetAudioStream() as System.IO.MemoryStream;
-            if (sm != null)
+            if (sm != null && YB_FmMain_Is_Own_Clipboard_Data(sm))
             {
                 sm.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();

@@ -342,6 +342,7 @@ namespace ValneFen
             MemoryStream ms = new MemoryStream();
             BinaryFormatter bf = new BinaryFormatter();
             bf.Serialize(ms, yb_countdownpanel);
+            g_yb_clipboard_bytes = ms.ToArray();
             Clipboard.Clear();
             Clipboard.SetData(DataFormats.Serializable, ms);
             Clipboard.SetAudio(ms);
@@ -352,7 +353,7 @@ namespace ValneFen
         {
             YBProgram.YBCountDownPanel tmp_panel = null;
             MemoryStream streammap = Clipboard.GetAudioStream() as MemoryStream;
-            if (streammap != null)
+            if (streammap != null && YB_FmMain_Is_Own_Clipboard_Data(streammap))
             {
                 streammap.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 BinaryFormatter bf = new BinaryFormatter();
@@ -458,6 +459,7 @@ namespace ValneFen
             MemoryStream ms = new MemoryStream();
             BinaryFormatter bf = new BinaryFormatter();
             bf.Serialize(ms, yb_fontpanel);
+            g_yb_clipboard_bytes = ms.ToArray();
             Clipboard.Clear();
             Clipboard.SetData(DataFormats.Serializable, ms);
             Clipboard.SetAudio(ms);
@@ -468,7 +470,7 @@ namespace ValneFen
         {
             YBProgram.YBFontPanel tmp_panel = null;
             MemoryStream streammap = Clipboard.GetAudioStream() as MemoryStream;
-            if (streammap != null)
+            if (streammap != null && YB_FmMain_Is_Own_Clipboard_Data(streammap))
             {
                 streammap.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 BinaryFormatter bf = new BinaryFormatter();

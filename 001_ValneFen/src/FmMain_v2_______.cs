@@ -68,6 +68,7 @@ namespace ValneFen
 
             BinaryFormatter t_bf = new BinaryFormatter();
             t_bf.Serialize(t_ms, yb_program);
+            g_yb_clipboard_bytes = t_ms.ToArray();
 
             Clipboard.Clear();
             Clipboard.SetData(DataFormats.Serializable, t_ms);
@@ -79,7 +80,7 @@ namespace ValneFen
             YBProgram.YBProgram yb_program = null;
 
             MemoryStream t_ms = Clipboard.GetAudioStream() as MemoryStream;
-            if (t_ms != null)
+            if (t_ms != null && YB_FmMain_Is_Own_Clipboard_Data(t_ms))
             {
                 t_ms.Position = 0; // Mono's clipboard hands back the copied stream itself, not a fresh copy
                 BinaryFormatter t_bf = new BinaryFormatter();
