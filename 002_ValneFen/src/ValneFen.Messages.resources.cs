@@ -20,7 +20,7 @@ namespace ValneFen
 		{
 			get
 			{
-				return "nplurals=2; plural=(n > 1;";
+				return "nplurals=1; plural=0;";
 			}
 		}
 		
@@ -626,8 +626,8 @@ namespace ValneFen
 						t.Add("Please select the sending Program!", "请勾选发送节目！");
 						t.Add("You can't copy group node!", "禁止复制分组节点！");
 						t.Add("You can't copy screen node!", "禁止复制屏幕节点！");
-						t.Add("Please copy a program node!", "请复制屏幕节点！");
-						t.Add("Please copy a program node or a scene node!", "请复制屏幕节点或片段节点！");
+						t.Add("Please copy a program node!", "请复制节目节点！");
+						t.Add("Please copy a program node or a scene node!", "请复制节目节点或片段节点！");
 						t.Add("Please copy a scene node or a panel node!", "请复制片段节点或区域节点！");
 						t.Add("Please copy a panel node!", "请复制区域节点！");
 						t.Add("You can't delete group node!", "禁止删除分组节点！");

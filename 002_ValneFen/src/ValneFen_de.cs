@@ -15,7 +15,7 @@ namespace ValneFen {
     	
 		public override String PluralForms {
 			get {
-				return "nplurals=2; plural=(n > 1;";
+				return "nplurals=2; plural=(n != 1);";
 			}
 		}
     	
