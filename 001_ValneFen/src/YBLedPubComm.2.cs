@@ -926,7 +926,7 @@ namespace ValneFen
              
                         Thread.Sleep(100);
                     }
-                 
+                    bret = !ftphelper.YB_Ftp_Error_Tag;
                 }
             }
             catch (Exception ex)
