@@ -2185,9 +2185,9 @@ namespace ValneFen.ftp
                         _upload_Thread = null;
                     }
 
-                    // Network mode 0 (static IP) and 2 (second-level domain) use the temp-folder
+                    // Network mode 0 (static IP), 2 (second-level domain) and 3 use the temp-folder
                     // swap per subfolder. Mode 1 (server) swaps the whole target tree.
-                    if (network_mode == 0 || network_mode == 2)
+                    if (network_mode == 0 || network_mode == 2 || network_mode == 3)
                     {
                         _upload_Thread = new System.Threading.Thread(Ftp_UnLoad_Program_StaticIP_Thread_Proc);
                     }
