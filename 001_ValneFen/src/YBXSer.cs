@@ -3328,7 +3328,7 @@ namespace ValneFen
                     FileInfo fileinfo = new FileInfo(filename);
                     // data must already be at least as long as the file. The array is filled in
                     // place and not resized.
-                    FileStream fs = new FileStream(filename, FileMode.Open);
+                    FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
                     BinaryReader binreader = new BinaryReader(fs);
                     data_len = fileinfo.Length;
                     binreader.Read(data, 0, (int)data_len);
