@@ -104,8 +104,7 @@ namespace YBLog
             yb_logfile_fullName = g_yb_logfile_dir + yb_log_fileName;
             if (YBLogPubMethod.YB_Check_LogFile_Exists(yb_logfile_fullName) == false)
             {
-                // Only creates the file when it is missing, because creating it again would
-                // truncate existing entries.
+                // Only creates the file when it is missing.
                 YBLogPubMethod.YB_Mkfile_LogFile(yb_logfile_fullName);
             }
             //写文件
