@@ -30,7 +30,8 @@ namespace ValneFen
 
                 if (!IResult.AsyncWaitHandle.WaitOne(500))
                 {
-                    v_network_stream.EndWrite(IResult);
+                    IAsyncResult pending = IResult;
+                    ThreadPool.RegisterWaitForSingleObject(pending.AsyncWaitHandle, (state, timedOut) => { try { v_network_stream.EndWrite(pending); } catch (Exception) { } }, null, Timeout.Infinite, true);
                     bResult = false;
                     s_err = " Timed out !";
                     return bResult;
@@ -54,8 +55,8 @@ namespace ValneFen
 
 
         /// <summary>
-        /// A read that completes within 500 ms counts as success. ReceiveBufferSize is the buffer
-        /// setting, not the bytes read. DoEvents keeps the UI responsive.
+        /// A read that returns data within 500 ms counts as success. The count is the number of
+        /// bytes read. DoEvents keeps the UI responsive.
         /// </summary>
         public static bool RecvUrgentData(TcpClient client,byte[] socketData, int socketDataLen, string s_err, int AttempNum)
         {
@@ -71,7 +72,8 @@ namespace ValneFen
 
                 if (!IResult.AsyncWaitHandle.WaitOne(500))
                 {
-                    v_network_stream.EndRead(IResult);
+                    IAsyncResult pending = IResult;
+                    ThreadPool.RegisterWaitForSingleObject(pending.AsyncWaitHandle, (state, timedOut) => { try { v_network_stream.EndRead(pending); } catch (Exception) { } }, null, Timeout.Infinite, true);
                     Application.DoEvents();
                     Thread.Sleep(50);
                     return false;
@@ -80,7 +82,7 @@ namespace ValneFen
                 Application.DoEvents();
 
 
-                count = client.ReceiveBufferSize;
+                count = v_network_stream.EndRead(IResult);
 
                 if (count > 0)
                 {
@@ -122,8 +124,8 @@ namespace ValneFen
 
 
         /// <summary>
-        /// Waits up to 1 s per datagram. num comes from Available, the bytes still queued after
-        /// this datagram, so a lone datagram gives 0 and triggers another attempt.
+        /// Waits up to 1 s per datagram. num is set to the length of the received datagram, which
+        /// is copied into socketData; an empty datagram triggers another attempt.
         /// </summary>
         public static bool UDPRecvUrgentData(UdpClient client1, ref int num, ref IPEndPoint ep, ref EndPoint epSender, byte[] socketData, int socketDataLen, string s_err, int AttempNum)
         {
@@ -137,16 +139,17 @@ namespace ValneFen
 
                 if (!IResult.AsyncWaitHandle.WaitOne(1000))
                 {
-                    client1.EndReceive(IResult, ref ep);
+                    IAsyncResult pending = IResult;
+                    ThreadPool.RegisterWaitForSingleObject(pending.AsyncWaitHandle, (state, timedOut) => { try { IPEndPoint remote = null; client1.EndReceive(pending, ref remote); } catch (Exception) { } }, null, Timeout.Infinite, true);
                     return false;
                 }
 
                 var receivebuffer = client1.EndReceive(IResult, ref ep);
 
-                count = client1.Available;
+                count = receivebuffer.Length;
                 num = count;
                 epSender = ep;
-                socketData = receivebuffer;
+                Array.Copy(receivebuffer, socketData, Math.Min(receivebuffer.Length, socketData.Length));
 
                 if (count > 0)
                 {
