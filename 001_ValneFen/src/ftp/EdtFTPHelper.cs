@@ -2371,6 +2371,8 @@ namespace ValneFen.ftp
             if (yb_file_path == "" && aimpath == "") { return false; }
             _select_dirpath = yb_file_path;
             _aim_dirpath = aimpath;
+            // The finished files drive the total progress, which the installer polls to 100.
+            g_upload_finished_list = new ArrayList();
             _ftp_ip = ip;
             _ftp_port = port;
             _ftp_user = user;
