@@ -49,6 +49,37 @@ namespace ValneFen.Tests
             });
         }
 
+        // A bulletin edited under a new name shows that name in its row, and closing keeps the
+        // renamed file.
+        [Fact]
+        public void ARenamedBulletinKeepsItsRowAndFile()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = ProgramHost.OpenMainWindow();
+                string name = "t36_" + Guid.NewGuid().ToString("N").Substring(0, 6), renamed = name + "_renamed";
+                string[] shown = null;
+                Once<Fm_Bulletins>(fm =>
+                {
+                    Table table = (Table)fm.Controls.Find("table_Bulletins", true)[0];
+                    Add(fm, name);
+                    Once<Fm_AddBulletin>(ed =>
+                    {
+                        ed.Controls.Find("txtBox_BulletinName", true)[0].Text = renamed;
+                        ((Button)ed.Controls.Find("btn_Enter", true)[0]).PerformClick();
+                    }, () => ClickCell(table, table.TableModel.Rows.Count - 1, 4));
+                    shown = Names(table);
+                    fm.Close();
+                }, () => Invoke(main, "bulletinManageToolStripMenuItem_Click"));
+
+                Assert.Contains(renamed, shown);
+                Assert.DoesNotContain(name, shown);
+                string xml = (string)typeof(FmMain_v2).GetField("g_yb_appsoft_project_program_soft_xml_file", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(xml.Replace('\\', '/')), "resource", "bulletin", renamed + ".bull")));
+                main.Dispose();
+            });
+        }
+
         // Two bulletins sent to the screens ticked for them: both land on the card of Screen-1
         // (127.0.0.1); Screen-2 (127.0.0.3, no card) fails, and Send failed sends to it alone again.
         [Fact]

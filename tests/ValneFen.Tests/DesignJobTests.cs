@@ -419,6 +419,23 @@ namespace ValneFen.Tests
             });
         }
 
+        // Deleting a scene's text area takes it out of the scene's model too, so it stays deleted
+        // through Save and a new read of the project.
+        [Fact]
+        public void DeletedSceneTextAreaStaysDeleted()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = ProgramHost.OpenMainWindow();
+                TreeNode scene = SceneWithAreas(main, 4, 10);
+                ProgramHost.FindTree(main).SelectedNode = scene.Nodes[1];
+                Click(main, "FmMain_Delete_FontPanel_Click");
+                Assert.Single(((YBProgram.YBProgram)scene.Parent.Tag).scenes[0].panels);
+                Assert.Equal(new[] { 1 }, SceneAreas(SaveAndReopen(ref main)));
+                Close(main);
+            });
+        }
+
         // Edit › Copy and Paste on a program holding a scene: the pasted program has the scene with
         // its areas in the tree, and keeps them through Save and a new read of the project.
         [Fact]

@@ -212,7 +212,8 @@ namespace ValneFen.Tests
         }
 
         // The font library lists the .ttf files of the system's font folder (~/.fonts under Mono);
-        // two of them ticked and sent land among the card's fonts.
+        // two of them ticked and sent land among the card's fonts, and the project file records
+        // them as installed.
         [Fact]
         public void FontLibraryListsTheFontFolderAndSendsTheTickedFonts()
         {
@@ -228,6 +229,7 @@ namespace ValneFen.Tests
             {
                 OnMain((main, tree) =>
                 {
+                    string xml = Field<string>(main, "g_yb_appsoft_project_program_soft_xml_file").Replace('\\', '/');
                     List<string> messages = Run(() => Call(main, "fontLibsInstallToolStripMenuItem_Click"), null, On<FontLibManager>(f =>
                     {
                         foreach (DataGridViewRow row in Field<DataGridView>(f, "dataGridView2").Rows)
@@ -235,10 +237,11 @@ namespace ValneFen.Tests
                             row.Cells[0].Value = fonts.Contains((string)row.Cells[1].Value);
                         }
                         Call(f, "toolStripButton_Send_Click");
-                        WaitFor(() => fonts.All(font => File.Exists(Path.Combine(Card, "fonts", font))));
+                        WaitFor(() => fonts.All(font => File.Exists(Path.Combine(Card, "fonts", font)) && File.ReadAllText(xml).Contains(font)));
                     }));
                     Assert.Empty(messages);
                     Assert.All(fonts, font => Assert.True(File.Exists(Path.Combine(Card, "fonts", font))));
+                    Assert.All(fonts, font => Assert.Contains(font, File.ReadAllText(xml)));
                 });
             }
             finally

@@ -56,6 +56,30 @@ namespace ValneFen.Tests
             });
         }
 
+        // A font whose content differs from the one the card's checklist lists under its name is
+        // sent again whole, not appended to the card's old copy.
+        [Fact]
+        public void AChangedFontReplacesTheCardsOldCopy()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                YBScreen screen = Screen(ProgramHost.OpenMainWindow());
+                string name = "t36_" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".ttf";
+                string on_card = Path.Combine(Card, "fonts", name);
+                Directory.CreateDirectory(Path.Combine(Card, "fonts"));
+                File.WriteAllText(on_card, "old font");
+                File.WriteAllText(Path.Combine(Card, "fonts", "md5checklist.txt"), string.Concat(System.Security.Cryptography.MD5.Create().ComputeHash(File.ReadAllBytes(on_card)).Select(b => b.ToString("x2"))) + ",/fonts/" + name + "\n");
+                string fonts = Path.Combine(Path.GetTempPath(), "t36_fonts_" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(fonts);
+                File.WriteAllText(Path.Combine(fonts, name), "the new font, longer");
+                EdtFTPHelper helper = new EdtFTPHelper(fonts);
+
+                Assert.True(helper.YB_Up_Project_To_SDCard_FontLib(fonts, "/fonts/", screen.ip, 21, screen.user, screen.pwd));
+                Assert.True(WaitFor(() => helper.YB_Upload_Progress_Total_Val == 100));
+                Assert.Equal("the new font, longer", File.ReadAllText(on_card));
+            });
+        }
+
         // A password the server refuses: the helper retries, then gives up with its own message
         // and error flag, and nothing is uploaded.
         [Fact]

@@ -112,6 +112,38 @@ namespace ValneFen.Tests
             });
         }
 
+        // A screen added after a screen in the middle was deleted takes the next free number, not
+        // the name of a screen that is still there.
+        [Fact]
+        public void AScreenAddedAfterADeleteGetsAFreeName()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                TreeView tree;
+                FmMain_v2 main = OpenOnCard(out tree);
+                var messages = new List<string>();
+                string[] names = null;
+                using (Drive(messages, Admin, On<Fm_ScreenParams>(d =>
+                {
+                    TreeView list = Get<TreeView>(d, "treeview_ScreenList");
+                    list.SelectedNode = list.Nodes[0];
+                    Call(d, "btn_ModiScreen_Click");
+                    Call(d, "btn_ModiScreen_Click");
+                    list.SelectedNode = list.Nodes[0].Nodes[1];
+                    Call(d, "btn_DeleteScreen_Click");
+                    list.SelectedNode = list.Nodes[0];
+                    Call(d, "btn_ModiScreen_Click");
+                    names = list.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+                    d.Close();
+                }), Ok))
+                {
+                    Call(main, "deviceToolStripMenuItem_Click");
+                }
+                Assert.Equal(new[] { "Screen-1", "Screen-3", "Screen-4" }, names);
+                main.Dispose();
+            });
+        }
+
         // Fm_ScreenParams "Set parameters" on a card of another size: the worker asks before it
         // overwrites the card's size, then sets the boot parameters and restarts the card, which
         // now reports the screen's size.
