@@ -5,7 +5,7 @@ using YBLedShowCommCSharp;
 
 namespace ValneFen.Tests
 {
-    // The program reaches the card through YBLedShowComm as YBLedPubComm.5.cs and
+    // The program reaches the card through YBLedShowComm as YBLedPubComm.Font_Bulletin.cs and
     // YBLedPubComm_Timing.cs do: InitComm, YB_CsConn on the screen's ip and tcp_port with its pack
     // head, YB_User_Login, the command, YB_User_Logout and YB_CsDisConn. The card is the stand-in
     // on 127.0.0.1:5005, user guest/guest; what a command did is read back from the card's folder.
