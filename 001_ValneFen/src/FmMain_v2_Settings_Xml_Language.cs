@@ -650,11 +650,11 @@ namespace ValneFen
             if (selectvalue == 0)
             {
                 g_yb_language_type_enum = ValneFen.Language.MUI.YB_Get_Language_Type();
-                selectinfo = Language.testread.GetDescription(g_yb_language_type_enum);
+                selectinfo = Language.LanguageDescription.GetDescription(g_yb_language_type_enum);
             }
             else
             {
-                selectinfo = Language.testread.GetDescription((ValneFen.Language.YB_Language_Type_Enum)selectvalue);
+                selectinfo = Language.LanguageDescription.GetDescription((ValneFen.Language.YB_Language_Type_Enum)selectvalue);
                 g_yb_language_type_enum = (ValneFen.Language.YB_Language_Type_Enum)selectvalue;
             }
             // The description string returned for the enum becomes the language name that

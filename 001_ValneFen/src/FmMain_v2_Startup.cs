@@ -245,7 +245,7 @@ namespace ValneFen
             g_yb_language_type_enum = GobalData.gdata_yb_language_type_enum;
             // Turns the language enum into the string form kept in g_selectlanguage and published
             // to GobalData.CurrentLanguage.
-            g_selectlanguage = ValneFen.Language.testread.GetDescription(g_yb_language_type_enum);
+            g_selectlanguage = ValneFen.Language.LanguageDescription.GetDescription(g_yb_language_type_enum);
 
             GobalData.CurrentLanguage = g_selectlanguage;
 

@@ -50,14 +50,14 @@ namespace ValneFen
 
                 YB_Language_Type_Enum language_type_yb_enum = GobalData.gdata_yb_language_type_enum;
                 string str1 = "";
-                str1 = testread.GetDescription(language_type_yb_enum);
+                str1 = LanguageDescription.GetDescription(language_type_yb_enum);
                 // "auto" means follow the system language. The detected language's description
                 // then replaces str1.
                 if (str1 == "auto")
                 {
                     language_type_yb_enum = MUI.YB_Get_Language_Type();
 
-                    string str2 = testread.GetDescription(language_type_yb_enum);
+                    string str2 = LanguageDescription.GetDescription(language_type_yb_enum);
                     str1 = str2;
                      
 

@@ -182,11 +182,11 @@ namespace ValneFen.Tests
             GobalData.YB_FmMain_Init_Config_Settings_Xml_Doc();
 
             YB_Language_Type_Enum language = GobalData.gdata_YB_AppSoft_Config_Settings.LanguageType;
-            string name = testread.GetDescription(language);
+            string name = LanguageDescription.GetDescription(language);
             if (name == "auto")
             {
                 language = MUI.YB_Get_Language_Type();
-                name = testread.GetDescription(language);
+                name = LanguageDescription.GetDescription(language);
             }
             GobalData.CurrentLanguage = name;
             GobalData.gdata_yb_language_type_enum = language;

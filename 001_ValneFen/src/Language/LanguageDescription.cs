@@ -2,7 +2,7 @@ using System.ComponentModel;
 
 namespace ValneFen.Language
 {
-    public class testread
+    public class LanguageDescription
     {
         /// <summary>
         /// Returns the member's first Description text, falling back to its name; the value must be
