@@ -9,10 +9,7 @@ using XPTable.Events;
 using System.Windows.Forms;
 using System.Collections;
 using DynamicTypeDescriptor;
-using sys = System;
 using System.Resources;
-using ConfigParamObject = System.Collections.Hashtable;
-using DesignComponentPropertiesHolder = System.Collections.Hashtable;
 using System.Xml.XPath;
 
 namespace ValneFen
