@@ -492,7 +492,7 @@ namespace ValneFen
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FmMain_FormClosing);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FmMain_v2_FormClosed);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.FmMain_v2_Load);
             this.SizeChanged += new System.EventHandler(this.FmMain_v2_SizeChanged);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FmMain_v2_KeyDown);
             this.MainMenu.ResumeLayout(false);

@@ -404,7 +404,7 @@ namespace ValneFen
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-		private void Form1_Load(object sender, System.EventArgs e)
+		private void FmMain_v2_Load(object sender, System.EventArgs e)
 		{
             // Comm setup errors are only logged. The status bar, message filter and handle steps
             // after the catch still run.
