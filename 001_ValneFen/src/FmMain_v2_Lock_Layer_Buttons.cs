@@ -106,7 +106,7 @@ namespace ValneFen
                     YB_FmMain_DesignCtrl_Seq_Up_2(g_YB_Current_DesignForm);
                     // Labels are raised again after every reorder so they stay above all panels on
                     // the canvas.
-                    YB_FmMain_Label_BringToFont();
+                    YB_FmMain_Label_BringToFront();
                     // The panel order is taken from the parent node, which holds all sibling
                     // panels, not from the selected panel alone.
                     YB_FmMain_Set_Customer_Panel_Seq(yb_node.Parent);
@@ -138,7 +138,7 @@ namespace ValneFen
                 {
                     YB_FmMain_Set_Panel_Focus(yb_node);
                     YB_FmMain_DesignCtrl_Seq_Up_2(g_YB_Current_DesignForm);
-                    YB_FmMain_Label_BringToFont();
+                    YB_FmMain_Label_BringToFront();
                     YB_FmMain_Set_Customer_Panel_Seq(yb_node.Parent);
                     // Writes the reordered scene from the scene node's Tag into the program node's
                     // Tag. Without this step the program would keep the old order.
@@ -168,7 +168,7 @@ namespace ValneFen
                 {
                     YB_FmMain_Set_Panel_Focus(yb_node);
                     YB_FmMain_DesignCtrl_Seq_Down_2(g_YB_Current_DesignForm);
-                    YB_FmMain_Label_BringToFont();
+                    YB_FmMain_Label_BringToFront();
                     YB_FmMain_Set_Customer_Panel_Seq(yb_node.Parent);
 
                     g_yb_program_saved = false;
@@ -194,7 +194,7 @@ namespace ValneFen
                 {
                     YB_FmMain_Set_Panel_Focus(yb_node);
                     YB_FmMain_DesignCtrl_Seq_Down_2(g_YB_Current_DesignForm);
-                    YB_FmMain_Label_BringToFont();
+                    YB_FmMain_Label_BringToFront();
                     YB_FmMain_Set_Customer_Panel_Seq(yb_node.Parent);
                     YB_FmMain_Update_ProgramNode_Tag_UpdateScene(yb_node.Parent.Parent, (YBScene)(yb_node.Parent.Tag));
                     g_yb_program_saved = false;
@@ -220,7 +220,7 @@ namespace ValneFen
                 {
                     YB_FmMain_Set_Panel_Focus(yb_node);
                     YB_FmMain_DesignCtrl_Seq_Top_2(g_YB_Current_DesignForm);
-                    YB_FmMain_Label_BringToFont();
+                    YB_FmMain_Label_BringToFront();
                     YB_FmMain_Set_Customer_Panel_Seq(yb_node.Parent);
 
                     g_yb_program_saved = false;
@@ -246,7 +246,7 @@ namespace ValneFen
                 {
                     YB_FmMain_Set_Panel_Focus(yb_node);
                     YB_FmMain_DesignCtrl_Seq_Top_2(g_YB_Current_DesignForm);
-                    YB_FmMain_Label_BringToFont();
+                    YB_FmMain_Label_BringToFront();
                     YB_FmMain_Set_Customer_Panel_Seq(yb_node.Parent);
                     YB_FmMain_Update_ProgramNode_Tag_UpdateScene(yb_node.Parent.Parent, (YBScene)(yb_node.Parent.Tag));
                     g_yb_program_saved = false;
@@ -272,7 +272,7 @@ namespace ValneFen
                 {
                     YB_FmMain_Set_Panel_Focus(yb_node);
                     YB_FmMain_DesignCtrl_Seq_Bottom_2(g_YB_Current_DesignForm);
-                    YB_FmMain_Label_BringToFont();
+                    YB_FmMain_Label_BringToFront();
                     YB_FmMain_Set_Customer_Panel_Seq(yb_node.Parent);
 
                     g_yb_program_saved = false;
@@ -298,7 +298,7 @@ namespace ValneFen
                 {
                     YB_FmMain_Set_Panel_Focus(yb_node);
                     YB_FmMain_DesignCtrl_Seq_Bottom_2(g_YB_Current_DesignForm);
-                    YB_FmMain_Label_BringToFont();
+                    YB_FmMain_Label_BringToFront();
                     YB_FmMain_Set_Customer_Panel_Seq(yb_node.Parent);
                     YB_FmMain_Update_ProgramNode_Tag_UpdateScene(yb_node.Parent.Parent, (YBScene)(yb_node.Parent.Tag));
                     g_yb_program_saved = false;
@@ -393,7 +393,7 @@ namespace ValneFen
         /// Every Label on the current canvas is raised to the front. Nothing happens when no design
         /// form is open.
         /// </summary>
-        private void YB_FmMain_Label_BringToFont()
+        private void YB_FmMain_Label_BringToFront()
         {
             if (g_YB_Current_DesignForm != null)
             {
