@@ -296,7 +296,7 @@ namespace ValneFen
 
             // Preview, stop, noise and bulletin commands start disabled. Other code has to enable
             // them once there is something to act on.
-            YB_FmMain_Unable_Tool_Button();
+            YB_FmMain_Disable_Tool_Buttons();
 
             // Sensor buttons and menu items are shown only when the matching sensor flag in the
             // config settings is on.
@@ -335,7 +335,7 @@ namespace ValneFen
         }
         #endregion
 
-        private void YB_FmMain_Unable_Tool_Button()
+        private void YB_FmMain_Disable_Tool_Buttons()
         {
             AddNoisetoolStripMenuItem.Enabled = false;
             toolStpBtn_Noise.Enabled = false;
