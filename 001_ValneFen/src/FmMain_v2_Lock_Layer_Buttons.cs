@@ -30,7 +30,7 @@ namespace ValneFen
                 {
                     // The info is fetched, edited and then written back with the update call
                     // below. Editing yb_dc alone is not relied on to reach the stored scene info.
-                    YB_Design_Ctrl_Info yb_dc = YB_FmMain_Get_CtrlInfo_Form_SceneInfo(yb_program.csGuid, yb_control); // 以下4行：UI界面的大小已按倍数缩放，向show_control中修改时，需要除上倍数
+                    YB_Design_Ctrl_Info yb_dc = YB_FmMain_Get_CtrlInfo_From_SceneInfo(yb_program.csGuid, yb_control); // 以下4行：UI界面的大小已按倍数缩放，向show_control中修改时，需要除上倍数
                     double yb_x1 = yb_x / yb_program.zoom_times;
                     double yb_x2 = yb_y / yb_program.zoom_times;
                     double yb_x3 = yb_width / yb_program.zoom_times;
@@ -41,7 +41,7 @@ namespace ValneFen
                     yb_dc.YB_Top = (int)yb_x2;
                     yb_dc.YB_Width = (int)yb_x3;
                     yb_dc.YB_Height = (int)yb_x4;
-                    YB_FmMain_Update_CtrlInfo_Form_SceneInfo(yb_program.csGuid, yb_control, yb_dc);
+                    YB_FmMain_Update_CtrlInfo_In_SceneInfo(yb_program.csGuid, yb_control, yb_dc);
                 }
             }
         }
@@ -57,7 +57,7 @@ namespace ValneFen
                 YBScene yb_scene = (YBScene)(yb_selected_node.Tag);
                 if (yb_scene.zoom_times != 1)
                 {
-                    YB_Design_Ctrl_Info yb_dc = YB_FmMain_Get_CtrlInfo_Form_SceneInfo(yb_scene.csGuid, yb_control); // 以下4行：UI界面的大小已按倍数缩放，向show_control中修改时，需要除上倍数
+                    YB_Design_Ctrl_Info yb_dc = YB_FmMain_Get_CtrlInfo_From_SceneInfo(yb_scene.csGuid, yb_control); // 以下4行：UI界面的大小已按倍数缩放，向show_control中修改时，需要除上倍数
                     double yb_x1 = yb_x / yb_scene.zoom_times;
                     double yb_x2 = yb_y / yb_scene.zoom_times;
                     double yb_x3 = yb_width / yb_scene.zoom_times;
@@ -66,7 +66,7 @@ namespace ValneFen
                     yb_dc.YB_Top = (int)yb_x2;
                     yb_dc.YB_Width = (int)yb_x3;
                     yb_dc.YB_Height = (int)yb_x4;
-                    YB_FmMain_Update_CtrlInfo_Form_SceneInfo(yb_scene.csGuid, yb_control, yb_dc);
+                    YB_FmMain_Update_CtrlInfo_In_SceneInfo(yb_scene.csGuid, yb_control, yb_dc);
                 }
             }
         }

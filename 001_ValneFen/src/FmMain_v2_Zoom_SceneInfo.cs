@@ -353,7 +353,7 @@ namespace ValneFen
                     continue;
 
                 // 输口所存控件尺寸信息
-                yb_ctrl_info = YB_FmMain_Get_CtrlInfo_Form_SceneInfo(yb_scene_csguid, var_Control);
+                yb_ctrl_info = YB_FmMain_Get_CtrlInfo_From_SceneInfo(yb_scene_csguid, var_Control);
 
                 // 显示起始尺寸
                 if (yb_ctrl_info == null)
@@ -377,7 +377,7 @@ namespace ValneFen
             }
 
             // 缩放DesignForm窗口
-            Scene.YB_Design_Form_Info yb_design_form_info = YB_FmMain_Get_FormInfo_Form_SceneInfo(yb_scene_csguid);
+            Scene.YB_Design_Form_Info yb_design_form_info = YB_FmMain_Get_FormInfo_From_SceneInfo(yb_scene_csguid);
             if (yb_design_form_info != null)
             {
                 x1 = yb_design_form_info.YB_DesignForm_Left;
@@ -672,7 +672,7 @@ namespace ValneFen
         /// 根据场景的HashKey获取场景中DesignForm信息
         /// </summary>
         /// <param name="yb_hash_key"></param>
-        private Scene.YB_Design_Form_Info YB_FmMain_Get_FormInfo_Form_SceneInfo(object yb_hash_key)
+        private Scene.YB_Design_Form_Info YB_FmMain_Get_FormInfo_From_SceneInfo(object yb_hash_key)
         {
             // Null is returned when the key has no recorded scene; callers must check before
             // reading fields.
@@ -695,7 +695,7 @@ namespace ValneFen
         /// <param name="yb_hash_key"></param>
         /// <param name="yb_design_control"></param>
         /// <returns></returns>
-        private Scene.YB_Design_Ctrl_Info YB_FmMain_Get_CtrlInfo_Form_SceneInfo(object yb_hash_key, Control yb_design_control)
+        private Scene.YB_Design_Ctrl_Info YB_FmMain_Get_CtrlInfo_From_SceneInfo(object yb_hash_key, Control yb_design_control)
         {
             // Null means either the key is unknown or no stored entry carries this control's
             // csGuid.
@@ -808,7 +808,7 @@ namespace ValneFen
         /// <param name="yb_hash_key"></param>
         /// <param name="yb_design_control"></param>
         /// <param name="yb_design_ctrl_info"></param>
-        private void YB_FmMain_Update_CtrlInfo_Form_SceneInfo(object yb_hash_key,
+        private void YB_FmMain_Update_CtrlInfo_In_SceneInfo(object yb_hash_key,
 Control yb_design_control, Scene.YB_Design_Ctrl_Info yb_design_ctrl_info)
         {
             // An unknown key leaves the table unchanged without any error.
@@ -985,10 +985,10 @@ Control yb_design_control, Scene.YB_Design_Ctrl_Info yb_design_ctrl_info)
             // through the update.
             if(yb_program.zoom_times == 1)
                 return;
-            Scene.YB_Design_Ctrl_Info yb_ctrl_info_form_scene;
+            Scene.YB_Design_Ctrl_Info yb_ctrl_info_from_scene;
             // The program's csGuid is the hashtable key, so the program must have been recorded
             // first. Otherwise the lookup returns null and the field writes below throw.
-            yb_ctrl_info_form_scene = YB_FmMain_Get_CtrlInfo_Form_SceneInfo(yb_program.csGuid,yb_control);
+            yb_ctrl_info_from_scene = YB_FmMain_Get_CtrlInfo_From_SceneInfo(yb_program.csGuid,yb_control);
             // The on-screen position is divided by the zoom to recover the unzoomed one. At zoom
             // 2, x = 151 gives 75.5, which is stored as 75.
             double yue_x = yb_x/yb_program.zoom_times;
@@ -996,11 +996,11 @@ Control yb_design_control, Scene.YB_Design_Ctrl_Info yb_design_ctrl_info)
             // The casts truncate toward zero rather than rounding, so a move can lose up to one
             // unzoomed unit. Only Left and Top change; the stored Width and Height stay as
             // recorded.
-            yb_ctrl_info_form_scene.YB_Left = (int)yue_x;
-            yb_ctrl_info_form_scene.YB_Top = (int)yue_y;
+            yb_ctrl_info_from_scene.YB_Left = (int)yue_x;
+            yb_ctrl_info_from_scene.YB_Top = (int)yue_y;
             // The same object that was fetched is written back. The fields were already changed on
             // the shared instance, so the update mainly covers the case of a replaced slot.
-            YB_FmMain_Update_CtrlInfo_Form_SceneInfo(yb_program.csGuid, yb_control,yb_ctrl_info_form_scene);
+            YB_FmMain_Update_CtrlInfo_In_SceneInfo(yb_program.csGuid, yb_control,yb_ctrl_info_from_scene);
         }
         /// <summary>
         /// 记录场景的缩放视图起始数据
@@ -1021,17 +1021,17 @@ Control yb_design_control, Scene.YB_Design_Ctrl_Info yb_design_ctrl_info)
             // The same exact test against 1 as the program case applies.
             if (yb_program.zoom_times == 1)
                 return;
-            Scene.YB_Design_Ctrl_Info yb_ctrl_info_form_scene;
+            Scene.YB_Design_Ctrl_Info yb_ctrl_info_from_scene;
             // The scene's csGuid must already be a recorded key, or the returned null makes the
             // next writes throw.
-            yb_ctrl_info_form_scene = YB_FmMain_Get_CtrlInfo_Form_SceneInfo(yb_program.csGuid,yb_control);
+            yb_ctrl_info_from_scene = YB_FmMain_Get_CtrlInfo_From_SceneInfo(yb_program.csGuid,yb_control);
             // Same conversion as the program case: at zoom 1.5, x = 100 gives 66.67, which is
             // stored as 66.
             double yue_x = yb_x / yb_program.zoom_times;
             double yue_y = yb_y/yb_program.zoom_times;
-            yb_ctrl_info_form_scene.YB_Left = (int)yue_x;
-            yb_ctrl_info_form_scene.YB_Top = (int)yue_y;
-            YB_FmMain_Update_CtrlInfo_Form_SceneInfo(yb_program.csGuid, yb_control, yb_ctrl_info_form_scene);
+            yb_ctrl_info_from_scene.YB_Left = (int)yue_x;
+            yb_ctrl_info_from_scene.YB_Top = (int)yue_y;
+            YB_FmMain_Update_CtrlInfo_In_SceneInfo(yb_program.csGuid, yb_control, yb_ctrl_info_from_scene);
         }
         #endregion
     }
