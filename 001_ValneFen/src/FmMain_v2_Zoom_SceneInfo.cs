@@ -162,8 +162,8 @@ namespace ValneFen
             // The cast truncates toward zero rather than rounding, so a factor of 0.755 shows as
             // 75%; a product that lands just below a whole number in floating point also shows one
             // less.
-            int h_num = (int)(times * 100);
-            this.toolStatus_zoompercet.Text = h_num.ToString()+"%";
+            int zoom_percent = (int)(times * 100);
+            this.toolStatus_zoompercet.Text = zoom_percent.ToString()+"%";
         }
 
         /// <summary>
