@@ -67,13 +67,13 @@ namespace ValneFen
             }
             else if (node.Level == 2)   //第三级，节目
             {
-                YBProgram.YBProgram pYBPrgoram = (YBProgram.YBProgram)node.Tag;
+                YBProgram.YBProgram pYBProgram = (YBProgram.YBProgram)node.Tag;
                 if (null != g_YB_Design_Move_Control)
                 {
                     g_YB_Design_Move_Control.DesignSetControlUnFocus();
                 }
                 // 属性设置
-                YB_FmMain_PropertyGrid_Set_YBProgramProperty(pYBPrgoram);
+                YB_FmMain_PropertyGrid_Set_YBProgramProperty(pYBProgram);
                 panel_attri_middle.Dock = DockStyle.Fill;
                 panel_attri_bottom.Visible = false;
                 panel_attri_runstyle.Visible = false;
