@@ -447,7 +447,7 @@ namespace ValneFen
             toolitem[3] = new ToolStripButton();
             (toolitem[3] as ToolStripButton).Width = widthstring;
             (toolitem[3] as ToolStripButton).Text = GobalData.allcatalog.GetString("Cancel Share Program");
-            (toolitem[3] as ToolStripButton).Click += new EventHandler(FmMain_Cancel_ShareProgarm_Click);
+            (toolitem[3] as ToolStripButton).Click += new EventHandler(FmMain_Cancel_ShareProgram_Click);
             toolitem[4] = new ToolStripButton();
             (toolitem[4] as ToolStripButton).Width = widthstring;
             (toolitem[4] as ToolStripButton).Text = GobalData.allcatalog.GetString("Delete Share Program");
@@ -640,7 +640,7 @@ namespace ValneFen
                 g_yb_program_saved = false;
             }
         }
-        private void FmMain_Cancel_ShareProgarm_Click(object sender, EventArgs e)
+        private void FmMain_Cancel_ShareProgram_Click(object sender, EventArgs e)
         {
             TreeNode shareprogramnode = g_YB_Program_TreeView.SelectedNode;
             if (shareprogramnode == null)
@@ -652,7 +652,7 @@ namespace ValneFen
                 YBProgram.YBScreen yb_screen = (YBProgram.YBScreen)shareprogramnode.Parent.Tag;
                 YBProgram.YBProgram yb_program = (YBProgram.YBProgram)shareprogramnode.Tag;
                 yb_program.program_share = false;
-                yb_program.soft_name = YB_FmMain_Get_CanelShareProgram_Name(yb_program.soft_name);
+                yb_program.soft_name = YB_FmMain_Get_CancelShareProgram_Name(yb_program.soft_name);
                 shareprogramnode.Text = yb_program.soft_name;
                 shareprogramnode.ImageIndex = (int)TreeView_Program_ImageIndex_Constant.Program;
                 shareprogramnode.SelectedImageIndex = (int)TreeView_Program_ImageIndex_Constant.Program;
@@ -750,7 +750,7 @@ namespace ValneFen
                             yb_screen = (YBProgram.YBScreen)treenoder.Tag;
                             if (screenarraylist.Contains(yb_screen.csGuid))
                             {
-                                YB_FmMain_Add_ShareProgrom(yb_program, treenoder);
+                                YB_FmMain_Add_ShareProgram(yb_program, treenoder);
                             }
                         }
                     }

@@ -15,7 +15,7 @@ namespace ValneFen
     {
 
         #region 分享节目
-        private void YB_FmMain_Add_ShareProgrom(YBProgram.YBProgram src_program, TreeNode temp_screen_node)
+        private void YB_FmMain_Add_ShareProgram(YBProgram.YBProgram src_program, TreeNode temp_screen_node)
         {
             //得到所有的panels
             object panel = null;
@@ -241,7 +241,7 @@ namespace ValneFen
         /// every occurrence, not just a leading one, so "ShareShareX" becomes "X". If the lookup
         /// throws, the name comes back unchanged.
         /// </summary>
-        private string YB_FmMain_Get_CanelShareProgram_Name(string yb_src_program_name)
+        private string YB_FmMain_Get_CancelShareProgram_Name(string yb_src_program_name)
         {
             string yb_temp_program_name = yb_src_program_name;
             string yb_temp_share_name = "";
