@@ -392,7 +392,7 @@ namespace ValneFen
         }
         private void YB_Init_TabPage_TemperaturePanel(YBProgram.YBScreen screen, YBProgram.YBSensorPanel sensorpanel)
         {
-            YB_Init_TemperatruePanel_X_Y_W_H_Name(screen, sensorpanel);
+            YB_Init_TemperaturePanel_X_Y_W_H_Name(screen, sensorpanel);
             YB_Init_Temperature_BoardAddress(sensorpanel);
             YB_Init_Temperature_SensorAddress(sensorpanel);
             YB_Init_Temperature_SensorType(sensorpanel);

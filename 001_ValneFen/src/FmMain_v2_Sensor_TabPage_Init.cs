@@ -16,7 +16,7 @@ namespace ValneFen
         /// <summary>
         /// 初始化温度面板界面控件
         /// </summary>
-        private void YB_Init_TemperatruePanel_X_Y_W_H_Name(YBProgram.YBScreen screen, YBProgram.YBSensorPanel sensorpanel)
+        private void YB_Init_TemperaturePanel_X_Y_W_H_Name(YBProgram.YBScreen screen, YBProgram.YBSensorPanel sensorpanel)
         {
             tb_temperature_name.TextChanged -= new System.EventHandler(this.tb_temperature_name_TextChanged);
             numUpDown_temperature_x.ValueChanged -= new System.EventHandler(this.numUpDown_temperature_x_ValueChanged);
