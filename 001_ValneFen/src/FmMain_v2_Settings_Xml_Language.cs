@@ -501,7 +501,7 @@ namespace ValneFen
         {
         }
 
-        private void YB_FmMain_Set_UI_Menu_Design_Lanuage()
+        private void YB_FmMain_Set_UI_Menu_Design_Language()
         {
         }
 

@@ -256,7 +256,7 @@ namespace ValneFen
         /// For example, a 1920 by 1080 screen gives x = (1920 - 677) / 2 = 621 and y = (1080 - 284)
         /// / 2 = 398.
         /// </summary>
-        private void YB_FmMain_Init_EditPanel_CenertPoint()
+        private void YB_FmMain_Init_EditPanel_CenterPoint()
         {
             int screen_Width, screen_height;
             Rectangle rect = Screen.PrimaryScreen.Bounds;
@@ -277,7 +277,7 @@ namespace ValneFen
             // with translated text.
             YB_FmMain_Language_UI_Settings();    //翻译
 
-            YB_FmMain_Init_EditPanel_CenertPoint();
+            YB_FmMain_Init_EditPanel_CenterPoint();
 
             YB_FmMain_Init_OBJ_Preview();
             YB_FmMain_Init_TimePanel();
