@@ -19,7 +19,7 @@ namespace ValneFen
         /// <summary>
         /// 缩放倍数改变: raises ZoomTimesChanged with the new zoom.
         /// </summary>
-        private ZoomTimesChangedDelegate di
+        private ZoomTimesChangedDelegate RaiseZoomTimesChanged
         {
             get { return delegate(double zoomtimes) { if (ZoomTimesChanged != null) { ZoomTimesChanged(zoomtimes); } }; }
         }

@@ -485,9 +485,9 @@ namespace ValneFen
                         YB_FmMain_Zoom_Button_Enable_Set(g_yb_design_zoom_times);
                         YB_StatusBar_Display_ZoomTimes(g_yb_design_zoom_times);
 
-                        // Passes the new zoom to the di delegate, after the zoom buttons and the
+                        // Passes the new zoom to the RaiseZoomTimesChanged delegate, after the zoom buttons and the
                         // status bar have been updated.
-                        this.di.Invoke(g_yb_design_zoom_times);
+                        this.RaiseZoomTimesChanged.Invoke(g_yb_design_zoom_times);
 
 
                         g_yb_preview_program_csguid = "";
@@ -585,7 +585,7 @@ namespace ValneFen
                     YB_FmMain_Zoom_Button_Enable_Set(g_yb_design_zoom_times);
                     YB_StatusBar_Display_ZoomTimes(g_yb_design_zoom_times);
 
-                    this.di.Invoke(g_yb_design_zoom_times);
+                    this.RaiseZoomTimesChanged.Invoke(g_yb_design_zoom_times);
 
                     g_yb_preview_program_csguid = "";
                     g_yb_preview_scene_csguid = "";
@@ -669,7 +669,7 @@ namespace ValneFen
                     YB_FmMain_Zoom_Button_Enable_Set(g_yb_design_zoom_times);
                     YB_StatusBar_Display_ZoomTimes(g_yb_design_zoom_times);
 
-                    this.di.Invoke(g_yb_design_zoom_times);
+                    this.RaiseZoomTimesChanged.Invoke(g_yb_design_zoom_times);
 
                     g_yb_preview_program_csguid = "";
                     g_yb_preview_scene_csguid = "";
@@ -746,7 +746,7 @@ namespace ValneFen
                     YB_FmMain_Zoom_Button_Enable_Set(g_yb_design_zoom_times);
                     YB_StatusBar_Display_ZoomTimes(g_yb_design_zoom_times);
 
-                    this.di.Invoke(g_yb_design_zoom_times);
+                    this.RaiseZoomTimesChanged.Invoke(g_yb_design_zoom_times);
 
                     g_yb_preview_program_csguid = "";
                     g_yb_preview_scene_csguid = "";
@@ -821,7 +821,7 @@ namespace ValneFen
                     YB_FmMain_Zoom_Button_Enable_Set(g_yb_design_zoom_times);
                     YB_StatusBar_Display_ZoomTimes(g_yb_design_zoom_times);
 
-                    this.di.Invoke(g_yb_design_zoom_times);
+                    this.RaiseZoomTimesChanged.Invoke(g_yb_design_zoom_times);
 
                     g_yb_preview_program_csguid = "";
                     g_yb_preview_scene_csguid = "";

@@ -40,7 +40,7 @@ namespace ValneFen
                         g_yb_fix_to_win_times = YB_Get_DesignForm_Fix_To_Window_ZoomTimes(yb_screen_sel);
                         YB_FmMain_Zoom_Button_Enable_Set(g_yb_design_zoom_times);
                         YB_StatusBar_Display_ZoomTimes(g_yb_design_zoom_times);
-                        this.di(g_yb_design_zoom_times);
+                        this.RaiseZoomTimesChanged(g_yb_design_zoom_times);
 
                         // Clearing the playlist GUID makes the check below rebuild the panels on a
                         // new screen even when the playlist GUID is unchanged.
@@ -101,7 +101,7 @@ namespace ValneFen
                     g_yb_fix_to_win_times = YB_Get_DesignForm_Fix_To_Window_ZoomTimes(yb_screen);
                     YB_FmMain_Zoom_Button_Enable_Set(g_yb_design_zoom_times);
                     YB_StatusBar_Display_ZoomTimes(g_yb_design_zoom_times);
-                    this.di(g_yb_design_zoom_times);
+                    this.RaiseZoomTimesChanged(g_yb_design_zoom_times);
                     
                     g_yb_preview_program_csguid = "";
                     YB_FmMain_Clear_ScenePic();
@@ -173,7 +173,7 @@ namespace ValneFen
                     g_yb_fix_to_win_times = YB_Get_DesignForm_Fix_To_Window_ZoomTimes(yb_screen);
                     YB_FmMain_Zoom_Button_Enable_Set(g_yb_design_zoom_times);
                     YB_StatusBar_Display_ZoomTimes(g_yb_design_zoom_times);
-                    this.di(g_yb_design_zoom_times);
+                    this.RaiseZoomTimesChanged(g_yb_design_zoom_times);
 
                     g_yb_preview_program_csguid = "";
                     YB_FmMain_Clear_ScenePic();
@@ -230,7 +230,7 @@ namespace ValneFen
                     g_yb_fix_to_win_times = YB_Get_DesignForm_Fix_To_Window_ZoomTimes(yb_screen);
                     YB_FmMain_Zoom_Button_Enable_Set(g_yb_design_zoom_times);
                     YB_StatusBar_Display_ZoomTimes(g_yb_design_zoom_times);
-                    this.di(g_yb_design_zoom_times);
+                    this.RaiseZoomTimesChanged(g_yb_design_zoom_times);
 
                     g_yb_preview_program_csguid = "";
                     YB_FmMain_Clear_ScenePic();

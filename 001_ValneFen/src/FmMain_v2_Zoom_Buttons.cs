@@ -175,7 +175,7 @@ public partial class FmMain_v2 : System.Windows.Forms.Form, System.Windows.Forms
                 // zoom-in or zoom-out step starts from the value chosen here.
                 yb_screen.soft_zoom_times = yb_fix_to_win_time;
                 g_yb_design_zoom_times = yb_fix_to_win_time;
-                di(g_yb_design_zoom_times);
+                RaiseZoomTimesChanged(g_yb_design_zoom_times);
                 YB_FmMain_DesignForm_Zoom_Ver2(g_YB_Current_DesignForm, yb_screen, treenode_scene, yb_fix_to_win_time);
                 YB_FmMain_Zoom_Refresh_TimePanel(select_node);
             }
@@ -242,7 +242,7 @@ public partial class FmMain_v2 : System.Windows.Forms.Form, System.Windows.Forms
                 double yb_fix_to_win_time = YB_FmMain_DesignForm_Fix_To_Window(yb_screen);
                 yb_screen.soft_zoom_times = yb_fix_to_win_time;
                 g_yb_design_zoom_times = yb_fix_to_win_time;
-                di(g_yb_design_zoom_times);
+                RaiseZoomTimesChanged(g_yb_design_zoom_times);
                 YB_FmMain_DesignForm_Zoom_Ver2(g_YB_Current_DesignForm, yb_screen, treenode_scene, yb_fix_to_win_time);
                 // After the zoom rebuilds the layout, focus is restored only when a single panel
                 // (level 4) was selected.
@@ -301,7 +301,7 @@ public partial class FmMain_v2 : System.Windows.Forms.Form, System.Windows.Forms
                 double yb_fix_to_win_time = 1;
                 yb_screen.soft_zoom_times = yb_fix_to_win_time;
                 g_yb_design_zoom_times = yb_fix_to_win_time;
-                di(g_yb_design_zoom_times);
+                RaiseZoomTimesChanged(g_yb_design_zoom_times);
                 YB_FmMain_DesignForm_Zoom_Ver2(g_YB_Current_DesignForm, yb_screen, treenode_scene, yb_fix_to_win_time);
                 YB_FmMain_Zoom_Refresh_TimePanel(select_node);
             }
@@ -365,7 +365,7 @@ public partial class FmMain_v2 : System.Windows.Forms.Form, System.Windows.Forms
                 double yb_fix_to_win_time = 1;
                 yb_screen.soft_zoom_times = yb_fix_to_win_time;
                 g_yb_design_zoom_times = yb_fix_to_win_time;
-                di(g_yb_design_zoom_times);
+                RaiseZoomTimesChanged(g_yb_design_zoom_times);
                 YB_FmMain_DesignForm_Zoom_Ver2(g_YB_Current_DesignForm, yb_screen, treenode_scene, yb_fix_to_win_time);
                 if ((select_node.Level == 4))
                     YB_FmMain_Set_CustomerCtrl_Panel_Focusd(select_node);
@@ -434,7 +434,7 @@ public partial class FmMain_v2 : System.Windows.Forms.Form, System.Windows.Forms
 
                 yb_screen.soft_zoom_times = yb_zoom_times;
                 g_yb_design_zoom_times = yb_zoom_times;
-                di(g_yb_design_zoom_times);
+                RaiseZoomTimesChanged(g_yb_design_zoom_times);
                 // The panel label is hidden before the controls are rescaled. It is shown again in
                 // YB_FmMain_Zoom_Refresh_TimePanel, which runs for level 3.
                 if ((select_node.Level == 3))
@@ -514,7 +514,7 @@ public partial class FmMain_v2 : System.Windows.Forms.Form, System.Windows.Forms
 
                 yb_screen.soft_zoom_times = yb_zoom_times;
                 g_yb_design_zoom_times = yb_zoom_times;
-                di(g_yb_design_zoom_times);
+                RaiseZoomTimesChanged(g_yb_design_zoom_times);
                 // The label is hidden during the rescale and shown again, with focus restored,
                 // after YB_FmMain_DesignForm_Zoom_Ver2 returns.
                 if ((select_node.Level == 4))
@@ -588,7 +588,7 @@ public partial class FmMain_v2 : System.Windows.Forms.Form, System.Windows.Forms
 
                 yb_screen.soft_zoom_times = yb_zoom_times;
                 g_yb_design_zoom_times = yb_zoom_times;
-                di(g_yb_design_zoom_times);
+                RaiseZoomTimesChanged(g_yb_design_zoom_times);
                 if ((select_node.Level == 3))
                     YB_FmMain_Set_CustomerCtrl_Panel_Hide_Lable();
                 YB_FmMain_DesignForm_Zoom_Ver2(g_YB_Current_DesignForm, yb_screen, treenode_scene, yb_zoom_times);
@@ -663,7 +663,7 @@ public partial class FmMain_v2 : System.Windows.Forms.Form, System.Windows.Forms
 
                 yb_screen.soft_zoom_times = yb_zoom_times;
                 g_yb_design_zoom_times = yb_zoom_times;
-                di(g_yb_design_zoom_times);
+                RaiseZoomTimesChanged(g_yb_design_zoom_times);
                 if ((select_node.Level == 4))
                     YB_FmMain_Set_CustomerCtrl_Panel_Hide_Lable();
                 YB_FmMain_DesignForm_Zoom_Ver2(g_YB_Current_DesignForm, yb_screen, treenode_scene, yb_zoom_times);
