@@ -140,7 +140,7 @@ namespace ValneFen
                                 YBScreen currentscreen = GobalData.GetSelectYBScreen(g_YB_Program_TreeView,szShowInfo);
                                 if (currentscreen != null)
                                 {
-                                    RereshScreenDisplayMode(currentscreen);
+                                    RefreshScreenDisplayMode(currentscreen);
                                     TxcXmlTools.Save_DparaInfo(currentscreen.scan_path, currentscreen.ybtx.DPARA.Display_Mode, currentscreen.ybtx.DPARA.OE_Min);
                                 }
                             }

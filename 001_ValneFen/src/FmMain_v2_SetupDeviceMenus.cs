@@ -466,7 +466,7 @@ namespace ValneFen
                         YBLedSmartScan.YB_ScreenDisplayParametersConfig((int)language, send_port_count, (byte)screen.network_mode, connectid, binrootpath, receivecardpath, scancardpath, panelip, panelport, firstcardrootpath, screen.user, screen.pwd, cardwidth,support_receiver,GobalData.g_FPGA_Reset_Callback, GobalData.g_FPGA_SetCommWaitTimeOut_Callback, GobalData.g_FPGA_SendPassTrough_Callback, GobalData.g_FPGA_UpdateSyncScanParas_Callback, GobalData.g_RMUpdateScreenFile_Callback, GobalData.g_RMGetFileDownloadState_Callback, GobalData.g_RMSyncData_Callback);
                         // The receive-card and scan files may have been changed during
                         // configuration, so the transmit info is read back from those paths
-                        // afterwards. RereshScreenDisplayMode below then works from the refreshed
+                        // afterwards. RefreshScreenDisplayMode below then works from the refreshed
                         // screen.
                         screen.ybtx = TxcXmlTools.Get_Tx_Info(screen.receivecard_path, screen.scan_path);
 
@@ -486,7 +486,7 @@ namespace ValneFen
                         }
                         GobalData.SendMessage(this.Handle, 1440, screen.csGuid, ref my_lparam);
                         //显示屏幕上下颠倒
-                        RereshScreenDisplayMode(screen);
+                        RefreshScreenDisplayMode(screen);
 
                     }
                     catch (System.Exception)

@@ -667,7 +667,7 @@ namespace ValneFen
 			if (temp_screen_node != null)
 			{
 				YB_YBScreen temp_screen = (YB_YBScreen)temp_screen_node.Tag;
-				RereshScreenDisplayMode(temp_screen);
+				RefreshScreenDisplayMode(temp_screen);
 			}
 
 		}

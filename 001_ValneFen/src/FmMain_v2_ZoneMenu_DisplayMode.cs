@@ -216,7 +216,7 @@ namespace ValneFen
 
         #endregion
 		
-		private void RereshScreenDisplayMode(YBScreen ybscreen)
+		private void RefreshScreenDisplayMode(YBScreen ybscreen)
 		{
 			if (ybscreen != null)
 			{
