@@ -440,7 +440,7 @@ namespace ValneFen {
 				return;
 			}//end if
 			//操作文本播放控件
-			YB_listBox_Mareuqee_Add_txs();
+			YB_listBox_Marquee_Add_txs();
 
 		}//end method toolStpBtn_marquee_txf_Click
 
@@ -448,7 +448,7 @@ namespace ValneFen {
 		/// <summary>
 		/// 将文字转变为txs文件并添加到当前文字播放列表中
 		/// </summary>
-		private void YB_listBox_Mareuqee_Add_txs() {
+		private void YB_listBox_Marquee_Add_txs() {
 			YBLedPreivewMethod m = new YBLedPreivewMethod();
 			string txt2txs_file_name = YB_FmMain_Get_txs_Name();
 			string txt2txs_file = System.IO.Path.Combine(this.g_yb_appsoft_text_path, txt2txs_file_name);
@@ -468,7 +468,7 @@ namespace ValneFen {
 			this.YB_listBox_Add_File(this.listBox_Marquee, new string[] { txt2txs_file });
 			//添加文件后，启用与设置工具栏按钮的状态
 			this.YB_Set_listBox_Marquee_ToolButton_Enable(this.listBox_Marquee);
-		}//end method YB_listBox_Mareuqee_Add_txs
+		}//end method YB_listBox_Marquee_Add_txs
 
 		/// <summary>
 		/// 打开媒体文件夹下的文件到当前控件
