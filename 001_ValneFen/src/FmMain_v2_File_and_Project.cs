@@ -270,7 +270,7 @@ namespace ValneFen
                         else
                         {
                             // Import runs on a comm thread; the button stays disabled until
-                            // YB_FmMain_Set_Button_Import_Eanble turns it back on.
+                            // YB_FmMain_Set_Button_Import_Enable turns it back on.
                             importToolStripMenuItem.Enabled = false;
                             g_yb_import_project_folder_name = selectfolder;
                             g_yb_import_project_program_path = file;
@@ -318,7 +318,7 @@ namespace ValneFen
             this.BeginInvoke(mi);
         }
 
-        private void YB_FmMain_Set_Button_Import_Eanble()
+        private void YB_FmMain_Set_Button_Import_Enable()
         {
             MethodInvoker mi = () => importToolStripMenuItem.Enabled =true;
             this.BeginInvoke(mi);

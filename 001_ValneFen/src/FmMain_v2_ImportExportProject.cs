@@ -533,7 +533,7 @@ namespace ValneFen
                     }
                     else
                     {
-                        // The button stays disabled until YB_FmMain_Set_Button_Export_Eanble runs,
+                        // The button stays disabled until YB_FmMain_Set_Button_Export_Enable runs,
                         // which stops a second export from starting while one is running.
                         this.g_yb_cur_export_path = temp_export_path;
                         this.exportToolStripMenuItem.Enabled = false;
@@ -603,7 +603,7 @@ namespace ValneFen
         /// <summary>
         ///设置导出工程按钮为可以用
         /// </summary>
-        private void YB_FmMain_Set_Button_Export_Eanble()
+        private void YB_FmMain_Set_Button_Export_Enable()
         {
             // BeginInvoke queues the change on the UI thread without waiting, so the export worker
             // thread can call this and the button is touched only on the UI thread.

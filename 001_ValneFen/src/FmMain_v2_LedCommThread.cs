@@ -234,7 +234,7 @@ namespace ValneFen
                     yb_sdcard_share_folder_path = yb_sdcard_onbonbx_folder_path + "share";
                      YB_FmMain_StatusBar_ShowMessage(GobalData.allcatalog.GetString("Setting logo ....."));
                     this.m_Led_Comm.YB_Comm_Set_Logo(ledcomm_sendinfo,yb_appsoft_export_sdcard_filepath,yb_sdcard_share_folder_path);
-                    YB_FmLogo_Button_Setting_Eanble();
+                    YB_FmLogo_Button_Setting_Enable();
                 }
                 else if (ledcomm_sendinfo.ledcomm_threadtype == LedCommThreadType.ExportProject)
                 {
@@ -248,19 +248,19 @@ namespace ValneFen
                     {
                          YB_FmMain_StatusBar_ShowMessage(GobalData.allcatalog.GetString("Export Project failed!"));
                     }
-                     YB_FmMain_Set_Button_Export_Eanble();
+                     YB_FmMain_Set_Button_Export_Enable();
                 }
                 else if (ledcomm_sendinfo.ledcomm_threadtype == LedCommThreadType.ScreenTurnOn)
                 {
                     YB_FmMain_StatusBar_ShowMessage(GobalData.allcatalog.GetString("Turning on the screen....."));
                     this.m_Led_Comm.YB_Comm_Screen_TurnOnOff(ledcomm_sendinfo,1);
-                    YB_FmMain_Set_Button_TurnOn_Eanble();
+                    YB_FmMain_Set_Button_TurnOn_Enable();
                 }
                 else if (ledcomm_sendinfo.ledcomm_threadtype == LedCommThreadType.ScreenTurnOff)
                 {
                     YB_FmMain_StatusBar_ShowMessage(GobalData.allcatalog.GetString("Turning off the screen....."));
                     this.m_Led_Comm.YB_Comm_Screen_TurnOnOff(ledcomm_sendinfo,0);
-                    YB_FmMain_Set_Button_TurnOff_Eanble();
+                    YB_FmMain_Set_Button_TurnOff_Enable();
                 }
                 else if (ledcomm_sendinfo.ledcomm_threadtype == LedCommThreadType.ImportProject)
                 {
@@ -282,7 +282,7 @@ namespace ValneFen
                     {
                          YB_FmMain_StatusBar_ShowMessage(GobalData.allcatalog.GetString("Import Project failed!"));
                     }
-                     YB_FmMain_Set_Button_Import_Eanble();
+                     YB_FmMain_Set_Button_Import_Enable();
                 }
                 //------------------------------
                 //-------------------------------------------------播放当前当台屏节目到USB
@@ -458,13 +458,13 @@ namespace ValneFen
                 else if (ledcomm_sendinfo.ledcomm_threadtype == LedCommThreadType.ImportParameters)
                 {  
                     Thread_Import_Led_ConfigFile();
-                    this.YB_FmMain_Set_Button_Import_Eanble();
+                    this.YB_FmMain_Set_Button_Import_Enable();
                 }
 
                 else if (ledcomm_sendinfo.ledcomm_threadtype == LedCommThreadType.ExportParameters)
                 {
                     Thread_Export_Led_ConfigFile();
-                    this.YB_FmMain_Set_Button_Import_Eanble();
+                    this.YB_FmMain_Set_Button_Import_Enable();
                 }
 
                 // The error message and code are read here but not used afterwards.
@@ -545,7 +545,7 @@ namespace ValneFen
                 return false;
             }
         }
-        private void YB_FmLogo_Button_Setting_Eanble()
+        private void YB_FmLogo_Button_Setting_Enable()
         {
             MethodInvoker mi = delegate
             {

@@ -612,7 +612,7 @@ namespace ValneFen
             screensendinfo.ledcomm_threadtype = LedCommThreadType.ScreenTurnOn;
 
             // The button stays disabled until the send thread calls
-            // YB_FmMain_Set_Button_TurnOn_Eanble. This prevents a second turn-on for the same
+            // YB_FmMain_Set_Button_TurnOn_Enable. This prevents a second turn-on for the same
             // request while one is running.
             turnOnToolStripMenuItem.Enabled = false;
 
@@ -622,7 +622,7 @@ namespace ValneFen
         /// Called from the communication thread. BeginInvoke moves the Enabled change onto the UI
         /// thread without blocking the caller.
         /// </summary>
-        private void YB_FmMain_Set_Button_TurnOn_Eanble()
+        private void YB_FmMain_Set_Button_TurnOn_Enable()
         {
 
             MethodInvoker mi = delegate()
@@ -648,12 +648,12 @@ namespace ValneFen
             screensendinfo.ledcomm_threadtype = LedCommThreadType.ScreenTurnOff;
 
             // The same rule applies as for turn-on: the button is re-enabled only through
-            // YB_FmMain_Set_Button_TurnOff_Eanble.
+            // YB_FmMain_Set_Button_TurnOff_Enable.
             turnOffToolStripMenuItem.Enabled = false;
 
             YB_FmMain_Create_LedComm_Thread(screensendinfo);
         }
-        private void YB_FmMain_Set_Button_TurnOff_Eanble()
+        private void YB_FmMain_Set_Button_TurnOff_Enable()
         {
 
             MethodInvoker mi = delegate()
