@@ -551,7 +551,7 @@ namespace ValneFen
             {
                 if (this.m_FmLogo != null)
                 {
-                    m_FmLogo.SetButton_Settings_Enalbe();
+                    m_FmLogo.SetButton_Settings_Enable();
                 }
             };
             // BeginInvoke returns at once, so the worker thread never waits for the logo form.

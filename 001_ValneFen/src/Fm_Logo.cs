@@ -31,7 +31,7 @@ namespace ValneFen
         /// <summary>
         /// Called by the main window once the send thread is done: Settings can be used again.
         /// </summary>
-        public void SetButton_Settings_Enalbe()
+        public void SetButton_Settings_Enable()
         {
             this.btn_Settings.Enabled = true;
         }
@@ -48,7 +48,7 @@ namespace ValneFen
 
         /// <summary>
         /// With no picture chosen it says so and sends nothing. Settings stays disabled until the
-        /// main window calls SetButton_Settings_Enalbe.
+        /// main window calls SetButton_Settings_Enable.
         /// </summary>
         private void btn_Settings_Click(object sender, EventArgs e)
         {
