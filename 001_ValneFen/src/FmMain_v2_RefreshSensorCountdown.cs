@@ -483,7 +483,7 @@ namespace ValneFen
         /// 验证节目树状图每一个节点是否包含关键字
         /// </summary>
         /// <param name="yb_node">节目树节点</param>
-        private bool YB_Vaild_TreeNode(TreeNode yb_node)
+        private bool YB_Valid_TreeNode(TreeNode yb_node)
         {
             // The search state is spread across calls. g_search_node_total counts the matches seen
             // in this pass. Only a match beyond g_search_node_count is selected, which makes

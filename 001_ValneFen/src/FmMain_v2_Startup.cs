@@ -291,7 +291,7 @@ namespace ValneFen
             // The node finder needs g_YB_Program_TreeView, so it must be created after the tree
             // view is initialised on the line above.
             g_Cls_FindNode = new YBClsFindTreeNode(g_YB_Program_TreeView);
-            g_Valid_TreeNode_D = YB_Vaild_TreeNode;
+            g_Valid_TreeNode_D = YB_Valid_TreeNode;
             YB_FmMain_Init_Set_UI_Scene_LockState();
 
             // Preview, stop, noise and bulletin commands start disabled. Other code has to enable
