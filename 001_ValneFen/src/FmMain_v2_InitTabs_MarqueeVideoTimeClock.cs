@@ -79,7 +79,7 @@ namespace ValneFen
         /// 初始化字幕格式的参数
         /// </summary>
         /// <param name="unit"></param>
-        private void YB_Init_Marquee_YBPicutre_Unit(ValneFen.YBProgram.YBPicture_Unit unit)
+        private void YB_Init_Marquee_YBPicture_Unit(ValneFen.YBProgram.YBPicture_Unit unit)
         {
             // The handlers are removed so that rebuilding the effect list and selecting the stored
             // values does not fire the change handlers and write into the unit before all three
@@ -134,7 +134,7 @@ namespace ValneFen
         /// This overload is used when the picture has no units. It shows a default unit whose
         /// effect is code 46 (move left) and whose stay time is 0.
         /// </summary>
-        private void YB_Init_Marquee_YBPicutre_Unit()
+        private void YB_Init_Marquee_YBPicture_Unit()
         {
             this.comboBox_marquee_displayeffects.SelectedIndexChanged -= new System.EventHandler(this.comboBox_marquee_displayeffects_SelectedIndexChanged);
             this.numUpDown_marquee_displayspeed.ValueChanged -= new System.EventHandler(this.numUpDown_marquee_displayspeed_ValueChanged);

@@ -601,11 +601,11 @@ namespace ValneFen
             // unit settings are shown instead.
             if(picture.pic_unit != null && picture.pic_unit.Length > 0)
             {
-                YB_Init_Pic_YBPicutre_Unit(picture.pic_unit[0]);
+                YB_Init_Pic_YBPicture_Unit(picture.pic_unit[0]);
             }
             else
             {
-                YB_Init_Pic_YBPicutre_Unit();
+                YB_Init_Pic_YBPicture_Unit();
             }
         }
 
@@ -626,7 +626,7 @@ namespace ValneFen
             this.numUpDown_pic_height.Maximum = screen.soft_height;
         }
 
-        private void YB_Init_Pic_YBPicutre_Unit(ValneFen.YBProgram.YBPicture_Unit unit)
+        private void YB_Init_Pic_YBPicture_Unit(ValneFen.YBProgram.YBPicture_Unit unit)
         {
             YB_Init_Pic_comboBox_pic_displayeffects();
 
@@ -678,7 +678,7 @@ namespace ValneFen
             YB_FmMain_Set_Pic_Unit_DisplayEffect(unit.csGuid);
         }
 
-        private void YB_Init_Pic_YBPicutre_Unit()
+        private void YB_Init_Pic_YBPicture_Unit()
         {
             YB_Init_Pic_comboBox_pic_displayeffects();
 
@@ -964,11 +964,11 @@ namespace ValneFen
             // used.
             if (picture.pic_unit != null && picture.pic_unit.Length > 0)
             {
-                YB_Init_Marquee_YBPicutre_Unit(picture.pic_unit[0]);
+                YB_Init_Marquee_YBPicture_Unit(picture.pic_unit[0]);
             }
             else
             {
-                YB_Init_Marquee_YBPicutre_Unit();
+                YB_Init_Marquee_YBPicture_Unit();
             }
         }
         #endregion

@@ -763,7 +763,7 @@ namespace ValneFen {
 				string[] csguid = (string[])this.listBox_Marquee.Tag;
 				string cs_guid = csguid[i];
 				YBPicture_Unit pb = YB_FmMain_Get_Pic_Unit_By_csGuid(cs_guid);
-				YB_Init_Marquee_YBPicutre_Unit(pb);
+				YB_Init_Marquee_YBPicture_Unit(pb);
 			}//end if
 		}//end method listBox_Marquee_SelectedIndexChanged
 

@@ -539,7 +539,7 @@ namespace ValneFen
                 string[] _pic_units_Name = (string[])listBox_pic.Tag;
                 string _current_pic_csGuid = _pic_units_Name[_current_index];
                 YBProgram.YBPicture_Unit _yb_pic_unit = YB_FmMain_Get_Pic_Unit_By_csGuid(_current_pic_csGuid);
-                YB_Init_Pic_YBPicutre_Unit(_yb_pic_unit);
+                YB_Init_Pic_YBPicture_Unit(_yb_pic_unit);
             }
         }
         /// <summary>
