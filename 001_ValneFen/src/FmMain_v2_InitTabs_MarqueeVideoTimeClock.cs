@@ -382,7 +382,7 @@ namespace ValneFen
 
             YB_Init_Timepanel_Font(timepanel);
             YB_Init_Timepanel_CustomerText(timepanel);
-            YB_Init_Timepanel_TimeDiffence(timepanel);
+            YB_Init_Timepanel_TimeDifference(timepanel);
             YB_Init_Timepanel_YMD_HMS_Week(timepanel);
 
             this.numUpDown_time_alpha.ValueChanged -= new System.EventHandler(this.numUpDown_time_alpha_ValueChanged);
@@ -463,7 +463,7 @@ namespace ValneFen
         /// 初始化时间时差的标志
         /// </summary>
         /// <param name="timepanel"></param>
-        private void YB_Init_Timepanel_TimeDiffence(ValneFen.YBProgram.YBTimePanel timepanel)
+        private void YB_Init_Timepanel_TimeDifference(ValneFen.YBProgram.YBTimePanel timepanel)
         {
             this.comboBox_time_timediff.SelectedIndexChanged -= new System.EventHandler(this.comboBox_time_timediff_SelectedIndexChanged);
             this.numUpDown_time_timediff_hour.ValueChanged -= new System.EventHandler(this.numUpDown_time_timediff_hour_ValueChanged);
