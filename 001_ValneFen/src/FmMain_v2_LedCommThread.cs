@@ -917,7 +917,7 @@ namespace ValneFen
             bool scenepic_exist_tag = YB_FmMain_ScenePic_IsExists_SceneIndex(index);
             if (scenepic_exist_tag == true)
             {
-                YB_FmMain_ScenePic_Update_SceneIndex_And_ArryList_Add(index, ubScenePic);
+                YB_FmMain_ScenePic_Update_SceneIndex_And_ArrayList_Add(index, ubScenePic);
             }
             string tmp_scene_pic_file_full_name = YB_FmMain_Get_Scene_Pic_File_FullName(scene_csGuid);
             YB_FmMain_Snap_Screen(tmp_scene_pic_file_full_name, false);
@@ -956,7 +956,7 @@ namespace ValneFen
         /// 
         /// </summary>
         /// <param name="scene_index"></param>
-        private void YB_FmMain_ScenePic_Update_SceneIndex_And_ArryList_Add(int scene_index, ValneFen.Scene.YBScenePic tmp_scenepic)
+        private void YB_FmMain_ScenePic_Update_SceneIndex_And_ArrayList_Add(int scene_index, ValneFen.Scene.YBScenePic tmp_scenepic)
         { 
             if (g_YB_ScenePic_List.Count > 0)
             {
@@ -1039,7 +1039,7 @@ namespace ValneFen
         private void YB_FmMain_ScenePic_Delete_ScenePic_1(string scene_csGuid)
         {
 
-            YB_FmMain_ScenePic_Update_SceneIndex_And_ArryList_Delete(scene_csGuid);
+            YB_FmMain_ScenePic_Update_SceneIndex_And_ArrayList_Delete(scene_csGuid);
             YB_FmMain_Delete_ImageViewer_By_CsGuid(scene_csGuid);
         }
 

@@ -118,7 +118,7 @@ namespace ValneFen
         /// 从缩略图列表中删除场景并更新场景索引
         /// </summary>
         /// <param name="scene_csGuid"></param>
-        private void YB_FmMain_ScenePic_Update_SceneIndex_And_ArryList_Delete(string scene_csGuid)
+        private void YB_FmMain_ScenePic_Update_SceneIndex_And_ArrayList_Delete(string scene_csGuid)
         {
             // Stays 0 when no entry matches, in which case every index above 0 is still
             // decremented.
