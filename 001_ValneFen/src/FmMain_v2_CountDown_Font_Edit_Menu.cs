@@ -621,7 +621,7 @@ namespace ValneFen
             g_YB_Resource_ListView.SmallImageList = imageList_small_ico;
 
             ListViewItem[] tmp_ar_listviewitem =
-                YB_FmMain_Get_Resouce_File_List_Items(tmp_mediafolder);
+                YB_FmMain_Get_Resource_File_List_Items(tmp_mediafolder);
 
 
             g_YB_Resource_ListView.Items.AddRange(tmp_ar_listviewitem);

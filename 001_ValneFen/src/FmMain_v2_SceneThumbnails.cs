@@ -340,44 +340,44 @@ namespace ValneFen
             tmp_toobal_buttons[0] = new ToolStripButton();
             tmp_toobal_buttons[0].Width = 80;
             tmp_toobal_buttons[0].Text = "详细信息";
-            tmp_toobal_buttons[0].Click += new System.EventHandler(this.FmMain_Resouce_DisplayStyle_Detail_Click);
+            tmp_toobal_buttons[0].Click += new System.EventHandler(this.FmMain_Resource_DisplayStyle_Detail_Click);
             tmp_toobal_buttons[1] = new ToolStripButton();
             tmp_toobal_buttons[1].Width = 80;
             tmp_toobal_buttons[1].Text = "大图标";
-            tmp_toobal_buttons[1].Click += new System.EventHandler(this.FmMain_Resouce_DisplayStyle_LargeIcon_Click);
+            tmp_toobal_buttons[1].Click += new System.EventHandler(this.FmMain_Resource_DisplayStyle_LargeIcon_Click);
             tmp_toobal_buttons[2] = new ToolStripButton();
             tmp_toobal_buttons[2].Width = 80;
             tmp_toobal_buttons[2].Text = "列表";
-            tmp_toobal_buttons[2].Click += new System.EventHandler(this.FmMain_Resouce_DisplayStyle_List_Click);
+            tmp_toobal_buttons[2].Click += new System.EventHandler(this.FmMain_Resource_DisplayStyle_List_Click);
             tmp_toobal_buttons[3] = new ToolStripButton();
             tmp_toobal_buttons[3].Width = 80;
             tmp_toobal_buttons[3].Text = "小图标";
-            tmp_toobal_buttons[3].Click += new System.EventHandler(this.FmMain_Resouce_DisplayStyle_SmallIcon_Click);
+            tmp_toobal_buttons[3].Click += new System.EventHandler(this.FmMain_Resource_DisplayStyle_SmallIcon_Click);
             tmp_toobal_buttons[4] = new ToolStripButton();
             tmp_toobal_buttons[4].Width = 80;
             tmp_toobal_buttons[4].Text = "平铺";
-            tmp_toobal_buttons[4].Click += new System.EventHandler(this.FmMain_Resouce_DisplayStyle_Tile_Click);
+            tmp_toobal_buttons[4].Click += new System.EventHandler(this.FmMain_Resource_DisplayStyle_Tile_Click);
             ContextMenuStrip tmp_ContMenu = new ContextMenuStrip();
             tmp_ContMenu.Items.AddRange(tmp_toobal_buttons);
             g_YB_Resource_ListView.ContextMenuStrip = tmp_ContMenu;
         }
-        private void FmMain_Resouce_DisplayStyle_Tile_Click(object sender, EventArgs e)
+        private void FmMain_Resource_DisplayStyle_Tile_Click(object sender, EventArgs e)
         {
             g_YB_Resource_ListView.View = System.Windows.Forms.View.Tile;
         }
-        private void FmMain_Resouce_DisplayStyle_SmallIcon_Click(object sender, EventArgs e)
+        private void FmMain_Resource_DisplayStyle_SmallIcon_Click(object sender, EventArgs e)
         {
             g_YB_Resource_ListView.View = System.Windows.Forms.View.SmallIcon;
         }
-        private void FmMain_Resouce_DisplayStyle_List_Click(object sender, EventArgs e)
+        private void FmMain_Resource_DisplayStyle_List_Click(object sender, EventArgs e)
         {
             g_YB_Resource_ListView.View = System.Windows.Forms.View.List;
         }
-        private void FmMain_Resouce_DisplayStyle_LargeIcon_Click(object sender, EventArgs e)
+        private void FmMain_Resource_DisplayStyle_LargeIcon_Click(object sender, EventArgs e)
         {
             g_YB_Resource_ListView.View = System.Windows.Forms.View.LargeIcon;
         }
-        private void FmMain_Resouce_DisplayStyle_Detail_Click(object sender, EventArgs e)
+        private void FmMain_Resource_DisplayStyle_Detail_Click(object sender, EventArgs e)
         {
             g_YB_Resource_ListView.View = System.Windows.Forms.View.Details;
         }
@@ -385,7 +385,7 @@ namespace ValneFen
         /// <summary>
         /// 获取资源文件
         /// </summary>
-        private ListViewItem[] YB_FmMain_Get_Resouce_File_List_Items(string yb_resource_path)
+        private ListViewItem[] YB_FmMain_Get_Resource_File_List_Items(string yb_resource_path)
         {
             ListViewItem[] ret_listitem = new ListViewItem[0];
             string tmp_full_name = "";
