@@ -476,14 +476,14 @@ namespace ValneFen
 
         private void m_Led_Comm_YBLedCommPlayProgramFinshed(string ip, bool result, string errorcode, string errormsg)
         {
-            YB_FmMain_Close_WaitForm(result, errorcode, errormsg);
+            YB_FmMain_Log_PlayProgram_Failure(result, errorcode, errormsg);
         }
 
         /// <summary>
-        /// Despite the name, this only logs a failed play result on the UI thread. A successful
+        /// Logs a failed play result on the UI thread. A successful
         /// result leaves no trace.
         /// </summary>
-        private void YB_FmMain_Close_WaitForm(bool result, string errorcode, string errormsg)
+        private void YB_FmMain_Log_PlayProgram_Failure(bool result, string errorcode, string errormsg)
         {
             MethodInvoker method = new MethodInvoker(() =>
             {
