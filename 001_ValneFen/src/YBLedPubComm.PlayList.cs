@@ -49,8 +49,8 @@ namespace ValneFen
             string remotefilename = @"/lists/playlist_1.xml";
             //控制文件发送进度
             int FTP_total_startvalue = 1;
-            //获取被发送文件的大小
-            uint packagesize = 0;
+            // The card client's handle; 0 until a client is created.
+            uint dwhand = 0;
             //显示控制卡返回的电屏应答状态信息。
             return_type retMsg = new return_type();
            
@@ -159,23 +159,22 @@ namespace ValneFen
                 // the check below.
                 if (screensendinfo.yb_screen.network_mode == 0 || screensendinfo.yb_screen.network_mode == 3)
                 {
-                    // The returned value is the client handle used by every later card call,
-                    // despite its name. Zero means the client could not be created, which is
-                    // checked below.
-                    packagesize = GobalData.g_ledcomm.YQ_CreateClient(ip, (uint)port, new YQLedNetServerLib.LedNetServerLibAPI.CallBackClientClose(Client_OnClose));
+                    // The returned value is the client handle used by every later card call. Zero
+                    // means the client could not be created, which is checked below.
+                    dwhand = GobalData.g_ledcomm.YQ_CreateClient(ip, (uint)port, new YQLedNetServerLib.LedNetServerLibAPI.CallBackClientClose(Client_OnClose));
                 }
                 else if (screensendinfo.yb_screen.network_mode == 1)
                 {
-                    packagesize = get_screen_dwhand(screensendinfo.yb_screen, GobalData.g_ybcommsock);
+                    dwhand = get_screen_dwhand(screensendinfo.yb_screen, GobalData.g_ybcommsock);
                 }
                 else if (screensendinfo.yb_screen.network_mode == 2)
                 {
                     string ddns = screensendinfo.yb_screen.ddns;
-                    packagesize = GobalData.g_ledcomm.YQ_CreateClientByName(ddns, port.ToString(), new YQLedNetServerLib.LedNetServerLibAPI.CallBackClientClose(Client_OnClose));
+                    dwhand = GobalData.g_ledcomm.YQ_CreateClientByName(ddns, port.ToString(), new YQLedNetServerLib.LedNetServerLibAPI.CallBackClientClose(Client_OnClose));
                 }
 
 
-                if (packagesize == 0)
+                if (dwhand == 0)
                 {
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString("TCP connection control card failed!"));
                     if (callback_CommShowNoticeMessage != null)
@@ -190,9 +189,9 @@ namespace ValneFen
                 }
                 // The handle is passed on to listeners before device parameters are applied, so
                 // they can track this connection.
-                callback_CommConnSocketInfo( ip,packagesize);
+                callback_CommConnSocketInfo( ip,dwhand);
                 //通知已经连接了控制卡。
-                GobalData.g_ledcomm.YQ_SetDevParam(packagesize,screensendinfo.yb_screen.DstAddr,screensendinfo.yb_screen.SrcAddr,screensendinfo.yb_screen.ProtocolVer,screensendinfo.yb_screen.ProtocolType,(short)screensendinfo.yb_screen.device_type,screensendinfo.yb_screen.EncryptionType);
+                GobalData.g_ledcomm.YQ_SetDevParam(dwhand,screensendinfo.yb_screen.DstAddr,screensendinfo.yb_screen.SrcAddr,screensendinfo.yb_screen.ProtocolVer,screensendinfo.yb_screen.ProtocolType,(short)screensendinfo.yb_screen.device_type,screensendinfo.yb_screen.EncryptionType);
                 #endregion
 
 
@@ -202,7 +201,7 @@ namespace ValneFen
                 if (callback_CommShowNoticeMessage != null)
                     callback_CommShowNoticeMessage(ip, lasmsg);
 
-                bret = GobalData.g_ledcomm.YQ_UserLogin(packagesize, 15, ref retMsg, user, pwd);
+                bret = GobalData.g_ledcomm.YQ_UserLogin(dwhand, 15, ref retMsg, user, pwd);
 
                 if (!bret || retMsg.r_status != 0)
                 {
@@ -216,14 +215,14 @@ namespace ValneFen
                         // Only modes 0, 2 and 3 created their own client here, so only those are
                         // destroyed. The mode 1 handle belongs to the shared socket.
                         if(screensendinfo.yb_screen.network_mode ==0||  screensendinfo.yb_screen.network_mode ==2 || screensendinfo.yb_screen.network_mode == 3) 
-                             GobalData.g_ledcomm.YQ_DestroyClient(packagesize);
+                             GobalData.g_ledcomm.YQ_DestroyClient(dwhand);
                         return false;
                     }
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Logining control card failed!"));
                     if (callback_CommShowNoticeMessage != null)
                         callback_CommShowNoticeMessage(ip, lasmsg);
                     if(screensendinfo.yb_screen.network_mode ==0||  screensendinfo.yb_screen.network_mode ==2 || screensendinfo.yb_screen.network_mode == 3) 
-                        GobalData.g_ledcomm.YQ_DestroyClient(packagesize);
+                        GobalData.g_ledcomm.YQ_DestroyClient(dwhand);
                     return false;
                 }
 
@@ -237,7 +236,7 @@ namespace ValneFen
                 int dev_type = 0;
                 ArrayList getInfoList = new ArrayList();
                 int platform = 0;
-                bret = Send_Ping(packagesize, 15, ref retMsg, ref getInfoList,ref platform);
+                bret = Send_Ping(dwhand, 15, ref retMsg, ref getInfoList,ref platform);
                 if (!bret || retMsg.r_status != 0)
                 {
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Ping control card failed!"));
@@ -246,7 +245,7 @@ namespace ValneFen
                     if (callback_CommShowExcuteResult != null)
                         callback_CommShowExcuteResult(ip, "030A", YBResult.Failed, "Ping " + ip);
               
-                    YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
+                    YB_LedNet_Logout(screensendinfo, dwhand, ref retMsg);
                     return false;
                 }
                 // The first entry of the ping result holds the card's model, firmware and screen
@@ -260,7 +259,7 @@ namespace ValneFen
                 //判断设备类型是否相同。
                 if (screensendinfo.yb_screen.device_type != dev_type)
                 {
-                    YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
+                    YB_LedNet_Logout(screensendinfo, dwhand, ref retMsg);
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Controller model mismatch, file send failed!"));
                     if (callback_CommShowNoticeMessage != null)
                         callback_CommShowNoticeMessage(ip, lasmsg);
@@ -269,7 +268,7 @@ namespace ValneFen
                 }
                 if (!this.Get_Firmware_Compatible(real_firm_num, screensendinfo.yb_screen))
                 {
-                    YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
+                    YB_LedNet_Logout(screensendinfo, dwhand, ref retMsg);
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"The current controller firmware is not compatible with this software version, please upgrade to the latest version of the controller firmware."));
                     if (callback_CommShowNoticeMessage != null)
                         callback_CommShowNoticeMessage(ip, lasmsg);
@@ -279,7 +278,7 @@ namespace ValneFen
                 //判断屏幕大小是否相同
                 if (screensendinfo.yb_screen.soft_width != soft_width || screensendinfo.yb_screen.soft_height != soft_height)
                 {
-                    YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
+                    YB_LedNet_Logout(screensendinfo, dwhand, ref retMsg);
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Screen size does not match, play file send failed!"));
                     if (callback_CommShowNoticeMessage != null)
                         callback_CommShowNoticeMessage(ip, lasmsg);
@@ -296,7 +295,7 @@ namespace ValneFen
 
                 // Playback is stopped before storage is queried and files are replaced. If this
                 // fails, the whole send is abandoned.
-                bret = GobalData.g_ledcomm.YQ_Program_Stop(packagesize, 15, ref retMsg);
+                bret = GobalData.g_ledcomm.YQ_Program_Stop(dwhand, 15, ref retMsg);
                 if (!bret || retMsg.r_status != 0)
                 {
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Stop playing program failed!"));
@@ -307,7 +306,7 @@ namespace ValneFen
                     if (callback_CommShowExcuteResult != null)
                         callback_CommShowExcuteResult(ip, "8003", YBResult.Failed, "Stop Program");
 
-                    YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
+                    YB_LedNet_Logout(screensendinfo, dwhand, ref retMsg);
                     return false;
                 }
 #endregion
@@ -320,7 +319,7 @@ namespace ValneFen
                     callback_CommShowNoticeMessage(ip, lasmsg);
 
                 YQ_LedNet_DiskList disklist = new YQ_LedNet_DiskList();
-                bret = GobalData.g_ledcomm.YQ_RMQueryDiskList(packagesize, 15, ref retMsg, ref disklist);
+                bret = GobalData.g_ledcomm.YQ_RMQueryDiskList(dwhand, 15, ref retMsg, ref disklist);
                 if (!bret || retMsg.r_status != 0)
                 {
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Check control card storage media list failed!"));
@@ -329,7 +328,7 @@ namespace ValneFen
                     if (callback_CommShowExcuteResult != null)
                         callback_CommShowExcuteResult(ip, "0420", YBResult.Failed, "Query DiskList");
 
-                    YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
+                    YB_LedNet_Logout(screensendinfo, dwhand, ref retMsg);
                     return false;
                 }
 
@@ -346,7 +345,7 @@ namespace ValneFen
                     disk = "usb1";
                 }
                 YQ_LedNet_DiskInfo diskinfo = new YQ_LedNet_DiskInfo();
-                bret = GobalData.g_ledcomm.YQ_RMQueryDiskInfo(packagesize, disk, 15, ref retMsg, ref diskinfo);
+                bret = GobalData.g_ledcomm.YQ_RMQueryDiskInfo(dwhand, disk, 15, ref retMsg, ref diskinfo);
                 if (!bret || retMsg.r_status != 0)
                 {
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Check control card specified storage medium information failed!"));
@@ -356,7 +355,7 @@ namespace ValneFen
                     if (callback_CommShowExcuteResult != null)
                         callback_CommShowExcuteResult(ip, "0421", YBResult.Failed, "Query DiskInfo");
 
-                    YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
+                    YB_LedNet_Logout(screensendinfo, dwhand, ref retMsg);
                     return false;
                 }
                 #endregion
@@ -396,7 +395,7 @@ namespace ValneFen
                     if (callback_CommShowExcuteResult != null)
                         callback_CommShowExcuteResult(ip,"0421", YBResult.Failed, totalsize);
 
-                    YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
+                    YB_LedNet_Logout(screensendinfo, dwhand, ref retMsg);
                     return false;
                 }
 #endregion
@@ -409,7 +408,7 @@ namespace ValneFen
                 // The short pause gives the card time before the upload connects.
                 if (screensendinfo.yb_screen.network_mode == 0 || screensendinfo.yb_screen.network_mode == 3 || screensendinfo.yb_screen.network_mode == 2)
                 {
-                    GobalData.g_ledcomm.YQ_Conf_FtpServerReset(packagesize,15, ref retMsg);
+                    GobalData.g_ledcomm.YQ_Conf_FtpServerReset(dwhand,15, ref retMsg);
                     Thread.Sleep(100);
                 }
 
@@ -420,7 +419,7 @@ namespace ValneFen
                 // The card session is closed before the upload because the files go over a
                 // separate FTP connection. The code after the upload logs in again before it sends
                 // any further card command.
-                YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
+                YB_LedNet_Logout(screensendinfo, dwhand, ref retMsg);
 
                 lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"upload file to the program control card..."));
                 if (callback_CommShowNoticeMessage != null)
@@ -445,7 +444,7 @@ namespace ValneFen
                             //如果是SD连接，则进行重置
                             YQ_LedNet_PingInfo ret_msg = new YQ_LedNet_PingInfo();
                             string ret = "";
-                            bret = YB_LedNet_Login(screensendinfo, ref packagesize, ref retMsg, ref ret_msg, false,ref ret);
+                            bret = YB_LedNet_Login(screensendinfo, ref dwhand, ref retMsg, ref ret_msg, false,ref ret);
                             if (!bret)
                             {
                                 lasmsg = string.Format(msg_tplate, ret);
@@ -454,9 +453,9 @@ namespace ValneFen
                                 return false;
                             }
 
-                            GobalData.g_ledcomm.YQ_Conf_FtpServerReset(packagesize, 15, ref retMsg);
+                            GobalData.g_ledcomm.YQ_Conf_FtpServerReset(dwhand, 15, ref retMsg);
                             Thread.Sleep(500);
-                            YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
+                            YB_LedNet_Logout(screensendinfo, dwhand, ref retMsg);
 
                             lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"upload file to the program control card..."));
                             if (callback_CommShowNoticeMessage != null)
@@ -494,7 +493,7 @@ namespace ValneFen
                 string ret1 = "";
                 // This is the fresh login after the upload. Its handle replaces the previous one
                 // for all following commands.
-                bret = YB_LedNet_Login(screensendinfo, ref packagesize, ref retMsg, ref ledNetinfo, false, ref ret1);
+                bret = YB_LedNet_Login(screensendinfo, ref dwhand, ref retMsg, ref ledNetinfo, false, ref ret1);
                 if (!bret)
                 {
                     lasmsg = string.Format(msg_tplate, ret1);
@@ -510,7 +509,7 @@ namespace ValneFen
                 if (screensendinfo.yb_screen.network_mode == 0 || screensendinfo.yb_screen.network_mode == 3 || screensendinfo.yb_screen.network_mode == 2)
                 {
 
-                    GobalData.g_ledcomm.YQ_RMSyncData(packagesize, 15, ref retMsg);
+                    GobalData.g_ledcomm.YQ_RMSyncData(dwhand, 15, ref retMsg);
                 }
                 else if (screensendinfo.yb_screen.network_mode == 1)
                 {
@@ -527,14 +526,14 @@ namespace ValneFen
                     
                     
                     YQ_LedNet_Property_Info workpath = new YQ_LedNet_Property_Info();
-                    bret = GobalData.g_ledcomm.YQ_Conf_QueryProperty(packagesize, 15, ref retMsg, "work_path_at", ref workpath);
+                    bret = GobalData.g_ledcomm.YQ_Conf_QueryProperty(dwhand, 15, ref retMsg, "work_path_at", ref workpath);
                     if (!bret || retMsg.r_status != 0)
                     {
                         lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Playing program failed!"));
                         if (callback_CommShowNoticeMessage != null)
                             callback_CommShowNoticeMessage(ip, lasmsg);
                 
-                        YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
+                        YB_LedNet_Logout(screensendinfo, dwhand, ref retMsg);
                         return false;
                     }
                
@@ -549,14 +548,14 @@ namespace ValneFen
                         // Initialising with the new storage restarts the card's work path. The
                         // code then waits 3 seconds and keeps trying to log in for up to 15
                         // seconds, one attempt per second.
-                        bret = GobalData.g_ledcomm.YQ_Conf_SystemInitialize(packagesize, 15, ref retMsg, storage_type);
+                        bret = GobalData.g_ledcomm.YQ_Conf_SystemInitialize(dwhand, 15, ref retMsg, storage_type);
                         if (!bret || retMsg.r_status != 0)
                         {
                             lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Playing program failed!"));
                             if (callback_CommShowNoticeMessage != null)
                                 callback_CommShowNoticeMessage(ip, lasmsg);
                       
-                            YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
+                            YB_LedNet_Logout(screensendinfo, dwhand, ref retMsg);
                             return false;
                         }
                    
@@ -568,7 +567,7 @@ namespace ValneFen
                         // false. The stop command below still runs on the current handle.
                         while (!bret && DateTime.Now - f < ts15s)
                         {
-                            bret = YB_LedNet_Login(screensendinfo, ref packagesize, ref retMsg, ref ledNetinfo, false, ref lasmsg);
+                            bret = YB_LedNet_Login(screensendinfo, ref dwhand, ref retMsg, ref ledNetinfo, false, ref lasmsg);
 
 
                             lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"upload file to the program control card..."));
@@ -582,7 +581,7 @@ namespace ValneFen
                         if (callback_CommShowNoticeMessage != null)
                             callback_CommShowNoticeMessage(ip, lasmsg);
 
-                        bret = GobalData.g_ledcomm.YQ_Program_Stop(packagesize, 15, ref retMsg);
+                        bret = GobalData.g_ledcomm.YQ_Program_Stop(dwhand, 15, ref retMsg);
                         if (!bret || retMsg.r_status != 0)
                         {
                             lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Stop playing program failed!"));
@@ -592,7 +591,7 @@ namespace ValneFen
                             if (callback_CommShowExcuteResult != null)
                                 callback_CommShowExcuteResult(ip, "8003", YBResult.Failed, "Stop Program");
 
-                            YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
+                            YB_LedNet_Logout(screensendinfo, dwhand, ref retMsg);
                             return false;
                         }
                     }
@@ -609,7 +608,7 @@ namespace ValneFen
                     // Any earlier download on the card is cancelled first, and its result is
                     // ignored. The one-second wait lets the cancel settle before the new update
                     // starts.
-                    bret = GobalData.g_ledcomm.YQ_RMCancelDownloadFile(packagesize, 15, ref retMsg);
+                    bret = GobalData.g_ledcomm.YQ_RMCancelDownloadFile(dwhand, 15, ref retMsg);
                     Thread.Sleep(1000);
                     // Progress is reset to 0 so the bar restarts for the card-side download.
                     if (callback_CommUploadProgressChanged != null)
@@ -619,14 +618,14 @@ namespace ValneFen
                         callback_CommShowNoticeMessage(ip, lasmsg);
                     // The folder count is sent as a byte and the size as a uint, so more than 255
                     // folders or more than 4 GB would be truncated.
-                    bret = GobalData.g_ledcomm.YQ_Program_Update(packagesize, 15, ref retMsg, (byte)0, (byte)dircount, (uint)lenfile, new byte[0]);
+                    bret = GobalData.g_ledcomm.YQ_Program_Update(dwhand, 15, ref retMsg, (byte)0, (byte)dircount, (uint)lenfile, new byte[0]);
                     if (!bret || retMsg.r_status != 0)
                     {
                         lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Controller download play file failed!"));
                         if (callback_CommShowNoticeMessage != null)
                             callback_CommShowNoticeMessage(ip, lasmsg);
             
-                        YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
+                        YB_LedNet_Logout(screensendinfo, dwhand, ref retMsg);
                         return false;
                     }
 
@@ -638,15 +637,15 @@ namespace ValneFen
                     // is cleared. It polls once per second.
                     while (count < 100 && GobalData.g_bSendTag)
                     {
-                        bret = GobalData.g_ledcomm.YQ_Program_GetUpdateRate(packagesize, 15, ref retMsg, ref percentVal);
+                        bret = GobalData.g_ledcomm.YQ_Program_GetUpdateRate(dwhand, 15, ref retMsg, ref percentVal);
                         if (!bret || retMsg.r_status != 0)
                         {
                             lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Controller download play file failed!"));
                             if (callback_CommShowNoticeMessage != null)
                                 callback_CommShowNoticeMessage(ip, lasmsg);
                             // A failed rate query cancels the card's download before logging out.
-                            GobalData.g_ledcomm.YQ_RMCancelDownloadFile(packagesize, 15, ref retMsg);
-                            YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
+                            GobalData.g_ledcomm.YQ_RMCancelDownloadFile(dwhand, 15, ref retMsg);
+                            YB_LedNet_Logout(screensendinfo, dwhand, ref retMsg);
                             return false;
                         }
                         count = percentVal;
@@ -655,7 +654,7 @@ namespace ValneFen
                         Thread.Sleep(1000);
                     }
                     //同步数据。
-                    GobalData.g_ledcomm.YQ_RMSyncData(packagesize, 15, ref retMsg);
+                    GobalData.g_ledcomm.YQ_RMSyncData(dwhand, 15, ref retMsg);
 
                 }
                 #endregion
@@ -666,7 +665,7 @@ namespace ValneFen
                     callback_CommShowNoticeMessage(ip, lasmsg);
 
                 // The playlist is set for every mode before play starts.
-                bret = GobalData.g_ledcomm.YQ_Program_Setplaylist(packagesize, 15, ref retMsg, remotefilename);
+                bret = GobalData.g_ledcomm.YQ_Program_Setplaylist(dwhand, 15, ref retMsg, remotefilename);
                 if (!bret || retMsg.r_status != 0)
                 {
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Set playing list failed!"));
@@ -676,7 +675,7 @@ namespace ValneFen
                     if (callback_CommShowExcuteResult != null)
                         callback_CommShowExcuteResult(ip, "8001", YBResult.Failed, "Set PlayList");
 
-                    YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
+                    YB_LedNet_Logout(screensendinfo, dwhand, ref retMsg);
 
                     return false;
                 }
@@ -689,13 +688,13 @@ namespace ValneFen
                 { 
                 
                     YQ_LedNet_Property_Info workpath = new YQ_LedNet_Property_Info();
-                    bret = GobalData.g_ledcomm.YQ_Conf_QueryProperty(packagesize, 15, ref retMsg, "work_path_at", ref workpath);
+                    bret = GobalData.g_ledcomm.YQ_Conf_QueryProperty(dwhand, 15, ref retMsg, "work_path_at", ref workpath);
                     if (!bret || retMsg.r_status != 0)
                     {
                         lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Playing program failed!"));
                         if (callback_CommShowNoticeMessage != null)
                             callback_CommShowNoticeMessage(ip, lasmsg);
-                        YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
+                        YB_LedNet_Logout(screensendinfo, dwhand, ref retMsg);
                         return false;
                     }
                
@@ -704,14 +703,14 @@ namespace ValneFen
                     // with that storage and no explicit play command is sent.
                     if ((workpath.propertyVal.ToUpper() == "SD" && FTP_total_startvalue == 1) || (workpath.propertyVal.Substring(0, 2).ToUpper() == "US" && FTP_total_startvalue == 2))
                     {
-                        bret = GobalData.g_ledcomm.YQ_Program_Playlist(packagesize, 15, ref retMsg, remotefilename);
+                        bret = GobalData.g_ledcomm.YQ_Program_Playlist(dwhand, 15, ref retMsg, remotefilename);
                         if (!bret || retMsg.r_status != 0)
                         {
                             lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Playing program failed!"));
                             if (callback_CommShowNoticeMessage != null)
                                 callback_CommShowNoticeMessage(ip, lasmsg);
                      
-                            YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
+                            YB_LedNet_Logout(screensendinfo, dwhand, ref retMsg);
                             return false;
                         }
                    
@@ -728,28 +727,28 @@ namespace ValneFen
                             storage_type = YQ_LedNet_StorageMedia.StorgeSoftUsb;
                         }
 
-                        bret = GobalData.g_ledcomm.YQ_Conf_SystemInitialize(packagesize, 15, ref retMsg, storage_type);
+                        bret = GobalData.g_ledcomm.YQ_Conf_SystemInitialize(dwhand, 15, ref retMsg, storage_type);
                         if (!bret || retMsg.r_status != 0)
                         {
                             lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Playing program failed!"));
                             if (callback_CommShowNoticeMessage != null)
                                 callback_CommShowNoticeMessage(ip, lasmsg);
                    
-                            YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
+                            YB_LedNet_Logout(screensendinfo, dwhand, ref retMsg);
                             return false;
                         }
                     }
                 }
                 else if (screensendinfo.yb_screen.network_mode == 1)
                 {
-                    bret = GobalData.g_ledcomm.YQ_Program_Playlist(packagesize, 15, ref retMsg, remotefilename);
+                    bret = GobalData.g_ledcomm.YQ_Program_Playlist(dwhand, 15, ref retMsg, remotefilename);
                     if (!bret || retMsg.r_status != 0)
                     {
                         lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Playing program failed!"));
                         if (callback_CommShowNoticeMessage != null)
                             callback_CommShowNoticeMessage(ip, lasmsg);
                    
-                        YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
+                        YB_LedNet_Logout(screensendinfo, dwhand, ref retMsg);
                         return false;
                     }
                 
@@ -765,7 +764,7 @@ namespace ValneFen
                     callback_CommTaskEnd(ip, YBOperateCode.PlayProgramEnd.ToString("X"), YBResult.Success, "End Play Program Task " + prjliststr);
                 // Logout comes after the end notification. Its result does not affect the return
                 // value.
-                YB_LedNet_Logout(screensendinfo, packagesize, ref retMsg);
+                YB_LedNet_Logout(screensendinfo, dwhand, ref retMsg);
 
 #endregion
 
