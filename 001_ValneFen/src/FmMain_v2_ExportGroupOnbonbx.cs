@@ -28,7 +28,7 @@ namespace ValneFen
             int num = this.FmMain_Get_All_Video_Unit_Count(yb_export_path, yb_screen_node);
             if (num > 0)
             {
-                this.YB_FmMain_StatusBar_ShowMessage(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Are rendering video ......"));
+                this.YB_FmMain_StatusBar_ShowMessage(GobalData.allcatalog.GetString("Are rendering video ......"));
                 this.YB_FmMain_Status_Progress_Show(0);
             }
             int num2 = 0;
@@ -321,7 +321,7 @@ namespace ValneFen
                                                     text5 = yBVideo.video_unit[j].file;
                                                     if (!System.IO.File.Exists(text5))
                                                     {
-                                                        string @string = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("File no exists,[{0}].");
+                                                        string @string = GobalData.allcatalog.GetString("File no exists,[{0}].");
                                                         string text16 = string.Format(@string, text5);
                                                         this.YB_FmMain_StatusBar_ShowMessage(text16);
                                                         System.Threading.Thread.Sleep(1000);
@@ -748,7 +748,7 @@ namespace ValneFen
                                                 picFile = yBPicture2.pic_unit[j].file;
                                                 if (!System.IO.File.Exists(picFile))
                                                 {
-                                                    string @string = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("File no exists,[{0}].");
+                                                    string @string = GobalData.allcatalog.GetString("File no exists,[{0}].");
                                                     string text16 = string.Format(@string, picFile);
                                                     this.YB_FmMain_StatusBar_ShowMessage(text16);
                                                     System.Threading.Thread.Sleep(1000);

@@ -539,7 +539,7 @@ namespace ValneFen
                 YBScreen g_Screen = new YBScreen();
                 // The name is the localized "Screen" text plus "-1", so the first screen reads
                 // like "Screen-1" in the current language.
-                String g_Scene_Name = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Screen") + "-1";
+                String g_Scene_Name = GobalData.allcatalog.GetString("Screen") + "-1";
                 g_Screen.group_csGuid = g_Group.csGuid;
                 g_Screen.group_name = g_Group.soft_name;
                 g_Screen.soft_name = g_Scene_Name;

@@ -181,7 +181,7 @@ public partial class FmMain_v2 : System.Windows.Forms.Form, System.Windows.Forms
             }
             else
             {
-                MessageBox.Show(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Please select a node!"));
+                MessageBox.Show(GobalData.allcatalog.GetString("Please select a node!"));
             }
         }
         catch (Exception ex)
@@ -307,7 +307,7 @@ public partial class FmMain_v2 : System.Windows.Forms.Form, System.Windows.Forms
             }
             else
             {
-                MessageBox.Show(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Please select a node!"));
+                MessageBox.Show(GobalData.allcatalog.GetString("Please select a node!"));
             }
         }
         catch (Exception ex)
@@ -444,7 +444,7 @@ public partial class FmMain_v2 : System.Windows.Forms.Form, System.Windows.Forms
             }
             else
             {
-                MessageBox.Show(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Please select a node!"));
+                MessageBox.Show(GobalData.allcatalog.GetString("Please select a node!"));
             }
         }
         catch (Exception ex)
@@ -596,7 +596,7 @@ public partial class FmMain_v2 : System.Windows.Forms.Form, System.Windows.Forms
             }
             else
             {
-                MessageBox.Show(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Please select a node!"));
+                MessageBox.Show(GobalData.allcatalog.GetString("Please select a node!"));
             }
         }
         catch (Exception ex)

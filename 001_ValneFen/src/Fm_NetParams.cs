@@ -480,10 +480,10 @@ namespace ValneFen
                 m_Led_Comm = new YBLedPubComm();
             }
 
-            String titlestr = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Prompt");
+            String titlestr = GobalData.allcatalog.GetString("Prompt");
             // The gettext message key is the English text itself. Changing the wording breaks the
             // lookup of existing translations.
-            String msgstr = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Be sure to use this feature, the LAN is only one controller! Otherwise, it will put all of the LAN controller is set to the current IP address.");
+            String msgstr = GobalData.allcatalog.GetString("Be sure to use this feature, the LAN is only one controller! Otherwise, it will put all of the LAN controller is set to the current IP address.");
 
             DialogResult dlgRet = MessageBox.Show(msgstr, titlestr, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation);
 
@@ -578,8 +578,8 @@ namespace ValneFen
             // shorter ID is refused and focus goes back to the box.
             if (server_id.Length < txtbox_ServerID.MaxLength)
             {
-                String msgStr = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Please enter a 12 byte length of network ID name.");
-                String titleStr = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Prompt");
+                String msgStr = GobalData.allcatalog.GetString("Please enter a 12 byte length of network ID name.");
+                String titleStr = GobalData.allcatalog.GetString("Prompt");
                 MessageBox.Show(msgStr, titleStr, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 txtbox_ServerID.Focus();
                 txtbox_ServerID.SelectAll();

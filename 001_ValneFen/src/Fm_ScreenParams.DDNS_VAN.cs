@@ -48,16 +48,16 @@ namespace ValneFen
 			// Every change is written to the group XML file at once; there is no separate save
 			// step for this dialog.
 			YBProgram.YBScreenXmlTools.Save_Xml_SaveFile(m_group_screen_xml, g_yb_project_group_screen_xml_path);
-			string @string = ((ResourceManager)GobalData.allcatalog).GetString("Dynamic DNS mode with BX-3G industrial wireless router(CDMA2000) used together!");
+			string @string = GobalData.allcatalog.GetString("Dynamic DNS mode with BX-3G industrial wireless router(CDMA2000) used together!");
 			// m_nAdvance equal to 1 selects the help text that points to the controller IP
 			// configuration button.
 			if (m_nAdvance == 1)
 			{
-				lbl_Info.Text = @string + "\r\n" + ((ResourceManager)GobalData.allcatalog).GetString("Change the IP address, subnet mask, gateway, port,etc, click on the <controller IP configuration>, carry on IP information set.");
+				lbl_Info.Text = @string + "\r\n" + GobalData.allcatalog.GetString("Change the IP address, subnet mask, gateway, port,etc, click on the <controller IP configuration>, carry on IP information set.");
 			}
 			else
 			{
-				lbl_Info.Text = @string + "\r\n" + ((ResourceManager)GobalData.allcatalog).GetString("The current window <Dynamic DNS>, <port> parameters will be used for corresponding new installed software which have set net ID infos.");
+				lbl_Info.Text = @string + "\r\n" + GobalData.allcatalog.GetString("The current window <Dynamic DNS>, <port> parameters will be used for corresponding new installed software which have set net ID infos.");
 			}
 		}
 

@@ -995,9 +995,9 @@ namespace ValneFen
         {
             // Progress text comes from the shared resource catalogue. The keys are English phrases
             // with a leading space for suffixes.
-            string failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
-            string erase_flash = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Erase flash information");
+            string failed = GobalData.allcatalog.GetString(" failed!");
+            string sucessed = GobalData.allcatalog.GetString(" successed!");
+            string erase_flash = GobalData.allcatalog.GetString("Erase flash information");
             IntPtr hwnd = screensendinfo.hwnd;
             my_lparam.szShowInfo = erase_flash + " ......";
             my_lparam.nPercent = 0;
@@ -1156,8 +1156,8 @@ namespace ValneFen
             byte[] data = new byte[2];
             ushort data_len = 2;
             SyncCardPHY1 read_phy1 = new SyncCardPHY1();
-            string failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string failed = GobalData.allcatalog.GetString(" failed!");
+            string sucessed = GobalData.allcatalog.GetString(" successed!");
             bool bResult = false;
             IntPtr hwnd = screensendinfo.hwnd;
             int nAllSendCount = 0;
@@ -1509,8 +1509,8 @@ namespace ValneFen
             byte[] data = new byte[4096];
             ushort data_len = 2;
             SyncCardPHY1 read_phy1 = new SyncCardPHY1();
-            string failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string failed = GobalData.allcatalog.GetString(" failed!");
+            string sucessed = GobalData.allcatalog.GetString(" successed!");
             IntPtr hwnd = screensendinfo.hwnd;
             data[0] = YBXSer.Rst_Save_MPARA;
             data[1] = 0;
@@ -1543,8 +1543,8 @@ namespace ValneFen
             byte[] data = new byte[4096];
             ushort data_len = 0;
             SyncCardPHY1 read_phy1 = new SyncCardPHY1();
-            string failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string failed = GobalData.allcatalog.GetString(" failed!");
+            string sucessed = GobalData.allcatalog.GetString(" successed!");
             IntPtr hwnd = screensendinfo.hwnd;
             GobalData.SendMessage(hwnd,
                    GobalData.SEND_STATUS_MSG,
@@ -1626,8 +1626,8 @@ namespace ValneFen
             byte[] data = new byte[2];
             ushort data_len = 2;
             SyncCardPHY1 read_phy1 = new SyncCardPHY1();
-            string failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string failed = GobalData.allcatalog.GetString(" failed!");
+            string sucessed = GobalData.allcatalog.GetString(" successed!");
             bool bResult = false;
             IntPtr hwnd = screensendinfo.hwnd;
             // bALL sends one Rst_All request and ignores the other flags.
@@ -2014,10 +2014,10 @@ namespace ValneFen
         {
             bool bResult = false;
             IntPtr hwnd = screensendinfo.hwnd;
-            string failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string failed = GobalData.allcatalog.GetString(" failed!");
+            string sucessed = GobalData.allcatalog.GetString(" successed!");
             byte[] data = new byte[4096];
-            string search_rxc = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Search receiver card");
+            string search_rxc = GobalData.allcatalog.GetString("Search receiver card");
             my_lparam.szShowInfo = search_rxc + " ......";
             GobalData.SendMessage(hwnd,
                 GobalData.SEND_STATUS_MSG,
@@ -2066,7 +2066,7 @@ namespace ValneFen
                 if (bFindRxc && RxcCount1 == 0 && RxcCount2 == 0)
                 {
                     my_lparam.szShowInfo =
-                        ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Did not search the receiver card!");
+                        GobalData.allcatalog.GetString("Did not search the receiver card!");
                     GobalData.SendMessage(hwnd,
                         GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
@@ -2076,7 +2076,7 @@ namespace ValneFen
                 else if (!bFindRxc && MuliCount1 == 0 && MuliCount2 == 0)
                 {
                     my_lparam.szShowInfo =
-                        ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Did not search the multi function card!");
+                        GobalData.allcatalog.GetString("Did not search the multi function card!");
                     GobalData.SendMessage(hwnd,
                         GobalData.SEND_STATUS_MSG,
                         screensendinfo.yb_screen.csGuid, ref my_lparam);
@@ -2249,8 +2249,8 @@ namespace ValneFen
         {
             bool bResult = true;
             IntPtr hwnd = screensendinfo.hwnd;
-            string failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string failed = GobalData.allcatalog.GetString(" failed!");
+            string sucessed = GobalData.allcatalog.GetString(" successed!");
             
             uint nTxc_RxcCount = 0;
             ValneFen.YBProgram.TRxc rxc = new ValneFen.YBProgram.TRxc();
@@ -2265,19 +2265,19 @@ namespace ValneFen
                     if (screensendinfo.yb_screen.send_port_count > 1)
                     {
                         port_info_message =
-                        ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Port 1");
+                        GobalData.allcatalog.GetString("Port 1");
                     }
                     else
                     {
                        port_info_message =
-                       ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" Port ");
+                       GobalData.allcatalog.GetString(" Port ");
                     }
                 
             }
             else
             {
                 port_info_message =
-                ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Port 2");
+                GobalData.allcatalog.GetString("Port 2");
             }
             // Order numbers 1..count are looked up in turn. A number with no matching card is
             // skipped silently, and its percentage step is simply not shown.
@@ -2294,7 +2294,7 @@ namespace ValneFen
                     if (GetRxcInfo(rxc_ord, txcportinfo, ref rxc))
                     {
                         rxc_info_message = string.Format(
-                            ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("receiver card {0}"),
+                            GobalData.allcatalog.GetString("receiver card {0}"),
                             rxc_ord);
                         port_rxc_message = szmessagestr
                             + string.Format("( {0}, {1} )", port_info_message, rxc_info_message);
@@ -2544,8 +2544,8 @@ namespace ValneFen
             ushort nPortRxcStart = 0;
             //屏幕的所有接收卡都需要设置的最大客户区宽度
             ushort nWMax = tx.MaxWidth;
-            string failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string failed = GobalData.allcatalog.GetString(" failed!");
+            string sucessed = GobalData.allcatalog.GetString(" successed!");
             string err_message;
             bool bFindedTxc = false;
             SyncCardPHY1 phy1 = new SyncCardPHY1();
@@ -2568,7 +2568,7 @@ namespace ValneFen
                 ref ack,
                 ref xser_status))
             {
-                err_message = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Did not search the receiver card!");
+                err_message = GobalData.allcatalog.GetString("Did not search the receiver card!");
                 my_lparam.szShowInfo = err_message;
                 GobalData.SendMessage(hwnd,
                     GobalData.SEND_STATUS_MSG,
@@ -2594,7 +2594,7 @@ namespace ValneFen
                 //统计软件设置的端口和数目
                 if (nTxc_Port1_RxcCount == 0 && nTxc_Port2_RxcCount == 0)
                 {
-                    err_message = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("The software is not set receiver card, please re-confirm!");
+                    err_message = GobalData.allcatalog.GetString("The software is not set receiver card, please re-confirm!");
                     my_lparam.szShowInfo = err_message;
                     GobalData.SendMessage(hwnd,
                         GobalData.SEND_STATUS_MSG,
@@ -2633,14 +2633,14 @@ namespace ValneFen
                         if (screensendinfo.yb_screen.send_port_count > 1)
                         {
                             strportinfo =
-                            ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Port 1");
+                            GobalData.allcatalog.GetString("Port 1");
                         }
                         else
                         {
                             strportinfo =
-                            ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" Port ");
+                            GobalData.allcatalog.GetString(" Port ");
                         }
-                        err_message = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Detect system is connected with the receiver card number less than the current number of software settings ({0}) to receiver card, please re-confirm!");
+                        err_message = GobalData.allcatalog.GetString("Detect system is connected with the receiver card number less than the current number of software settings ({0}) to receiver card, please re-confirm!");
                         err_message = string.Format(err_message, strportinfo);
                         my_lparam.szShowInfo = err_message;
                         GobalData.SendMessage(hwnd,
@@ -2677,8 +2677,8 @@ namespace ValneFen
                     else
                     {
                         string strportinfo
-                            = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Port 2");
-                        err_message = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Detect system is connected with the receiver card number less than the current number of software settings ({0}) to receiver card, please re-confirm!");
+                            = GobalData.allcatalog.GetString("Port 2");
+                        err_message = GobalData.allcatalog.GetString("Detect system is connected with the receiver card number less than the current number of software settings ({0}) to receiver card, please re-confirm!");
                         err_message = string.Format(err_message, strportinfo);
                         my_lparam.szShowInfo = err_message;
                         GobalData.SendMessage(hwnd,
@@ -2870,8 +2870,8 @@ namespace ValneFen
             ushort Mut2Count = 0;
             int timeout_sec = 15;
             string strportinfo = "";
-            string failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string failed = GobalData.allcatalog.GetString(" failed!");
+            string sucessed = GobalData.allcatalog.GetString(" successed!");
             SyncCardPHY1 phy1 = new SyncCardPHY1();
             phy1.Src_addr = YBXSer.Address_PC;
             //我的参数
@@ -2924,13 +2924,13 @@ namespace ValneFen
                     else if (screensendinfo.yb_screen.send_port_count == 1)
                     {
                         strportinfo =
-                            ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" Port ");
+                            GobalData.allcatalog.GetString(" Port ");
                         err_message = szmessagestr + string.Format("( {0} )", strportinfo);
                     }
                     else
                     {
                         strportinfo =
-                            ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Port 1");
+                            GobalData.allcatalog.GetString("Port 1");
                         err_message = szmessagestr + string.Format("( {0} )", strportinfo);
                     }
                     my_lparam.szShowInfo = err_message + " ......";
@@ -2962,7 +2962,7 @@ namespace ValneFen
                 if (Tx2Count > 0)
                 {
                     strportinfo =
-                            ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Port 2");
+                            GobalData.allcatalog.GetString("Port 2");
                     err_message = strportinfo;
                     my_lparam.szShowInfo = err_message + " ......";
                     GobalData.SendMessage(hwnd,
@@ -3186,8 +3186,8 @@ namespace ValneFen
             ushort Mut2Count = 0;
             int timeout_sec = 15;
             string strportinfo = "";
-            string failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string failed = GobalData.allcatalog.GetString(" failed!");
+            string sucessed = GobalData.allcatalog.GetString(" successed!");
             SyncCardPHY1 phy1 = new SyncCardPHY1();
             phy1.Src_addr = YBXSer.Address_PC;
             //我的参数
@@ -3238,13 +3238,13 @@ namespace ValneFen
                     else if (screensendinfo.yb_screen.send_port_count == 1)
                     {
                         strportinfo =
-                            ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" Port ");
+                            GobalData.allcatalog.GetString(" Port ");
                         err_message = szmessagestr + string.Format("( {0} )",strportinfo);
                     }
                     else
                     {
                         strportinfo =
-                            ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Port 1");
+                            GobalData.allcatalog.GetString("Port 1");
                         err_message = szmessagestr + string.Format("( {0} )", strportinfo);
                     }
                     my_lparam.szShowInfo = err_message + " ......";
@@ -3275,7 +3275,7 @@ namespace ValneFen
                 if (Tx2Count > 0)
                 {
                     strportinfo =
-                            ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Port 2");
+                            GobalData.allcatalog.GetString("Port 2");
                     err_message = strportinfo;
                     my_lparam.szShowInfo = err_message + " ......";
                     GobalData.SendMessage(hwnd,
@@ -3439,8 +3439,8 @@ namespace ValneFen
             bool bResult = false;
             IntPtr hwnd = screensendinfo.hwnd;
             uint nWriteAddr;
-            string failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string failed = GobalData.allcatalog.GetString(" failed!");
+            string sucessed = GobalData.allcatalog.GetString(" successed!");
             // With reconfiguration, the slot selector sector is erased first. The new image is
             // written, and only then is the selector rewritten and the card reconfigured.
             if (bReConfig)
@@ -3547,15 +3547,15 @@ namespace ValneFen
             bool bResult = false;
             IntPtr hwnd = screensendinfo.hwnd;
             int timeout_sec = 15;
-            string failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string failed = GobalData.allcatalog.GetString(" failed!");
+            string sucessed = GobalData.allcatalog.GetString(" successed!");
             YBXSer.srt_FCG_Header srt_fcgfile_Header;
             SyncCardPHY1 phy1 = new SyncCardPHY1();
             phy1.Src_addr = YBXSer.Address_PC;
             //我的参数
             GobalData.My_lParam my_lparam = new GobalData.My_lParam();
             my_lparam.CommThreadType = LedCommThreadType.Update_TC_Firmware;
-            string pwrasetrsmessage = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Erase receiver card flash information");
+            string pwrasetrsmessage = GobalData.allcatalog.GetString("Erase receiver card flash information");
             // The target slot comes from the file header. The parse result is not checked, so a
             // short file leaves slot 0.
             YBXSer.ParseFirmwareFile(SendChar, nSendLen, out srt_fcgfile_Header);
@@ -3612,15 +3612,15 @@ namespace ValneFen
             bool bResult = false;
             IntPtr hwnd = screensendinfo.hwnd;
             int timeout_sec = 15;
-            string failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string failed = GobalData.allcatalog.GetString(" failed!");
+            string sucessed = GobalData.allcatalog.GetString(" successed!");
             YBXSer.srt_FCG_Header srt_fcgfile_Header;
             SyncCardPHY1 phy1 = new SyncCardPHY1();
             phy1.Src_addr = YBXSer.Address_PC;
             //我的参数
             GobalData.My_lParam my_lparam = new GobalData.My_lParam();
             my_lparam.CommThreadType = LedCommThreadType.Update_TC_Firmware;
-            string pwrasetrsmessage = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Erase controller Flash Information");
+            string pwrasetrsmessage = GobalData.allcatalog.GetString("Erase controller Flash Information");
             YBXSer.ParseFirmwareFile(SendChar, nSendLen, out srt_fcgfile_Header);
             
             byte FirmWare_Location = srt_fcgfile_Header.Firmware_Location;
@@ -3674,8 +3674,8 @@ namespace ValneFen
             ref YBLedShowCommCSharp.XSer_Status xser_status)
         {
             IntPtr hwnd = screensendinfo.hwnd;
-            string failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string failed = GobalData.allcatalog.GetString(" failed!");
+            string sucessed = GobalData.allcatalog.GetString(" successed!");
             ushort data_len = 0;
             byte[] data = new byte[data_len];
             my_lparam.szShowInfo = szmessagestr + " ......";
@@ -3724,8 +3724,8 @@ namespace ValneFen
             string err_message;
             string port_info_message;
             string rxc_info_message;
-            string failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string failed = GobalData.allcatalog.GetString(" failed!");
+            string sucessed = GobalData.allcatalog.GetString(" successed!");
             YBXSer.srt_FPGAVersion srt_fpgaversion = new YBXSer.srt_FPGAVersion();
             // Port 1 cards are addressed from 0x0000 and port 2 cards from 0x1000. Card i is
             // addressed at base + i - 1.
@@ -3736,26 +3736,26 @@ namespace ValneFen
                 if (screensendinfo.yb_screen.send_port_count > 1)
                 { 
                      port_info_message =
-                            ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Port 1");
+                            GobalData.allcatalog.GetString("Port 1");
                 }
                 else
                 {
                        port_info_message =
-                            ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" Port ");
+                            GobalData.allcatalog.GetString(" Port ");
                 }
             }
             else 
             {
                 nRxcRealAddr = YBXSer.Addr_Rxc_Port2;
                 port_info_message =
-                            ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Port 2");
+                            GobalData.allcatalog.GetString("Port 2");
             }
             phy1.Controller_class = YBXSer.Controller_Class_Rxc;
             for (int i = 1; i <= nrxccount; i++)
             {
 
                 rxc_info_message = string.Format(
-                    ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("receiver card {0}"), 
+                    GobalData.allcatalog.GetString("receiver card {0}"), 
                     i);
                 err_message = string.Format( 
                     szmessagestr + "( {0}, {1} )", port_info_message, rxc_info_message);
@@ -3807,8 +3807,8 @@ namespace ValneFen
             ushort Muli1Count = 0;
             ushort Tx2Count = 0;
             ushort Muli2Count = 0;
-            string failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string failed = GobalData.allcatalog.GetString(" failed!");
+            string sucessed = GobalData.allcatalog.GetString(" successed!");
             string err_message;
             bool bFindedTxc = false;
             SyncCardPHY1 phy1 = new SyncCardPHY1();
@@ -3829,7 +3829,7 @@ namespace ValneFen
                 ref ack,
                 ref xser_status))
             {
-                err_message = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Did not search the receiver card!");
+                err_message = GobalData.allcatalog.GetString("Did not search the receiver card!");
                 my_lparam.szShowInfo = err_message;
                 GobalData.SendMessage(hwnd,
                     GobalData.SEND_STATUS_MSG,
@@ -3840,7 +3840,7 @@ namespace ValneFen
             rxccount = (ushort)(Tx1Count + Tx2Count);
             if (Tx1Count == 0 && Tx2Count == 0)
             {
-                err_message = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Did not search the receiver card!");
+                err_message = GobalData.allcatalog.GetString("Did not search the receiver card!");
                 my_lparam.szShowInfo = err_message;
                 GobalData.SendMessage(hwnd,
                     GobalData.SEND_STATUS_MSG,
@@ -3931,13 +3931,13 @@ namespace ValneFen
             string strasmessage;
             string err_message;
             IntPtr hwnd = screensendinfo.hwnd;
-            string failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string failed = GobalData.allcatalog.GetString(" failed!");
+            string sucessed = GobalData.allcatalog.GetString(" successed!");
             bool bequal = true;
             // One version record per card. All cards are read before any firmware is sent.
             YBXSer.srt_FPGAVersion[] srt_fpgaversion = new YBXSer.srt_FPGAVersion[nrxccount];
             ushort nRxcStartAddr = 0;
-            string pwrasetrsmessage = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Erase receiver card flash information");
+            string pwrasetrsmessage = GobalData.allcatalog.GetString("Erase receiver card flash information");
             if (nportord == YBXSer.TXC_PORT1)
             {
                 nRxcStartAddr = YBXSer.Addr_Rxc_Port1;
@@ -3945,12 +3945,12 @@ namespace ValneFen
                 if (screensendinfo.yb_screen.send_port_count == 1)
                 {
                     prsszFind =
-                    ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Port");
+                    GobalData.allcatalog.GetString("Port");
                 }
                 else
                 {
                 prsszFind =
-                    ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Port 1");
+                    GobalData.allcatalog.GetString("Port 1");
                 }
                 
             }
@@ -3959,15 +3959,15 @@ namespace ValneFen
                 nRxcStartAddr = YBXSer.Addr_Rxc_Port2;
                 nRxcRealAddr = nRxcStartAddr;
                 prsszFind =
-                    ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Port 2");
+                    GobalData.allcatalog.GetString("Port 2");
             }
             strportinfo =
-                    ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Search receiver card");
+                    GobalData.allcatalog.GetString("Search receiver card");
             phy1.Controller_class = YBXSer.Controller_Class_Rxc;
             for (int i = 1; i <= nrxccount; i++)
             {
                 strrxcinfo = string.Format(
-                    ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("receiver card {0}"), 
+                    GobalData.allcatalog.GetString("receiver card {0}"), 
                     i);
                 strasmessage = string.Format(
                     strportinfo + "( {0}, {1} )", prsszFind, strrxcinfo);
@@ -3999,9 +3999,9 @@ namespace ValneFen
                 }
             }
             strasmessage =
-            ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("The controller type is non-conforming , if continue, it will updated individually, but the process will be very slow. Or, please modify it, update again.");
+            GobalData.allcatalog.GetString("The controller type is non-conforming , if continue, it will updated individually, but the process will be very slow. Or, please modify it, update again.");
             err_message =
-                ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Prompt");
+                GobalData.allcatalog.GetString("Prompt");
             // Mixed types: the user may cancel. Otherwise only cards whose type matches are
             // updated one by one, and the others are skipped.
             if (!bequal)
@@ -4107,9 +4107,9 @@ namespace ValneFen
             ushort Mut1Count = 0;
             ushort Tx2Count = 0;
             ushort Mut2Count = 0;
-            string failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
+            string failed = GobalData.allcatalog.GetString(" failed!");
             string err_message;
-            string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string sucessed = GobalData.allcatalog.GetString(" successed!");
             YBXSer.srt_FCG_Header srt_fcgfile_Header;
             SyncCardPHY1 phy1 = new SyncCardPHY1();
             GobalData.My_lParam my_lparam;
@@ -4140,7 +4140,7 @@ namespace ValneFen
                 }
                 if (Tx1Count == 0 && Tx2Count == 0)
                 {
-                    err_message = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Did not search the receiver card!");
+                    err_message = GobalData.allcatalog.GetString("Did not search the receiver card!");
                     my_lparam.szShowInfo = err_message;
                     GobalData.SendMessage(hwnd,
                         GobalData.SEND_STATUS_MSG,
@@ -4764,8 +4764,8 @@ namespace ValneFen
             ref YBLedShowCommCSharp.XSer_Status xser_status,
             bool bdataflow, int read_dataflow_addr, ref int error_addr)
         {
-            string failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string failed = GobalData.allcatalog.GetString(" failed!");
+            string sucessed = GobalData.allcatalog.GetString(" successed!");
             GobalData.My_lParam my_lparam = new GobalData.My_lParam();
             //发送命令
             my_lparam.szShowInfo = szmessageinfo + " ......";
@@ -4838,8 +4838,8 @@ namespace ValneFen
             ref YBLedShowCommCSharp.XSer_Status xser_status,
             bool bdataflow, int read_dataflow_addr, ref int error_addr)
         {
-            string failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string failed = GobalData.allcatalog.GetString(" failed!");
+            string sucessed = GobalData.allcatalog.GetString(" successed!");
             //发送命令
             GobalData.My_lParam my_lparam = new GobalData.My_lParam();
             my_lparam.szShowInfo = szmessageinfo + " ......";
@@ -4879,8 +4879,8 @@ namespace ValneFen
             ref YBLedShowCommCSharp.XSer_Status xser_status,
             bool bdataflow, int read_dataflow_addr, ref int error_addr)
         {
-            string failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!"); 
+            string failed = GobalData.allcatalog.GetString(" failed!");
+            string sucessed = GobalData.allcatalog.GetString(" successed!"); 
             //发送命令
             GobalData.My_lParam my_lparam = new GobalData.My_lParam();
             my_lparam.szShowInfo = szmessageinfo + " ......";
@@ -4951,11 +4951,11 @@ namespace ValneFen
             ref YBLedShowCommCSharp.XSer_Status xser_status,
             bool bdataflow, int read_dataflow_addr, ref int error_addr)
         {
-            string failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string sucessed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string failed = GobalData.allcatalog.GetString(" failed!");
+            string sucessed = GobalData.allcatalog.GetString(" successed!");
             GobalData.My_lParam my_lparam = new GobalData.My_lParam();
             //先删除数据
-            string szmessageinfo_erase = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Erase flash information");
+            string szmessageinfo_erase = GobalData.allcatalog.GetString("Erase flash information");
             my_lparam.szShowInfo = szmessageinfo_erase + " ......";
             my_lparam.nPercent = 0;
             GobalData.SendMessage(screensendinfo.hwnd,

@@ -667,7 +667,7 @@ namespace ValneFen.YBProgram
                                     tp[0] = new YBProgram();
                                     // The name comes from GobalData.allcatalog, which must be a
                                     // ResourceManager, otherwise the cast throws.
-                                    tp[0].soft_name = ((ResourceManager)GobalData.allcatalog).GetString("Program") + "-1";
+                                    tp[0].soft_name = GobalData.allcatalog.GetString("Program") + "-1";
                                     tp[0].csGuid = YBLedFormPubMethod.YB_Create_New_Guid();
                                     tp[0].order = "0";
                                     tp[0].devicetype = YBLedFormPubMethod.YB_Convert_Int32_To_HexString(ybscreens[index_screen].device_type);
