@@ -2438,7 +2438,7 @@ namespace ValneFen
             {
                 timeout_sec = timeout_sec + 1;
             }
-            timeout_sec = timeout_sec + (int)(15);
+            timeout_sec = timeout_sec + 15;
             return true;
         }
 

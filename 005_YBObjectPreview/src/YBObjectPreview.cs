@@ -769,7 +769,7 @@ namespace YBObjectPreview
         static public void YB_Led_Preview_TextPanel(int showstyle, int modestyle,string txtfile, int x, int y,int width, int height, Control ctrl)
         {
             IntPtr date_Ptr = Marshal.StringToHGlobalUni(txtfile);
-            YBLed_Content_Data.showtxtform(showstyle, modestyle, (int)2, date_Ptr, x, y, width, height, ctrl.Handle);
+            YBLed_Content_Data.showtxtform(showstyle, modestyle, 2, date_Ptr, x, y, width, height, ctrl.Handle);
         }
 
         /// <summary>

@@ -153,16 +153,16 @@ namespace ValneFen.YBProgram
             // size 1024 x 512, and port 2 at 0,512 with size 1024 x 256, so port 2 starts where
             // port 1 ends.
             TTxc txc = new TTxc();
-            txc.Resolution_W = (ushort)GobalData.GetXMLAttributeValue(txc_element, TxcXmlString.SO_Resolution_W, (int)1024);
-            txc.Resolution_H = (ushort)GobalData.GetXMLAttributeValue(txc_element, TxcXmlString.SO_Resolution_H, (int)768);
-            txc.Port1_X = (ushort)GobalData.GetXMLAttributeValue(txc_element, TxcXmlString.SO_Port1_X, (int)0);
-            txc.Port1_Y = (ushort)GobalData.GetXMLAttributeValue(txc_element, TxcXmlString.SO_Port1_Y, (int)0);
-            txc.Port1_W = (ushort)GobalData.GetXMLAttributeValue(txc_element, TxcXmlString.SO_Port1_W, (int)1024);
-            txc.Port1_H = (ushort)GobalData.GetXMLAttributeValue(txc_element, TxcXmlString.SO_Port1_H, (int)512);
-            txc.Port2_X = (ushort)GobalData.GetXMLAttributeValue(txc_element, TxcXmlString.SO_Port2_X, (int)0);
-            txc.Port2_Y = (ushort)GobalData.GetXMLAttributeValue(txc_element, TxcXmlString.SO_Port2_Y, (int)512);
-            txc.Port2_W = (ushort)GobalData.GetXMLAttributeValue(txc_element, TxcXmlString.SO_Port2_W, (int)1024);
-            txc.Port2_H = (ushort)GobalData.GetXMLAttributeValue(txc_element, TxcXmlString.SO_Port2_H, (int)256);
+            txc.Resolution_W = (ushort)GobalData.GetXMLAttributeValue(txc_element, TxcXmlString.SO_Resolution_W, 1024);
+            txc.Resolution_H = (ushort)GobalData.GetXMLAttributeValue(txc_element, TxcXmlString.SO_Resolution_H, 768);
+            txc.Port1_X = (ushort)GobalData.GetXMLAttributeValue(txc_element, TxcXmlString.SO_Port1_X, 0);
+            txc.Port1_Y = (ushort)GobalData.GetXMLAttributeValue(txc_element, TxcXmlString.SO_Port1_Y, 0);
+            txc.Port1_W = (ushort)GobalData.GetXMLAttributeValue(txc_element, TxcXmlString.SO_Port1_W, 1024);
+            txc.Port1_H = (ushort)GobalData.GetXMLAttributeValue(txc_element, TxcXmlString.SO_Port1_H, 512);
+            txc.Port2_X = (ushort)GobalData.GetXMLAttributeValue(txc_element, TxcXmlString.SO_Port2_X, 0);
+            txc.Port2_Y = (ushort)GobalData.GetXMLAttributeValue(txc_element, TxcXmlString.SO_Port2_Y, 512);
+            txc.Port2_W = (ushort)GobalData.GetXMLAttributeValue(txc_element, TxcXmlString.SO_Port2_W, 1024);
+            txc.Port2_H = (ushort)GobalData.GetXMLAttributeValue(txc_element, TxcXmlString.SO_Port2_H, 256);
             return txc;
         }
 
@@ -193,13 +193,13 @@ namespace ValneFen.YBProgram
         public static TTxcPortInfo Get_TxcInfo_Port_Info(XmlElement txcinfo_port_element)
         {
             TTxcPortInfo txcPortinfo = new TTxcPortInfo();
-            txcPortinfo.Connect = TTxcPortInfo.Get_Rxc_Connect(GobalData.GetXMLAttributeValue(txcinfo_port_element, TxcXmlString.SO_Connect, (int)0));
+            txcPortinfo.Connect = TTxcPortInfo.Get_Rxc_Connect(GobalData.GetXMLAttributeValue(txcinfo_port_element, TxcXmlString.SO_Connect, 0));
             txcPortinfo.Enabled = GobalData.GetXMLAttributeValue(txcinfo_port_element, TxcXmlString.SO_Enabled, false);
-            txcPortinfo.Sort = TTxcPortInfo.Get_Rxc_Sort(GobalData.GetXMLAttributeValue(txcinfo_port_element, TxcXmlString.SO_Sort, (int)0));
-            txcPortinfo.X = (ushort)GobalData.GetXMLAttributeValue(txcinfo_port_element, TxcXmlString.SO_X, (int)0);
-            txcPortinfo.Y = (ushort)GobalData.GetXMLAttributeValue(txcinfo_port_element, TxcXmlString.SO_Y, (int)0);
-            txcPortinfo.ColCount = (ushort)GobalData.GetXMLAttributeValue(txcinfo_port_element, TxcXmlString.SO_ColCount, (int)0);
-            txcPortinfo.RowCount = (ushort)GobalData.GetXMLAttributeValue(txcinfo_port_element, TxcXmlString.SO_RowCount, (int)0);
+            txcPortinfo.Sort = TTxcPortInfo.Get_Rxc_Sort(GobalData.GetXMLAttributeValue(txcinfo_port_element, TxcXmlString.SO_Sort, 0));
+            txcPortinfo.X = (ushort)GobalData.GetXMLAttributeValue(txcinfo_port_element, TxcXmlString.SO_X, 0);
+            txcPortinfo.Y = (ushort)GobalData.GetXMLAttributeValue(txcinfo_port_element, TxcXmlString.SO_Y, 0);
+            txcPortinfo.ColCount = (ushort)GobalData.GetXMLAttributeValue(txcinfo_port_element, TxcXmlString.SO_ColCount, 0);
+            txcPortinfo.RowCount = (ushort)GobalData.GetXMLAttributeValue(txcinfo_port_element, TxcXmlString.SO_RowCount, 0);
 
             // This port element must hold an SO_Rxcs child; if it does not, a null element is
             // passed on and Get_Rxcs_Info dereferences it.
@@ -235,14 +235,14 @@ namespace ValneFen.YBProgram
                     XmlElement rxc_element = (XmlElement)rxc_list[ii];
                     rxcs[ii].Empty = GobalData.GetXMLAttributeValue(rxc_element, TxcXmlString.SO_Empty, false);
                     rxcs[ii].Seted = GobalData.GetXMLAttributeValue(rxc_element, TxcXmlString.SO_Seted, false);
-                    rxcs[ii].X = (ushort)GobalData.GetXMLAttributeValue(rxc_element, TxcXmlString.SO_X, (int)0);
-                    rxcs[ii].Y = (ushort)GobalData.GetXMLAttributeValue(rxc_element, TxcXmlString.SO_Y, (int)0);
+                    rxcs[ii].X = (ushort)GobalData.GetXMLAttributeValue(rxc_element, TxcXmlString.SO_X, 0);
+                    rxcs[ii].Y = (ushort)GobalData.GetXMLAttributeValue(rxc_element, TxcXmlString.SO_Y, 0);
                     // A card without size attributes defaults to 128 x 96.
-                    rxcs[ii].Width = (ushort)GobalData.GetXMLAttributeValue(rxc_element, TxcXmlString.SO_Width, (int)128);
-                    rxcs[ii].Height = (ushort)GobalData.GetXMLAttributeValue(rxc_element, TxcXmlString.SO_Height, (int)96);
-                    rxcs[ii].SetOrd = (ushort)GobalData.GetXMLAttributeValue(rxc_element, TxcXmlString.SO_SetOrd, (int)0);
-                    rxcs[ii].RealOrd = (ushort)GobalData.GetXMLAttributeValue(rxc_element, TxcXmlString.SO_RealOrd, (int)0);
-                    rxcs[ii].Rxc_ChExpand = TRxc.Get_Rxc_ChExpand(GobalData.GetXMLAttributeValue(rxc_element, TxcXmlString.SO_Rxc_ChExpand, (int)1));
+                    rxcs[ii].Width = (ushort)GobalData.GetXMLAttributeValue(rxc_element, TxcXmlString.SO_Width, 128);
+                    rxcs[ii].Height = (ushort)GobalData.GetXMLAttributeValue(rxc_element, TxcXmlString.SO_Height, 96);
+                    rxcs[ii].SetOrd = (ushort)GobalData.GetXMLAttributeValue(rxc_element, TxcXmlString.SO_SetOrd, 0);
+                    rxcs[ii].RealOrd = (ushort)GobalData.GetXMLAttributeValue(rxc_element, TxcXmlString.SO_RealOrd, 0);
+                    rxcs[ii].Rxc_ChExpand = TRxc.Get_Rxc_ChExpand(GobalData.GetXMLAttributeValue(rxc_element, TxcXmlString.SO_Rxc_ChExpand, 1));
 
                     // A missing channel element is passed on as null, so every card should carry
                     // one.
@@ -263,30 +263,30 @@ namespace ValneFen.YBProgram
             // Channel n defaults to n, from 0 to 23, an identity mapping, with Normal true.
             TRxc_ChMux rxc_chmux = new TRxc_ChMux();
             rxc_chmux.Normal = GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Normal, true);
-            rxc_chmux.Ch0_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch0_Mux, (int)0);
-            rxc_chmux.Ch1_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch1_Mux, (int)1);
-            rxc_chmux.Ch2_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch2_Mux, (int)2);
-            rxc_chmux.Ch3_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch3_Mux, (int)3);
-            rxc_chmux.Ch4_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch4_Mux, (int)4);
-            rxc_chmux.Ch5_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch5_Mux, (int)5);
-            rxc_chmux.Ch6_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch6_Mux, (int)6);
-            rxc_chmux.Ch7_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch7_Mux, (int)7);
-            rxc_chmux.Ch8_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch8_Mux, (int)8);
-            rxc_chmux.Ch9_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch9_Mux, (int)9);
-            rxc_chmux.Ch10_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch10_Mux, (int)10);
-            rxc_chmux.Ch11_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch11_Mux, (int)11);
-            rxc_chmux.Ch12_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch12_Mux, (int)12);
-            rxc_chmux.Ch13_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch13_Mux, (int)13);
-            rxc_chmux.Ch14_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch14_Mux, (int)14);
-            rxc_chmux.Ch15_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch15_Mux, (int)15);
-            rxc_chmux.Ch16_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch16_Mux, (int)16);
-            rxc_chmux.Ch17_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch17_Mux, (int)17);
-            rxc_chmux.Ch18_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch18_Mux, (int)18);
-            rxc_chmux.Ch19_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch19_Mux, (int)19);
-            rxc_chmux.Ch20_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch20_Mux, (int)20);
-            rxc_chmux.Ch21_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch21_Mux, (int)21);
-            rxc_chmux.Ch22_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch22_Mux, (int)22);
-            rxc_chmux.Ch23_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch23_Mux, (int)23);
+            rxc_chmux.Ch0_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch0_Mux, 0);
+            rxc_chmux.Ch1_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch1_Mux, 1);
+            rxc_chmux.Ch2_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch2_Mux, 2);
+            rxc_chmux.Ch3_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch3_Mux, 3);
+            rxc_chmux.Ch4_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch4_Mux, 4);
+            rxc_chmux.Ch5_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch5_Mux, 5);
+            rxc_chmux.Ch6_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch6_Mux, 6);
+            rxc_chmux.Ch7_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch7_Mux, 7);
+            rxc_chmux.Ch8_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch8_Mux, 8);
+            rxc_chmux.Ch9_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch9_Mux, 9);
+            rxc_chmux.Ch10_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch10_Mux, 10);
+            rxc_chmux.Ch11_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch11_Mux, 11);
+            rxc_chmux.Ch12_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch12_Mux, 12);
+            rxc_chmux.Ch13_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch13_Mux, 13);
+            rxc_chmux.Ch14_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch14_Mux, 14);
+            rxc_chmux.Ch15_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch15_Mux, 15);
+            rxc_chmux.Ch16_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch16_Mux, 16);
+            rxc_chmux.Ch17_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch17_Mux, 17);
+            rxc_chmux.Ch18_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch18_Mux, 18);
+            rxc_chmux.Ch19_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch19_Mux, 19);
+            rxc_chmux.Ch20_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch20_Mux, 20);
+            rxc_chmux.Ch21_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch21_Mux, 21);
+            rxc_chmux.Ch22_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch22_Mux, 22);
+            rxc_chmux.Ch23_Mux = (byte)GobalData.GetXMLAttributeValue(chmux_element, TxcXmlString.SO_Ch23_Mux, 23);
             return rxc_chmux;
         }
 
@@ -300,17 +300,17 @@ namespace ValneFen.YBProgram
             // Defaults apply per attribute, for example Gray_Scale 12 and each GAMMA 28, and the
             // byte casts keep only the low 8 bits, so 300 reads as 44.
             TRxc_DPARA dpara = new TRxc_DPARA();
-            dpara.Display_Mode = TRxc_DPARA.Get_Rxc_DisplayMode(GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_Display_Mode, (int)0));
+            dpara.Display_Mode = TRxc_DPARA.Get_Rxc_DisplayMode(GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_Display_Mode, 0));
             dpara.Gray_Scale = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_Gray_Scale, (int)12);
-            dpara.H_Forward = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_H_Forward, (int)8);
-            dpara.H_En = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_H_En, (int)23);
-            dpara.H_Back = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_H_Back, (int)9);
-            dpara.Freq = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_Freq, (int)2);
-            dpara.Freq_L = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_Freq_L, (int)2);
-            dpara.Freq_H = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_Freq_H, (int)2);
-            dpara.OE_Forward = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_OE_Forward, (int)9);
-            dpara.OE_Min = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_OE_Min, (int)3);
-            dpara.OE_Back = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_OE_Back, (int)0);
+            dpara.H_Forward = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_H_Forward, 8);
+            dpara.H_En = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_H_En, 23);
+            dpara.H_Back = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_H_Back, 9);
+            dpara.Freq = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_Freq, 2);
+            dpara.Freq_L = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_Freq_L, 2);
+            dpara.Freq_H = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_Freq_H, 2);
+            dpara.OE_Forward = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_OE_Forward, 9);
+            dpara.OE_Min = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_OE_Min, 3);
+            dpara.OE_Back = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_OE_Back, 0);
             dpara.GAMMA_R = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_GAMMA_R, (int)28);
             dpara.GAMMA_G = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_GAMMA_G, (int)28);
             dpara.GAMMA_B = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_GAMMA_B, (int)28);
