@@ -418,7 +418,7 @@ namespace ValneFen
             // Drops the "0x" prefix. An 8-digit value above 0x7FFFFFFF parses as a negative int,
             // which FromArgb accepts as an ARGB value.
             yb_color_hexstring = yb_color_hexstring.Substring(2);
-            int color_val = (int)Convert.ToInt32(yb_color_hexstring, 16);
+            int color_val = Convert.ToInt32(yb_color_hexstring, 16);
             return System.Drawing.Color.FromArgb(color_val);
         }
 
@@ -436,7 +436,7 @@ namespace ValneFen
             yb_customerscolor_hexstring = yb_customerscolor_hexstring.Substring(2);
             // The value is parsed unsigned, so values with the top bit set fit the CustomerColors
             // enum.
-            uint color_val = (uint)Convert.ToUInt32(yb_customerscolor_hexstring, 16);
+            uint color_val = Convert.ToUInt32(yb_customerscolor_hexstring, 16);
             return (CustomerColors)color_val ;
         }
         /// <summary>
@@ -465,8 +465,7 @@ namespace ValneFen
             }
             // Strips the first two characters, which are assumed to be "0x".
             yb_custext_enable_hexstring = yb_custext_enable_hexstring.Substring(2);
-            int custext_enable_val = (int)Convert.ToInt32(yb_custext_enable_hexstring, 16);
-            return custext_enable_val;
+            return Convert.ToInt32(yb_custext_enable_hexstring, 16);
         }
 
         /// <summary>
@@ -492,8 +491,7 @@ namespace ValneFen
                 return 0;
             }
             yb_font_bold_hexstring = yb_font_bold_hexstring.Substring(2);
-            int custext_enable_val = (int)Convert.ToInt32(yb_font_bold_hexstring, 16);
-            return custext_enable_val;
+            return Convert.ToInt32(yb_font_bold_hexstring, 16);
         }
 
         /// <summary>
@@ -519,8 +517,7 @@ namespace ValneFen
                 return 0;
             }
             yb_font_italic_hexstring = yb_font_italic_hexstring.Substring(2);
-            int custext_font_italic_val = (int)Convert.ToInt32(yb_font_italic_hexstring, 16);
-            return custext_font_italic_val;
+            return Convert.ToInt32(yb_font_italic_hexstring, 16);
         }
 
         /// <summary>
@@ -548,8 +545,7 @@ namespace ValneFen
                 return 0;
             }
             yb_font_underline_hexstring = yb_font_underline_hexstring.Substring(2);
-            int custext_font_underline_val = (int)Convert.ToInt32(yb_font_underline_hexstring, 16);
-            return custext_font_underline_val;
+            return Convert.ToInt32(yb_font_underline_hexstring, 16);
         }
 
         /// <summary>
@@ -575,8 +571,7 @@ namespace ValneFen
                 return 0;
             }
             yb_time_diff_hexstring = yb_time_diff_hexstring.Substring(2);
-            int custext_time_diff_val = (int)Convert.ToInt32(yb_time_diff_hexstring, 16);
-            return custext_time_diff_val;
+            return Convert.ToInt32(yb_time_diff_hexstring, 16);
         }
 
         /// <summary>
@@ -602,8 +597,7 @@ namespace ValneFen
                 return 0;
             }
             yb_playmode_hexstring = yb_playmode_hexstring.Substring(2);
-            int playmodeval = (int)Convert.ToInt32(yb_playmode_hexstring, 16);
-            return playmodeval;
+            return Convert.ToInt32(yb_playmode_hexstring, 16);
         }
 
         /// <summary>
@@ -636,8 +630,7 @@ namespace ValneFen
                 return 0;
             }
             yb_hexstring = yb_hexstring.Substring(2);
-            int int32val = (int)Convert.ToInt32(yb_hexstring, 16);
-            return int32val;
+            return Convert.ToInt32(yb_hexstring, 16);
         }
 
         /// <summary>
