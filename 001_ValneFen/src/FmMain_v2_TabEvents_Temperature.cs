@@ -67,7 +67,7 @@ namespace ValneFen
 
                 // This write-back must stay after the refresh, otherwise the node could keep the
                 // instance from before the refresh.
-                yb_node.Tag = (object)yb_sensorpanel_area;
+                yb_node.Tag = yb_sensorpanel_area;
 
                 // Cleared only after the model and preview are updated. If an earlier step throws,
                 // the catch logs it and the program is not marked unsaved.
@@ -109,7 +109,7 @@ namespace ValneFen
                 YBUIDesignControl_v2.YBDesignCtrlSensorPanel yb_sensorpanel = YB_FmMain_Get_YBDesignCtrlSensorPanel_By_CsGuid(yb_sensorpanel_area.csGuid);
                 YB_FmMain_Refresh_TemperaturePanel(ref yb_sensorpanel_area, 1, yb_sensorpanel);
 
-                yb_node.Tag = (object)yb_sensorpanel_area;
+                yb_node.Tag = yb_sensorpanel_area;
 
                 g_yb_program_saved = false;
                 YB_Update_Program_Changed(yb_node);
@@ -147,7 +147,7 @@ namespace ValneFen
                 YBUIDesignControl_v2.YBDesignCtrlSensorPanel yb_sensorpanel = YB_FmMain_Get_YBDesignCtrlSensorPanel_By_CsGuid(yb_sensorpanel_area.csGuid);
                 YB_FmMain_Refresh_TemperaturePanel(ref yb_sensorpanel_area, 1, yb_sensorpanel);
 
-                yb_node.Tag = (object)yb_sensorpanel_area;
+                yb_node.Tag = yb_sensorpanel_area;
 
                 g_yb_program_saved = false;
                 YB_Update_Program_Changed(yb_node);
@@ -200,7 +200,7 @@ namespace ValneFen
                 // temperature edits pass 1.
                 YB_FmMain_Refresh_TemperaturePanel(ref yb_sensorpanel_area, 0, yb_sensorpanel);
 
-                yb_node.Tag = (object)yb_sensorpanel_area;
+                yb_node.Tag = yb_sensorpanel_area;
 
                 g_yb_program_saved = false;
                 YB_Update_Program_Changed(yb_node);
@@ -249,7 +249,7 @@ namespace ValneFen
                 YBUIDesignControl_v2.YBDesignCtrlSensorPanel yb_sensorpanel = YB_FmMain_Get_YBDesignCtrlSensorPanel_By_CsGuid(yb_sensorpanel_area.csGuid);
                 YB_FmMain_Refresh_TemperaturePanel(ref yb_sensorpanel_area, 1, yb_sensorpanel);
 
-                yb_node.Tag = (object)yb_sensorpanel_area;
+                yb_node.Tag = yb_sensorpanel_area;
 
                 g_yb_program_saved = false;
                 YB_Update_Program_Changed(yb_node);
@@ -300,7 +300,7 @@ namespace ValneFen
 
                 YB_FmMain_Refresh_TemperaturePanel(ref yb_sensorpanel_area, 1, yb_sensorpanel);
 
-                yb_node.Tag = (object)yb_sensorpanel_area;
+                yb_node.Tag = yb_sensorpanel_area;
 
                 g_yb_program_saved = false;
                 YB_Update_Program_Changed(yb_node);
@@ -355,7 +355,7 @@ namespace ValneFen
 
                 YB_FmMain_Refresh_TemperaturePanel(ref yb_sensorpanel_area, 1, yb_sensorpanel);
 
-                yb_node.Tag = (object)yb_sensorpanel_area;
+                yb_node.Tag = yb_sensorpanel_area;
 
                 g_yb_program_saved = false;
                 YB_Update_Program_Changed(yb_node);
@@ -401,7 +401,7 @@ namespace ValneFen
 
                 YB_FmMain_Refresh_TemperaturePanel(ref yb_sensorpanel_area, 1, yb_sensorpanel);
 
-                yb_node.Tag = (object)yb_sensorpanel_area;
+                yb_node.Tag = yb_sensorpanel_area;
 
                 g_yb_program_saved = false;
                 YB_Update_Program_Changed(yb_node);
@@ -440,7 +440,7 @@ namespace ValneFen
 
                 YB_FmMain_Refresh_TemperaturePanel(ref yb_sensorpanel_area, 1, yb_sensorpanel);
 
-                yb_node.Tag = (object)yb_sensorpanel_area;
+                yb_node.Tag = yb_sensorpanel_area;
 
                 g_yb_program_saved = false;
                 YB_Update_Program_Changed(yb_node);
@@ -477,7 +477,7 @@ namespace ValneFen
 
                 YB_FmMain_Refresh_TemperaturePanel(ref yb_sensorpanel_area, 1, yb_sensorpanel);
 
-                yb_node.Tag = (object)yb_sensorpanel_area;
+                yb_node.Tag = yb_sensorpanel_area;
 
                 g_yb_program_saved = false;
                 YB_Update_Program_Changed(yb_node);
@@ -527,7 +527,7 @@ namespace ValneFen
 
                 YB_FmMain_Refresh_TemperaturePanel(ref yb_sensorpanel_area, 1, yb_sensorpanel);
 
-                yb_node.Tag = (object)yb_sensorpanel_area;
+                yb_node.Tag = yb_sensorpanel_area;
 
                 g_yb_program_saved = false;
                 YB_Update_Program_Changed(yb_node);
@@ -563,7 +563,7 @@ namespace ValneFen
 
                 YB_FmMain_Refresh_TemperaturePanel(ref yb_sensorpanel_area, 1, yb_sensorpanel);
 
-                yb_node.Tag = (object)yb_sensorpanel_area;
+                yb_node.Tag = yb_sensorpanel_area;
 
                 g_yb_program_saved = false;
                 YB_Update_Program_Changed(yb_node);
@@ -601,7 +601,7 @@ namespace ValneFen
 
                 YB_FmMain_Refresh_TemperaturePanel(ref yb_sensorpanel_area, 1, yb_sensorpanel);
 
-                yb_node.Tag = (object)yb_sensorpanel_area;
+                yb_node.Tag = yb_sensorpanel_area;
 
                 g_yb_program_saved = false;
                 YB_Update_Program_Changed(yb_node);
@@ -634,7 +634,7 @@ namespace ValneFen
                 // Maps the 0 to 100 percent scale onto 0 to 255 and truncates. For example, 50
                 // gives 127.5, stored as 127, and 100 gives 255.
                 yb_sensorpanel_area.transparency = (int)((((double)value) / 100) * 255);
-                yb_node.Tag = (object)yb_sensorpanel_area;
+                yb_node.Tag = yb_sensorpanel_area;
 
                 // The up-down is updated with its ValueChanged handler detached. Otherwise setting
                 // its Value would re-enter the alpha handlers and repeat the same update.
@@ -687,7 +687,7 @@ namespace ValneFen
 
                 trackBar_temperature_alpha.Scroll += new System.EventHandler(this.trackBar_temperature_alpha_Scroll);
 
-                yb_node.Tag = (object)yb_sensorpanel_area;
+                yb_node.Tag = yb_sensorpanel_area;
 
                 g_yb_program_saved = false;
                 YB_Update_Program_Changed(yb_node);
@@ -743,7 +743,7 @@ namespace ValneFen
                 // handlers above.
                 YB_FmMain_Refresh_TemperaturePanel(ref yb_sensorpanel_area, 1);
 
-                yb_node.Tag = (object)yb_sensorpanel_area;
+                yb_node.Tag = yb_sensorpanel_area;
 
                 g_yb_program_saved = false;
                 YB_Update_Program_Changed(yb_node);
@@ -782,7 +782,7 @@ namespace ValneFen
 
                 YB_FmMain_Refresh_TemperaturePanel(ref yb_sensorpanel_area, 1);
 
-                yb_node.Tag = (object)yb_sensorpanel_area;
+                yb_node.Tag = yb_sensorpanel_area;
 
                 g_yb_program_saved = false;
                 YB_Update_Program_Changed(yb_node);
@@ -821,7 +821,7 @@ namespace ValneFen
 
                 YB_FmMain_Refresh_TemperaturePanel(ref yb_sensorpanel_area, 1);
 
-                yb_node.Tag = (object)yb_sensorpanel_area;
+                yb_node.Tag = yb_sensorpanel_area;
 
                 g_yb_program_saved = false;
                 YB_Update_Program_Changed(yb_node);
@@ -979,7 +979,7 @@ namespace ValneFen
 
                 YB_FmMain_Refresh_HumidityPanel(ref yb_sensorpanel_area, 1, yb_sensorpanel);
 
-                yb_node.Tag = (object)yb_sensorpanel_area;
+                yb_node.Tag = yb_sensorpanel_area;
 
                 g_yb_program_saved = false;
                 YB_Update_Program_Changed(yb_node);
@@ -1046,7 +1046,7 @@ namespace ValneFen
 
                 YB_FmMain_Refresh_HumidityPanel(ref yb_sensorpanel_area, 1, yb_sensorpanel);
 
-                yb_node.Tag = (object)yb_sensorpanel_area;
+                yb_node.Tag = yb_sensorpanel_area;
 
                 g_yb_program_saved = false;
                 YB_Update_Program_Changed(yb_node);
