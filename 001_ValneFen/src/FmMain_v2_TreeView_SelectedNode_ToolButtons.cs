@@ -27,7 +27,7 @@ namespace ValneFen
 		/// </summary>
 		private void YB_FmMain_Program_TreeView_SelectedNode_Ver2()
 		{
-			if ((object)g_YB_Program_TreeView == null)
+			if (g_YB_Program_TreeView == null)
 			{
 				return;
 			}
@@ -216,7 +216,7 @@ namespace ValneFen
 
 					// The display-style panel is filled from the first picture unit when one
 					// exists. With a null or empty unit array it is built from defaults.
-					if ((object)temp_pic.pic_unit != null && temp_pic.pic_unit.Length > 0)
+					if (temp_pic.pic_unit != null && temp_pic.pic_unit.Length > 0)
 					{
 						FmMain_Add_Panel_Pic_DisplayStyle(temp_pic.pic_unit[0]);
 					}
@@ -334,7 +334,7 @@ namespace ValneFen
 					YB_FmMain_Set_FileList_ToolButton_Enable(g_YB_FileList_ListBox_Video);
 					YB_FmMain_Set_FileList_ToolButton_Visable(false);
 
-					if ((object)temp_video.video_unit != null && temp_video.video_unit.Length > 0)
+					if (temp_video.video_unit != null && temp_video.video_unit.Length > 0)
 					{
 						FmMain_Add_Panel_Video_DisplayStyle(temp_video.video_unit[0]);
 					}
