@@ -635,7 +635,7 @@ namespace ValneFen
             // therefore skipped past rather than reused.
             while (ybfilegrdfilename)
             {
-                ybnewfilenamegrd = (string)GobalData.allcatalog.GetString("grd") + "_" + ybfilegrdcount.ToString() + ybfilenameex;
+                ybnewfilenamegrd = GobalData.allcatalog.GetString("grd") + "_" + ybfilegrdcount.ToString() + ybfilenameex;
                 ybfilegrdfilename = File.Exists(ybpath2 + "\\" + ybnewfilenamegrd);
                 ybfilegrdcount = ybfilegrdcount + 1;
             }
@@ -677,7 +677,7 @@ namespace ValneFen
 
             while (ybfilegrdfilename)
             {
-                ybnewfilenametxt = (string)GobalData.allcatalog.GetString("txf") + "_" + ybfiletextfcount.ToString() + ybfilenameex;
+                ybnewfilenametxt = GobalData.allcatalog.GetString("txf") + "_" + ybfiletextfcount.ToString() + ybfilenameex;
                 ybfilegrdfilename = File.Exists(ybpath2 + "\\" + ybnewfilenametxt);
                 ybfiletextfcount = ybfiletextfcount + 1;
             }
@@ -720,7 +720,7 @@ namespace ValneFen
 
             while (ybfilegrdfilename)
             {
-                ybnewfilename = (string)GobalData.allcatalog.GetString("txs") + "_" + ybfilecount.ToString() + ybfilenameex;
+                ybnewfilename = GobalData.allcatalog.GetString("txs") + "_" + ybfilecount.ToString() + ybfilenameex;
                 ybfilegrdfilename = File.Exists(ybpath2 + "\\" + ybnewfilename);
                 ybfilecount = ybfilecount + 1;
             }
