@@ -294,7 +294,7 @@ namespace ValneFen
             yb_program.csGuid = YBLedFormPubMethod.YB_Create_New_Guid();
             yb_program.order = node_screen.Nodes.Count.ToString();
             yb_program.devicetype = YBLedFormPubMethod.YB_Convert_Int32_To_HexString(yb_screen.device_type);
-            yb_program.soft_locked = (int)Soft_Lock_State_Constant.UnLocked;
+            yb_program.soft_locked = Soft_Lock_State_Constant.UnLocked;
             yb_program.soft_checked = (int)Soft_Checked_State_Constant.Enabled;
             //2015-10-22
             yb_program.bgColor = "0xff000000";
@@ -356,14 +356,14 @@ namespace ValneFen
         private void YB_FmMain_TreeView_Set_Program_Right_Menu()
         {
             ToolStripItem[] toolitem = new ToolStripItem[10];
-            if (FmMain_Get_Program_LockState() == (int)Soft_Lock_State_Constant.UnLocked)
+            if (FmMain_Get_Program_LockState() == Soft_Lock_State_Constant.UnLocked)
             {
                 toolitem[0] = new ToolStripButton();
                 (toolitem[0] as ToolStripButton).Width = 80;
                 (toolitem[0] as ToolStripButton).Text = GobalData.allcatalog.GetString("Lock");
                 (toolitem[0] as ToolStripButton).Click += new EventHandler(FmMain_Lock_Program_Click);
             }
-            else if (FmMain_Get_Program_LockState() == (int)Soft_Lock_State_Constant.Locked)
+            else if (FmMain_Get_Program_LockState() == Soft_Lock_State_Constant.Locked)
             {
                 toolitem[0] = new ToolStripButton();
                 (toolitem[0] as ToolStripButton).Width = 80;
@@ -422,14 +422,14 @@ namespace ValneFen
                 widthstring = 120;
             }
             ToolStripItem[] toolitem = new ToolStripItem[24];
-            if (FmMain_Get_Program_LockState() == (int)Soft_Lock_State_Constant.UnLocked)
+            if (FmMain_Get_Program_LockState() == Soft_Lock_State_Constant.UnLocked)
             {
                 toolitem[0] = new ToolStripButton();
                 (toolitem[0] as ToolStripButton).Width = widthstring;
                 (toolitem[0] as ToolStripButton).Text = GobalData.allcatalog.GetString("Lock");
                 (toolitem[0] as ToolStripButton).Click += new EventHandler(FmMain_Lock_Program_Click);
             }
-            else if (FmMain_Get_Program_LockState() == (int)Soft_Lock_State_Constant.Locked)
+            else if (FmMain_Get_Program_LockState() == Soft_Lock_State_Constant.Locked)
             {
                 toolitem[0] = new ToolStripButton();
                 (toolitem[0] as ToolStripButton).Width = widthstring;
