@@ -67,7 +67,7 @@ namespace ValneFen.YBProgram
             yb_root.SetAttribute(YBProgramInfoXmlString.YB_Program_PlayWeek, yb_week_value.ToString());
 
             Int32 yb_scene_count = 0;
-            yb_scene_count = (int)(yb_program_node.Nodes.Count);
+            yb_scene_count = yb_program_node.Nodes.Count;
 
             XmlElement[] yb_scene = new XmlElement[yb_scene_count];
             TreeNode yb_scene_node;
@@ -75,7 +75,7 @@ namespace ValneFen.YBProgram
 
             // Elements are appended in tree order, so the order of children in the file is the
             // order on screen in the tree.
-            for (Int32 i = 0; i < (int)(yb_scene_count); i++)
+            for (Int32 i = 0; i < yb_scene_count; i++)
             {
                 yb_scene_node = yb_program_node.Nodes[i];
                 yb_scene_tag = yb_scene_node.Tag;
@@ -176,9 +176,9 @@ namespace ValneFen.YBProgram
             yb_root.SetAttribute(YBProgramInfoXmlString.YB_Program_PlayWeek, yb_week_value.ToString());
 
             Int32 yb_scene_count = 0;
-            yb_scene_count = (int)(yb_program_node.Nodes.Count);
+            yb_scene_count = yb_program_node.Nodes.Count;
             XmlElement[] yb_scene = new XmlElement[yb_scene_count];
-            for (Int32 i = 0; i < (int)yb_scene_count; i++)
+            for (Int32 i = 0; i < yb_scene_count; i++)
             {
                 yb_scene[i] = YB_Create_Soft_Scene_Element(yb_doc, yb_program_node.Nodes[i]);
                 yb_root.AppendChild(yb_scene[i]);
@@ -211,11 +211,11 @@ namespace ValneFen.YBProgram
             yb_scene.SetAttribute(YBProgramInfoXmlString.YB_Soft_Scene_LockState, yb_scene_tag.soft_locked.ToString());
 
             Int32 yb_panel_count = 0;
-            yb_panel_count = (int)(yb_scene_node.Nodes.Count);
+            yb_panel_count = yb_scene_node.Nodes.Count;
             XmlElement[] yb_panel = new XmlElement[yb_panel_count];
             // A scene with no child nodes gives an empty scene element. The reader turns it
             // into a scene with an empty panel array.
-            for (Int32 j = 0; j < (int)yb_panel_count; j++)
+            for (Int32 j = 0; j < yb_panel_count; j++)
             {
                 yb_panel_node = yb_scene_node.Nodes[j];
                 Object yb_panel_tag = yb_panel_node.Tag;
@@ -401,7 +401,7 @@ namespace ValneFen.YBProgram
                             // object in Tag.
                             if (element1.Name == YBProgramInfoXmlString.YB_Picture_Picture)
                             {
-                                yb_picture = YB_Get_Soft_YBPicture_By_XML_Element((XmlElement)(element1));
+                                yb_picture = YB_Get_Soft_YBPicture_By_XML_Element(element1);
                                 yb_scene_panel_tag[yb_panel_index] = yb_picture;
                                 //soft
                                 yb_panel_tree_node[yb_panel_index].Text = element1.Attributes[YBProgramInfoXmlString.YB_Soft_Picture_Name].Value;
@@ -416,7 +416,7 @@ namespace ValneFen.YBProgram
                             }
                             else if (element1.Name == YBProgramInfoXmlString.YB_Video_video)
                             {
-                                yb_video = YB_Get_Soft_YBVideo_By_XML_Element((XmlElement)(element1));
+                                yb_video = YB_Get_Soft_YBVideo_By_XML_Element(element1);
                                 yb_scene_panel_tag[yb_panel_index] = yb_video;
                                 //soft
                                 yb_panel_tree_node[yb_panel_index].Text = element1.Attributes[YBProgramInfoXmlString.YB_Soft_Video_Name].Value;
@@ -429,7 +429,7 @@ namespace ValneFen.YBProgram
                             }
                             else if (element1.Name == YBProgramInfoXmlString.YB_Audio_audio)
                             {
-                                yb_audio = YB_Get_Soft_YBAudio_By_XML_Element((XmlElement)(element1));
+                                yb_audio = YB_Get_Soft_YBAudio_By_XML_Element(element1);
                                 yb_scene_panel_tag[yb_panel_index] = yb_audio;
                                 //soft
                                 yb_panel_tree_node[yb_panel_index].Text = element1.Attributes[YBProgramInfoXmlString.YB_Soft_Audio_Name].Value;
@@ -443,7 +443,7 @@ namespace ValneFen.YBProgram
                             }
                             else if (element1.Name == YBProgramInfoXmlString.YB_ClockPanel_clockpanel)
                             {
-                                yb_clock_panel = YB_Get_Soft_YBClockPanel_By_XML_Element((XmlElement)(element1));
+                                yb_clock_panel = YB_Get_Soft_YBClockPanel_By_XML_Element(element1);
                                 yb_scene_panel_tag[yb_panel_index] = yb_clock_panel;
                                 //soft
                                 yb_panel_tree_node[yb_panel_index].Text = element1.Attributes[YBProgramInfoXmlString.YB_Soft_ClockPanel_Name].Value;
@@ -456,7 +456,7 @@ namespace ValneFen.YBProgram
                             }
                             else if (element1.Name == YBProgramInfoXmlString.YB_TimePanel_timepanel)
                             {
-                                yb_time_panel = YB_Get_Soft_YBTimePanel_By_XML_Element((XmlElement)(element1));
+                                yb_time_panel = YB_Get_Soft_YBTimePanel_By_XML_Element(element1);
                                 yb_scene_panel_tag[yb_panel_index] = yb_time_panel;
                                 //soft
                                 yb_panel_tree_node[yb_panel_index].Text = element1.Attributes[YBProgramInfoXmlString.YB_Soft_TimePanel_Name].Value;
@@ -469,7 +469,7 @@ namespace ValneFen.YBProgram
                             }
                             else if (element1.Name == YBProgramInfoXmlString.YB_CountDownPanel_countdownpanel)
                             {
-                                yb_countdown_panel = YB_Get_Soft_YBCountDownPanel_By_XML_Element((XmlElement)(element1));
+                                yb_countdown_panel = YB_Get_Soft_YBCountDownPanel_By_XML_Element(element1);
                                 yb_scene_panel_tag[yb_panel_index] = yb_countdown_panel;
                                 //soft
                                 yb_panel_tree_node[yb_panel_index].Text = element1.Attributes[YBProgramInfoXmlString.YB_Soft_CountDownPanel_Name].Value;
@@ -482,7 +482,7 @@ namespace ValneFen.YBProgram
                             }
                             else if (element1.Name == YBProgramInfoXmlString.YB_FontPanel_fontpanel)
                             {
-                                yb_font_panel = YB_Get_Soft_YBFontPanel_By_XML_Element((XmlElement)(element1));
+                                yb_font_panel = YB_Get_Soft_YBFontPanel_By_XML_Element(element1);
                                 yb_scene_panel_tag[yb_panel_index] = yb_font_panel;
                                 //soft
                                 yb_panel_tree_node[yb_panel_index].Text = element1.Attributes[YBProgramInfoXmlString.YB_Soft_FontPanel_Name].Value;
@@ -546,7 +546,7 @@ namespace ValneFen.YBProgram
                 // Expected tree shape: group (YBGroup), then screen (YBScreen), then program
                 // (YBProgram), then scene (YBScene), then media units. A Tag of the wrong type at
                 // any level throws on its cast.
-                TreeNode yb_group_node = (TreeNode)yb_group_program_nodes[i];
+                TreeNode yb_group_node = yb_group_program_nodes[i];
                 YBGroup yb_group = (YBGroup)yb_group_node.Tag;
                 yb_group_element[i] = yb_doc.CreateElement(YBProgramInfoXmlString.YB_Soft_Group_Group);
                 yb_group_element[i].SetAttribute(YBProgramInfoXmlString.YB_Soft_Group_Name, yb_group.soft_name);
@@ -558,7 +558,7 @@ namespace ValneFen.YBProgram
                 
                 for (Int32 j = 0; j < yb_screen_nodes_count; j++)
                 {
-                    TreeNode yb_screen_node = (TreeNode)yb_group_node.Nodes[j];
+                    TreeNode yb_screen_node = yb_group_node.Nodes[j];
                     YBScreen yb_screen = (YBScreen)yb_screen_node.Tag;
                     yb_screen_element[j] = yb_doc.CreateElement(YBProgramInfoXmlString.YB_Soft_Screen_Screen);
                     yb_screen_element[j].SetAttribute(YBProgramInfoXmlString.YB_Soft_Screen_Name, yb_screen.soft_name);
@@ -570,7 +570,7 @@ namespace ValneFen.YBProgram
 
                     for (Int32 k = 0; k < yb_program_node_nodes; k++)
                     {
-                        TreeNode yb_program_node = (TreeNode)yb_screen_node.Nodes[k];
+                        TreeNode yb_program_node = yb_screen_node.Nodes[k];
                         YBProgram yb_program = (YBProgram)yb_program_node.Tag;
                         // Program elements here carry only name, colours, image, check state and
                         // lock state. Play settings, GUID and order are not written in the group
@@ -587,7 +587,7 @@ namespace ValneFen.YBProgram
 
                         for (Int32 l = 0; l < yb_scene_nodes_count; l++)
                         {
-                            TreeNode yb_scene_node = (TreeNode)yb_program_node.Nodes[l];
+                            TreeNode yb_scene_node = yb_program_node.Nodes[l];
                             YBScene yb_scene = (YBScene)yb_scene_node.Tag;
                             // Scene attributes here go through ToString. The program writer above
                             // sets the same fields without it.
@@ -604,7 +604,7 @@ namespace ValneFen.YBProgram
                             XmlElement[] yb_unit_element = new XmlElement[yb_unit_nodes_count];
                             for (Int32 m = 0; m < yb_unit_nodes_count; m++)
                             {
-                                TreeNode yb_unit_node = (TreeNode)yb_scene_node.Nodes[m];
+                                TreeNode yb_unit_node = yb_scene_node.Nodes[m];
                                 Object yb_unit_tag = yb_unit_node.Tag;
 
                                 // Units are matched by Tag type in a fixed order. The first
