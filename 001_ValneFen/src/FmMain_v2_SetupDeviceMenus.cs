@@ -413,7 +413,7 @@ namespace ValneFen
                         // the same message id and the screen's csGuid. The window's handler
                         // decides how each stage is shown, from szShowInfo and the status in
                         // my_lparam.
-                        GobalData.SendMessage(this.Handle, 1440, screen.csGuid, ref my_lparam);
+                        GobalData.SendMessage(this.Handle, GobalData.SEND_STATUS_MSG, screen.csGuid, ref my_lparam);
 
                         YQLedNetServerLib.YQ_LedNet_PingInfo ping_info = new YQLedNetServerLib.YQ_LedNet_PingInfo();
                         string apMac = "";
@@ -424,7 +424,7 @@ namespace ValneFen
                         if (!ConnectRet || ret.r_status != 0)
                         {
                             my_lparam.szShowInfo = apMac;
-                            GobalData.SendMessage(this.Handle, 1440, screen.csGuid, ref my_lparam);
+                            GobalData.SendMessage(this.Handle, GobalData.SEND_STATUS_MSG, screen.csGuid, ref my_lparam);
                         }
                         else
                         {
@@ -432,7 +432,7 @@ namespace ValneFen
                             my_lparam.szShowInfo = strSendInfo + " ......";
                             my_lparam.szShowInfo = strSendInfo + strSuccessed;
 
-                            GobalData.SendMessage(this.Handle, 1440, screen.csGuid, ref my_lparam);
+                            GobalData.SendMessage(this.Handle, GobalData.SEND_STATUS_MSG, screen.csGuid, ref my_lparam);
                         }
 
                         string panelip = screen.ip;
@@ -484,7 +484,7 @@ namespace ValneFen
                         {
                             my_lparam.enum_SendStatus = GobalData.SendStatus.Send_Sucessed;
                         }
-                        GobalData.SendMessage(this.Handle, 1440, screen.csGuid, ref my_lparam);
+                        GobalData.SendMessage(this.Handle, GobalData.SEND_STATUS_MSG, screen.csGuid, ref my_lparam);
                         //显示屏幕上下颠倒
                         RefreshScreenDisplayMode(screen);
 
@@ -493,7 +493,7 @@ namespace ValneFen
                     {
                         my_lparam.enum_SendStatus = GobalData.SendStatus.Send_Failed;
                         m_Led_Comm.YB_LedNet_Logout(send_info, connectid, ref ret);
-                        GobalData.SendMessage(this.Handle, 1440, screen.csGuid, ref my_lparam);
+                        GobalData.SendMessage(this.Handle, GobalData.SEND_STATUS_MSG, screen.csGuid, ref my_lparam);
                     }
                 }
                 else

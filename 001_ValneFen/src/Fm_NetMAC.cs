@@ -258,10 +258,10 @@ namespace ValneFen
 
 		protected override void DefWndProc(ref Message m)
 		{
-			// Message 1440 carries an ANSI string in WParam, compared with this screen's csGuid,
+			// SEND_STATUS_MSG carries an ANSI string in WParam, compared with this screen's csGuid,
 			// and a GobalData.My_lParam struct in LParam. Any other message goes to the default
 			// handler.
-			if (m.Msg == 1440)
+			if (m.Msg == GobalData.SEND_STATUS_MSG)
 			{
 				string stringAnsi = Marshal.PtrToStringAnsi(m.WParam);
 				GobalData.My_lParam myStrutLParam = default(GobalData.My_lParam);

@@ -639,7 +639,7 @@ namespace ValneFen
         {
             switch (m.Msg)
             {
-                case 1440:
+                case GobalData.SEND_STATUS_MSG:
                     {
                         String str_ScreenGuid = Marshal.PtrToStringAnsi(m.WParam);
                         GobalData.My_lParam lpm = new GobalData.My_lParam();

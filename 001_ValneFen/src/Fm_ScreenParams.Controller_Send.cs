@@ -213,7 +213,7 @@ namespace ValneFen
                 // Custom window message posted by the send thread: WParam holds the screen caption
                 // as an ANSI string and LParam a GobalData.My_lParam struct carrying the status
                 // text and send state.
-                case 1440:
+                case GobalData.SEND_STATUS_MSG:
                     pCaption = Marshal.PtrToStringAnsi(m.WParam);
                     Type reType = my_LPARAM.GetType();
                     my_LPARAM = (GobalData.My_lParam)m.GetLParam(reType);

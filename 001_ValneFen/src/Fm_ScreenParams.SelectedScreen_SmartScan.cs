@@ -496,7 +496,7 @@ namespace ValneFen
                 myptr.CommThreadType = LedCommThreadType.DisplayParameters;
                 strinfo = GobalData.allcatalog.GetString("Establish communication with the controller");
                 myptr.szShowInfo = strinfo + " ......";
-                GobalData.SendMessage(this.Handle, 1440, yb_screen.csGuid, ref myptr);
+                GobalData.SendMessage(this.Handle, GobalData.SEND_STATUS_MSG, yb_screen.csGuid, ref myptr);
 
                 YQLedNetServerLib.YQ_LedNet_PingInfo pinginfo = default(YQLedNetServerLib.YQ_LedNet_PingInfo);
                 string errstrinfo = "";
@@ -511,7 +511,7 @@ namespace ValneFen
                 {
                     myptr.szShowInfo = strinfo + str_successed;
                 }
-                GobalData.SendMessage(m_screensendinfo.hwnd, 1440, m_screensendinfo.yb_screen.csGuid, ref myptr);
+                GobalData.SendMessage(m_screensendinfo.hwnd, GobalData.SEND_STATUS_MSG, m_screensendinfo.yb_screen.csGuid, ref myptr);
 
                 // 2014-09-23  增加如果登陆失败 询问是否继续
                 if ((!bret) || (yb_ret.r_status != 0))
@@ -586,7 +586,7 @@ namespace ValneFen
                 {
                     m_Led_Comm.YB_LedNet_Logout(m_screensendinfo, lid, ref yb_ret);
                     myptr.enum_SendStatus = GobalData.SendStatus.Send_Sucessed;
-                    GobalData.SendMessage(this.Handle, 1440, yb_screen.csGuid, ref myptr);
+                    GobalData.SendMessage(this.Handle, GobalData.SEND_STATUS_MSG, yb_screen.csGuid, ref myptr);
                 }
                 
 
@@ -679,7 +679,7 @@ namespace ValneFen
             {
                 myptr.enum_SendStatus = GobalData.SendStatus.Send_Failed;
                 m_Led_Comm.YB_LedNet_Logout(m_screensendinfo, lid, ref yb_ret);
-                GobalData.SendMessage(this.Handle, 1440, yb_screen.csGuid, ref myptr);
+                GobalData.SendMessage(this.Handle, GobalData.SEND_STATUS_MSG, yb_screen.csGuid, ref myptr);
             }
         }
 
