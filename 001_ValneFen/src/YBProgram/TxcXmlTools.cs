@@ -301,7 +301,7 @@ namespace ValneFen.YBProgram
             // byte casts keep only the low 8 bits, so 300 reads as 44.
             TRxc_DPARA dpara = new TRxc_DPARA();
             dpara.Display_Mode = TRxc_DPARA.Get_Rxc_DisplayMode(GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_Display_Mode, 0));
-            dpara.Gray_Scale = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_Gray_Scale, (int)12);
+            dpara.Gray_Scale = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_Gray_Scale, TRxc_DPARA.Gray_Scale_Default);
             dpara.H_Forward = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_H_Forward, 8);
             dpara.H_En = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_H_En, 23);
             dpara.H_Back = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_H_Back, 9);
@@ -311,9 +311,9 @@ namespace ValneFen.YBProgram
             dpara.OE_Forward = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_OE_Forward, 9);
             dpara.OE_Min = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_OE_Min, 3);
             dpara.OE_Back = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_OE_Back, 0);
-            dpara.GAMMA_R = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_GAMMA_R, (int)28);
-            dpara.GAMMA_G = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_GAMMA_G, (int)28);
-            dpara.GAMMA_B = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_GAMMA_B, (int)28);
+            dpara.GAMMA_R = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_GAMMA_R, TRxc_DPARA.Gamma_Default_Value);
+            dpara.GAMMA_G = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_GAMMA_G, TRxc_DPARA.Gamma_Default_Value);
+            dpara.GAMMA_B = (byte)GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_GAMMA_B, TRxc_DPARA.Gamma_Default_Value);
             dpara.OE_Min_Auto = GobalData.GetXMLAttributeValue(dpara_element, TxcXmlString.SO_OEMin_Auto, true);
             // The OEMin_Mode default is the integer value of OEMin_Recommended, because attributes
             // hold enum values as integers.
