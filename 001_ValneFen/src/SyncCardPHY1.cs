@@ -169,12 +169,12 @@ namespace ValneFen
 
             for (uint i = 0; i < Data_len; i++)
             {
-                Frame[i + 10] = Data[i];
+                Frame[i + HEADER_LEN] = Data[i];
             }
 
             // Must be set before Cal_Crc so the checksum covers exactly the header and payload,
             // not the check byte slot.
-            Frame_len = (ushort)(Data_len + 10);
+            Frame_len = (ushort)(Data_len + HEADER_LEN);
 
             Cal_Crc(); //调用计算校验方法.
 
@@ -200,9 +200,9 @@ namespace ValneFen
 
             // Subtracts 10 header bytes and 1 check byte, so tmp_len 14 gives a 3-byte payload
             // read from offset 10.
-            Data_len = (ushort)(tmp_len - 11); // 对象(new SyncCardPHY1())属性 Data_len = 由参数传递进来的 tmp_len 完成赋值;
+            Data_len = (ushort)(tmp_len - (HEADER_LEN + 1)); // 对象(new SyncCardPHY1())属性 Data_len = 由参数传递进来的 tmp_len 完成赋值;
 
-            Array.Copy(tmp_data, 10, Data, 0, Data_len); // 对象(new SyncCardPHY1())属性 Data[] 数组 = 参数传递进来的 tmp_data[] 数组;
+            Array.Copy(tmp_data, HEADER_LEN, Data, 0, Data_len); // 对象(new SyncCardPHY1())属性 Data[] 数组 = 参数传递进来的 tmp_data[] 数组;
 
             Frame_len = tmp_len;   // 对象(new SyncCardPHY1())属性 Frame_len = 参数传递进来的 tmp_len;
 
