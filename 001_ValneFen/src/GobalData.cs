@@ -140,7 +140,8 @@ namespace ValneFen
         public const int ACK_STATUS = 0;
         public const int NACK_STATUS = 1;
         /// <summary>
-        /// Every text field in the firmware .REL header is read with this fixed width.
+        /// Length of one ping record (YQ_LedNet_PingInfo). The firmware .REL header's text fields
+        /// are read with the same width.
         /// </summary>
         public const int PING_INFO_LENGTH = 64;
 

@@ -253,10 +253,9 @@ namespace ValneFen
             // code; in every other case srt_pinginfo is left unchanged, but res is still returned.
             if (res && ack.r_status == (Int32)YQLedNetServerLib.YQ_ErrorCode.YQERR_NEWPACKAGE)
             {
-                // The record size reuses LCDH_MIN, so each ping entry is taken as 64 bytes; an
-                // 8192-byte buffer holds at most 128 entries. If the record size and the minimum
-                // LCD height ever diverge, this slicing must change with them.
-                int iCount = data.Length / LCDH_MIN;   // 计算多少条数据
+                // Each ping entry is a YQ_LedNet_PingInfo of PING_INFO_LENGTH (64) bytes, so an
+                // 8192-byte buffer holds at most 128 entries.
+                int iCount = data.Length / GobalData.PING_INFO_LENGTH;   // 计算多少条数据
                 // count is used as an input and as an output: the service's count is clamped to
                 // what the buffer can hold, so a larger count cannot read past the buffer. The
                 // clamped value is what the caller gets back.
@@ -266,8 +265,8 @@ namespace ValneFen
                 }
                 for (int i = 0; i < count; i++)
                 {
-                    byte[] infodata = new byte[LCDH_MIN];
-                    Array.Copy(data, (i * LCDH_MIN), infodata, 0, LCDH_MIN);
+                    byte[] infodata = new byte[GobalData.PING_INFO_LENGTH];
+                    Array.Copy(data, (i * GobalData.PING_INFO_LENGTH), infodata, 0, GobalData.PING_INFO_LENGTH);
                     YQLedNetServerLib.YQ_LedNet_PingInfo sto = (YQLedNetServerLib.YQ_LedNet_PingInfo)GobalData.BytesToStruct(infodata, typeof(YQLedNetServerLib.YQ_LedNet_PingInfo));
                     // Entries are appended, not replaced, so a list reused across calls keeps the
                     // earlier entries.
