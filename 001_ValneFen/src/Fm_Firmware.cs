@@ -935,7 +935,7 @@ namespace ValneFen
             string log = "";
             if (m_Led_Comm.YB_LedNet_Login(m_screensendinfo, ref dwhand, ref ack, ref pinginfo, true, ref log))
             {
-                GobalData.g_ledcomm.YQ_Conf_RestoreFactorySettings(dwhand, 15, ref ack);
+                GobalData.g_ledcomm.YQ_Conf_RestoreFactorySettings(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref ack);
                 m_Led_Comm.YB_LedNet_Logout(m_screensendinfo, dwhand, ref ack);
             }
         }

@@ -371,7 +371,7 @@ namespace ValneFen
                             // transfer reported success.
                             if (reconfig)
                             {
-                                bool_ret = GobalData.g_ledcomm.YQ_App_Restart(handle_a, 15,
+                                bool_ret = GobalData.g_ledcomm.YQ_App_Restart(handle_a, GobalData.DEFULT_TIMEOUT_SEC,
                                                                               ref returnvalue, 2);
                                 if (!bool_ret || returnvalue.r_status != 0)
                                 {
@@ -708,7 +708,7 @@ namespace ValneFen
                     return false;
                 }
 
-                bool_ret = GobalData.g_ledcomm.YQ_Network_SetMacAddress(handle_a, 15, ref returnvalue, mac_info);
+                bool_ret = GobalData.g_ledcomm.YQ_Network_SetMacAddress(handle_a, GobalData.DEFULT_TIMEOUT_SEC, ref returnvalue, mac_info);
                 if (!bool_ret || returnvalue.r_status != 0)
                 {
                     showinfo = string.Format(formatstr, msg + strerr);
@@ -727,7 +727,7 @@ namespace ValneFen
                 }
                 // The restart follows the MAC write. Mode 0 is passed here, unlike mode 2 in the
                 // FPGA update.
-                bool_ret = GobalData.g_ledcomm.YQ_App_Restart(handle_a, 15, ref returnvalue, 0);
+                bool_ret = GobalData.g_ledcomm.YQ_App_Restart(handle_a, GobalData.DEFULT_TIMEOUT_SEC, ref returnvalue, 0);
                 if (!bool_ret || returnvalue.r_status != 0)
                 {
                     showinfo = string.Format(formatstr, msg + strerr);
@@ -823,7 +823,7 @@ namespace ValneFen
                 YQ_LedNet_Property_Info queryInfo = new YQ_LedNet_Property_Info();
                 // The property name "MAC" is passed as a literal. The answer comes back in
                 // queryInfo.propertyVal.
-                bool_ret = GobalData.g_ledcomm.YQ_Conf_QueryProperty(handle_a, 15, ref returnvalue, "MAC", ref  queryInfo);
+                bool_ret = GobalData.g_ledcomm.YQ_Conf_QueryProperty(handle_a, GobalData.DEFULT_TIMEOUT_SEC, ref returnvalue, "MAC", ref  queryInfo);
                 if (!bool_ret || returnvalue.r_status != 0)
                 {
                     showinfo = string.Format(formatstr, msg + strerr);

@@ -359,7 +359,7 @@ namespace ValneFen
                 }
                 // A call counts as successful only when it returns true and the card also reports
                 // SDK_SUCCESS in r_status.
-                bret = GobalData.g_ledcomm.YQ_SMEnableSchTask((uint)dwhand, 15, ref recvdata, EnableSchFlag);
+                bret = GobalData.g_ledcomm.YQ_SMEnableSchTask((uint)dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref recvdata, EnableSchFlag);
                 if (!bret || recvdata.r_status != (int)LedSDKError.SDK_SUCCESS)
                 {
                     showerr = string.Format(message, showmsg + failedstr);
@@ -397,11 +397,11 @@ namespace ValneFen
                 }
                 if (EnabledBulletin)
                 {
-                    bret = GobalData.g_ledcomm.YQ_Bulletin_Enable((uint)dwhand, 15, ref recvdata);
+                    bret = GobalData.g_ledcomm.YQ_Bulletin_Enable((uint)dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref recvdata);
                 }
                 else
                 {
-                    bret = GobalData.g_ledcomm.YQ_Bulletin_Disable((uint)dwhand, 15, ref recvdata);
+                    bret = GobalData.g_ledcomm.YQ_Bulletin_Disable((uint)dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref recvdata);
                 }              
                 if (!bret || recvdata.r_status != (int)LedSDKError.SDK_SUCCESS)
                 {
@@ -440,11 +440,11 @@ namespace ValneFen
                 }
                 if(EnabledProgram)
                 {
-                    bret = GobalData.g_ledcomm.YQ_Program_Resume((uint)dwhand, 15, ref recvdata);
+                    bret = GobalData.g_ledcomm.YQ_Program_Resume((uint)dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref recvdata);
                 }
                 else
                 {
-                    bret = GobalData.g_ledcomm.YQ_Program_Stop((uint)dwhand, 15, ref recvdata);
+                    bret = GobalData.g_ledcomm.YQ_Program_Stop((uint)dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref recvdata);
                 }
                 
                 if (!bret || recvdata.r_status != (int)LedSDKError.SDK_SUCCESS)
@@ -511,7 +511,7 @@ namespace ValneFen
             // updateflag is cast to byte before it is widened to ushort, so only its low 8 bits
             // are sent; for example 0x1FF becomes 0xFF. updatesync is cut to a byte in the same
             // way.
-            bret = GobalData.g_ledcomm.YQ_FPGA_UpdateSyncScanParas(dwHand, 15, ref recvdata, (byte)updatesync, (ushort)(byte)updateflag);
+            bret = GobalData.g_ledcomm.YQ_FPGA_UpdateSyncScanParas(dwHand, GobalData.DEFULT_TIMEOUT_SEC, ref recvdata, (byte)updatesync, (ushort)(byte)updateflag);
             if (!bret || recvdata.r_status != (int)LedSDKError.SDK_SUCCESS)
             {
                 showerr = string.Format(message, showmsg + failedstr);
@@ -542,7 +542,7 @@ namespace ValneFen
                     {
                         this.callback_CommShowNoticeMessage(ip, showerr);
                     }
-                    bret = GobalData.g_ledcomm.YQ_FPGA_Reset(dwHand, 15, ref recvdata);
+                    bret = GobalData.g_ledcomm.YQ_FPGA_Reset(dwHand, GobalData.DEFULT_TIMEOUT_SEC, ref recvdata);
                     if (!bret || recvdata.r_status != (int)LedSDKError.SDK_SUCCESS)
                     {
                         showerr = string.Format(message, showmsg + failedstr);

@@ -55,7 +55,7 @@ namespace ValneFen
                 // The IP mode, static address, mask, gateway and TCP port go first, in the same
                 // login session as the steps that follow. Both ports are cast to ushort, so a
                 // tcp_port above 65535 wraps around (65536 becomes 0).
-                ret = GobalData.g_ledcomm.YQ_Network_SetEthernetIP(get_handle, 15, ref getretype, ip_mode, static_ip, subnet_mask, net_gate, (ushort)tcp_port, (ushort)5007);
+                ret = GobalData.g_ledcomm.YQ_Network_SetEthernetIP(get_handle, GobalData.DEFULT_TIMEOUT_SEC, ref getretype, ip_mode, static_ip, subnet_mask, net_gate, (ushort)tcp_port, (ushort)5007);
                 if (!ret || getretype.r_status != 0)
                 {
                     showmsg = string.Format(showmsgformat, act + fail_string);
@@ -71,7 +71,7 @@ namespace ValneFen
                     GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref mess);
                     return ret;
                 }
-                ret = GobalData.g_ledcomm.YQ_Network_EnableClientMode(get_handle, 15, ref getretype, network_mode, server_ip, (ushort)server_port, server_password, (ushort)heartbeatinterval, net_id);
+                ret = GobalData.g_ledcomm.YQ_Network_EnableClientMode(get_handle, GobalData.DEFULT_TIMEOUT_SEC, ref getretype, network_mode, server_ip, (ushort)server_port, server_password, (ushort)heartbeatinterval, net_id);
                 if (!ret || getretype.r_status != 0)
                 {
                     showmsg = string.Format(showmsgformat, act + fail_string);
@@ -91,7 +91,7 @@ namespace ValneFen
                 // step and go straight to the restart.
                 if (network_mode == 1)
                 {
-                    ret = GobalData.g_ledcomm.YQ_Network_SetRemoteFtpServer(get_handle, 15, ref getretype, ftp_dir, ftp_user, ftp_pwd, ftp_ip, (ushort)ftp_port);
+                    ret = GobalData.g_ledcomm.YQ_Network_SetRemoteFtpServer(get_handle, GobalData.DEFULT_TIMEOUT_SEC, ref getretype, ftp_dir, ftp_user, ftp_pwd, ftp_ip, (ushort)ftp_port);
                     if (!ret || getretype.r_status != 0)
                     {
                         showmsg = string.Format(showmsgformat, act + fail_string);
@@ -111,7 +111,7 @@ namespace ValneFen
                 // The restart comes last so the controller picks up all of the settings written
                 // above at once. Each earlier step returns before this point if it fails, so a
                 // partial set of settings never triggers a restart.
-                ret = GobalData.g_ledcomm.YQ_App_Restart(get_handle, 15, ref getretype, 0);
+                ret = GobalData.g_ledcomm.YQ_App_Restart(get_handle, GobalData.DEFULT_TIMEOUT_SEC, ref getretype, 0);
                 if (!ret || getretype.r_status != 0)
                 {
                     showmsg = string.Format(showmsgformat, act + fail_string);
@@ -180,7 +180,7 @@ namespace ValneFen
             YQLedNetServerLib.return_type getretype = new YQLedNetServerLib.return_type();
             // The download is cancelled while the handle is still logged in, because logout comes
             // after it.
-            GobalData.g_ledcomm.YQ_RMCancelDownloadFile(dwhand, 15, ref getretype);
+            GobalData.g_ledcomm.YQ_RMCancelDownloadFile(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref getretype);
 
             YB_LedNet_Logout(screenInfos, dwhand, ref getretype);
 

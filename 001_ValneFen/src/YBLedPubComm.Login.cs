@@ -373,7 +373,7 @@ namespace ValneFen
         /// </summary>
         public void YB_LedNet_Logout(YBScreenSendInfo screensendinfo, uint dwhand, ref return_type ack)
         {
-            GobalData.g_ledcomm.YQ_UserLogout(dwhand, 15, ref ack);
+            GobalData.g_ledcomm.YQ_UserLogout(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref ack);
             if (screensendinfo.yb_screen.network_mode == 0 || screensendinfo.yb_screen.network_mode == 2 || screensendinfo.yb_screen.network_mode == 3)
             {
                 GobalData.g_ledcomm.YQ_DestroyClient(dwhand);

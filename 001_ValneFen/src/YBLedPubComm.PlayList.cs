@@ -295,7 +295,7 @@ namespace ValneFen
 
                 // Playback is stopped before storage is queried and files are replaced. If this
                 // fails, the whole send is abandoned.
-                bret = GobalData.g_ledcomm.YQ_Program_Stop(dwhand, 15, ref retMsg);
+                bret = GobalData.g_ledcomm.YQ_Program_Stop(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref retMsg);
                 if (!bret || retMsg.r_status != 0)
                 {
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Stop playing program failed!"));
@@ -319,7 +319,7 @@ namespace ValneFen
                     callback_CommShowNoticeMessage(ip, lasmsg);
 
                 YQ_LedNet_DiskList disklist = new YQ_LedNet_DiskList();
-                bret = GobalData.g_ledcomm.YQ_RMQueryDiskList(dwhand, 15, ref retMsg, ref disklist);
+                bret = GobalData.g_ledcomm.YQ_RMQueryDiskList(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref retMsg, ref disklist);
                 if (!bret || retMsg.r_status != 0)
                 {
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Check control card storage media list failed!"));
@@ -345,7 +345,7 @@ namespace ValneFen
                     disk = "usb1";
                 }
                 YQ_LedNet_DiskInfo diskinfo = new YQ_LedNet_DiskInfo();
-                bret = GobalData.g_ledcomm.YQ_RMQueryDiskInfo(dwhand, disk, 15, ref retMsg, ref diskinfo);
+                bret = GobalData.g_ledcomm.YQ_RMQueryDiskInfo(dwhand, disk, GobalData.DEFULT_TIMEOUT_SEC, ref retMsg, ref diskinfo);
                 if (!bret || retMsg.r_status != 0)
                 {
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Check control card specified storage medium information failed!"));
@@ -408,7 +408,7 @@ namespace ValneFen
                 // The short pause gives the card time before the upload connects.
                 if (screensendinfo.yb_screen.network_mode == 0 || screensendinfo.yb_screen.network_mode == 3 || screensendinfo.yb_screen.network_mode == 2)
                 {
-                    GobalData.g_ledcomm.YQ_Conf_FtpServerReset(dwhand,15, ref retMsg);
+                    GobalData.g_ledcomm.YQ_Conf_FtpServerReset(dwhand,GobalData.DEFULT_TIMEOUT_SEC, ref retMsg);
                     Thread.Sleep(100);
                 }
 
@@ -453,7 +453,7 @@ namespace ValneFen
                                 return false;
                             }
 
-                            GobalData.g_ledcomm.YQ_Conf_FtpServerReset(dwhand, 15, ref retMsg);
+                            GobalData.g_ledcomm.YQ_Conf_FtpServerReset(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref retMsg);
                             Thread.Sleep(500);
                             YB_LedNet_Logout(screensendinfo, dwhand, ref retMsg);
 
@@ -509,7 +509,7 @@ namespace ValneFen
                 if (screensendinfo.yb_screen.network_mode == 0 || screensendinfo.yb_screen.network_mode == 3 || screensendinfo.yb_screen.network_mode == 2)
                 {
 
-                    GobalData.g_ledcomm.YQ_RMSyncData(dwhand, 15, ref retMsg);
+                    GobalData.g_ledcomm.YQ_RMSyncData(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref retMsg);
                 }
                 else if (screensendinfo.yb_screen.network_mode == 1)
                 {
@@ -526,7 +526,7 @@ namespace ValneFen
                     
                     
                     YQ_LedNet_Property_Info workpath = new YQ_LedNet_Property_Info();
-                    bret = GobalData.g_ledcomm.YQ_Conf_QueryProperty(dwhand, 15, ref retMsg, "work_path_at", ref workpath);
+                    bret = GobalData.g_ledcomm.YQ_Conf_QueryProperty(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref retMsg, "work_path_at", ref workpath);
                     if (!bret || retMsg.r_status != 0)
                     {
                         lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Playing program failed!"));
@@ -548,7 +548,7 @@ namespace ValneFen
                         // Initialising with the new storage restarts the card's work path. The
                         // code then waits 3 seconds and keeps trying to log in for up to 15
                         // seconds, one attempt per second.
-                        bret = GobalData.g_ledcomm.YQ_Conf_SystemInitialize(dwhand, 15, ref retMsg, storage_type);
+                        bret = GobalData.g_ledcomm.YQ_Conf_SystemInitialize(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref retMsg, storage_type);
                         if (!bret || retMsg.r_status != 0)
                         {
                             lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Playing program failed!"));
@@ -581,7 +581,7 @@ namespace ValneFen
                         if (callback_CommShowNoticeMessage != null)
                             callback_CommShowNoticeMessage(ip, lasmsg);
 
-                        bret = GobalData.g_ledcomm.YQ_Program_Stop(dwhand, 15, ref retMsg);
+                        bret = GobalData.g_ledcomm.YQ_Program_Stop(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref retMsg);
                         if (!bret || retMsg.r_status != 0)
                         {
                             lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Stop playing program failed!"));
@@ -608,7 +608,7 @@ namespace ValneFen
                     // Any earlier download on the card is cancelled first, and its result is
                     // ignored. The one-second wait lets the cancel settle before the new update
                     // starts.
-                    bret = GobalData.g_ledcomm.YQ_RMCancelDownloadFile(dwhand, 15, ref retMsg);
+                    bret = GobalData.g_ledcomm.YQ_RMCancelDownloadFile(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref retMsg);
                     Thread.Sleep(1000);
                     // Progress is reset to 0 so the bar restarts for the card-side download.
                     if (callback_CommUploadProgressChanged != null)
@@ -618,7 +618,7 @@ namespace ValneFen
                         callback_CommShowNoticeMessage(ip, lasmsg);
                     // The folder count is sent as a byte and the size as a uint, so more than 255
                     // folders or more than 4 GB would be truncated.
-                    bret = GobalData.g_ledcomm.YQ_Program_Update(dwhand, 15, ref retMsg, (byte)0, (byte)dircount, (uint)lenfile, new byte[0]);
+                    bret = GobalData.g_ledcomm.YQ_Program_Update(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref retMsg, (byte)0, (byte)dircount, (uint)lenfile, new byte[0]);
                     if (!bret || retMsg.r_status != 0)
                     {
                         lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Controller download play file failed!"));
@@ -637,14 +637,14 @@ namespace ValneFen
                     // is cleared. It polls once per second.
                     while (count < 100 && GobalData.g_bSendTag)
                     {
-                        bret = GobalData.g_ledcomm.YQ_Program_GetUpdateRate(dwhand, 15, ref retMsg, ref percentVal);
+                        bret = GobalData.g_ledcomm.YQ_Program_GetUpdateRate(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref retMsg, ref percentVal);
                         if (!bret || retMsg.r_status != 0)
                         {
                             lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Controller download play file failed!"));
                             if (callback_CommShowNoticeMessage != null)
                                 callback_CommShowNoticeMessage(ip, lasmsg);
                             // A failed rate query cancels the card's download before logging out.
-                            GobalData.g_ledcomm.YQ_RMCancelDownloadFile(dwhand, 15, ref retMsg);
+                            GobalData.g_ledcomm.YQ_RMCancelDownloadFile(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref retMsg);
                             YB_LedNet_Logout(screensendinfo, dwhand, ref retMsg);
                             return false;
                         }
@@ -654,7 +654,7 @@ namespace ValneFen
                         Thread.Sleep(1000);
                     }
                     //同步数据。
-                    GobalData.g_ledcomm.YQ_RMSyncData(dwhand, 15, ref retMsg);
+                    GobalData.g_ledcomm.YQ_RMSyncData(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref retMsg);
 
                 }
                 #endregion
@@ -665,7 +665,7 @@ namespace ValneFen
                     callback_CommShowNoticeMessage(ip, lasmsg);
 
                 // The playlist is set for every mode before play starts.
-                bret = GobalData.g_ledcomm.YQ_Program_Setplaylist(dwhand, 15, ref retMsg, remotefilename);
+                bret = GobalData.g_ledcomm.YQ_Program_Setplaylist(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref retMsg, remotefilename);
                 if (!bret || retMsg.r_status != 0)
                 {
                     lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Set playing list failed!"));
@@ -688,7 +688,7 @@ namespace ValneFen
                 { 
                 
                     YQ_LedNet_Property_Info workpath = new YQ_LedNet_Property_Info();
-                    bret = GobalData.g_ledcomm.YQ_Conf_QueryProperty(dwhand, 15, ref retMsg, "work_path_at", ref workpath);
+                    bret = GobalData.g_ledcomm.YQ_Conf_QueryProperty(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref retMsg, "work_path_at", ref workpath);
                     if (!bret || retMsg.r_status != 0)
                     {
                         lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Playing program failed!"));
@@ -703,7 +703,7 @@ namespace ValneFen
                     // with that storage and no explicit play command is sent.
                     if ((workpath.propertyVal.ToUpper() == "SD" && FTP_total_startvalue == 1) || (workpath.propertyVal.Substring(0, 2).ToUpper() == "US" && FTP_total_startvalue == 2))
                     {
-                        bret = GobalData.g_ledcomm.YQ_Program_Playlist(dwhand, 15, ref retMsg, remotefilename);
+                        bret = GobalData.g_ledcomm.YQ_Program_Playlist(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref retMsg, remotefilename);
                         if (!bret || retMsg.r_status != 0)
                         {
                             lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Playing program failed!"));
@@ -727,7 +727,7 @@ namespace ValneFen
                             storage_type = YQ_LedNet_StorageMedia.StorgeSoftUsb;
                         }
 
-                        bret = GobalData.g_ledcomm.YQ_Conf_SystemInitialize(dwhand, 15, ref retMsg, storage_type);
+                        bret = GobalData.g_ledcomm.YQ_Conf_SystemInitialize(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref retMsg, storage_type);
                         if (!bret || retMsg.r_status != 0)
                         {
                             lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Playing program failed!"));
@@ -741,7 +741,7 @@ namespace ValneFen
                 }
                 else if (screensendinfo.yb_screen.network_mode == 1)
                 {
-                    bret = GobalData.g_ledcomm.YQ_Program_Playlist(dwhand, 15, ref retMsg, remotefilename);
+                    bret = GobalData.g_ledcomm.YQ_Program_Playlist(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref retMsg, remotefilename);
                     if (!bret || retMsg.r_status != 0)
                     {
                         lasmsg = string.Format(msg_tplate, GobalData.allcatalog.GetString(@"Playing program failed!"));

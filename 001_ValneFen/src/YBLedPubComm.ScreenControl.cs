@@ -51,7 +51,7 @@ namespace ValneFen
 
                 // The clock is set from the time captured when the method was entered, not when
                 // the command is sent, so any login delay makes the card lag by that much.
-                bRes = GobalData.g_ledcomm.YQ_Conf_SystemClockCorrect(dwHand, 15, ref retun_type, correct_time);
+                bRes = GobalData.g_ledcomm.YQ_Conf_SystemClockCorrect(dwHand, GobalData.DEFULT_TIMEOUT_SEC, ref retun_type, correct_time);
                 if (!bRes || retun_type.r_status != 0)
                 {
                     // The session is logged out before reporting so that a failed command does not
@@ -143,7 +143,7 @@ namespace ValneFen
 
                 // The value is cast to byte with no range check, so values outside 0..255 wrap,
                 // for example 300 becomes 44.
-                bRes = GobalData.g_ledcomm.YQ_Conf_SetVolume(dwHand, 15, ref retun_type, (byte)volume);
+                bRes = GobalData.g_ledcomm.YQ_Conf_SetVolume(dwHand, GobalData.DEFULT_TIMEOUT_SEC, ref retun_type, (byte)volume);
                 if (!bRes || retun_type.r_status != 0)
                 {
                     YB_LedNet_Logout(screensendinfo, dwHand, ref retun_type);
@@ -384,7 +384,7 @@ namespace ValneFen
                 //文字信息显示
                 if (this.callback_CommShowNoticeMessage != null)
                     this.callback_CommShowNoticeMessage(ip, strmsg);
-                bRes = GobalData.g_ledcomm.YQ_Conf_AdjustBrightness(dwHand, 15, ref retun_type, mode, data);
+                bRes = GobalData.g_ledcomm.YQ_Conf_AdjustBrightness(dwHand, GobalData.DEFULT_TIMEOUT_SEC, ref retun_type, mode, data);
                 if (!bRes || retun_type.r_status != 0)
                 {
                     YB_LedNet_Logout(screensendinfo, dwHand, ref retun_type);
@@ -515,7 +515,7 @@ namespace ValneFen
 
                 //重新设置参数并播放
                 if (screensendinfo.yb_screen.network_mode == 0 || screensendinfo.yb_screen.network_mode == 2)
-                    GobalData.g_ledcomm.YQ_RMSyncData(dwHand, 15, ref retun_type);
+                    GobalData.g_ledcomm.YQ_RMSyncData(dwHand, GobalData.DEFULT_TIMEOUT_SEC, ref retun_type);
 
                 YB_LedNet_Logout(screensendinfo, dwHand, ref retun_type);
                 

@@ -173,7 +173,7 @@ namespace ValneFen
                 }
                 // All four sizes are narrowed to short for the call. Values above 32767 do not fit
                 // and would wrap when cast.
-                bReturn = GobalData.g_ledcomm.YQ_Conf_SetBootPara(communication_object, 15, ref r_type, (short)SectionWidth, (short)SectionHeigth, (short)LcdWidth, (short)LcdHeigth);
+                bReturn = GobalData.g_ledcomm.YQ_Conf_SetBootPara(communication_object, GobalData.DEFULT_TIMEOUT_SEC, ref r_type, (short)SectionWidth, (short)SectionHeigth, (short)LcdWidth, (short)LcdHeigth);
                 // Both the call result and r_type.r_status must indicate success; either one alone
                 // is not enough.
                 if (!bReturn || r_type.r_status != 0)
@@ -251,7 +251,7 @@ namespace ValneFen
                 else
                 {
                     //整个系统重启
-                    bReturn = GobalData.g_ledcomm.YQ_App_Restart(communication_object, 15, ref r_type, 1);
+                    bReturn = GobalData.g_ledcomm.YQ_App_Restart(communication_object, GobalData.DEFULT_TIMEOUT_SEC, ref r_type, 1);
                     if (!bReturn || r_type.r_status != 0)
                     {
                         msg = s2 + s3;
@@ -301,7 +301,7 @@ namespace ValneFen
                     int cmd_staus_lenth = 0;
                     // The status of the restart command is looked up by the timer id captured
                     // before the new login.
-                    bReturn = GobalData.g_ledcomm.YQ_Global_QueryCmdStatus(communication_object, 15, ref r_type, r_timerid, cmd_status, ref cmd_staus_lenth);
+                    bReturn = GobalData.g_ledcomm.YQ_Global_QueryCmdStatus(communication_object, GobalData.DEFULT_TIMEOUT_SEC, ref r_type, r_timerid, cmd_status, ref cmd_staus_lenth);
                     if (!bReturn || r_type.r_status != 0)
                     {
                         msg = s2 + s3;

@@ -62,7 +62,7 @@ namespace ValneFen
                 if (ybscreen.network_mode == 0 || ybscreen.network_mode == 2)
                 {
                     YQLedNetServerLib.YQ_LedNet_Property_Info property_info = new YQLedNetServerLib.YQ_LedNet_Property_Info();
-                    breturn = GobalData.g_ledcomm.YQ_Conf_QueryProperty(dwhand, 15, ref rtype, "work_path_at", ref property_info);
+                    breturn = GobalData.g_ledcomm.YQ_Conf_QueryProperty(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rtype, "work_path_at", ref property_info);
                     if (!breturn || rtype.r_status != 0)
                     {
                         showinfo = string.Format(Formatstr, str_check + str_fail);
@@ -98,7 +98,7 @@ namespace ValneFen
 
                 // The session is logged out on the card before the FTP step. On failure it is
                 // logged out again through YB_LedNet_Logout before returning.
-                breturn =  GobalData.g_ledcomm.YQ_UserLogout(dwhand, 15, ref rtype);
+                breturn =  GobalData.g_ledcomm.YQ_UserLogout(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rtype);
                 if (!breturn || rtype.r_status != 0)
                 {
                     YB_LedNet_Logout(screensendinfo, dwhand, ref rtype);
@@ -335,7 +335,7 @@ namespace ValneFen
                 }
 
                 YQLedNetServerLib.YQ_LedNet_DiskList diskinfo = new YQLedNetServerLib.YQ_LedNet_DiskList();
-                breturn = GobalData.g_ledcomm.YQ_RMQueryDiskList(dwhand, 15, ref retmsg, ref diskinfo);
+                breturn = GobalData.g_ledcomm.YQ_RMQueryDiskList(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref retmsg, ref diskinfo);
                 if (!breturn || retmsg.r_status != 0)
                 {
                     YB_LedNet_Logout(screensendinfo, dwhand, ref retmsg);
@@ -372,7 +372,7 @@ namespace ValneFen
                 // leaves the disks set in the out value.
                 disklist = list.ToArray(typeof(string)) as string[];
                 
-                breturn = GobalData.g_ledcomm.YQ_Conf_QueryProperty(dwhand, 15, ref retmsg, propertyname, ref propertyinfo);
+                breturn = GobalData.g_ledcomm.YQ_Conf_QueryProperty(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref retmsg, propertyname, ref propertyinfo);
                 if (!breturn || retmsg.r_status != 0)
                 {
                     error = GobalData.allcatalog.GetString("Check controller Attribute failed!");
@@ -662,11 +662,11 @@ namespace ValneFen
                 // keeps its last value, which is true after a successful ping.
                 if (storagemedia == YQLedNetServerLib.YQ_LedNet_StorageMedia.YQ_LedNet_SdCard)
                 {
-                    breturn = GobalData.g_ledcomm.YQ_Conf_SystemInitialize(dwhand, 15, ref rtype,storagemedia);
+                    breturn = GobalData.g_ledcomm.YQ_Conf_SystemInitialize(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rtype,storagemedia);
                 }
                 else if (storagemedia == YQLedNetServerLib.YQ_LedNet_StorageMedia.YQ_LedNet_UsbDisk)
                 {
-                    breturn = GobalData.g_ledcomm.YQ_Conf_SystemInitialize(dwhand, 15, ref rtype, storagemedia);                    
+                    breturn = GobalData.g_ledcomm.YQ_Conf_SystemInitialize(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rtype, storagemedia);                    
                 }
                 
                 if (!breturn || rtype.r_status != 0)

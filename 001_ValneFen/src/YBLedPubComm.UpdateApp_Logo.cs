@@ -244,7 +244,7 @@ namespace ValneFen
                 {
                     YQLedNetServerLib.YQ_LedNet_Property_Info wpinfo = new YQLedNetServerLib.YQ_LedNet_Property_Info();
                     //获取整机固件升级的工作目录
-                    breturn = GobalData.g_ledcomm.YQ_Conf_QueryProperty(netclient, 15, ref rth, "work_path_at", ref wpinfo);
+                    breturn = GobalData.g_ledcomm.YQ_Conf_QueryProperty(netclient, GobalData.DEFULT_TIMEOUT_SEC, ref rth, "work_path_at", ref wpinfo);
                     if (!breturn || rth.r_status != 0)
                     {
                         message = string.Format(formatstring, Convert.ToString(status_value) + failed);
@@ -346,7 +346,7 @@ namespace ValneFen
                     mylp.szShowInfo = status_value + " ......";
                     GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref mylp);
                     //通知控制器下载固件包
-                    breturn = GobalData.g_ledcomm.YQ_App_Get(netclient, 15, ref rth, download_file_size);
+                    breturn = GobalData.g_ledcomm.YQ_App_Get(netclient, GobalData.DEFULT_TIMEOUT_SEC, ref rth, download_file_size);
                     if (!breturn || rth.r_status != 0)
                     {
                         YB_LedNet_Logout(screensendinfo, netclient, ref rth);
@@ -367,7 +367,7 @@ namespace ValneFen
                         message = string.Format(formatstring, status_value + " ......");
                         mylp.szShowInfo = status_value + " ......";
                         GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref mylp);
-                        breturn = GobalData.g_ledcomm.YQ_RMGetFileDownloadState(netclient, 15, ref rth, downloadType, ref count);
+                        breturn = GobalData.g_ledcomm.YQ_RMGetFileDownloadState(netclient, GobalData.DEFULT_TIMEOUT_SEC, ref rth, downloadType, ref count);
                         if (!breturn || rth.r_status != 0)
                         {
                             YB_LedNet_Logout(screensendinfo, netclient, ref rth);
@@ -390,7 +390,7 @@ namespace ValneFen
                     mylp.szShowInfo = status_value + " ......";
                     GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref mylp);
                     //通知控制器进行升级
-                    breturn = GobalData.g_ledcomm.YQ_RMSyncData(netclient, 15, ref rth);
+                    breturn = GobalData.g_ledcomm.YQ_RMSyncData(netclient, GobalData.DEFULT_TIMEOUT_SEC, ref rth);
                     if (!breturn || rth.r_status != 0)
                     {
                         YB_LedNet_Logout(screensendinfo, netclient, ref rth);
@@ -400,7 +400,7 @@ namespace ValneFen
                         return breturn;
                     }
 
-                    breturn = GobalData.g_ledcomm.YQ_App_Update(netclient, 15, ref rth);
+                    breturn = GobalData.g_ledcomm.YQ_App_Update(netclient, GobalData.DEFULT_TIMEOUT_SEC, ref rth);
                     
                     if (!breturn || rth.r_status != 0)
                     {
@@ -602,7 +602,7 @@ namespace ValneFen
                     return false;
                 }
 
-                GobalData.g_ledcomm.YQ_UserLogout(netclient, 15, ref rth);
+                GobalData.g_ledcomm.YQ_UserLogout(netclient, GobalData.DEFULT_TIMEOUT_SEC, ref rth);
                 GobalData.g_ledcomm.YQ_DestroyClient(netclient);
                 ArrayList myarraylist = new ArrayList();
                 breturn = YB_UpLoad_Pack_To_SDCard(screensendinfo, logopath, aimpath, LedCommThreadType.SetLogo, ref myarraylist);
@@ -636,10 +636,10 @@ namespace ValneFen
 
                 // The argument 1 is passed together with the path to apply it as the boot logo.
                 // Both the call result and r_status must be good.
-                breturn = GobalData.g_ledcomm.YQ_Conf_SetBootLogo(netclient, 15, ref rth, 1, setvalue);
+                breturn = GobalData.g_ledcomm.YQ_Conf_SetBootLogo(netclient, GobalData.DEFULT_TIMEOUT_SEC, ref rth, 1, setvalue);
                 if (!breturn || rth.r_status != 0)
                 {
-                    GobalData.g_ledcomm.YQ_UserLogout(netclient, 15, ref rth);
+                    GobalData.g_ledcomm.YQ_UserLogout(netclient, GobalData.DEFULT_TIMEOUT_SEC, ref rth);
                     GobalData.g_ledcomm.YQ_DestroyClient(netclient);
                     //设置开机Logo失败
                     message = string.Format(formatstring, YBI18N.Get_I18N_String("Set Logo failed!"));
@@ -650,7 +650,7 @@ namespace ValneFen
                     return false;
                 }
 
-                GobalData.g_ledcomm.YQ_UserLogout(netclient, 15, ref rth);
+                GobalData.g_ledcomm.YQ_UserLogout(netclient, GobalData.DEFULT_TIMEOUT_SEC, ref rth);
                 GobalData.g_ledcomm.YQ_DestroyClient(netclient);
                 message = string.Format(formatstring, YBI18N.Get_I18N_String("Set Logo Successed!"));
                 if (callback_CommShowNoticeMessage != null)
@@ -708,7 +708,7 @@ namespace ValneFen
 
                 // The status is cast to a byte, so values outside 0–255 wrap. The messages treat 1
                 // as "on" and every other value as "off".
-                breturn = GobalData.g_ledcomm.YQ_Conf_ForceSwitchScreen(netclient, 15, ref rth, (byte)status);
+                breturn = GobalData.g_ledcomm.YQ_Conf_ForceSwitchScreen(netclient, GobalData.DEFULT_TIMEOUT_SEC, ref rth, (byte)status);
 
                 if (!breturn || rth.r_status != 0)
                 {
@@ -728,7 +728,7 @@ namespace ValneFen
                     // A failed switch command is recorded under the fixed code "FF0304", while
                     // exceptions use "UnKnown Code".
                     _errorcode = "FF0304";
-                    GobalData.g_ledcomm.YQ_UserLogout(netclient, 15, ref rth);
+                    GobalData.g_ledcomm.YQ_UserLogout(netclient, GobalData.DEFULT_TIMEOUT_SEC, ref rth);
                     GobalData.g_ledcomm.YQ_DestroyClient(netclient);
                     if (callback_CommTaskEnd != null)
                     {
@@ -736,7 +736,7 @@ namespace ValneFen
                     }
                     return false;
                 }
-                GobalData.g_ledcomm.YQ_UserLogout(netclient, 15, ref rth);
+                GobalData.g_ledcomm.YQ_UserLogout(netclient, GobalData.DEFULT_TIMEOUT_SEC, ref rth);
                 GobalData.g_ledcomm.YQ_DestroyClient(netclient);
 
                 if (status == 1)
