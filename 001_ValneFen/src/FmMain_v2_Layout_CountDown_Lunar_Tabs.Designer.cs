@@ -154,7 +154,7 @@ namespace ValneFen
             this.groupBox4.Location = new System.Drawing.Point(418, -6);
             this.groupBox4.Name = "groupBox4";
             this.groupBox4.Size = new System.Drawing.Size(200, 30);
-            this.groupBox4.TabIndex = IMAGEINDEX_CHECK;
+            this.groupBox4.TabIndex = 10;
             this.groupBox4.TabStop = false;
             // 
             // chkBox_countdown_display_unit
@@ -379,7 +379,7 @@ namespace ValneFen
             this.dateTimePicker_countdown_target_date.ShowUpDown = true;
             this.dateTimePicker_countdown_target_date.Size = new System.Drawing.Size(80, 21);
             this.dateTimePicker_countdown_target_date.TabIndex = 7;
-            this.dateTimePicker_countdown_target_date.Value = new System.DateTime(2014, 4, 11, 9, IMAGEINDEX_CHECK, 0, 0);
+            this.dateTimePicker_countdown_target_date.Value = new System.DateTime(2014, 4, 11, 9, 10, 0, 0);
             this.dateTimePicker_countdown_target_date.ValueChanged += new System.EventHandler(this.dateTimePicker_countdown_target_date_ValueChanged);
             // 
             // colorComboBox_countdown_custom_fontcolor
@@ -813,7 +813,7 @@ namespace ValneFen
             this.groupBox_Luar_Luar.Location = new System.Drawing.Point(384, -6);
             this.groupBox_Luar_Luar.Name = "groupBox_Luar_Luar";
             this.groupBox_Luar_Luar.Size = new System.Drawing.Size(157, 96);
-            this.groupBox_Luar_Luar.TabIndex = IMAGEINDEX_CHECK;
+            this.groupBox_Luar_Luar.TabIndex = 10;
             this.groupBox_Luar_Luar.TabStop = false;
             // 
             // colorBox_Luar_Solar

@@ -552,7 +552,7 @@ namespace ValneFen {
             // 
             this.numUpDown_NoisePanel_Value_Width.Location = new System.Drawing.Point(506, 31);
             this.numUpDown_NoisePanel_Value_Width.Maximum = new decimal(new int[] {
-            IMAGEINDEX_CHECK,
+            10,
             0,
             0,
             0});

@@ -752,13 +752,12 @@ namespace ValneFen
             g_yb_lab_dis_style = new Label();
             g_yb_lab_dis_style.Text = "显示特技";
             g_yb_lab_dis_style.AutoSize = true;
-            // IMAGEINDEX_CHECK is used as the left margin and as the column gap throughout this
-            // layout.
-            g_yb_lab_dis_style.Location = new Point(IMAGEINDEX_CHECK, 2);
+            // 10 px is the left margin and the column gap throughout this layout.
+            g_yb_lab_dis_style.Location = new Point(10, 2);
             panel_attri_runstyle.Controls.Add(g_yb_lab_dis_style);
 
             g_yb_cbox_dis_style = new ComboBox();
-            g_yb_cbox_dis_style.Location = new Point(IMAGEINDEX_CHECK,
+            g_yb_cbox_dis_style.Location = new Point(10,
                 g_yb_lab_dis_style.Bottom + 2);
             g_yb_cbox_dis_style.Width = tmp_ctl_width;
             panel_attri_runstyle.Controls.Add(g_yb_cbox_dis_style);
@@ -767,12 +766,12 @@ namespace ValneFen
             g_yb_lab_run_speed.Text = "运行速度";
             g_yb_lab_run_speed.AutoSize = true;
             g_yb_lab_run_speed.Location = new Point(
-                g_yb_cbox_dis_style.Right + IMAGEINDEX_CHECK, 2);
+                g_yb_cbox_dis_style.Right + 10, 2);
             panel_attri_runstyle.Controls.Add(g_yb_lab_run_speed);
 
             g_yb_cbox_run_speed = new ComboBox();
             g_yb_cbox_run_speed.Location = new Point(
-                g_yb_cbox_dis_style.Right + IMAGEINDEX_CHECK,
+                g_yb_cbox_dis_style.Right + 10,
                 g_yb_lab_run_speed.Bottom + 2);
             g_yb_cbox_run_speed.Width = tmp_ctl_width;
             panel_attri_runstyle.Controls.Add(g_yb_cbox_run_speed);
@@ -782,11 +781,11 @@ namespace ValneFen
             g_yb_lab_stop_time.AutoSize = true;
             // The second row begins below the run speed box, the lower of the first row's
             // controls.
-            g_yb_lab_stop_time.Location = new Point(IMAGEINDEX_CHECK, g_yb_cbox_run_speed.Bottom + 2);
+            g_yb_lab_stop_time.Location = new Point(10, g_yb_cbox_run_speed.Bottom + 2);
             panel_attri_runstyle.Controls.Add(g_yb_lab_stop_time);
 
             g_yb_cbox_stop_time = new ComboBox();
-            g_yb_cbox_stop_time.Location = new Point(IMAGEINDEX_CHECK,
+            g_yb_cbox_stop_time.Location = new Point(10,
                 g_yb_lab_stop_time.Bottom + 2);
             g_yb_cbox_stop_time.Width = tmp_ctl_width;
             panel_attri_runstyle.Controls.Add(g_yb_cbox_stop_time);
@@ -797,12 +796,12 @@ namespace ValneFen
             // The repeat label and box are created disabled, and nothing here enables them.
             g_yb_lab_repeat_times.Enabled = false;
             g_yb_lab_repeat_times.Location = new Point(
-                g_yb_cbox_stop_time.Right + IMAGEINDEX_CHECK, g_yb_lab_stop_time.Top);
+                g_yb_cbox_stop_time.Right + 10, g_yb_lab_stop_time.Top);
             panel_attri_runstyle.Controls.Add(g_yb_lab_repeat_times);
 
             g_yb_cbox_repeat_times = new ComboBox();
             g_yb_cbox_repeat_times.Location = new Point(
-                g_yb_cbox_stop_time.Right + IMAGEINDEX_CHECK, g_yb_lab_repeat_times.Bottom + 2);
+                g_yb_cbox_stop_time.Right + 10, g_yb_lab_repeat_times.Bottom + 2);
             g_yb_cbox_repeat_times.Width = tmp_ctl_width;
             g_yb_cbox_repeat_times.Enabled = false;
             panel_attri_runstyle.Controls.Add(g_yb_cbox_repeat_times);
@@ -811,7 +810,7 @@ namespace ValneFen
             g_yb_chkbox_cur_state.Text = "以下设置为当前状态";
             g_yb_chkbox_cur_state.AutoSize = true;
             // The check box goes below the repeat box, which shares a row with the stop time box.
-            g_yb_chkbox_cur_state.Location = new Point(IMAGEINDEX_CHECK,
+            g_yb_chkbox_cur_state.Location = new Point(10,
                 g_yb_cbox_repeat_times.Bottom + 2);
             panel_attri_runstyle.Controls.Add(g_yb_chkbox_cur_state);
         }

@@ -228,10 +228,10 @@ namespace ValneFen
 				// attached to this instance only, and it becomes the grid's object at the end.
 				YBTimePanelProperty temp_property = new YBTimePanelProperty();
 				
-				// Both minimum sizes come from the same constant. The screen size given next lets
-				// the property object bound position and size to the screen.
-				temp_property.YB_Min_W = IMAGEINDEX_CHECK;
-				temp_property.YB_Min_H = IMAGEINDEX_CHECK;
+				// Both minimum sizes are 10. The screen size given next lets the property object
+				// bound position and size to the screen.
+				temp_property.YB_Min_W = 10;
+				temp_property.YB_Min_H = 10;
 				temp_property.YB_Screen_W = yb_screen.soft_width;
 				temp_property.YB_Screen_H = yb_screen.soft_height;
 

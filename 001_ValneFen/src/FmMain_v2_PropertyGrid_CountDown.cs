@@ -24,9 +24,8 @@ namespace ValneFen
             if (g_YB_PropertyGrid != null)
             {
                 YBCountDownPanelProperty yb_countdownpanel_property = new YBCountDownPanelProperty();
-                // The minimum width and height both come from the same constant, IMAGEINDEX_CHECK.
-                yb_countdownpanel_property.YB_Min_W = IMAGEINDEX_CHECK;
-                yb_countdownpanel_property.YB_Min_H = IMAGEINDEX_CHECK;
+                yb_countdownpanel_property.YB_Min_W = 10;
+                yb_countdownpanel_property.YB_Min_H = 10;
                 // The screen's soft size is passed in so the property object knows the screen
                 // bounds.
                 yb_countdownpanel_property.YB_Screen_W = yb_screen.soft_width;

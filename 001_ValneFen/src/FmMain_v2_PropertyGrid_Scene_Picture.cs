@@ -240,10 +240,9 @@ namespace ValneFen
                 pic_property.YB_W = yb_picture.w;
                 pic_property.YB_H = yb_picture.h;
 
-                // The same constant is used as the minimum for both height and width, here and for
-                // video.
-                pic_property.YB_Min_H = IMAGEINDEX_CHECK;
-                pic_property.YB_Min_W = IMAGEINDEX_CHECK;
+                // 10 is the minimum for both height and width, here and for video.
+                pic_property.YB_Min_H = 10;
+                pic_property.YB_Min_W = 10;
                 pic_property.YB_Screen_W = yb_screen.Width;
                 pic_property.YB_Screen_H = yb_screen.Height;
                 pic_property.YB_Transparency = yb_picture.transparency;
@@ -670,8 +669,8 @@ namespace ValneFen
             {
                 YBVideoProperty temp_video_property = new YBVideoProperty();
 
-                temp_video_property.YB_Min_W = IMAGEINDEX_CHECK;
-                temp_video_property.YB_Min_H = IMAGEINDEX_CHECK;
+                temp_video_property.YB_Min_W = 10;
+                temp_video_property.YB_Min_H = 10;
                 temp_video_property.YB_Screen_W = yb_screen.soft_width;
                 temp_video_property.YB_Screen_H = yb_screen.soft_height;
 

@@ -372,9 +372,8 @@ namespace ValneFen
             {
                 ValneFen.UIDesignAttri.YBClockPanelProperty t_yb_clockpanelProperty = new ValneFen.UIDesignAttri.YBClockPanelProperty();
 
-                // The minimum width and height both come from this constant.
-                t_yb_clockpanelProperty.YB_Min_W = IMAGEINDEX_CHECK;//最小10像素
-                t_yb_clockpanelProperty.YB_Min_H = IMAGEINDEX_CHECK;//最小10像素
+                t_yb_clockpanelProperty.YB_Min_W = 10;//最小10像素
+                t_yb_clockpanelProperty.YB_Min_H = 10;//最小10像素
                 // Use the screen's soft width and height as the upper bounds for the panel.
                 t_yb_clockpanelProperty.YB_Screen_W = yb_screen.soft_width;
                 t_yb_clockpanelProperty.YB_Screen_H = yb_screen.soft_height;

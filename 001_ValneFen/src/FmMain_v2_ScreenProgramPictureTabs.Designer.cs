@@ -414,7 +414,7 @@ namespace ValneFen
             // lab_program_playperiod_start
             // 
             lab_program_playperiod_start.AutoSize = true;
-            lab_program_playperiod_start.Location = new System.Drawing.Point(IMAGEINDEX_CHECK, 20);
+            lab_program_playperiod_start.Location = new System.Drawing.Point(10, 20);
             lab_program_playperiod_start.Name = "lab_program_playperiod_start";
             lab_program_playperiod_start.Size = new System.Drawing.Size(35, 12);
             lab_program_playperiod_start.TabIndex = 1;
@@ -571,7 +571,7 @@ namespace ValneFen
             // lab_program_PlayAging_Start
             // 
             lab_program_PlayAging_Start.AutoSize = true;
-            lab_program_PlayAging_Start.Location = new System.Drawing.Point(IMAGEINDEX_CHECK, 22);
+            lab_program_PlayAging_Start.Location = new System.Drawing.Point(10, 22);
             lab_program_PlayAging_Start.Name = "lab_program_PlayAging_Start";
             lab_program_PlayAging_Start.Size = new System.Drawing.Size(35, 12);
             lab_program_PlayAging_Start.TabIndex = 1;
@@ -580,7 +580,7 @@ namespace ValneFen
             // lab_ProgramName
             // 
             lab_ProgramName.AutoSize = true;
-            lab_ProgramName.Location = new System.Drawing.Point(8, IMAGEINDEX_CHECK);
+            lab_ProgramName.Location = new System.Drawing.Point(8, 10);
             lab_ProgramName.Name = "lab_ProgramName";
             lab_ProgramName.Size = new System.Drawing.Size(77, 12);
             lab_ProgramName.TabIndex = 1;
@@ -647,7 +647,7 @@ namespace ValneFen
             groupBox_pic_trans.Location = new System.Drawing.Point(658, -6);
             groupBox_pic_trans.Name = "groupBox_pic_trans";
             groupBox_pic_trans.Size = new System.Drawing.Size(86, 138);
-            groupBox_pic_trans.TabIndex = IMAGEINDEX_CHECK;
+            groupBox_pic_trans.TabIndex = 10;
             groupBox_pic_trans.TabStop = false;
             // 
             // numeUpDown_pic_alpha
@@ -868,7 +868,7 @@ namespace ValneFen
             // chkBox_pic_txf_imgtrans
             // 
             chkBox_pic_txf_imgtrans.AutoSize = true;
-            chkBox_pic_txf_imgtrans.Location = new System.Drawing.Point(100, IMAGEINDEX_CHECK);
+            chkBox_pic_txf_imgtrans.Location = new System.Drawing.Point(100, 10);
             chkBox_pic_txf_imgtrans.Name = "chkBox_pic_txf_imgtrans";
             chkBox_pic_txf_imgtrans.Size = new System.Drawing.Size(90, 16);
             chkBox_pic_txf_imgtrans.TabIndex = 4;

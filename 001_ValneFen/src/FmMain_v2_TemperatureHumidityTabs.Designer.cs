@@ -107,7 +107,7 @@ namespace ValneFen
             this.tabPage_Temperature.Location = new System.Drawing.Point(4, 5);
             this.tabPage_Temperature.Name = "tabPage_Temperature";
             this.tabPage_Temperature.Size = new System.Drawing.Size(929, 133);
-            this.tabPage_Temperature.TabIndex = IMAGEINDEX_CHECK;
+            this.tabPage_Temperature.TabIndex = 10;
             this.tabPage_Temperature.Text = "Temperature";
             this.tabPage_Temperature.UseVisualStyleBackColor = true;
             // 
@@ -198,7 +198,7 @@ namespace ValneFen
             this.gbox_Threshold_setting.Location = new System.Drawing.Point(498, 73);
             this.gbox_Threshold_setting.Name = "gbox_Threshold_setting";
             this.gbox_Threshold_setting.Size = new System.Drawing.Size(290, 59);
-            this.gbox_Threshold_setting.TabIndex = IMAGEINDEX_CHECK;
+            this.gbox_Threshold_setting.TabIndex = 10;
             this.gbox_Threshold_setting.TabStop = false;
             // 
             // colorComboBox_temperature_normal
@@ -428,7 +428,7 @@ namespace ValneFen
             // 
             this.numUpDown_temperature_value_width.Location = new System.Drawing.Point(506, 31);
             this.numUpDown_temperature_value_width.Maximum = new decimal(new int[] {
-            IMAGEINDEX_CHECK,
+            10,
             0,
             0,
             0});
@@ -1096,7 +1096,7 @@ namespace ValneFen
             // 
             this.numUpDown_humidity_value_width.Location = new System.Drawing.Point(506, 31);
             this.numUpDown_humidity_value_width.Maximum = new decimal(new int[] {
-            IMAGEINDEX_CHECK,
+            10,
             0,
             0,
             0});

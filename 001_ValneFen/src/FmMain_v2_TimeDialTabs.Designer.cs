@@ -117,7 +117,7 @@ namespace ValneFen
             this.lab_time_font.TabIndex = 0;
             this.lab_time_font.Text = "Font";
             this.radioBtn_time_Single.AutoSize = true;
-            this.radioBtn_time_Single.Location = new System.Drawing.Point(IMAGEINDEX_CHECK, 16);
+            this.radioBtn_time_Single.Location = new System.Drawing.Point(10, 16);
             this.radioBtn_time_Single.Name = "radioBtn_time_Single";
             this.radioBtn_time_Single.Size = new System.Drawing.Size(59, 16);
             this.radioBtn_time_Single.TabIndex = 0;
@@ -573,7 +573,7 @@ namespace ValneFen
             this.comboBox_Clockpanel_week.Location = new System.Drawing.Point(216, 28);
             this.comboBox_Clockpanel_week.Name = "comboBox_Clockpanel_week";
             this.comboBox_Clockpanel_week.Size = new System.Drawing.Size(75, 20);
-            this.comboBox_Clockpanel_week.TabIndex = IMAGEINDEX_CHECK;
+            this.comboBox_Clockpanel_week.TabIndex = 10;
             this.comboBox_Clockpanel_week.SelectedIndexChanged += new System.EventHandler(this.comboBox_Clockpanel_week_SelectedIndexChanged);
             this.numUpDown_Clockpanel_timediff_hour.Location = new System.Drawing.Point(343, 28);
             this.numUpDown_Clockpanel_timediff_hour.Maximum = new decimal(new int[] { 23, 0, 0, 0 });
@@ -587,7 +587,7 @@ namespace ValneFen
             this.comboBox_Clockpanel_YMD_Format.Location = new System.Drawing.Point(108, 28);
             this.comboBox_Clockpanel_YMD_Format.Name = "comboBox_Clockpanel_YMD_Format";
             this.comboBox_Clockpanel_YMD_Format.Size = new System.Drawing.Size(105, 20);
-            this.comboBox_Clockpanel_YMD_Format.TabIndex = IMAGEINDEX_CHECK;
+            this.comboBox_Clockpanel_YMD_Format.TabIndex = 10;
             this.comboBox_Clockpanel_YMD_Format.SelectedIndexChanged += new System.EventHandler(this.comboBox_Clockpanel_YMD_Format_SelectedIndexChanged);
             this.comboBox_Clockpanel_clockstyle.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.comboBox_Clockpanel_clockstyle.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -595,7 +595,7 @@ namespace ValneFen
             this.comboBox_Clockpanel_clockstyle.Location = new System.Drawing.Point(440, 28);
             this.comboBox_Clockpanel_clockstyle.Name = "comboBox_Clockpanel_clockstyle";
             this.comboBox_Clockpanel_clockstyle.Size = new System.Drawing.Size(65, 22);
-            this.comboBox_Clockpanel_clockstyle.TabIndex = IMAGEINDEX_CHECK;
+            this.comboBox_Clockpanel_clockstyle.TabIndex = 10;
             this.comboBox_Clockpanel_clockstyle.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.comboBox_Clockpanel_clockstyle_DrawItem);
             this.comboBox_Clockpanel_clockstyle.SelectedIndexChanged += new System.EventHandler(this.comboBox_Clockpanel_clockstyle_SelectedIndexChanged);
             this.comboBox_Clockpanel_timediff.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -606,7 +606,7 @@ namespace ValneFen
             this.comboBox_Clockpanel_timediff.Location = new System.Drawing.Point(295, 28);
             this.comboBox_Clockpanel_timediff.Name = "comboBox_Clockpanel_timediff";
             this.comboBox_Clockpanel_timediff.Size = new System.Drawing.Size(45, 20);
-            this.comboBox_Clockpanel_timediff.TabIndex = IMAGEINDEX_CHECK;
+            this.comboBox_Clockpanel_timediff.TabIndex = 10;
             this.comboBox_Clockpanel_timediff.SelectedIndexChanged += new System.EventHandler(this.comboBox_Clockpanel_timediff_SelectedIndexChanged);
             this.lab_Clockpanel_Second_hand.AutoSize = true;
             this.lab_Clockpanel_Second_hand.Location = new System.Drawing.Point(463, 99);

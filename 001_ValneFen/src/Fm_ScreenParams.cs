@@ -515,7 +515,7 @@ namespace ValneFen
             // 
             // btn_VAN_Controller_config
             // 
-            this.btn_VAN_Controller_config.Location = new System.Drawing.Point(321, CONNECTION_GRID_WIDTH);
+            this.btn_VAN_Controller_config.Location = new System.Drawing.Point(321, 60);
             this.btn_VAN_Controller_config.Name = "btn_VAN_Controller_config";
             this.btn_VAN_Controller_config.Size = new System.Drawing.Size(133, 23);
             this.btn_VAN_Controller_config.TabIndex = 5;
@@ -525,7 +525,7 @@ namespace ValneFen
             // 
             // btn_VAN_svr_config
             // 
-            this.btn_VAN_svr_config.Location = new System.Drawing.Point(172, CONNECTION_GRID_WIDTH);
+            this.btn_VAN_svr_config.Location = new System.Drawing.Point(172, 60);
             this.btn_VAN_svr_config.Name = "btn_VAN_svr_config";
             this.btn_VAN_svr_config.Size = new System.Drawing.Size(133, 23);
             this.btn_VAN_svr_config.TabIndex = 9;
@@ -550,7 +550,7 @@ namespace ValneFen
             // btn_DDNSIPConfig
             // 
             this.btn_DDNSIPConfig.Font = new System.Drawing.Font("宋体", 9F);
-            this.btn_DDNSIPConfig.Location = new System.Drawing.Point(321, CONNECTION_GRID_WIDTH);
+            this.btn_DDNSIPConfig.Location = new System.Drawing.Point(321, 60);
             this.btn_DDNSIPConfig.Name = "btn_DDNSIPConfig";
             this.btn_DDNSIPConfig.Size = new System.Drawing.Size(133, 23);
             this.btn_DDNSIPConfig.TabIndex = 15;
@@ -731,7 +731,7 @@ namespace ValneFen
             // 
             // btn_NetServerIPConfig
             // 
-            this.btn_NetServerIPConfig.Location = new System.Drawing.Point(321, CONNECTION_GRID_WIDTH);
+            this.btn_NetServerIPConfig.Location = new System.Drawing.Point(321, 60);
             this.btn_NetServerIPConfig.Name = "btn_NetServerIPConfig";
             this.btn_NetServerIPConfig.Size = new System.Drawing.Size(133, 23);
             this.btn_NetServerIPConfig.TabIndex = 5;
@@ -741,7 +741,7 @@ namespace ValneFen
             // 
             // btn_NetServerConifg
             // 
-            this.btn_NetServerConifg.Location = new System.Drawing.Point(172, CONNECTION_GRID_WIDTH);
+            this.btn_NetServerConifg.Location = new System.Drawing.Point(172, 60);
             this.btn_NetServerConifg.Name = "btn_NetServerConifg";
             this.btn_NetServerConifg.Size = new System.Drawing.Size(133, 23);
             this.btn_NetServerConifg.TabIndex = 9;
@@ -991,7 +991,7 @@ namespace ValneFen
             // lbl_ControllerType
             // 
             this.lbl_ControllerType.AutoSize = true;
-            this.lbl_ControllerType.Location = new System.Drawing.Point(20, CONNECTION_GRID_WIDTH);
+            this.lbl_ControllerType.Location = new System.Drawing.Point(20, 60);
             this.lbl_ControllerType.Name = "lbl_ControllerType";
             this.lbl_ControllerType.Size = new System.Drawing.Size(95, 12);
             this.lbl_ControllerType.TabIndex = 10;
@@ -1025,7 +1025,7 @@ namespace ValneFen
             // lbl_Screen_H
             // 
             this.lbl_Screen_H.AutoSize = true;
-            this.lbl_Screen_H.Location = new System.Drawing.Point(323, CONNECTION_GRID_WIDTH);
+            this.lbl_Screen_H.Location = new System.Drawing.Point(323, 60);
             this.lbl_Screen_H.Name = "lbl_Screen_H";
             this.lbl_Screen_H.Size = new System.Drawing.Size(41, 12);
             this.lbl_Screen_H.TabIndex = 6;
@@ -1034,7 +1034,7 @@ namespace ValneFen
             // lbl_Screen_W
             // 
             this.lbl_Screen_W.AutoSize = true;
-            this.lbl_Screen_W.Location = new System.Drawing.Point(172, CONNECTION_GRID_WIDTH);
+            this.lbl_Screen_W.Location = new System.Drawing.Point(172, 60);
             this.lbl_Screen_W.Name = "lbl_Screen_W";
             this.lbl_Screen_W.Size = new System.Drawing.Size(35, 12);
             this.lbl_Screen_W.TabIndex = 6;
@@ -1152,7 +1152,7 @@ namespace ValneFen
             // 
             this.radbtn_ScanQuick.Location = new System.Drawing.Point(12, 20);
             this.radbtn_ScanQuick.Name = "radbtn_ScanQuick";
-            this.radbtn_ScanQuick.Size = new System.Drawing.Size(CONNECTION_GRID_WIDTH, 16);
+            this.radbtn_ScanQuick.Size = new System.Drawing.Size(60, 16);
             this.radbtn_ScanQuick.TabIndex = 6;
             this.radbtn_ScanQuick.Text = "Quick";
             this.radbtn_ScanQuick.UseVisualStyleBackColor = true;
@@ -1162,7 +1162,7 @@ namespace ValneFen
             // 
             this.radbtn_ScanOther.Location = new System.Drawing.Point(396, 20);
             this.radbtn_ScanOther.Name = "radbtn_ScanOther";
-            this.radbtn_ScanOther.Size = new System.Drawing.Size(CONNECTION_GRID_WIDTH, 16);
+            this.radbtn_ScanOther.Size = new System.Drawing.Size(60, 16);
             this.radbtn_ScanOther.TabIndex = 5;
             this.radbtn_ScanOther.Text = "Other";
             this.radbtn_ScanOther.UseVisualStyleBackColor = true;
@@ -1172,7 +1172,7 @@ namespace ValneFen
             // 
             this.radbtn_ScanStatic.Location = new System.Drawing.Point(332, 20);
             this.radbtn_ScanStatic.Name = "radbtn_ScanStatic";
-            this.radbtn_ScanStatic.Size = new System.Drawing.Size(CONNECTION_GRID_WIDTH, 16);
+            this.radbtn_ScanStatic.Size = new System.Drawing.Size(60, 16);
             this.radbtn_ScanStatic.TabIndex = 4;
             this.radbtn_ScanStatic.Text = "Static";
             this.radbtn_ScanStatic.UseVisualStyleBackColor = true;
@@ -1182,7 +1182,7 @@ namespace ValneFen
             // 
             this.radbtn_ScanTwo.Location = new System.Drawing.Point(268, 20);
             this.radbtn_ScanTwo.Name = "radbtn_ScanTwo";
-            this.radbtn_ScanTwo.Size = new System.Drawing.Size(CONNECTION_GRID_WIDTH, 16);
+            this.radbtn_ScanTwo.Size = new System.Drawing.Size(60, 16);
             this.radbtn_ScanTwo.TabIndex = 3;
             this.radbtn_ScanTwo.Text = "1/2";
             this.radbtn_ScanTwo.UseVisualStyleBackColor = true;
@@ -1192,7 +1192,7 @@ namespace ValneFen
             // 
             this.radbtn_ScanFour.Location = new System.Drawing.Point(204, 20);
             this.radbtn_ScanFour.Name = "radbtn_ScanFour";
-            this.radbtn_ScanFour.Size = new System.Drawing.Size(CONNECTION_GRID_WIDTH, 16);
+            this.radbtn_ScanFour.Size = new System.Drawing.Size(60, 16);
             this.radbtn_ScanFour.TabIndex = 2;
             this.radbtn_ScanFour.Text = "1/4";
             this.radbtn_ScanFour.UseVisualStyleBackColor = true;
@@ -1202,7 +1202,7 @@ namespace ValneFen
             // 
             this.radbtn_ScanEight.Location = new System.Drawing.Point(140, 20);
             this.radbtn_ScanEight.Name = "radbtn_ScanEight";
-            this.radbtn_ScanEight.Size = new System.Drawing.Size(CONNECTION_GRID_WIDTH, 16);
+            this.radbtn_ScanEight.Size = new System.Drawing.Size(60, 16);
             this.radbtn_ScanEight.TabIndex = 1;
             this.radbtn_ScanEight.Text = "1/8";
             this.radbtn_ScanEight.UseVisualStyleBackColor = true;
@@ -1213,7 +1213,7 @@ namespace ValneFen
             this.radbtn_ScanSixteen.Checked = true;
             this.radbtn_ScanSixteen.Location = new System.Drawing.Point(76, 20);
             this.radbtn_ScanSixteen.Name = "radbtn_ScanSixteen";
-            this.radbtn_ScanSixteen.Size = new System.Drawing.Size(CONNECTION_GRID_WIDTH, 16);
+            this.radbtn_ScanSixteen.Size = new System.Drawing.Size(60, 16);
             this.radbtn_ScanSixteen.TabIndex = 0;
             this.radbtn_ScanSixteen.TabStop = true;
             this.radbtn_ScanSixteen.Text = "1/16";

@@ -567,15 +567,15 @@ namespace ValneFen
                 return false;
             }
 
-            // Reply layout read from pbuf: name (LCDW_MIN bytes), version (8), date/time text
+            // Reply layout read from pbuf: name (128 bytes), version (8), date/time text
             // (20), a count byte, then count entries of 1 flag byte plus 8 ASCII bytes. The three
-            // fixed fields start at offsets 0, LCDW_MIN and LCDW_MIN + 8.
-            ledcard_app_info.AppName = System.Text.Encoding.ASCII.GetString(pbuf, 0, LCDW_MIN);
-            ledcard_app_info.Version = System.Text.Encoding.ASCII.GetString(pbuf, LCDW_MIN, 8);
-            ledcard_app_info.Datetime = System.Text.Encoding.ASCII.GetString(pbuf, LCDW_MIN + 8, 20);
+            // fixed fields start at offsets 0, 128 and 128 + 8.
+            ledcard_app_info.AppName = System.Text.Encoding.ASCII.GetString(pbuf, 0, 128);
+            ledcard_app_info.Version = System.Text.Encoding.ASCII.GetString(pbuf, 128, 8);
+            ledcard_app_info.Datetime = System.Text.Encoding.ASCII.GetString(pbuf, 128 + 8, 20);
 
             //取出协议版本列表
-            byte yl_ver_num = pbuf[LCDW_MIN + 8 + 20];
+            byte yl_ver_num = pbuf[128 + 8 + 20];
 
             byte is_major_ver=0;//0为协议号码，1为软件号码
             int curr_start_pos=0;
@@ -588,8 +588,8 @@ namespace ValneFen
             for (int j = 0; j < yl_ver_num; j++)
             {
                 // Each entry is 9 bytes, one flag byte then 8 ASCII bytes. For example, entry j =
-                // 2 starts at LCDW_MIN + 29 + 18 and its text is read from the next byte.
-                curr_start_pos = LCDW_MIN + 8 + 20 + 1 + j * (1+8);
+                // 2 starts at 128 + 29 + 18 and its text is read from the next byte.
+                curr_start_pos = 128 + 8 + 20 + 1 + j * (1+8);
                 is_major_ver = pbuf[curr_start_pos];
                 tempstr = System.Text.Encoding.ASCII.GetString(pbuf, curr_start_pos+1, 8);
 
