@@ -120,7 +120,7 @@ namespace ValneFen
                 }
                 // Success needs both the call to return true and ack.r_status to be zero. A true
                 // return with a nonzero status still counts as a failed login.
-                flag = GobalData.g_ledcomm.YQ_UserLogin(dwhand, 15, ref ack, user, pwd);
+                flag = GobalData.g_ledcomm.YQ_UserLogin(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref ack, user, pwd);
                 if (!flag || ack.r_status != 0)
                 {
                     // ack.r_error 17 is reported as a model mismatch instead of a generic login
@@ -267,7 +267,7 @@ namespace ValneFen
                 {
                     this.callback_CommShowNoticeMessage(ip, text);
                 }
-                flag = GobalData.g_ledcomm.YQ_UserLogin(broadhand, 15, ref ack, user, pwd);
+                flag = GobalData.g_ledcomm.YQ_UserLogin(broadhand, GobalData.DEFULT_TIMEOUT_SEC, ref ack, user, pwd);
                 if (!flag || ack.r_status != 0)
                 {
                     if (ack.r_error == 17)

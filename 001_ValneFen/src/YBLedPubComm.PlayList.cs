@@ -201,7 +201,7 @@ namespace ValneFen
                 if (callback_CommShowNoticeMessage != null)
                     callback_CommShowNoticeMessage(ip, lasmsg);
 
-                bret = GobalData.g_ledcomm.YQ_UserLogin(dwhand, 15, ref retMsg, user, pwd);
+                bret = GobalData.g_ledcomm.YQ_UserLogin(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref retMsg, user, pwd);
 
                 if (!bret || retMsg.r_status != 0)
                 {

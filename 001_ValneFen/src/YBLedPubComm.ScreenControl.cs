@@ -265,7 +265,7 @@ namespace ValneFen
                 if (this.callback_CommShowNoticeMessage != null)
                     this.callback_CommShowNoticeMessage(ip, strmsg);
 
-                bRes = GobalData.g_ledcomm.YQ_UserLogin(dwHand, 15, ref retun_type, user, pwd);
+                bRes = GobalData.g_ledcomm.YQ_UserLogin(dwHand, GobalData.DEFULT_TIMEOUT_SEC, ref retun_type, user, pwd);
                 if (!bRes || retun_type.r_status != 0)
                 {
                     //控制卡机型不匹配

@@ -569,7 +569,7 @@ namespace ValneFen
                     callback_CommShowNoticeMessage(ip, showinfo);
                 }
                 
-                breturn = GobalData.g_ledcomm.YQ_UserLogin(dwhand, 15, ref rtype, user, pwd);
+                breturn = GobalData.g_ledcomm.YQ_UserLogin(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rtype, user, pwd);
                 if (!breturn || rtype.r_status != 0)
                 {
                     if (rtype.r_error == 17)//此代码是在控制卡校验时返回的
