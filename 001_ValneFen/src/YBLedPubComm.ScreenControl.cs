@@ -57,7 +57,7 @@ namespace ValneFen
                     // The session is logged out before reporting so that a failed command does not
                     // leave the card session open.
                     YB_LedNet_Logout(screensendinfo, dwHand, ref retun_type);
-                    strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Time corrected failed!"));
+                    strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("Time corrected failed!"));
                     //文字信息显示
                     if (this.callback_CommShowNoticeMessage != null) 
                         this.callback_CommShowNoticeMessage(ip, strmsg);
@@ -69,7 +69,7 @@ namespace ValneFen
                 //判断是否需要客户端自己登出
                 YB_LedNet_Logout(screensendinfo, dwHand, ref retun_type);
 
-                strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Time corrected Successed!"));
+                strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("Time corrected Successed!"));
                 //文字信息显示
                 if (this.callback_CommShowNoticeMessage != null) 
                     this.callback_CommShowNoticeMessage(ip, strmsg);
@@ -85,7 +85,7 @@ namespace ValneFen
                 bRes = false;
                 _errormsg = ex.Message;
                 _errorcode = "UnKnown Code";
-                strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Time corrected failed!"));
+                strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("Time corrected failed!"));
                 //文字信息显示
                 if (this.callback_CommShowNoticeMessage != null)
                     this.callback_CommShowNoticeMessage(ip, strmsg);
@@ -147,7 +147,7 @@ namespace ValneFen
                 if (!bRes || retun_type.r_status != 0)
                 {
                     YB_LedNet_Logout(screensendinfo, dwHand, ref retun_type);
-                    strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Set Volume failed!"));
+                    strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("Set Volume failed!"));
                     //文字信息显示
                     if (this.callback_CommShowNoticeMessage != null)
                         this.callback_CommShowNoticeMessage(ip, strmsg);
@@ -159,7 +159,7 @@ namespace ValneFen
                 //判断是否需要客户端自己登出
                 YB_LedNet_Logout(screensendinfo, dwHand, ref retun_type);
 
-                strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Set Volume Successed!"));
+                strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("Set Volume Successed!"));
                 //文字信息显示
                 if (this.callback_CommShowNoticeMessage != null)
                     this.callback_CommShowNoticeMessage(ip, strmsg);
@@ -173,7 +173,7 @@ namespace ValneFen
                 bRes = false;
                 _errormsg = ex.Message;
                 _errorcode = "UnKnown Code";
-                strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Set Volume failed!"));
+                strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("Set Volume failed!"));
                
                 //文字信息显示
                 if (this.callback_CommShowNoticeMessage != null)
@@ -209,7 +209,7 @@ namespace ValneFen
                 string user = screensendinfo.yb_screen.user;
                 string pwd = screensendinfo.yb_screen.pwd;
 
-                strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Working with TCP connection to control card..."));
+                strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("Working with TCP connection to control card..."));
                 //文字信息显示
                 if (this.callback_CommShowNoticeMessage != null)
                     this.callback_CommShowNoticeMessage(ip, strmsg);
@@ -232,7 +232,7 @@ namespace ValneFen
                 }
                 if (dwHand == 0)
                 {
-                    strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("TCP connection control card failed!"));
+                    strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("TCP connection control card failed!"));
                     //文字信息显示
                     if (this.callback_CommShowNoticeMessage != null)
                         this.callback_CommShowNoticeMessage(ip, strmsg);
@@ -260,7 +260,7 @@ namespace ValneFen
                     this.callback_CommUploadProgressChanged(ip, 33);
 
 
-                strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Are logining control card..."));
+                strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("Are logining control card..."));
                 //文字信息显示
                 if (this.callback_CommShowNoticeMessage != null)
                     this.callback_CommShowNoticeMessage(ip, strmsg);
@@ -271,7 +271,7 @@ namespace ValneFen
                     //控制卡机型不匹配
                     if (retun_type.r_error == 17)
                     {
-                        strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Controller model mismatch!"));
+                        strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("Controller model mismatch!"));
                         //文字信息显示
                         if (this.callback_CommShowNoticeMessage != null)
                             this.callback_CommShowNoticeMessage(ip, strmsg);
@@ -286,7 +286,7 @@ namespace ValneFen
 
                         return false;
                     }
-                    strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Logining control card failed!"));
+                    strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("Logining control card failed!"));
                     //文字信息显示
                     if (this.callback_CommShowNoticeMessage != null)
                         this.callback_CommShowNoticeMessage(ip, strmsg);
@@ -302,7 +302,7 @@ namespace ValneFen
                     return false;
                 }
 
-                strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Is Ping control card..."));
+                strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("Is Ping control card..."));
                 //文字信息显示
                 if (this.callback_CommShowNoticeMessage != null)
                     this.callback_CommShowNoticeMessage(ip, strmsg);
@@ -318,7 +318,7 @@ namespace ValneFen
                 bRes = Send_Ping(dwHand,15,ref retun_type, ref al_ping,ref readed_num);
                 if (!bRes || retun_type.r_status != 0)
                 {
-                    strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Ping control card failed!"));
+                    strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("Ping control card failed!"));
                     //文字信息显示
                     if (this.callback_CommShowNoticeMessage != null)
                         this.callback_CommShowNoticeMessage(ip, strmsg);
@@ -350,7 +350,7 @@ namespace ValneFen
                 if (screensendinfo.yb_screen.device_type != controller_type)
                 {
                     YB_LedNet_Logout(screensendinfo, dwHand, ref retun_type);
-                    strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Controller model mismatch!"));
+                    strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("Controller model mismatch!"));
                     if (this.callback_CommShowNoticeMessage != null)
                         this.callback_CommShowNoticeMessage(ip, strmsg);
 
@@ -364,7 +364,7 @@ namespace ValneFen
                 if (!Get_Firmware_Compatible(nowversion, screensendinfo.yb_screen))
                 {
                     YB_LedNet_Logout(screensendinfo, dwHand, ref retun_type);
-                    strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("The current controller firmware is not compatible with this software version, please upgrade to the latest version of the controller firmware."));
+                    strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("The current controller firmware is not compatible with this software version, please upgrade to the latest version of the controller firmware."));
                     //文字信息显示
                     if (this.callback_CommShowNoticeMessage != null)
                         this.callback_CommShowNoticeMessage(ip, strmsg);
@@ -380,7 +380,7 @@ namespace ValneFen
                 if (this.callback_CommUploadProgressChanged != null)
                     this.callback_CommUploadProgressChanged(ip, 66);
 
-                strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Adjusting brightness ....."));
+                strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("Adjusting brightness ....."));
                 //文字信息显示
                 if (this.callback_CommShowNoticeMessage != null)
                     this.callback_CommShowNoticeMessage(ip, strmsg);
@@ -389,7 +389,7 @@ namespace ValneFen
                 {
                     YB_LedNet_Logout(screensendinfo, dwHand, ref retun_type);
                     
-                    strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Adjust brightness failed!"));
+                    strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("Adjust brightness failed!"));
                     if (this.callback_CommShowNoticeMessage != null)
                         this.callback_CommShowNoticeMessage(ip, strmsg);
                       
@@ -403,7 +403,7 @@ namespace ValneFen
                 if (this.callback_CommUploadProgressChanged != null)
                     this.callback_CommUploadProgressChanged(ip, 100);
 
-                strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Adjust brightness success!"));
+                strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("Adjust brightness success!"));
                 //文字信息显示
                 if (this.callback_CommShowNoticeMessage != null)
                     this.callback_CommShowNoticeMessage(ip, strmsg);
@@ -419,7 +419,7 @@ namespace ValneFen
                 bRes = false;
                 _errormsg = ex.Message;
                 _errorcode = "UnKnown Code";
-                strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Adjust brightness failed!"));
+                strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("Adjust brightness failed!"));
                 if (this.callback_CommShowNoticeMessage != null)
                 this.callback_CommShowNoticeMessage(ip, strmsg);
                 
@@ -467,7 +467,7 @@ namespace ValneFen
                 }
 
                 YB_LedNet_Logout(screensendinfo, dwHand, ref retun_type);
-                strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Uploading switch screen file to control card..."));
+                strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("Uploading switch screen file to control card..."));
                 //文字信息显示
                 if (this.callback_CommShowNoticeMessage != null)
                     this.callback_CommShowNoticeMessage(ip, strmsg);
@@ -479,13 +479,13 @@ namespace ValneFen
                 bRes = YB_UpLoad_Pack_To_SDCard(screensendinfo, filepath, aimpath,LedCommThreadType.ScreenSwitch, ref al_filecount_all);
                 if (!bRes)
                 {
-                    strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("FTP upload switch screen file failed!"));
+                    strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("FTP upload switch screen file failed!"));
 
                     if (this.callback_CommShowNoticeMessage != null)
                     {
                         this.callback_CommShowNoticeMessage(ip, strmsg);
                     }
-                    strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Screen switch failed!"));
+                    strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("Screen switch failed!"));
 
                     if (this.callback_CommShowNoticeMessage != null)
                     {
@@ -519,7 +519,7 @@ namespace ValneFen
 
                 YB_LedNet_Logout(screensendinfo, dwHand, ref retun_type);
                 
-                strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Screen switch success!"));
+                strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("Screen switch success!"));
                 //文字信息显示
                 if (this.callback_CommShowNoticeMessage != null)
                     this.callback_CommShowNoticeMessage(ip, strmsg);
@@ -534,7 +534,7 @@ namespace ValneFen
                 bRes = false;
                 _errormsg = ex.Message;
                 _errorcode = "UnKnown Code";
-                strmsg = string.Format(tempstr, ((GettextResourceManager)GobalData.allcatalog).GetString("Screen switch failed!"));
+                strmsg = string.Format(tempstr, GobalData.allcatalog.GetString("Screen switch failed!"));
                 //文字信息显示
                 if (this.callback_CommShowNoticeMessage != null)
                     this.callback_CommShowNoticeMessage(ip, strmsg);
