@@ -181,9 +181,9 @@ namespace ValneFen.YBProgram
 
             if (temp_YBparentgroup != null)
             {
-                // A parent that is not found anywhere under the root leaves the element
-                // returned but never attached to the tree.
-                XmlElement xe = Find_Group_Element(temp_group_screen_xml.SelectSingleNode(YBProgramInfoXmlString.YB_Soft_Group_Root), temp_YBparentgroup.csGuid);
+                // A parent that is not a direct child of the root is not found, and the element
+                // is then returned but never attached to the tree.
+                XmlElement xe = Get_XmlElement_Group(temp_group_screen_xml, temp_YBparentgroup);
                 if (xe != null)
                 {
                     xe.AppendChild(xe1);
@@ -295,10 +295,10 @@ namespace ValneFen.YBProgram
 
             TxcXmlTools.Save_Tx_Info(temp_YBScreen.receivecard_path, temp_YBScreen.scan_path, temp_YBScreen.ybtx);
 
-            // Passing a null parent group throws when its csGuid is read. If the group is not
-            // found, the screen is returned unattached but the receive
+            // Passing a null parent group throws inside Get_XmlElement_Group, which reads its
+            // csGuid. If the group is not found, the screen is returned unattached but the receive
             // card info is still saved.
-            XmlElement xe = Find_Group_Element(temp_group_screen_xml.SelectSingleNode(YBProgramInfoXmlString.YB_Soft_Group_Root), temp_YBparentgroup.csGuid);
+            XmlElement xe = Get_XmlElement_Group(temp_group_screen_xml, temp_YBparentgroup);
 
             if (xe != null)
             {
@@ -346,32 +346,6 @@ namespace ValneFen.YBProgram
             }
 
             return oneElemt;
-        }
-
-        private static XmlElement Find_Group_Element(XmlNode parent, string csGuid)
-        {
-            if (parent == null)
-            {
-                return null;
-            }
-            foreach (XmlNode node in parent.ChildNodes)
-            {
-                XmlElement elem = node as XmlElement;
-                if (elem == null || elem.Name != YBProgramInfoXmlString.YB_Soft_Group_Group)
-                {
-                    continue;
-                }
-                if (elem.GetAttribute(YBProgramInfoXmlString.YB_Soft_Group_CsGuid) == csGuid)
-                {
-                    return elem;
-                }
-                XmlElement found = Find_Group_Element(elem, csGuid);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
         }
 
         //查找节目
