@@ -743,9 +743,8 @@ namespace ValneFen
             }
         }
         /// <summary>
-        /// Counts scenes at the fifth tree level in order until the csGuid matches. The break only
-        /// leaves the innermost loop, so the count stops at the match only when the scene is in the
-        /// first group searched; if nothing matches the total count is returned.
+        /// Counts scenes at the fifth tree level in order until the csGuid matches, and returns the
+        /// count at the match; if nothing matches the total count is returned.
         /// </summary>
         private int YB_FmMain_Get_Scene_Index_By_CsGuid(string scene_csGuid)
         {
@@ -796,7 +795,7 @@ namespace ValneFen
                                                     tmp_scene = (ValneFen.YBProgram.YBScene)this.g_YB_Program_TreeView.Nodes[p].Nodes[s].Nodes[d].Nodes[m].Nodes[c].Tag;
                                                     if (tmp_scene.csGuid == scene_csGuid)
                                                     {
-                                                        break;
+                                                        return (tmpindex);
                                                     }
                                                     tmpindex++;
                                                 }
