@@ -921,9 +921,12 @@ namespace ValneFen
             string tmp_scene_pic_file_full_name = YB_FmMain_Get_Scene_Pic_File_FullName(scene_csGuid);
             YB_FmMain_Snap_Screen(tmp_scene_pic_file_full_name, false);
             YB_FmMain_ImageViewer_AddImage(tmp_scene_pic_file_full_name);
-            // Appended at the end when no entry had this index; when one did, it is already in the
-            // list and this adds it a second time.
-            g_YB_ScenePic_List.Add(ubScenePic);
+            // Appended at the end when no entry had this index; when one did, the update above
+            // has already put it in the list.
+            if (scenepic_exist_tag == false)
+            {
+                g_YB_ScenePic_List.Add(ubScenePic);
+            }
           
         }
         /// <summary>
