@@ -836,8 +836,8 @@ namespace ValneFen
 
         }
         /// <summary>
-        /// Copies by tree level, with content nodes at level 3. Selecting a scene or deeper node
-        /// matches no branch and copies nothing, yet paste is still enabled below.
+        /// Copies by tree level: a program at level 2, a scene or a program's content node at
+        /// level 3, and a scene's content node at level 4.
         /// </summary>
         private void copyToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -858,10 +858,14 @@ namespace ValneFen
                 {
                     FmMain_Copy_Program_Click(null, null);
                 }
-                else if (yb_cur_node.Level == 3)
+                else if (yb_cur_node.Level == 3 || yb_cur_node.Level == 4)
                 {
                     object OBJ = yb_cur_node.Tag;
-                    if (OBJ is ValneFen.YBProgram.YBPicture)
+                    if (OBJ is ValneFen.YBProgram.YBScene)
+                    {
+                        FmMain_Copy_Scene_Click(null, null);
+                    }
+                    else if (OBJ is ValneFen.YBProgram.YBPicture)
                     {
                         FmMain_Copy_Picture_Click(null, null);
                     }
@@ -894,7 +898,7 @@ namespace ValneFen
                         FmMain_Copy_FontPanel_Click(null, null);
                     }
                 }
-                // Paste is enabled after any copy attempt on a level 2 or 3 node, even when the
+                // Paste is enabled after any copy attempt on a level 2 to 4 node, even when the
                 // Tag type matched no copy handler.
                 pasteToolStripMenuItem.Enabled = true;
             }

@@ -454,6 +454,31 @@ namespace ValneFen.Tests
             });
         }
 
+        // Edit › Copy on a scene, then Edit › Paste on its program, adds a second scene; Edit › Copy
+        // on the scene's picture area, then the program's Paste, adds the picture to the program.
+        [Fact]
+        public void EditCopyTakesASceneAndASceneArea()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = ProgramHost.OpenMainWindow();
+                TreeView tree = ProgramHost.FindTree(main);
+                TreeNode scene = SceneWithAreas(main, 4, 10);
+                TreeNode program = scene.Parent;
+                tree.SelectedNode = scene;
+                Click(main, "copyToolStripMenuItem_Click");
+                tree.SelectedNode = program;
+                Assert.Empty(ProgramHost.Run(() => Click(main, "pasteToolStripMenuItem_Click"), null));
+                Assert.Equal(new[] { 2, 2 }, SceneAreas(program));
+                tree.SelectedNode = scene.Nodes[0];
+                Click(main, "copyToolStripMenuItem_Click");
+                tree.SelectedNode = program;
+                Click(main, "FmMain_Paster_Picture_Click");
+                Assert.IsType<YBPicture>(Assert.Single(program.Nodes.Cast<TreeNode>(), n => !(n.Tag is YBScene)).Tag);
+                Close(main);
+            });
+        }
+
         // J1, J2: View's Program/Resource/Property Area items hide their pane and show it again;
         // Language › German translates the menus through the catalog and saves the choice in the
         // config file.
