@@ -641,7 +641,9 @@ namespace ValneFen
             }
             FileInfo temp_fileinfo = new FileInfo(file);
             string extension = temp_fileinfo.Extension;
-            if (extension == ".txs" || extension == ".txf")
+            // A text file deleted since the copy (with its area) is not copied; the unit keeps
+            // its name.
+            if ((extension == ".txs" || extension == ".txf") && temp_fileinfo.Exists)
             {
                 full_name = this.YB_Get_Copy_Txs_Txf_FullName(file);
                 File.Copy(file, full_name);

@@ -479,6 +479,29 @@ namespace ValneFen.Tests
             });
         }
 
+        // Edit › Cut on a picture area holding a text unit (its text file is deleted with it), then
+        // Edit › Paste on another picture area: the cut area is pasted back.
+        [Fact]
+        public void CutAreaWithATextUnitPastesBack()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = ProgramHost.OpenMainWindow();
+                TreeView tree = ProgramHost.FindTree(main);
+                TreeNode program = tree.Nodes[0].Nodes[0].Nodes[0];
+                TreeNode target = Add(main, "toolStripButton_Add_Picture_Click");
+                Add(main, "toolStripButton_Add_Picture_Click");
+                Click(main, "toolStpBtn_pic_txs_Click");
+                Click(main, "cutToolStripMenuItem_Click");
+                Assert.Single(program.Nodes);
+                tree.SelectedNode = target;
+                Click(main, "pasteToolStripMenuItem_Click");
+                Assert.Equal(2, program.Nodes.Count);
+                Assert.Equal(2, ((ValneFen.YBProgram.YBProgram)program.Tag).panels.Length);
+                main.Dispose();
+            });
+        }
+
         // J1, J2: View's Program/Resource/Property Area items hide their pane and show it again;
         // Language › German translates the menus through the catalog and saves the choice in the
         // config file.
