@@ -120,25 +120,18 @@ namespace ValneFen
         /// <param name="scene_csGuid"></param>
         private void YB_FmMain_ScenePic_Update_SceneIndex_And_ArrayList_Delete(string scene_csGuid)
         {
-            // Stays 0 when no entry matches, in which case every index above 0 is still
-            // decremented.
-            int key_scene_index = 0;
-            // An empty list is left as it is. Without this guard newlen would be -1 and the array
-            // allocation would throw.
+            // Stays int.MaxValue when no entry matches, so no index is decremented.
+            int key_scene_index = int.MaxValue;
+            // An empty list is left as it is.
             if (g_YB_ScenePic_List.Count > 0)//删除场景的缩略图配置
             {
                 // Snapshot the list as an array first, because the list is cleared and rebuilt
                 // from a filtered copy below.
                 ValneFen.Scene.YBScenePic[] Yb_scenepics = g_YB_ScenePic_List.ToArray(typeof(ValneFen.Scene.YBScenePic)) as ValneFen.Scene.YBScenePic[];
-                // Assumes exactly one entry matches scene_csGuid. If none match, the last kept
-                // entry is written one slot past the end of the shorter array and throws. If
-                // several match, fewer slots are filled and the remaining null entries fail at the
-                // Scene_Index check.
-                int newlen = Yb_scenepics.Length - 1;//新数组的长度
+                // One slot for each entry that does not match scene_csGuid.
+                int newlen = Yb_scenepics.Length - Yb_scenepics.Count(p => p.Scene_CsGuid == scene_csGuid);//新数组的长度
                 int i = 0;
                 ValneFen.Scene.YBScenePic[] YB_Newscenepics = new ValneFen.Scene.YBScenePic[newlen];
-                // Clearing here means any exception further down leaves g_YB_ScenePic_List empty
-                // rather than unchanged.
                 g_YB_ScenePic_List.Clear();
                 for (int j = 0; j < Yb_scenepics.Length; j++)
                 {
