@@ -811,8 +811,9 @@ namespace ValneFen
                                 File.Delete(yb_program_xml_path);
                             }
 
-                            // The checksum list line for program.xml is written here, before the
-                            // playlist step below produces the program XML.
+                            // program.xml is written again from the program, then its checksum
+                            // list line.
+                            newprogram.YB_Create_SDCard_Program_Xml_By_YBProgram_1(yb_program_xml_path, yb_tmp_program);
                             yb_md5_value = YBLedFormPubMethod.YB_Get_MD5Hash_From_File(yb_program_xml_path);
                             index = yb_program_xml_path.IndexOf("programs");
                             // Substring starts one character before "programs" so the separator is
