@@ -357,6 +357,10 @@ namespace ValneFen.YBProgram
                         yb_countdownpanel = (YBCountDownPanel)yb_panel;
                         panel_elements[j] = YB_Create_Soft_CountDownPanel_Element(xml_doc, yb_countdownpanel);
                     }
+                    else if (yb_panel is YBLuarPanel)
+                    {
+                        panel_elements[j] = YB_Create_Soft_LuarPanel_Element(xml_doc, (YBLuarPanel)yb_panel);
+                    }
                     else if (yb_panel is YBFontPanel)
                     {
                         yb_fontpanel = (YBFontPanel)yb_panel;
