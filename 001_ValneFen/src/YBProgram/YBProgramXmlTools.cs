@@ -112,8 +112,8 @@ namespace ValneFen.YBProgram
                 }
                 else if (yb_scene_tag is YBLuarPanel)
                 {
-                    // Only this writer has branches for the Luar and sensor panels. The scene
-                    // writer, the group writer and the reader have none for these two kinds.
+                    // This writer and the group writer have branches for the Luar and sensor
+                    // panels. The scene writer and the reader have none for these two kinds.
                     YBLuarPanel yb_luar_panel = (YBLuarPanel)(yb_scene_tag);
                     yb_scene[i] = YB_Create_Soft_LuarPanel_Element(yb_doc, yb_luar_panel);
                 }
@@ -638,6 +638,16 @@ namespace ValneFen.YBProgram
                                 {
                                     YBCountDownPanel yb_countdown_panel = (YBCountDownPanel)(yb_unit_tag);
                                     yb_unit_element[m] = YB_Create_Soft_CountDownPanel_Element(yb_doc, yb_countdown_panel);
+                                }
+                                else if (yb_unit_tag is YBLuarPanel)
+                                {
+                                    YBLuarPanel yb_luar_panel = (YBLuarPanel)(yb_unit_tag);
+                                    yb_unit_element[m] = YB_Create_Soft_LuarPanel_Element(yb_doc, yb_luar_panel);
+                                }
+                                else if (yb_unit_tag is YBSensorPanel)
+                                {
+                                    YBSensorPanel yb_sensor_panel = (YBSensorPanel)(yb_unit_tag);
+                                    yb_unit_element[m] = YB_Create_Soft_SensorPanel_Element(yb_doc, yb_sensor_panel);
                                 }
                                 else if (yb_unit_tag is YBFontPanel)
                                 {
