@@ -288,7 +288,7 @@ namespace ValneFen
                                                  {
                                                      #region YBVideo
                                                      video = (YBProgram.YBVideo)ybpanel;
-                                                     if (video.video_unit != null)
+                                                     if (video.video_unit != null && video.video_unit.Length > 0)
                                                      {
                                                          string str_videopath = "";
                                                          for (int n = 0; n < video.video_unit.Length; n++)

@@ -295,6 +295,27 @@ namespace ValneFen.Tests
             });
         }
 
+        // File > Create… of a saved program whose video area has no files yet: the package still
+        // gets the program's program.xml and playlist.
+        [Fact]
+        public void CreateWritesTheProgramOfAVideoAreaWithoutFiles()
+        {
+            WithTimeArea((main, tree, area) =>
+            {
+                Call(main, "toolStripButton_Add_Video_Click");
+                Call(main, "saveToolStripMenuItem_Click");
+                string package = Unique("pkg");
+                var messages = new List<string>();
+                using (Answer(package, messages))
+                {
+                    Call(main, "createToolStripMenuItem_Click");
+                }
+                Assert.True(File.Exists(Path.Combine(package, "onbonbx", "lists", "playlist_1.xml")), string.Join("|", messages));
+                Assert.Contains("<video", File.ReadAllText(Path.Combine(package, "onbonbx", "programs", "program_0", "program.xml")));
+                main.Dispose();
+            });
+        }
+
         // The saved scene project comes back after a restart: both programs, Program-1's picture
         // (its PNG), time and audio areas (both files) and its scene with the text area, in the
         // tree and in the program's model.
