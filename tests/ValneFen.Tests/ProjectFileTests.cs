@@ -316,6 +316,30 @@ namespace ValneFen.Tests
             });
         }
 
+        // File > Create… of a saved program with a temperature area: the package gets the
+        // program's program.xml with the sensor area.
+        [Fact]
+        public void CreateWritesTheProgramOfATemperatureArea()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                TreeView tree;
+                FmMain_v2 main = Open(out tree);
+                Call(main, "toolStpBtn_Temperature_Click");
+                Call(main, "saveToolStripMenuItem_Click");
+                string package = Unique("pkg");
+                var messages = new List<string>();
+                using (Answer(package, messages))
+                {
+                    Call(main, "createToolStripMenuItem_Click");
+                }
+                string program_xml = Path.Combine(package, "onbonbx", "programs", "program_0", "program.xml");
+                Assert.True(File.Exists(program_xml), string.Join("|", messages));
+                Assert.Contains("<sensorpanel", File.ReadAllText(program_xml));
+                main.Dispose();
+            });
+        }
+
         // The saved scene project comes back after a restart: both programs, Program-1's picture
         // (its PNG), time and audio areas (both files) and its scene with the text area, in the
         // tree and in the program's model.

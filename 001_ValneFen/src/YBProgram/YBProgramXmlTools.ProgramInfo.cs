@@ -810,6 +810,10 @@ namespace ValneFen.YBProgram
                         yb_luarpanel = YB_Get_Soft_YBLuarPanel_By_XML_Element(xe_panel);
                         yb_panels[panel_index] = yb_luarpanel;
                     }
+                    else if (xe_panel.Name == YBProgramInfoXmlString.YB_SensorPanel_sensorpanel)
+                    {
+                        yb_panels[panel_index] = YB_Get_Soft_YBSensorPanel_By_XML_Element(xe_panel);
+                    }
                     //如果是滚动字幕面板
                     else if (xe_panel.Name == YBProgramInfoXmlString.YB_FontPanel_fontpanel)
                     {
