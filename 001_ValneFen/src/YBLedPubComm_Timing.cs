@@ -228,7 +228,8 @@ namespace ValneFen
                 tmp_edtFtp.YBSingleFileUploadProgressChanged += new EdtFTPHelper.YBSingleFileUploadProgressChangedHandler(tmp_edtFtp_YBSingleFileUploadProgressChanged);
                 tmp_edtFtp.YBFTPUploadFileMessageNoticed += new EdtFTPHelper.YBFTPUploadFileMessageNoticedHandler(tmp_edtFtp_YBFTPUploadFileMessageNoticed);
 
-
+                System.Collections.ArrayList uploadlist = new System.Collections.ArrayList();
+                result = tmp_edtFtp.YB_Up_Project_To_SDCard(filepath, aimpath, ip, ftp_port, user, pwd, 0, LedCommThreadType.PlayBulletin, ref uploadlist);
                 if (result)
                 {
                     int val = tmp_edtFtp.YB_Upload_Progress_Total_Val;
