@@ -1145,7 +1145,7 @@ namespace YBLedShowCommCSharp
                 IntPtr returninfoptr = Marshal.AllocHGlobal(returninfosize);
                 Marshal.StructureToPtr(returninfo, returninfoptr, false);
 
-                byte b = YBLedShowCommApi.InstallFunc(uninstallinfoptr, returninfoptr,socket, timeout_sec);
+                byte b = YBLedShowCommApi.UninstallFunc(uninstallinfoptr, returninfoptr,socket, timeout_sec);
                 ctl_ret p_netinfo = (ctl_ret)Marshal.PtrToStructure(returninfoptr, typeof(ctl_ret));
 
 
