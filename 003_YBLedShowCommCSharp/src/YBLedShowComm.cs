@@ -1151,6 +1151,20 @@ namespace YBLedShowCommCSharp
 
                 Marshal.FreeHGlobal(uninstallinfoptr);
                 Marshal.FreeHGlobal(returninfoptr);
+
+                ret = (b != 0);
+
+                if (p_netinfo.r_status != 0)
+                {
+                    ret = false;
+                }
+
+                if (p_netinfo.r_error != 0)
+                {
+                    ret = false;
+                    _err_code = p_netinfo.r_error;
+                    _err_msg = Get_Error_Msg(p_netinfo.r_error);
+                }
             }
             catch (Exception e)
             {

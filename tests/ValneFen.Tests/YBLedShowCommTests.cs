@@ -97,6 +97,14 @@ namespace ValneFen.Tests
         }
 
         [Fact]
+        public void AppUninstallReportsTheCardsSuccess()
+        {
+            int socket = Login();
+            Assert.True(comm.YB_App_Unistall("app", socket, 15));
+            Logout(socket);
+        }
+
+        [Fact]
         public void ConnectToAClosedPortFailsAndCommandsOnItFail()
         {
             int socket = 0;
