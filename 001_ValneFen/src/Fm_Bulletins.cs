@@ -653,10 +653,13 @@ namespace ValneFen
                 Directory.CreateDirectory(yb_export_path);
             }
             string destBullPath = yb_export_path + "\\onbonbx\\bulletin";
-            if (!Directory.Exists(destBullPath))
+            // The folder is emptied first, so only this bulletin is uploaded, not the ones sent
+            // to this display before.
+            if (Directory.Exists(destBullPath))
             {
-                Directory.CreateDirectory(destBullPath);
+                Directory.Delete(destBullPath, true);
             }
+            Directory.CreateDirectory(destBullPath);
             // If the bulletin file is missing, the folders are still created and the caller still
             // queues the upload.
             if (File.Exists(bulletinfile))

@@ -80,8 +80,9 @@ namespace ValneFen.Tests
             });
         }
 
-        // Two bulletins sent to the screens ticked for them: both land on the card of Screen-1
+        // Two bulletins sent to the screens ticked for them land on the card of Screen-1
         // (127.0.0.1); Screen-2 (127.0.0.3, no card) fails, and Send failed sends to it alone again.
+        // Sending the second bulletin to Screen-1 does not upload the first one again.
         [Fact]
         public void BulletinsReachTheTickedScreenAndSendFailedRetriesOnlyTheFailedOne()
         {
@@ -93,7 +94,7 @@ namespace ValneFen.Tests
                 main.GetType().GetMethod("FmMain_Save_Group_Node_Info", ProgramHost.Any, null, Type.EmptyTypes, null).Invoke(main, null);
                 string first = "t20_first_" + Guid.NewGuid().ToString("N").Substring(0, 6), second = first.Replace("first", "second");
                 Func<string, bool> on_card = name => Directory.GetFiles(ProgramHost.Card, name + ".bull", SearchOption.AllDirectories).Length > 0;
-                bool sent = false, failed = false, resent = true, retried = false, both = false;
+                bool sent = false, failed = false, resent = true, retried = false, alone = false;
                 Once<Fm_Bulletins>(fm =>
                 {
                     Table bulletins = (Table)fm.Controls.Find("table_Bulletins", true)[0];
@@ -114,14 +115,14 @@ namespace ValneFen.Tests
                     resent = on_card(first) || result(0) != "Success";
                     Tick(bulletins, 1, 1);
                     ProgramHost.Click(fm, "btn_Send_Bulletins");
-                    both = ProgramHost.WaitFor(() => result(0) == "Success") && on_card(first) && on_card(second);
+                    alone = ProgramHost.WaitFor(() => result(0) == "Success" && on_card(second)) && !on_card(first);
                     fm.Close();
                 }, () => Invoke(main, "bulletinManageToolStripMenuItem_Click"));
                 Assert.True(sent);
                 Assert.True(failed);
                 Assert.True(retried);
                 Assert.False(resent);
-                Assert.True(both);
+                Assert.True(alone);
             });
         }
 
