@@ -1075,6 +1075,7 @@ namespace YBLedShowCommCSharp
               
                 byte[] filenameArray = System.Text.Encoding.ASCII.GetBytes(appfile);
                 InstallMainPattern installinfo = new InstallMainPattern();
+                installinfo.MainPattern = new byte[256];
                 // The name is copied into the fixed MainPattern array of the struct. A name longer
                 // than that array throws, and the exception is swallowed.
                 Buffer.BlockCopy(filenameArray, 0, installinfo.MainPattern, 0, filenameArray.GetLength(0));
@@ -1131,6 +1132,7 @@ namespace YBLedShowCommCSharp
             {
                 byte[] filenameArray = System.Text.Encoding.ASCII.GetBytes(appname);
                 Uninstall uninstallinfo = new Uninstall();
+                uninstallinfo.MainName = new byte[128];
                 // The name goes into the fixed MainName array. A longer name throws before
                 // anything is sent.
                 Buffer.BlockCopy(filenameArray, 0, uninstallinfo.MainName, 0, filenameArray.GetLength(0));
@@ -1186,6 +1188,7 @@ namespace YBLedShowCommCSharp
             {
                 byte[] filenameArray = System.Text.Encoding.ASCII.GetBytes(appname);
                 Uninstall uninstallinfo = new Uninstall();
+                uninstallinfo.MainName = new byte[128];
                 Buffer.BlockCopy(filenameArray, 0, uninstallinfo.MainName, 0, filenameArray.GetLength(0));
 
                 int uninstallinfosize = Marshal.SizeOf(uninstallinfo);
