@@ -357,10 +357,14 @@ namespace ValneFen
                     }
 
                     Thread.Sleep(3000);
+                    // A download whose progress stays the same for a minute has stalled and fails
+                    // below.
+                    DateTime progresstime = DateTime.Now;
                     //开始询问下载状态，每秒轮询一次，直到下载进度达到100%
                     for (byte count = 0; count < 100; )
                     {
                         byte downloadType = 2;
+                        byte lastcount = count;
                         //获取下载进度百分比
                         status_value = YBI18N.Get_I18N_String("Is synchronous FTP server data to the controller({0}%)");
                         status_value = string.Format(status_value, count);
@@ -368,6 +372,14 @@ namespace ValneFen
                         mylp.szShowInfo = status_value + " ......";
                         GobalData.SendMessage(screensendinfo.hwnd, SEND_STATUS_MSG, screensendinfo.yb_screen.csGuid, ref mylp);
                         breturn = GobalData.g_ledcomm.YQ_RMGetFileDownloadState(netclient, GobalData.DEFULT_TIMEOUT_SEC, ref rth, downloadType, ref count);
+                        if (count != lastcount)
+                        {
+                            progresstime = DateTime.Now;
+                        }
+                        else if (DateTime.Now - progresstime > TimeSpan.FromMinutes(1))
+                        {
+                            breturn = false;
+                        }
                         if (!breturn || rth.r_status != 0)
                         {
                             YB_LedNet_Logout(screensendinfo, netclient, ref rth);
