@@ -82,7 +82,8 @@ namespace ValneFen.Tests
 
         // Two bulletins sent to the screens ticked for them land on the card of Screen-1
         // (127.0.0.1); Screen-2 (127.0.0.3, no card) fails, and Send failed sends to it alone again.
-        // Sending the second bulletin to Screen-1 does not upload the first one again.
+        // Sending the second bulletin to Screen-1 neither uploads the first one again nor leaves it
+        // on the card.
         [Fact]
         public void BulletinsReachTheTickedScreenAndSendFailedRetriesOnlyTheFailedOne()
         {
@@ -114,6 +115,7 @@ namespace ValneFen.Tests
                     retried = ProgramHost.WaitFor(() => result(1) == "Failed");
                     resent = on_card(first) || result(0) != "Success";
                     Tick(bulletins, 1, 1);
+                    File.WriteAllText(Path.Combine(ProgramHost.Card, "bulletin", first + ".bull"), "");
                     ProgramHost.Click(fm, "btn_Send_Bulletins");
                     alone = ProgramHost.WaitFor(() => result(0) == "Success" && on_card(second)) && !on_card(first);
                     fm.Close();

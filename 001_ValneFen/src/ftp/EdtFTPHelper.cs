@@ -1546,7 +1546,7 @@ namespace ValneFen.ftp
                 {
                     // The bulletin folder is cleared completely before each publish. No
                     // checksum-based reuse happens for bulletins.
-                    Ftp_Delete_Dir(_aim_dirpath + "bulletin", g_edtFtp);
+                    Ftp_Delete_Dir(_aim_dirpath, g_edtFtp);
                     try
                     {
                         // Upload errors are reported and set the error flag. Retry starts only
@@ -1562,7 +1562,7 @@ namespace ValneFen.ftp
                         if (YBFTPUploadFileMessageNoticed != null) { YBFTPUploadFileMessageNoticed(_ftp_ip, outputstr); }
                     }
                     YB_FTP_OverTag = true;
-                    g_edtFtp.Quit();
+                    g_edtFtp.Quit(); _reconn_tag = false;
                 }
                 else
                 {
