@@ -890,6 +890,10 @@ namespace ValneFen
                     {
                         FmMain_Copy_FontPanel_Click(null, null);
                     }
+                    else if (OBJ is ValneFen.YBProgram.YBSensorPanel)
+                    {
+                        FmMain_v2_Copy_SensorPanel_Click(null, null);
+                    }
                 }
                 // Paste is enabled after any copy attempt on a level 2 to 4 node, even when the
                 // Tag type matched no copy handler.
@@ -950,6 +954,8 @@ namespace ValneFen
                         FmMain_Paster_CountDownPanel_Click(null, null);
                     else if (YB_FmMain_Get_YBLuarPanel_From_Clipboard() != null)
                         FmMain_Paster_LuarPanel_Click(null, null);
+                    else if (YB_FmMain_Get_YBSensorPanel_From_Clipboard() != null)
+                        FmMain_v2_Paster_SensorPanel_Click(null, null);
                     else
                         MessageBox.Show(GobalData.allcatalog.GetString("Please copy a panel node!"));
                 }

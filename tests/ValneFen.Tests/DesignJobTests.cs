@@ -479,6 +479,21 @@ namespace ValneFen.Tests
             });
         }
 
+        // Edit › Copy, then Edit › Paste, on a temperature area adds a second temperature area.
+        [Fact]
+        public void EditCopyAndPasteTakeASensorArea()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = ProgramHost.OpenMainWindow();
+                TreeNode program = Add(main, "toolStpBtn_Temperature_Click").Parent;
+                Click(main, "copyToolStripMenuItem_Click");
+                Assert.Empty(ProgramHost.Run(() => Click(main, "pasteToolStripMenuItem_Click"), null));
+                Assert.Equal(2, program.Nodes.Cast<TreeNode>().Count(n => n.Tag is YBSensorPanel));
+                Close(main);
+            });
+        }
+
         // Edit › Cut on a picture area holding a text unit (its text file is deleted with it), then
         // Edit › Paste on another picture area: the cut area is pasted back.
         [Fact]
