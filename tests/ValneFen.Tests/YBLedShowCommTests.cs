@@ -97,18 +97,11 @@ namespace ValneFen.Tests
         }
 
         [Fact]
-        public void AppInstallAndActivateReportTheCardsSuccess()
+        public void AppInstallActivateAndUninstallReportTheCardsSuccess()
         {
             int socket = Login();
             Assert.True(comm.YB_App_Install("app", socket, 15));
             Assert.True(comm.YB_App_Activate("app", socket, 15));
-            Logout(socket);
-        }
-
-        [Fact]
-        public void AppUninstallReportsTheCardsSuccess()
-        {
-            int socket = Login();
             Assert.True(comm.YB_App_Unistall("app", socket, 15));
             Logout(socket);
         }
