@@ -11,7 +11,7 @@ namespace ValneFen
 
         /// <summary>
         /// Detaches any menu left from an earlier click, so a right-click only shows a menu that
-        /// matches the node selected now, and a left-click shows none.
+        /// matches the node it selects, and a left-click shows none.
         /// </summary>
         private void g_YB_Program_TreeView_MouseDown(object sender, MouseEventArgs e)
         {
@@ -38,6 +38,13 @@ namespace ValneFen
                         return;
                     }
 
+                    // A right-click doesn't move the selection, so the node under the mouse is
+                    // selected first: the menu and its actions are for that node.
+                    TreeNode yb_clicked_node = g_YB_Program_TreeView.GetNodeAt(e.X, e.Y);
+                    if (yb_clicked_node != null)
+                    {
+                        g_YB_Program_TreeView.SelectedNode = yb_clicked_node;
+                    }
                     TreeNode yb_selected_node = g_YB_Program_TreeView.SelectedNode;
                     if (yb_selected_node == null)
                     {

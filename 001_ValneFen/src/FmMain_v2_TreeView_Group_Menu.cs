@@ -43,6 +43,13 @@ namespace ValneFen
                     return;
                 }
 
+                // A right-click doesn't move the selection, so the node under the mouse is selected
+                // first: the menu and its actions are for that node.
+                TreeNode clicked_node = g_YB_Program_TreeView.GetNodeAt(e.X, e.Y);
+                if (clicked_node != null)
+                {
+                    g_YB_Program_TreeView.SelectedNode = clicked_node;
+                }
                 TreeNode node = g_YB_Program_TreeView.SelectedNode;
                 if (node == null)
                 {
@@ -88,8 +95,16 @@ namespace ValneFen
                 else if (Node.StateImageIndex == cChecked)
                     Node.StateImageIndex = cUnChecked;
 
+                // ReturnCheckNum also walks the next siblings of the node it is given, so it starts
+                // at the first child: the children and their subtrees change, the node's siblings don't.
                 if (Node.GetNodeCount(true) > 0)
-                    ReturnCheckNum(Node, Node.StateImageIndex); //递归处理所有当前所有节点的子节点
+                {
+                    if (Node.FirstNode.ImageIndex < IMAGEINDEX_CHECK)
+                    {
+                        Node.FirstNode.StateImageIndex = Node.StateImageIndex;
+                    }
+                    ReturnCheckNum(Node.FirstNode, Node.StateImageIndex); //递归处理所有当前所有节点的子节点
+                }
             }
         }
 

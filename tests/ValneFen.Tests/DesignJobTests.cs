@@ -479,6 +479,24 @@ namespace ValneFen.Tests
             });
         }
 
+        // A right-click on the program while its area is selected selects the program and gives
+        // the tree the program's menu.
+        [Fact]
+        public void RightClickSelectsTheNodeUnderTheMouse()
+        {
+            ProgramHost.RunOnSta(() =>
+            {
+                FmMain_v2 main = ProgramHost.OpenMainWindow();
+                TreeView tree = ProgramHost.FindTree(main);
+                TreeNode program = Add(main, "toolStripButton_Add_Picture_Click").Parent;
+                Rectangle bounds = program.Bounds;
+                typeof(FmMain_v2).GetMethod("g_YB_Program_TreeView_MouseDown", Any).Invoke(main, new object[] { tree, new MouseEventArgs(MouseButtons.Right, 1, bounds.X + 2, bounds.Y + bounds.Height / 2, 0) });
+                Assert.Same(program, tree.SelectedNode);
+                Assert.Contains(tree.ContextMenuStrip.Items.Cast<ToolStripItem>(), i => i.Text == "Share Program");
+                Close(main);
+            });
+        }
+
         // Edit › Copy, then Edit › Paste, on a temperature area adds a second temperature area.
         [Fact]
         public void EditCopyAndPasteTakeASensorArea()
