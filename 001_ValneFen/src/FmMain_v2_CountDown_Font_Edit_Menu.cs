@@ -451,6 +451,42 @@ namespace ValneFen
 
         private void FmMain_Paster_FontPanel_Click(object sender, EventArgs e)
         {
+            try
+            {
+                // The copy goes into the selected scene, or into the scene of the selected text
+                // area, and is added there as FmMain_Add_FontPanel_Click adds a new one.
+                TreeNode treenode = g_YB_Program_TreeView.SelectedNode;
+                TreeNode scene_node = (treenode.Tag is YBProgram.YBFontPanel) ? treenode.Parent : treenode;
+                YBProgram.YBScene tmp_scene = (YBProgram.YBScene)scene_node.Tag;
+                YBProgram.YBScreen tmp_YBScreen = (YBProgram.YBScreen)scene_node.Parent.Parent.Tag;
+                YBProgram.YBFontPanel tmp_panel = YB_FmMain_Get_YBFontPanel_From_Clipboard();
+                tmp_panel.csGuid = YBLedFormPubMethod.YB_Create_New_Guid();
+                tmp_panel.z_index = YB_FmMain_Get_Panel_Count(scene_node);
+                tmp_panel.soft_name = YB_FmMain_Get_Copy_Panel_Name(scene_node, tmp_panel.soft_name);
+
+                TreeNode tmp_treenode_1 = new TreeNode();
+                tmp_treenode_1.Text = tmp_panel.soft_name;
+                tmp_treenode_1.ImageIndex = (int)YBLedFormPubMethod.YBScenePanelImageIndex.FontPanel;
+                tmp_treenode_1.SelectedImageIndex = (int)YBLedFormPubMethod.YBScenePanelImageIndex.FontPanel;
+                tmp_treenode_1.Tag = tmp_panel;
+                scene_node.Nodes.Add(tmp_treenode_1);
+                tmp_panel.soft_fontpanel_node = tmp_treenode_1;
+                YB_FmMain_Update_ProgramNode_Tag_Add_Panel(scene_node.Parent, tmp_scene, tmp_panel);
+                YB_FmMain_Add_FontPanel(tmp_panel, tmp_YBScreen.soft_zoom_times);
+                this.g_YB_Program_TreeView.SelectedNode = tmp_treenode_1;
+                YBDesignCtrlFontPanel tmp_directpanel2 = YB_FmMain_Get_YBDesignCtrlFontPanel_By_CsGuid(tmp_panel.csGuid);
+                tmp_directpanel2.Focus();
+                YB_FmMain_DesignCtrl_Seq_Top_2(g_YB_Current_DesignForm);
+                g_YB_Design_Move_Control.DesignSetControlFocus(tmp_directpanel2);
+                YB_FmMain_Set_Customer_Panel_Seq(scene_node);
+                g_yb_program_saved = false;
+                YB_Update_Program_Changed(tmp_treenode_1);
+                FmMain_Thread_Refresh_ScenePic(tmp_scene.csGuid);
+            }
+            catch (Exception ex)
+            {
+                g_YB_ErrorLog.YB_WriterLog("FmMain", "FmMain_Paster_FontPanel_Click", ex.Message);
+            }
         }
 
         private void YB_FmMain_Copy_YBFontPanel_To_Clipboard(YBProgram.YBFontPanel yb_fontpanel)

@@ -590,8 +590,7 @@ namespace ValneFen
             }
         }
         /// <summary>
-        /// Deletes by tree level: program at 2, scene at 3, content area at 4. This list has no
-        /// calendar or sensor type, so those nodes are silently left in place.
+        /// Deletes by tree level: program at 2, scene at 3, content area at 4.
         /// </summary>
         private void toolStripButton_Node_Delete_Click_1(object sender, EventArgs e)
         {
@@ -643,9 +642,17 @@ namespace ValneFen
                     {
                         FmMain_Delete_CountDownPanel_Click(null, null);
                     }
+                    else if (OBJ is ValneFen.YBProgram.YBLuarPanel)
+                    {
+                        FmMain_Delete_LuarPanel_Click(null, null);
+                    }
                     else if (OBJ is ValneFen.YBProgram.YBFontPanel)
                     {
                         FmMain_Delete_FontPanel_Click(null, null);
+                    }
+                    else if (OBJ is ValneFen.YBProgram.YBSensorPanel)
+                    {
+                        FmMain_v2_Delete_SensorPanel_Click(null, null);
                     }
                 }
             }
@@ -956,6 +963,8 @@ namespace ValneFen
                         FmMain_Paster_LuarPanel_Click(null, null);
                     else if (YB_FmMain_Get_YBSensorPanel_From_Clipboard() != null)
                         FmMain_v2_Paster_SensorPanel_Click(null, null);
+                    else if (YB_FmMain_Get_YBFontPanel_From_Clipboard() != null)
+                        FmMain_Paster_FontPanel_Click(null, null);
                     else
                         MessageBox.Show(GobalData.allcatalog.GetString("Please copy a panel node!"));
                 }
@@ -1032,9 +1041,17 @@ namespace ValneFen
                     {
                         FmMain_Delete_CountDownPanel_Click(null, null);
                     }
+                    else if (OBJ is ValneFen.YBProgram.YBLuarPanel)
+                    {
+                        FmMain_Delete_LuarPanel_Click(null, null);
+                    }
                     else if (OBJ is ValneFen.YBProgram.YBFontPanel)
                     {
                         FmMain_Delete_FontPanel_Click(null, null);
+                    }
+                    else if (OBJ is ValneFen.YBProgram.YBSensorPanel)
+                    {
+                        FmMain_v2_Delete_SensorPanel_Click(null, null);
                     }
                 }
             }

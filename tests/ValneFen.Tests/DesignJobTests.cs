@@ -455,7 +455,8 @@ namespace ValneFen.Tests
         }
 
         // Edit › Copy on a scene, then Edit › Paste on its program, adds a second scene; Edit › Copy
-        // on the scene's picture area, then the program's Paste, adds the picture to the program.
+        // on the scene's picture area, then the program's Paste, adds the picture to the program;
+        // Edit › Copy on the scene's text area, then Edit › Paste on the scene, adds a text area to it.
         [Fact]
         public void EditCopyTakesASceneAndASceneArea()
         {
@@ -475,6 +476,12 @@ namespace ValneFen.Tests
                 tree.SelectedNode = program;
                 Click(main, "FmMain_Paster_Picture_Click");
                 Assert.IsType<YBPicture>(Assert.Single(program.Nodes.Cast<TreeNode>(), n => !(n.Tag is YBScene)).Tag);
+                tree.SelectedNode = scene.Nodes[1];
+                Click(main, "copyToolStripMenuItem_Click");
+                tree.SelectedNode = scene;
+                Assert.Empty(ProgramHost.Run(() => Click(main, "pasteToolStripMenuItem_Click"), null));
+                Assert.Equal(2, scene.Nodes.Cast<TreeNode>().Count(n => n.Tag is YBFontPanel));
+                Assert.Equal(3, ((YBProgram.YBProgram)program.Tag).scenes[0].panels.Length);
                 Close(main);
             });
         }
