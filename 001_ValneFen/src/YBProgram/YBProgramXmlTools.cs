@@ -294,10 +294,17 @@ namespace ValneFen.YBProgram
                 yb_program_element = (XmlElement)yb_xml_node_program;
                 YBProgram yb_program = new YBProgram();
                 // Each attribute read here must be present; a missing one makes Attributes[...]
-                // return null and .Value throw. Only name, background colour, background image,
-                // check state and lock state are read back for the program. The GUID, order and
-                // play settings written by the writers are not restored.
+                // return null and .Value throw. The program's GUID, order, play mode and time and
+                // time windows are read back as YB_Create_Soft_Program_Xml_1 writes them.
                 yb_program.soft_name = yb_program_element.Attributes[YBProgramInfoXmlString.YB_Soft_Program_Name].Value;
+                yb_program.csGuid = yb_program_element.Attributes[YBProgramInfoXmlString.YB_Soft_Program_CsGuid].Value;
+                yb_program.order = yb_program_element.Attributes[YBProgramInfoXmlString.YB_Soft_Program_Order].Value;
+                yb_program.play_mode = Convert.ToInt32(yb_program_element.Attributes[YBProgramInfoXmlString.YB_Program_PlayMode].Value);
+                yb_program.play_time = Convert.ToUInt32(yb_program_element.Attributes[YBProgramInfoXmlString.YB_Program_PlayTime].Value);
+                yb_program.aging_start_time = yb_program_element.Attributes[YBProgramInfoXmlString.YB_Program_StartTime].Value;
+                yb_program.aging_stop_time = yb_program_element.Attributes[YBProgramInfoXmlString.YB_Program_StopTime].Value;
+                yb_program.period_ontime = yb_program_element.Attributes[YBProgramInfoXmlString.YB_Program_Peroid_OnTime].Value;
+                yb_program.period_offtime = yb_program_element.Attributes[YBProgramInfoXmlString.YB_Program_Peroid_OffTime].Value;
                 yb_program.bgColor = yb_program_element.Attributes[YBProgramInfoXmlString.YB_Program_bgColor].Value;
                 yb_program.bgImage = yb_program_element.Attributes[YBProgramInfoXmlString.YB_Program_bgImage].Value;
                 // Check and lock states must be integer text. Convert.ToInt32 throws
@@ -356,8 +363,7 @@ namespace ValneFen.YBProgram
                         yb_program_scene_tag[yb_scene_index].order = element.Attributes[YBProgramInfoXmlString.YB_Scene_order].Value;
                         yb_program_scene_tag[yb_scene_index].play_mode = element.Attributes[YBProgramInfoXmlString.YB_Scene_play_mode].Value;
                         yb_program_scene_tag[yb_scene_index].play_time = element.Attributes[YBProgramInfoXmlString.YB_Scene_play_time].Value;
-                        // The scene GUID that the writers store is not read back, so reloaded
-                        // scenes have no csGuid set here.
+                        yb_program_scene_tag[yb_scene_index].csGuid = element.Attributes[YBProgramInfoXmlString.YB_Soft_Scene_CsGuid].Value;
                         yb_program_scene_tag[yb_scene_index].soft_name = element.Attributes[YBProgramInfoXmlString.YB_Soft_Scene_Name].Value;
                         yb_program_scene_tag[yb_scene_index].soft_checked = Convert.ToInt32(element.Attributes[YBProgramInfoXmlString.YB_Soft_Scene_CheckState].Value);
                         yb_program_scene_tag[yb_scene_index].soft_locked = Convert.ToInt32(element.Attributes[YBProgramInfoXmlString.YB_Soft_Scene_LockState].Value);
