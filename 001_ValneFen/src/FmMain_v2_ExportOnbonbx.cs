@@ -245,11 +245,11 @@ namespace ValneFen
                                                          {
                                                              str_furl = picunit[n].file;
                                                              str_targetfurl = dic_programroot_picroot.FullName + "\\" + Path.GetFileName(str_furl);
-                                                             // Files with the same name are copied only once per
-                                                             // program folder. A second source file with the same
-                                                             // name but different content is therefore not
-                                                             // copied, and it is hashed as the file already in
-                                                             // place.
+                                                             // A file of the same name and content is copied only
+                                                             // once per program folder. One of the same name but
+                                                             // other content gets a numbered name, as "1_a.bmp".
+                                                             for (int same = 1; File.Exists(str_targetfurl) && YBLedFormPubMethod.YB_Get_MD5Hash_From_File(str_targetfurl) != YBLedFormPubMethod.YB_Get_MD5Hash_From_File(str_furl); same++)
+                                                                 str_targetfurl = dic_programroot_picroot.FullName + "\\" + same + "_" + Path.GetFileName(str_furl);
                                                              if (!File.Exists(str_targetfurl))
                                                              {
                                                                  File.Copy(str_furl, str_targetfurl);
@@ -295,6 +295,8 @@ namespace ValneFen
                                                          {
                                                              str_furl = video.video_unit[n].file;
                                                              str_FURL = dic_programroot_videoroot.FullName + "\\" + Path.GetFileName(str_furl);
+                                                             for (int same = 1; File.Exists(str_FURL) && YBLedFormPubMethod.YB_Get_MD5Hash_From_File(str_FURL) != YBLedFormPubMethod.YB_Get_MD5Hash_From_File(str_furl); same++)
+                                                                 str_FURL = dic_programroot_videoroot.FullName + "\\" + same + "_" + Path.GetFileName(str_furl);
                                                              if (!File.Exists(str_FURL))
                                                              {
                                                                  File.Copy(str_furl, str_FURL);
@@ -329,6 +331,8 @@ namespace ValneFen
                                                          {
                                                              str_furl = audio.audio_unit[n].file;
                                                              str_FURL = dic_programroot_audioroot.FullName + "\\" + Path.GetFileName(str_furl);
+                                                             for (int same = 1; File.Exists(str_FURL) && YBLedFormPubMethod.YB_Get_MD5Hash_From_File(str_FURL) != YBLedFormPubMethod.YB_Get_MD5Hash_From_File(str_furl); same++)
+                                                                 str_FURL = dic_programroot_audioroot.FullName + "\\" + same + "_" + Path.GetFileName(str_furl);
                                                              if (!File.Exists(str_FURL))
                                                              {
                                                                  File.Copy(str_furl, str_FURL);
@@ -358,6 +362,8 @@ namespace ValneFen
                                                      {
                                                          str_furl = clk.bg_pic;
                                                          str_FURL = dic_programroot_picroot.FullName + "\\" + Path.GetFileName(str_furl);
+                                                         for (int same = 1; File.Exists(str_FURL) && YBLedFormPubMethod.YB_Get_MD5Hash_From_File(str_FURL) != YBLedFormPubMethod.YB_Get_MD5Hash_From_File(str_furl); same++)
+                                                             str_FURL = dic_programroot_picroot.FullName + "\\" + same + "_" + Path.GetFileName(str_furl);
 
                                                          if (!File.Exists(str_FURL))
                                                          {

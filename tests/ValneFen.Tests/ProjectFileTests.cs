@@ -295,6 +295,52 @@ namespace ValneFen.Tests
             });
         }
 
+        // File > Create… of a picture area showing two pictures of one name from two folders: both
+        // go into the program's pics folder, and its program.xml names each one.
+        [Fact]
+        public void CreateKeepsTwoPicturesOfOneNameFromTwoFolders()
+        {
+            string[] pngs = new string[2];
+            for (int i = 0; i < 2; i++)
+            {
+                string media = Unique("media");
+                Directory.CreateDirectory(media);
+                pngs[i] = Path.Combine(media, "dot.png");
+                using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(8 + i, 8))
+                {
+                    bitmap.Save(pngs[i], System.Drawing.Imaging.ImageFormat.Png);
+                }
+            }
+            ProgramHost.RunOnSta(() =>
+            {
+                TreeView tree;
+                FmMain_v2 main = Open(out tree);
+                var messages = new List<string>();
+                Call(main, "toolStripButton_Add_Picture_Click");
+                foreach (string png in pngs)
+                {
+                    using (Answer(png, messages))
+                    {
+                        Call(main, "toolStpBtn_pic_open_Click");
+                    }
+                }
+                Call(main, "saveToolStripMenuItem_Click");
+                string package = Unique("pkg");
+                using (Answer(package, messages))
+                {
+                    Call(main, "createToolStripMenuItem_Click");
+                }
+                string program = Path.Combine(package, "onbonbx", "programs", "program_0");
+                string program_xml = File.ReadAllText(Path.Combine(program, "program.xml"));
+                foreach (string png in pngs)
+                {
+                    string copy = Assert.Single(Directory.GetFiles(Path.Combine(program, "pics")), f => File.ReadAllBytes(f).SequenceEqual(File.ReadAllBytes(png)));
+                    Assert.Contains("/pics/" + Path.GetFileName(copy), program_xml);
+                }
+                main.Dispose();
+            });
+        }
+
         // File > Create… of a saved program whose video area has no files yet: the package still
         // gets the program's program.xml and playlist.
         [Fact]
