@@ -61,9 +61,6 @@ namespace ValneFen
                 string yb_sdcard_onbonbx_folder_path = "";
 
                 string yb_appsoft_single_bulletin_path_child = g_yb_appsoft_single_bulletin_path + "\\" + ledcomm_sendinfo.yb_screen.csGuid + "\\onbonbx\\bulletin";
-                // Built while the remote folder path is still empty, so the bulletin directory is
-                // always the relative "bulletin/" and never picks up the folder chosen below.
-                string ftp_bulletin_remote_dir = yb_sdcard_onbonbx_folder_path + "bulletin/";
                 string yb_usb_onbonbx_folder_path = g_yb_appsoft_path + "\\";
 
                 string yb_appsoft_export_sdcard_filepath = g_yb_appsoft_export_sdcard_filepath +"\\"+ledcomm_sendinfo.yb_screen.csGuid + "\\onbonbx\\share";
@@ -81,6 +78,8 @@ namespace ValneFen
                     yb_sdcard_onbonbx_folder_path = "/" + ledcomm_sendinfo.yb_screen.remote_ftp_dir + "/onbonbx/";
                     yb_sdcard_onbonps_folder_path = "/" + ledcomm_sendinfo.yb_screen.remote_ftp_dir + "/onbonbx/";
                 }
+                // The bulletins go to the "bulletin" folder under the remote onbonbx folder chosen above.
+                string ftp_bulletin_remote_dir = yb_sdcard_onbonbx_folder_path + "bulletin/";
                  
               
                 YQLedNetServerLib.YQ_LedNet_StorageMedia storage_media = YQLedNetServerLib.YQ_LedNet_StorageMedia.SDCard;
@@ -298,8 +297,7 @@ namespace ValneFen
                    string sd_import_resource_task_file_name = yb_appsoft_export_sdcard_filepath_child + "\\batchs\\copy_file.batch";
                    //-------------------
                    YB_FmMain_StatusBar_ShowMessage(GobalData.allcatalog.GetString("Creating program package......"));
-                   // This result is overwritten below by the batch writer, so a failed package
-                   // build does not stop the USB save.
+                   // A failed package build writes no batch and stops the USB save.
                    sendTag = YB_FmMain_Export_SDCard_Pack(ledcomm_sendinfo.yb_screen);
                    //-------------------
                    //创建批处理
@@ -315,11 +313,11 @@ namespace ValneFen
                     // card to import the program into its SD card.
                     if (this.g_yb_usb_play == true)
                     {
-                        sendTag = YBLedFormPubMethod.YB_Writer_USB_PlayProgram_Task(sd_play_resource_task_file_name);
+                        sendTag = sendTag && YBLedFormPubMethod.YB_Writer_USB_PlayProgram_Task(sd_play_resource_task_file_name);
                     }
                     else
                     {
-                        sendTag = YBLedFormPubMethod.YB_Writer_USB_ImportProgram_To_SDCard_Task(sd_import_resource_task_file_name);
+                        sendTag = sendTag && YBLedFormPubMethod.YB_Writer_USB_ImportProgram_To_SDCard_Task(sd_import_resource_task_file_name);
                     }
                    //-------------------
                    if (sendTag == true)
@@ -331,6 +329,8 @@ namespace ValneFen
                    else
                    {
                        YB_FmMain_StatusBar_ShowMessage(GobalData.allcatalog.GetString("Creating program package failed!"));
+                       this.FmMain_Set_Button_Send_Test_Enable();
+                       return;
                    }
                    //---------------------
                     YB_FmMain_Status_Progress_Show(0);
@@ -478,9 +478,16 @@ namespace ValneFen
             catch (Exception ex)
             {
 
-                // Any exception ends the request with a log entry only; buttons disabled before
-                // the request stay disabled.
+                // Any exception ends the request with a log entry. Stop aborts this thread and
+                // restores the buttons itself; after any other exception the send flag is cleared,
+                // the send buttons are enabled again and the message is shown as the failure notice.
                 g_YB_ErrorLog.YB_WriterLog("FmMain_v2", "YB_LedComm_Thread_Proc", ex.Message);
+                if (!(ex is ThreadAbortException))
+                {
+                    this.g_yb_comm_tag = false;
+                    this.FmMain_Set_Button_Send_Test_Enable();
+                    m_Led_Comm_YBLedCommShowNoticeMessage("", ex.Message);
+                }
 
             }
 

@@ -165,6 +165,30 @@ namespace ValneFen.Tests
             });
         }
 
+        // G3: a USB export whose package can't be built (its picture is gone from the disk) stops
+        // there: it says so, writes nothing to the drive and gives the send buttons back.
+        [Fact]
+        public void UsbExportOfAPackageThatFailsWritesNothing()
+        {
+            OnScreen((main, screen) =>
+            {
+                TreeView tree = FindTree(main);
+                TreeNode screen_node = tree.SelectedNode;
+                tree.SelectedNode = screen_node.Nodes[0];
+                Call(main, "toolStripButton_Add_Picture_Click");
+                YBPicture_Unit unit = new YBPicture_Unit();
+                unit.file = Path.Combine(Path.GetTempPath(), "tG_gone_" + Guid.NewGuid().ToString("N") + ".png");
+                ((YBPicture)tree.SelectedNode.Tag).pic_unit = new[] { unit };
+                tree.SelectedNode = screen_node;
+                string usb = SendToUsb(main);
+                ToolStripItem send_to_usb = Field<ToolStripItem>(main, "toolStripButton_SendToUSB");
+                WaitFor(main, () => send_to_usb.Enabled);
+                Assert.Equal("Creating program package failed!", Field<ToolStripItem>(main, "StatusLabel_StatusInfo").Text);
+                Assert.False(Directory.Exists(usb + "onbonbx"));
+                Directory.Delete(usb, true);
+            });
+        }
+
         // G5: Stop while the export is still in its temp folder ends it: the package never takes
         // its final name on the drive.
         [Fact]
@@ -180,7 +204,8 @@ namespace ValneFen.Tests
             });
         }
 
-        // G4: a bulletin for Screen-1 goes to the card by FTP and the card's bulletins are enabled.
+        // G4: a bulletin for Screen-1 goes by FTP to the bulletin folder under the card's onbonbx
+        // folder, and the card's bulletins are enabled.
         [Fact]
         public void BulletinIsUploadedAndEnabledOnTheCard()
         {
@@ -199,7 +224,8 @@ namespace ValneFen.Tests
                 }
                 FmWaitForm wait = Application.OpenForms.OfType<FmWaitForm>().Single();
                 Press(wait, "btn_send");
-                WaitFor(main, () => CardState("bulletins") == "1" && OnCard(name + ".bull", name));
+                string bulletin = Path.Combine(Card, "sd", "onbonbx", "bulletin", name + ".bull");
+                WaitFor(main, () => CardState("bulletins") == "1" && File.Exists(bulletin) && File.ReadAllText(bulletin).Contains(name));
                 wait.Close();
             });
         }

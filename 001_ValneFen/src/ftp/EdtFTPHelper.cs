@@ -1545,8 +1545,10 @@ namespace ValneFen.ftp
                 if (g_edtFtp.IsConnected)
                 {
                     // The bulletin folder is cleared completely before each publish. No
-                    // checksum-based reuse happens for bulletins.
+                    // checksum-based reuse happens for bulletins. As for the schedule upload, the
+                    // folders above it are made where the card has none yet.
                     Ftp_Delete_Dir(_aim_dirpath, g_edtFtp);
+                    FTP_SuperMkDir(_aim_dirpath, g_edtFtp);
                     try
                     {
                         // Upload errors are reported and set the error flag. Retry starts only
