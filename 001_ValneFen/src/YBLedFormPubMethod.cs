@@ -276,7 +276,12 @@ namespace ValneFen
         {
             Image img = Image.FromFile(yb_input_file);
             Bitmap bmp = new Bitmap(img, new Size(16, 16));
-            bmp.Save(yb_output_file);
+            // Saved through an Icon: a Bitmap made in memory saves as PNG whatever the file name.
+            using (Icon icon = Icon.FromHandle(bmp.GetHicon()))
+            using (FileStream fs = File.Create(yb_output_file))
+            {
+                icon.Save(fs);
+            }
             bmp.Dispose();
             bmp = null;
             img.Dispose();
@@ -292,7 +297,12 @@ namespace ValneFen
         {
             Image img = Image.FromFile(yb_input_file);
             Bitmap bmp = new Bitmap(img, new Size(32, 32));
-            bmp.Save(yb_output_file);
+            // Saved through an Icon: a Bitmap made in memory saves as PNG whatever the file name.
+            using (Icon icon = Icon.FromHandle(bmp.GetHicon()))
+            using (FileStream fs = File.Create(yb_output_file))
+            {
+                icon.Save(fs);
+            }
             bmp.Dispose();
             bmp = null;
             img.Dispose();
