@@ -1551,22 +1551,25 @@ namespace YBLedShowCommCSharp
                 }
                 
                 // A separator is recognised only after the first character. '-' takes priority
-                // over '.'.
+                // over ':', and ':' over '.'.
                 if (mac.IndexOf('-') > 0)
                 {
                     arrayMac = mac.Split(new char[] { '-' });
+                }
+                else if (mac.IndexOf(':') > 0)
+                {
+                    arrayMac = mac.Split(new char[] { ':' });
                 }
                 else if (mac.IndexOf('.') > 0)
                 {
                     arrayMac = mac.Split(new char[] { '.' });
                 }
 
-                // Each part is parsed as a decimal number from 0 to 255, not as hex:
-                // "12-34-56-78-90-11" is valid, but "AB" throws. More than six parts throws, and
-                // the exception is caught and recorded as 0xfe.
+                // Each part is a hex number from 00 to FF, as "00-1A-2B-3C-4D-5E". More than six
+                // parts throws, and the exception is caught and recorded as 0xfe.
                 for (int i = 0; i < arrayMac.Length; i++)
                 {
-                    sendmac[i] = Convert.ToByte(arrayMac[i]);
+                    sendmac[i] = Convert.ToByte(arrayMac[i], 16);
                 }
 
                 ctl_ret returninfo = new ctl_ret();
