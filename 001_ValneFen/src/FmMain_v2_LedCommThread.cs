@@ -479,10 +479,11 @@ namespace ValneFen
             {
 
                 // Any exception ends the request with a log entry. Stop aborts this thread and
-                // restores the buttons itself; after any other exception the send flag is cleared,
-                // the send buttons are enabled again and the message is shown as the failure notice.
+                // restores the buttons itself; after any other exception, while the window is still
+                // open, the send flag is cleared, the send buttons are enabled again and the message
+                // is shown as the failure notice.
                 g_YB_ErrorLog.YB_WriterLog("FmMain_v2", "YB_LedComm_Thread_Proc", ex.Message);
-                if (!(ex is ThreadAbortException))
+                if (!(ex is ThreadAbortException) && !this.IsDisposed)
                 {
                     this.g_yb_comm_tag = false;
                     this.FmMain_Set_Button_Send_Test_Enable();
