@@ -311,11 +311,12 @@ namespace ValneFen.Tests
             });
         }
 
-        // A right click on the tree, as FmMain_v2 handles it: the menu it installs for the node.
+        // A right click on the selected node, as FmMain_v2 handles it: the menu it installs for the node.
         private static ToolStripItemCollection RightClickMenu(FmMain_v2 main, TreeView tree)
         {
+            var bounds = tree.SelectedNode.Bounds;
             main.GetType().GetMethod("g_YB_Program_TreeView_MouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(main, new object[] { tree, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0) });
+                .Invoke(main, new object[] { tree, new MouseEventArgs(MouseButtons.Right, 1, bounds.X + 2, bounds.Y + bounds.Height / 2, 0) });
             return tree.ContextMenuStrip.Items;
         }
 
